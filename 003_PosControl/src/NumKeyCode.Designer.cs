@@ -1,4 +1,4 @@
-namespace PosControl
+namespace NorraRo.PosControl
 {
     partial class NumKeyCode
     {

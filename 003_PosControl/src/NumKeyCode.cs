@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-namespace PosControl
+namespace NorraRo.PosControl
 {
     public partial class NumKeyCode : UserControl
     {
@@ -19,11 +19,9 @@ namespace PosControl
 
         private void PerformKeyDown(IntPtr hWndControl, Keys key)
         {
-            Message tr;
-            // 0x100 is WM_KEYDOWN. Posting it lets the message loop turn it into the character
-            // message a text box acts on for Enter.
-            tr = Message.Create(hWndControl, 0x100, (IntPtr)key, new IntPtr(0));
-            PostMessage(tr.HWnd, tr.Msg, tr.WParam, tr.LParam);
+            // Queued like the digits, so it lands in the text box that takes focus after the click
+            // (user32's PostMessage is not there under Mono).
+            SendKeys.Send(key == Keys.Back ? "{BS}" : "{ENTER}");
         }
 
         /// <summary>

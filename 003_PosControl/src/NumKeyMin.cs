@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace PosControl
+namespace NorraRo.PosControl
 {
   /// <summary>
   /// Twelve 50x40 buttons in a 3x4 grid with 1-pixel gaps fill a 152x163 panel; every click goes

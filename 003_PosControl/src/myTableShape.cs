@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace PosControl
+namespace NorraRo.PosControl
 {
   public class myTableShape : System.Windows.Forms.UserControl
   {
