@@ -7,9 +7,7 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Resources;
 using System.Threading;
-using HelloWorld;
 using LanriRo;
-using CommonUtility;
 using System.Data.OleDb;
 using System.Management;
 

@@ -11,9 +11,9 @@ using NorraRo;
 using System.Threading;
 using WebKit;
 
-namespace NorraRo
+namespace CommonBase
 {
-	public sealed partial class CNN
+	public partial class CNN
 	{
 		#region Payment Processing
 		/// <summary>
@@ -149,6 +149,10 @@ namespace NorraRo
 		/// a number starting at 0.
 		/// </summary>
 		public static bool Lang3=false;
+		/// <summary>
+		/// The comment maps the values as 0 for the false state, 1 for the true state and 2 for
+		/// English.
+		/// </summary>
 		public static int LangStatus=0;
 		#endregion
 
@@ -170,7 +174,7 @@ namespace NorraRo
 		/// </summary>
 		public static int CataRows=5;
 		public static int MonitorCols=4;
-		public static int MenuFontShowSize=12;
+		public static float MenuFontShowSize=12;
 		public static bool MenuFontShowBold=true;
 		public static int MenuListFontShowSize=12;
 		public static bool MenuListFontShowBold=true;
@@ -183,21 +187,51 @@ namespace NorraRo
 		public static ClientSession cSession=new ClientSession();
 		public static DataTable menudatatable = new DataTable();
 		public static DataTable menudatatableNoSp=new DataTable();
+		/// <summary>
+		/// 特色菜数据table
+		/// </summary>
 		public static DataTable quicksptable=new DataTable();
 		public static DataTable popupsptable = new DataTable();//右邊的快速按鈕
+		/// <summary>
+		/// 菜单类别数据table
+		/// </summary>
 		public static DataTable menucattable = new DataTable();
 		public static DataTable menucattableAll = new DataTable();
+		/// <summary>
+		/// 打印机选择设置table
+		/// </summary>
 		public static DataTable printsettable = new DataTable();
+		/// <summary>
+		/// 特色菜类别table
+		/// </summary>
 		public static DataTable spcattable = new DataTable();
+		/// <summary>
+		/// 桌台数据table
+		/// </summary>
 		public static DataTable roomdatatable = new DataTable();
 		public static DataTable specialdatatable = new DataTable();
 		public static DataTable tablesectiondatatable = new DataTable();
 		public static DataTable destb=new DataTable();
+		/// <summary>
+		/// 最新的套餐类别table
+		/// </summary>
 		public static DataTable comboinfotable = new DataTable();
+		/// <summary>
+		///结账方式表
+		/// </summary>
 		public static DataTable spMethodTB=new DataTable();
+		/// <summary>
+		/// 订单类型table
+		/// </summary>
 		public static DataTable OrderTypeTB=new DataTable();
 		public static DataTable CallInPhoneTable=new DataTable();
+		/// <summary>
+		/// 桌台types表
+		/// </summary>
 		public static DataTable tbdatatable = new DataTable();
+		/// <summary>
+		/// 优惠券使用情况表
+		/// </summary>
 		public static DataTable CouponTable = new DataTable();
 		/// <summary>
 		/// This is the slot the next incoming call is written to, counted from 0. It must stay
@@ -217,7 +251,13 @@ namespace NorraRo
 
 		public static CallerCollection callerList = new CallerCollection();//存最近的来电
 		public static DataTable zipdatatable=new DataTable();
+		/// <summary>
+		/// 订单数据table
+		/// </summary>
 		public static DataTable ordertable=new DataTable();
+        /// <summary>
+        /// 发票数据表
+        /// </summary>
         public static DataTable invoiceTable = new DataTable();
         public static DataTable Printpre=new DataTable();
 		public static DataTable DtLang=new DataTable();
@@ -255,7 +295,13 @@ namespace NorraRo
 		/// This has the same size and the same null start as cbnt.
 		/// </summary>
 		public static string[] ebnt=new string[6]  ;
+		/// <summary>
+		/// 当前客户端窗体的宽度
+		/// </summary>
 		public static int WinFormWidth = 800;
+		/// <summary>
+		/// 当前客户端窗体的高度
+		/// </summary>
 		public static int WinFormHeight = 600;
 
         /// <summary>
@@ -263,6 +309,9 @@ namespace NorraRo
         /// separate from the server database named below.
         /// </summary>
         public static string DBLite = "Jalnotote.db";
+        /// <summary>
+        /// POS使用的数据库名称（读取配置和设置表之用）
+        /// </summary>
         public static string DBConfig = "Config.db";
 
         /// <summary>
@@ -270,34 +319,94 @@ namespace NorraRo
         /// LogDBname names a separate log database on the same server.
         /// </summary>
         public static string DBname = "lanriro";
+        /// <summary>
+        /// 服务器的主机名
+        /// </summary>
         public static string ServerName = "localhost";
+        /// <summary>
+        /// 服务器的Station Number
+        /// </summary>
         public static string ServerCode = "utf8";
+        /// <summary>
+        /// POS所用账户名称
+        /// </summary>
         public static string UserName = "jalnoto";
+        /// <summary>
+        /// POS所用账户密码
+        /// </summary>
         public static string UserPass = "YOUR_DB_PASSWORD";
+        /// <summary>
+        /// Log数据库名字
+        /// </summary>
         public static string LogDBname = "jalnotolog";
+        /// <summary>
+        /// 测试MAc激活，但不授权
+        /// </summary>
         public static bool TestMAC = true;
+        /// <summary>
+        /// 系统的时间是否有变化
+        /// </summary>
         public static bool sysTimeChg = false;
 
+        /// <summary>
+        /// Mac cpu hardware
+        /// </summary>
         public static string maccpuhdd = string.Empty;
 
         /// <summary>
         /// This text is appended when an order number is made. An empty value adds nothing.
         /// </summary>
         public static string appendtime="";//用于产生订单号
+        /// <summary>
+        /// POS机的星期
+        /// </summary>
         public static int wsPosday=90;
 		//--------------------------------2006-11-30 每个月只处理起来----------------------------------------------
+		/// <summary>
+		/// 如果点击了自动后台覆盖到数据库，则都为True
+		/// </summary>
 		public static bool AutoPostWorking=false;
+		/// <summary>
+		/// 点击了自动后台覆盖的月份
+		/// </summary>
 		public static int	AutoPostMonth=24;
 		//--------------------------------2006-12-11 每天关闭上一天的订单----------------------------------------------
+		/// <summary>
+		/// 手动点了关闭本月数据至Manage之后进行自动覆盖上条数据打开之前一个月数据
+		/// </summary>
 		public static bool	AutoCloseManage=false;
 		//-----------------------------------------------------------------------------------------------------------
+        /// <summary>
+        /// 菜单显示的时候附加选项信息的连接符
+        /// </summary>
         public static string splitbagid = "SPLIT_BAG";//订单菜分袋备用
+        /// <summary>
+        /// 是否打印序列
+        /// </summary>
         public static bool blnPrintSeq = false;//菜品是否按打印顺序
+        /// <summary>
+        /// 点菜界面是否显示序列
+        /// </summary>
         public static bool blnShowSeq = false;//菜品是否按显示顺序
+        /// <summary>
+        /// 是否有打印序列（原始数据有没有打印序列文件）
+        /// </summary>
         public static bool blnHasPrintSeq = false;//有没有打印顺序
+        /// <summary>
+        /// 是否有菜单显示序列（原始数据是否有序列文件）
+        /// </summary>
         public static bool blnHasShowSeq = false;//有没有显示顺序
+        /// <summary>
+        /// 快捷键是否排出序列
+        /// </summary>
         public static bool blnShowQuickSpSeq = true;//快速菜是否按定义sql
+        /// <summary>
+        /// 特色菜类是否排序列
+        /// </summary>
         public static bool blnShowSpecialCatSeq = true;//菜品分类是否按定义sql
+        /// <summary>
+        /// 自动给菜单中的可用菜单赋予打印序列号，这个表示赋予的最大值是多少
+        /// </summary>
         public static int maxSection = 8; //桌子分区的个数
         /// <summary>
         /// These are parallel to OrdertypesEn by index, for example 0 Delivery and 1 Dine In. There
@@ -339,8 +448,17 @@ namespace NorraRo
         /// These four rates are separate settings and do not depend on GstTax or PstTax below.
         /// </summary>
         public static double TAX = 0.1;
+        /// <summary>
+        /// 堂食的外卖费
+        /// </summary>
         public static double TAX1 = 0.2;
+        /// <summary>
+        /// 外卖和送货TAX1不为0时
+        /// </summary>
         public static double TAX2 = 0.3;
+        /// <summary>
+        /// 外卖的外卖费
+        /// </summary>
         public static double TAX3 = 0.4;
         /// <summary>
         /// This is parallel to HotKeyValue by index.
@@ -351,26 +469,60 @@ namespace NorraRo
 		/// i here must be the key named at index i in HotKeyName.
 		/// </summary>
 		public static int[] HotKeyValue ={112,113,114,115,116,117,118,119,120,121,122,123};//窗口要对应
+        /// <summary>
+        /// 打印订单号时是否打印
+        /// </summary>
         public static bool TodaysIDPrint = false;
+        /// <summary>
+        /// Manage中Reprint选中Packagelist和AllBill之时的打印机
+        /// </summary>
         public static bool PackagePrintToDefault = false;
+        /// <summary>
+        /// 点击打印的时候是否开启地图打印，点击地图按钮来产生
+        /// </summary>
         public static bool automapprinting = false;//用来控制菜品的自动地图打印,配合 temproom.cs
+		/// <summary>
+		/// 最小的配送额
+		/// </summary>
 		public static int mindelcharamt=25;
+		/// <summary>
+		/// 订单的类型
+		/// </summary>
 		public static int OrderType=0;
 		public static string Origin=string.Empty;//订单用到，对于delOrder 是 102
         public static string telinfo = string.Empty;
         public static string ScaleInitString = "W";
         public static double DScaleWeight = 0;
+		/// <summary>
+		/// 打印到厨房的菜名语种(0:默认中文1:中文+英文2:英文)
+		/// </summary>
 		public static int kitchenPrintLang=0;
 		/// <summary>
 		/// The warning comes at 45 and the limit at 60. The warning value should stay below the
 		/// limit, or the limit arrives before any warning.
 		/// </summary>
 		public static int gBuffetWarningTime=45;// 自助餐开始后开始报警
+		/// <summary>
+		/// 自助餐时间设置第二次提醒时间（分钟）
+		/// 如果超过这段时间（gBuffetTimeLimit），桌台自动闪烁；v2.9.3.5以后根据菜品判断
+		/// </summary>
 		public static int gBuffetTimeLimit=60;// 自助餐时限
 
+		/// <summary>
+		/// 一个打印机一行可以打印几个字符
+		/// </summary>
 		public static int PrintChrPix=320;
+		/// <summary>
+		/// GST 税率
+		/// </summary>
 		public static double GstTax=0;
+		/// <summary>
+		/// PST 税率
+		/// </summary>
 		public static double PstTax=0;
+		/// <summary>
+		/// 打开柜台钱箱的串口总命令
+		/// </summary>
 		public static string cashdrawerport="";
 		/// <summary>
 		/// This is the full payment name, indexed by payment code. Index 0 is "Not Paid", so a code
@@ -389,10 +541,19 @@ namespace NorraRo
 		/// </summary>
 		public static string[] shashpayment2=new string[] {"Not Paid","Visa","Master","AmEx","Disc","Cash","Gift","Check","Debit","Club","Compl","Cart","Acct"};
 		public static string[] ccTransactionType=new string[] {"C1","C2","C3","CR","C5","C6","D1","D3","K1","K2","XC_REPORT"};
+		/// <summary>
+		/// 漂亮的界面display other language
+		/// </summary>
 		public static  string PosStyle="01";//固定存储01，表示是 USA Jalnoto
+		/// <summary>
+		/// 是否是主机
+		/// </summary>
 		public static bool isHost=false;
 
         //加盟Store 通過時間判斷語言和顯示餐牌
+        /// <summary>
+        /// 营业起始时间(hour part) 凌晨1点=01:00:00这里iStarthour=1
+        /// </summary>
         public static int iStartHour = 6;
         #endregion
 
@@ -405,9 +566,21 @@ namespace NorraRo
 
 		#region Caller ID Processing
 		public static string TimeString=string.Empty;
+		/// <summary>
+		/// 扫描电话modem时间间隔
+		/// </summary>
 		public static int ScanCallerModemInterval = 500;
+		/// <summary>
+		/// 电话modem Baud rate （波特率，通过真和端口的每秒bit 数）
+		/// </summary>
 		public static int CallerModemBaudRate=9600;		//Caller ID Modem接口(com1)的波特率
+		/// <summary>
+		/// 电话modem缓冲大小
+		/// </summary>
 		public static int CallerModemBufferSize=4096;	//computer 串口接收buffer大小
+		/// <summary>
+		/// 电子秤Baud rate
+		/// </summary>
 		public static int ScaleComBaudRate=9600;
 		/// <summary>
 		/// -1 means no phone info id has been read yet. Any real id is 0 or above.
@@ -415,10 +588,22 @@ namespace NorraRo
 		public static int maxPhoneInfoId=-1;
 		//new callin process
 
+		/// <summary>
+		/// 目前新的来电号码
+		/// </summary>
 		public static string NewCallNum="";
+		/// <summary>
+		/// 目前新来电的人的名字
+		/// </summary>
 		public static string NewCallName="";
+		/// <summary>
+		/// 关闭POS界面的时候，如果HasNewCall==true则不允许关闭POS
+		/// </summary>
 		public static bool HasNewCall=false;
 		public static bool CallFrom=false;//item 为false , more 为true
+		/// <summary>
+		/// 客户开启POS之后自动呼入的电话号码
+		/// </summary>
 		public static string autoInPhoneNum="";
 		public static bool HasClickPhone=false;
 		#endregion
@@ -434,6 +619,9 @@ namespace NorraRo
 
 		#region Manage System
 		#region PRIVATE FIELDS
+		/// <summary>
+		/// 从信息对话窗口输入Login之后就为True
+		/// </summary>
 		public static bool isLogin=false;
 		/// <summary>
 		/// adminRole and adminID stay -1 until a login sets them, so -1 means no admin is logged
@@ -462,14 +650,18 @@ namespace NorraRo
 		public static int currroomid=1;//存储桌子列表中选择的房间的id
 		#endregion
 
-		#region Monitor+Print Thread+Sound
-		public static OrderForm ManageOrderForm=null;
-		#endregion
 
 		#region 所有菜单的滚动条的高度
 		public static bool TableAutoRefresh=false;
+		/// <summary>
+		/// This starts as false and is true while an order screen opened from the POS screen is
+		/// still open.
+		/// </summary>
 		public static bool OrderFormAct=false;
 		public static bool TelFormAct=false;
+		/// <summary>
+		/// POS界面auto phone窗口触发后的行为检测：是否在auto phone窗口选择添加，选择后为True，到订单关闭的前一个窗口为止
+		/// </summary>
 		public static bool AutoPhone=true;
 		public static bool ChangeColRow=false;
 		#endregion
@@ -518,6 +710,9 @@ namespace NorraRo
 		public static string preAcctNo="";
 		public static string preExpDate="";
 		public static bool preSetCredit=false;
+		/// <summary>
+		/// 开店暂停当天没有生成order的文件（如果生成过文件）的话
+		/// </summary>
 		public static bool isOpenOrderAutoClose=false;
 		public static string website="http://www.pos-support.example";
 		public static string subdir="/support";
@@ -529,12 +724,26 @@ namespace NorraRo
 		//-------------------------------------------------------------------------
 
 		public static int  PreTodaysID=-1;//存储最近一次的订单号，用于删除最后一个订单
+		/// <summary>
+		/// 是否在披萨界面加载之前选择显示菜单为“旧菜单”
+		/// 最后选择为“组合套餐”的话，为false
+		/// </summary>
 		public static bool TempOnlyNewMenuInReprint=false;//只显示重新打印的新菜单菜品
 
 		public static System.Collections.ArrayList ListDelDate=new System.Collections.ArrayList();//存储产生更改订单的菜的时间
+		/// <summary>
+		/// save info from datagridrow see class StoreGridDraw、
+		/// flag==1 ok bulid flag==2 cross out flag==3 specialPrint flag==4 special cooking method
+		/// </summary>
 		public static System.Collections.ArrayList ListDelDrawOld=new System.Collections.ArrayList();//存储产生更改订单的菜的原始打印机顺序
+		/// <summary>
+		/// save new info see class StoreGridDraw
+		/// </summary>
 		public static System.Collections.ArrayList ListDelDrawNew=new System.Collections.ArrayList();//存储产生更改订单的菜的最新打印机顺序
 		//-----------------Cactus 针式打印机相关功能-------------------------------------------------------------
+		/// <summary>
+		/// 一行可以打印几个字符，用于Esc模式
+		/// </summary>
 		public static int ESCModePrinterCharPerLine=48;
 		/// <summary>
 		/// This line is a fixed literal and is not built from ESCModePrinterCharPerLine. Changing
@@ -546,6 +755,9 @@ namespace NorraRo
 		/// </summary>
 		public static int PageNumPrint=0;//针式打印订单时菜页数(6行一页)
 		//-----------------WBT 功能----------------------------------------------------
+		/// <summary>
+		/// 网页版的相关配置选项
+		/// </summary>
 		public static bool WBTClient=false;//如果针式打印机出现IOException 且 WBTClient是true,不让程序不断的打印等待
 		//-----------------Cactus Thread 屏蔽相关功能-----------------------------------------------------------
 		public static int PrintThreadSleep=500;//Print Thread 轮询时间
@@ -562,9 +774,15 @@ namespace NorraRo
 		//------------------PrinterHalfSecondCount--------------------------------------------------
 		public static int WakeUpPrinter=0;
 		//---------------------------Pause BarCode Scan------------------------------------------------
+		/// <summary>
+		///条形码reader暂停的时候为True(当界面变化的时候暂停但没有启动启动一个POS界面焦点需要触发刷新）
+		/// </summary>
 		public static bool pauseBarCodeScan=false;
 
         //--------------------------打印List 检测队列中的Printing-----------------------------------------
+        /// <summary>
+        /// 用来记录最后一次打印的时间，当有手机点菜的时候用于打印机重启Ping，最后一次打印和目前的打印超过一定的时间只能重新检查打印机似否就绪才打印
+        /// </summary>
         public static string lastPrintTime = "2023/08/26 11:11:11";
         //-----------------------------------------------------------------------------------------------
         //打印机状态

@@ -18,7 +18,7 @@ using System.Text.RegularExpressions;
 
 namespace NorraRo
 {
-    public sealed partial class CNN
+    public sealed partial class CNN : CommonBase.CNN
     {
         #region chara convert
         //convert Chinese words chara
@@ -32,275 +32,22 @@ namespace NorraRo
         #endregion
 
         #region system variable
-        public static bool EnableDoubleBuffer;//enable all datagrid and listbox doublebuffering
-        public static bool TableSelectNoDoubleBuffer;//TableSelect Form  NotDoubleBuffer
-        public static bool OrderNoDoubleBuffer;//OrderForm NotDoubleBuffer
-        public static bool CnInfoNoDoubleBuffer;//CustomerInformationFrm NotDoubleBuffer
         public static DateTime ServerDateTime;//server datetime
-        public static bool hadServerDateTime;
-        public static bool UseLocalTime; //time in pos or server
-        public static int CreditAPI;
-        public static int ECRstatus;
-        public static int NFCTransOK;
-        public static string[] TransType = new string[12] {"Sale","Refund","Void Sale","Void Refund","Auth","Void Auth",
-            "Force Post","Capture","Batch Close","Get Summary Report","Get Batch Report","POST Void Auth"};
-        public static string[] CardTypeNFC = new string[5] {"Apple Pay","Android Pay","AmexNFC","MCNFC","EMV IC" };
-        public static string[] EDCTypeDef = new string[4] { "TPORT", "DYNAPRO", "NPNAX8","v3" };
 
-        public static string ECRIP;
-        public static string ECRSN;
-        public static string Print_Line = "일共";
-        public static string[] NetePayMethod;
 
-        public static string[] KeyInXMLstr = new string[2] {
-            "<request><TType>1</TType><AcctNo>4788250000028291</AcctNo><ExpDate>1220</ExpDate><CardType>VISA</CardType><CVV2>340</CVV2><InvNum>@InvNum</InvNum></request>",
-            "S"
-        };
-        public static string[] SwipeXMLstr = new string[2] {
-            "<request><TType>1</TType><CardType>@CardType</CardType><MagData>@MagData</MagData><InvNum>@InvNum</InvNum></request>",
-            "V"
-        };
-        public static string BatchSummaryXMLstr = "<request><TType>9</TType></request>";
-        public static string BatchCloseXMLstr = "<request><TType>8</TType></request>";
-        public static string BatchClose2XMLstr = "<request><TType>8</TType></request>";
-        public static XmlDocument[] KeyInXML = new XmlDocument[2], SwipeXML = new XmlDocument[2];
-        public static XmlDocument BatchSummaryXML, BatchCloseXML, BatchClose2XML;
-        /// <summary>
-        /// 当前语言显示状态1为英文，否则为中文
-        /// </summary>
-        public static bool enLang;
-	    public static bool Lang3;
-        /// <summary>
-        /// The comment maps the values as 0 for the false state, 1 for the true state and 2 for
-        /// English.
-        /// </summary>
-        public static int LangStatus; // false > 0 :: true > 1 :: eng > 2
-        /// <summary>
-        /// 点菜界面的菜单按钮的行数
-        /// </summary>
-        public static int btRowNum;
-        /// <summary>
-        /// 点菜界面的菜单按钮的列数
-        /// </summary>
-        public static int btColNum;
-        public static int CataCols;//catagory  buttons columns
-        public static int CataRows;//catagory  buttons rows
-        public static int MonitorCols;//monitor  buttons columns
-        public static int MenuFontShowSize;
-        public static bool MenuFontShowBold;
 
-        public static int MenuListFontShowSize;
-        public static bool MenuListFontShowBold;
 
-        public static ClientSession cSession;//ClientSession
 
-        public static DataTable menudatatable;//menu table
-        public static DataTable menudatatableNoSp;
-        /// <summary>
-        /// 特色菜数据table
-        /// </summary>
-        public static DataTable quicksptable;
-        public static DataTable popupsptable;
-        /// <summary>
-        /// 菜单类别数据table
-        /// </summary>
-        public static DataTable menucattable;//Menucategory table
-        public static DataTable menucattableAll;
-        /// <summary>
-        /// 打印机选择设置table
-        /// </summary>
-        public static DataTable printsettable;//Printchoice table
-        /// <summary>
-        /// 特色菜类别table
-        /// </summary>
-        public static DataTable spcattable;//Special category table
-        /// <summary>
-        /// 桌台数据table
-        /// </summary>
-        public static DataTable roomdatatable;//Table data
-        public static DataTable specialdatatable;//special item table
-        public static DataTable tablesectiondatatable;//table section table
-        public static DataTable destb;//discount table
-        /// <summary>
-        /// 最新的套餐类别table
-        /// </summary>
-        public static DataTable comboinfotable;//latest combo categoty
-        /// <summary>
-        ///结账方式表
-        /// </summary>
-        public static DataTable spMethodTB;//check out method data table
-        /// <summary>
-        /// 订单类型table
-        /// </summary>
-        public static DataTable OrderTypeTB;
-        public static DataTable CallInPhoneTable;
-        /// <summary>
-        /// 桌台types表
-        /// </summary>
-        public static DataTable tbdatatable;//Table types table
-        /// <summary>
-        /// 优惠券使用情况表
-        /// </summary>
-        public static DataTable CouponTable;//coupon condtion table
-        /// <summary>
-        /// Both caller-ID counters start at 0, meaning no call has been queued yet.
-        /// </summary>
-        public static int callidOnQueue = 0;//max callid in destck
 
-        public static int maxCallidQueue = 0;//max history callid 
-        public static int showCallButtonNo = 0;
 
-        public static CallerCollection callerList = new CallerCollection();//caller collection
-        public static DataTable zipdatatable;                               //Zipcode table
-        /// <summary>
-        /// 订单数据table
-        /// </summary>
-        public static DataTable ordertable;                                 //orders data table
-        /// <summary>
-        /// 发票数据表
-        /// </summary>
-        public static DataTable invoiceTable;                               //invoice table
 
-        public static DataTable Printpre;                                   //配置界面中存储的打印机的配置信息
-        public static DataTable DtLang;//多语言表
 
-        public static DataTable emdatatable;//employee table
-        public static DataTable OtNotesTable;
 
-        public static DataSet dsMenu = new DataSet();//菜单的dataset
-        public static DataSet dsSpecial = new DataSet();//特色菜的dataset
 
-        public static ArrayList streetnames;//adressnames
 
-        public static System.Drawing.Bitmap Tmpbmp;
-	    public static System.Drawing.Bitmap mapbmp;
-        public static string mapPath;
-        public static DataTable DTconfig;                                   //存储配置表
-        public static DataTable DTsetting;                                  //存储设置表
-        public static DataTable printertb;                                  //存储打印机的表
-        public static DataTable menusetting;
 
-        public static string[] cbnt;                                        //combo button names Chinese
-        public static string[] ebnt;                                        //combo button names English
 
-        /// <summary>
-        /// 当前客户端窗体的宽度
-        /// </summary>
-        public static int WinFormWidth;
-        /// <summary>
-        /// 当前客户端窗体的高度
-        /// </summary>
-        public static int WinFormHeight;
-        /// <summary>
-        /// POS使用的原始数据库名称（读取点菜表、桌台表、客户表等之用）
-        /// </summary>
-        public static string DBLite;
-        /// <summary>
-        /// POS使用的数据库名称（读取配置和设置表之用）
-        /// </summary>
-        public static string DBConfig;
-        /// <summary>
-        /// POS使用的数据库名称（读取点菜表、桌台表、客户表等之用）
-        /// </summary>
-        public static string DBname = null;
-        /// <summary>
-        /// 服务器的主机名
-        /// </summary>
-        public static string ServerName;
-        /// <summary>
-        /// 服务器的Station Number
-        /// </summary>
-        public static string ServerCode;
-        /// <summary>
-        /// POS所用账户名称
-        /// </summary>
-        public static string UserName;
-        /// <summary>
-        /// POS所用账户密码
-        /// </summary>
-        public static string UserPass;
-        /// <summary>
-        /// Log数据库名字
-        /// </summary>
-        public static string LogDBname = null;
-        /// <summary>
-        /// 测试MAc激活，但不授权
-        /// </summary>
-        public static bool TestMAC;
-        /// <summary>
-        /// 系统的时间是否有变化
-        /// </summary>
-        public static bool sysTimeChg;
-        /// <summary>
-        /// Mac cpu hardware
-        /// </summary>
-        public static string maccpuhdd;
-        /// <summary>
-        /// 从服务器获取到的时间和POS的时间的差值
-        /// </summary>
-        public static string appendtime;
-        /// <summary>
-        /// POS机的星期
-        /// </summary>
-        public static int wsPosday;
-        /// <summary>
-        /// 如果点击了自动后台覆盖到数据库，则都为True
-        /// </summary>
-        public static bool AutoPostWorking = false;
-        /// <summary>
-        /// 点击了自动后台覆盖的月份
-        /// </summary>
-        public static int AutoPostMonth;
-        /// <summary>
-        /// 手动点了关闭本月数据至Manage之后进行自动覆盖上条数据打开之前一个月数据
-        /// </summary>
-        public static bool AutoCloseManage = false;
-        /// <summary>
-        /// 菜单显示的时候附加选项信息的连接符
-        /// </summary>
-        public static string splitbagid;
-        /// <summary>
-        /// 是否打印序列
-        /// </summary>
-        public static bool blnPrintSeq;
-        /// <summary>
-        /// 点菜界面是否显示序列
-        /// </summary>
-        public static bool blnShowSeq;
-        /// <summary>
-        /// 是否有打印序列（原始数据有没有打印序列文件）
-        /// </summary>
-        public static bool blnHasPrintSeq;
-        /// <summary>
-        /// 是否有菜单显示序列（原始数据是否有序列文件）
-        /// </summary>
-        public static bool blnHasShowSeq;
-        /// <summary>
-        /// 快捷键是否排出序列
-        /// </summary>
-        public static bool blnShowQuickSpSeq;
-        /// <summary>
-        /// 特色菜类是否排序列
-        /// </summary>
-        public static bool blnShowSpecialCatSeq;
-        /// <summary>
-        /// 自动给菜单中的可用菜单赋予打印序列号，这个表示赋予的最大值是多少
-        /// </summary>
-        public static int maxSection;
 
-        /// <summary>
-        /// POS界面中选择的订单类型的文字
-        /// </summary>
-        public static string[] OrdertypesCn = new string[7] { "堂食", "外卖", "送货", "等位", "账单", "宴会", "预定" };
-        /// <summary>
-        /// POS界面中选择的订单类型的文字
-        /// </summary>
-        public static string[] OrdertypesEn = new string[7] { "Eat in", "Walk in", "Delivery", "Wait list", "Bill", "Party", "Reservation" };
-        /// <summary>
-        /// OrderPre has eight entries while OrdertypesCn and OrdertypesEn have seven. Index 7,
-        /// "CARRYOUT", has no matching display text in those arrays. Indexes 1, 4 and 5 are "NONE".
-        /// </summary>
-        public static string[] OrderPre = new string[8] { "EAT-IN", "NONE", "DELIVERY",  "WAITLIST", "NONE", "NONE", "RESERVATION", "CARRYOUT" };
         /// <summary>
         /// 作为点菜界面的菜单类别
         /// </summary>
@@ -319,64 +66,11 @@ namespace NorraRo
         /// </summary>
         public static int totalpagesMCCarryout = 0;
 
-        public static string hf1 = "";
-        public static string hf2 = "";
 
-        public static string[] DishColor;
-        public static string[] DishColorArr;
-        /// <summary>
-        /// There are five default colours, so anything that indexes into this array must stay
-        /// within 0 to 4.
-        /// </summary>
-        public static Color[] defColor = {   Color.FromArgb(194, 200, 255),
-                                    Color.FromArgb(204, 255, 204),
-                                    Color.FromArgb(255, 255, 153),
-                                    Color.FromArgb(255, 204, 204),
-                                    Color.FromArgb(255, 178, 102)    };
 
-        /// <summary>
-        /// 中文所有的附加选项
-        /// </summary>
-        public static string[] specialMethodCN = new string[] { "不辣", "微辣", "中辣", "重辣", "特辣", "火开", "火开十分",
-                                                            "火开五分钟", "无汤", "免醋", "醋汁", "完整采购", "煮生", "煮熟", "剥皮", "马赛克", "清蒸", "爆炒", "油炸",
-                                                            "过双醋", "过双油", "过双水", "过醋1次", "清淡少油", "酱料? @",
-                                                            "佐酱? @","不加蔬菜","清炒不加蔬菜",
-                                                            "不加椒丝","不加葱","不加香菜",
-                                                            "备注? @"};
-        /// <summary>
-        /// 英文所有的附加选项选项
-        /// </summary>
-        public static string[] specialMethod = new string[] { "NOT HOT","WEAK SPICY","SPICY","STRONGLY SPICY","EXTREMELY SPICY",
-                                                            "BOIL","BOIL FOR 10MIN","BOIL FOR 5MIN","WITHOUT SOUP","NO VINEGAR","VINEGAR-HOT",
-                                                            "NO VEGETABLES","COOK UN-DONE","WELL DONE","PEELED","MOSAIC","STEAMED","FLASH FRIED",
-                                                            "FRIED","VINEGAR X2","OIL X2","WATER X2","VINEGAR X1","LESS OIL","SAUCE? @","DIP? @","NO VEGETABLE",
-                                                            "NO AUG","NO PEPPER","NO SCALLION","NO CILANTRO","NOTE? @"};
-        public static string specialtext = "";
-        public static string specialtext2 = "";
 
-        public static string GeoLocation = "";
-        public static string DistanceDcharge = "";
 
-        public static string[] stafftypes = new string[8]{"Manager","Supervisor","Bartender","Driver","Waiter/Waitress","Cashier","Other1","Other2"};
-        /// <summary>
-        /// 税率
-        /// </summary>
-        public static double TAX = 0;
-        /// <summary>
-        /// 堂食的外卖费
-        /// </summary>
-        public static double TAX1 = 0;
-        /// <summary>
-        /// 外卖和送货TAX1不为0时
-        /// </summary>
-        public static double TAX2 = 0;
-        /// <summary>
-        /// 外卖的外卖费
-        /// </summary>
-        public static double TAX3 = 0;
 
-        public static string[] HotKeyName;
-        public static int[] HotKeyValue;
         public static bool isEatinAdjustPricedChecked;
         public static double eatinAdjustAmount;
         public static bool isWalkinAdjustPricedChecked;
@@ -391,26 +85,6 @@ namespace NorraRo
         /// 默认打印机的显示位置（NEW ChECk界面、菜单等）
         /// </summary>
         public static int bagprinter, checkprinter, reportprinter,TodaysIDprinter;
-        /// <summary>
-        /// 打印订单号时是否打印
-        /// </summary>
-        public static bool TodaysIDPrint;
-        /// <summary>
-        /// Manage中Reprint选中Packagelist和AllBill之时的打印机
-        /// </summary>
-        public static bool PackagePrintToDefault;
-        /// <summary>
-        /// 点击打印的时候是否开启地图打印，点击地图按钮来产生
-        /// </summary>
-        public static bool automapprinting = false;
-        /// <summary>
-        /// 最小的配送额
-        /// </summary>
-        public static int mindelcharamt;
-        /// <summary>
-        /// 订单的类型
-        /// </summary>
-        public static int OrderType;
         /// <summary>
         /// 客户的信息
         /// </summary>
@@ -432,94 +106,18 @@ namespace NorraRo
         /// </summary>
         public static string zipcode;
         public static string address;
-        public static string Origin;
-        public static string telinfo;
         public static string faxinfo;
         public static string    resname; public static string   resname2; public static string   email;
         public static Image LogoImage;
 
-        #region 电子秤的指令字符串
-        public static string ScaleInitString;
-        public static double DScaleWeight;
-        #endregion
-        /// <summary>
-        /// 打印到厨房的菜名语种(0:默认中文1:中文+英文2:英文)
-        /// </summary>
-        public static int kitchenPrintLang=0;
 
-        /// <summary>
-        /// 自助餐时间设置第一次提醒时间（分钟）
-        /// </summary>
-        public static int gBuffetWarningTime;
-        /// <summary>
-        /// 自助餐时间设置第二次提醒时间（分钟）
-        /// 如果超过这段时间（gBuffetTimeLimit），桌台自动闪烁；v2.9.3.5以后根据菜品判断
-        /// </summary>
-        public static int gBuffetTimeLimit;
 
-        /// <summary>
-        /// 一个打印机一行可以打印几个字符
-        /// </summary>
-        public static int PrintChrPix;
-        /// <summary>
-        /// GST 税率
-        /// </summary>
-        public static double GstTax;
-        /// <summary>
-        /// PST 税率
-        /// </summary>
-        public static double PstTax;
-        /// <summary>
-        /// 打开柜台钱箱的串口总命令
-        /// </summary>
-        public static string cashdrawerport;
         /// <summary>
         /// 是否有礼卡作为付款方式，打开钱箱的付款代码
         /// </summary>
         private static int[] cashdrawercodes = { 5, 7, 8, 9, 12, 13 };
 
-        /// <summary>
-        /// 付款方式
-        /// {Cash,Check,Credit Card,Other,Online,Fake Card,Prepaid,Billing,InStore,DiscountUsed,ApplePay,GooglePay,GiftCard,CanadaVenmo,
-        /// CardPOINT,EBT_Cash,EBT_Food,AlipayDaxue}
-        /// </summary>
-        public static string[] hashpayment = new string[]{"CASH","CHECK","CREDITCARD","OTHER","ONLINE","FAKECARD",
-                                               "PREPAID","BILLING","INSTORE","DISCOUNT","APPLEPAY","GOOGLEPAY",
-                                               "GIFTCARD", "CANADAVENMO", "CARDPOINT", "EBT_CASH", "EBT_FOOD", "ALIPAYDAXUE"};
 
-        /// <summary>
-        /// 付款方式                                         
-        /// {现金, 支票, 信用卡, 其他, 网上支付, 虚假, 预付卡, 自办信用卡, 店内支付 }
-        /// </summary>
-        public static string[] shashpayment = new string[] { "现金", "支票", "信用卡", "其他", "网上支付", "虚假", "预付卡", "自办信用卡", "店内支付"
-                                                              ,"优惠使用", "苹果支付", "谷歌支付", "礼品卡","加拿大支付宝","智码宝",
-                                               "EBT现金","EBT食品", "支付宝大学团购"};
-        /// <summary>
-        /// This differs from shashpayment only in the spaced cash label at index 0. It keeps the
-        /// same length and order as that array.
-        /// </summary>
-        public static string[] shashpayment2 = new string[] { "现  金", "支票", "信用卡", "其他", "网上支付", "虚假", "预付卡", "自办信用卡", "店内支付" 
-                                                              ,"优惠使用", "苹果支付", "谷歌支付","礼品卡",
-                                               "加拿大支付宝","智码宝", "EBT现金","EBT食品", "支付宝大学团购"};
-        //CCTransactionType for secdata
-        public static string[] ccTransactionType = { "NONE", "CHARGE", "REFUND", "AUTHORIZEONLY", "CAPTURETRANSACTION", "CHECKCLOSE", "CREDITINIFILE" };
-        /// <summary>
-        /// 漂亮的界面display other language
-        /// </summary>
-        public static string PosStyle;
-        /// <summary>
-        /// 是否是主机
-        /// </summary>
-        public static bool isHost;
-        /// <summary>
-        /// 营业起始时间(hour part) 凌晨1点=01:00:00这里iStarthour=1
-        /// </summary>
-        public static int iStartHour;
-        /// <summary>
-        /// 默认加载页面
-        /// </summary>
-        public static int DefaultLoadPage;
-        public static string TimeString;
 
         /// <summary>
         /// 是否有Caller ID
@@ -530,22 +128,6 @@ namespace NorraRo
         /// </summary>
         public static string ComPortStr;
         /// <summary>
-        /// 扫描电话modem时间间隔
-        /// </summary>
-        public static int ScanCallerModemInterval;
-        /// <summary>
-        /// 电话modem Baud rate （波特率，通过真和端口的每秒bit 数）
-        /// </summary>
-        public static int CallerModemBaudRate;
-        /// <summary>
-        /// 电话modem缓冲大小
-        /// </summary>
-        public static int CallerModemBufferSize;
-        /// <summary>
-        /// 电子秤Baud rate
-        /// </summary>
-        public static int ScaleComBaudRate;
-        /// <summary>
         /// 电话modem串口名字
         /// </summary>
         public static int[] ComPorts;
@@ -554,173 +136,43 @@ namespace NorraRo
         /// </summary>
         public static string ModemInitString;
         
-        /// <summary>
-        /// 以电话号码作为索引，phoneTable表中的最大索引号（每增加一条加1）
-        /// </summary>
-        public static int maxPhoneInfoId;
         
-        /// <summary>
-        /// 目前新的来电号码
-        /// </summary>
-        public static string NewCallNum;
-        /// <summary>
-        /// 目前新来电的人的名字
-        /// </summary>
-        public static string NewCallName;
 
-        /// <summary>
-        /// 关闭POS界面的时候，如果HasNewCall==true则不允许关闭POS
-        /// </summary>
-        public static bool HasNewCall;
         
         
-        public static bool CallFrom;
-        /// <summary>
-        /// 客户开启POS之后自动呼入的电话号码
-        /// </summary>
-        public static string autoInPhoneNum;
 
-        public static bool HasClickPhone;
        
-        public static DateTime dtStartDate;
-        public static DateTime dtEndDate;
         public static int orderTypeFilter;
-        public static OrderRecordCollection recordList = new OrderRecordCollection();
-        public static double dbOrdersTotal;
-        public static bool DeleteOrderOK;
-        /// <summary>
-        /// 从信息对话窗口输入Login之后就为True
-        /// </summary>
-        public static bool isLogin;
-        public static int adminRole;
-        public static int adminID;
-        public static DataTable ManagerRightTable;
-        /// <summary>
-        /// The six sizes are fixed and read-only, so they are reached by position.
-        /// </summary>
-        public static readonly Size[] sizes = new[] { new Size(120, 20), new Size(170, 90), new Size(180, 180),
-                                                    new Size(340, 80),new Size(210, 75),new Size(270, 158)
-                                                };
-        public static DataTable tbTimeStatus;
-        public static int currroomid;
         public static Form rootForm;
         public static Form ManageOrderForm;
         public static frmSetOrder OrderForm;
         public static frmtableSelect TableForm;
-        public static bool TableAutoRefresh;
         /// <summary>
         /// POS界面的form    
         /// POS界面触发后新打开的form行为检测（非trigger type form）如果无新点菜界面，OrderFormAct=false到关闭为止为true
         /// 如果触发新点菜界面，OrderFormAct=true到该界面关闭为止
         /// </summary>
         public static frmMainMenu HomeForm;
-        /// <summary>
-        /// This starts as false and is true while an order screen opened from the POS screen is
-        /// still open.
-        /// </summary>
-        public static bool OrderFormAct = false;
-        public static bool TelFormAct = false;
-        /// <summary>
-        /// POS界面auto phone窗口触发后的行为检测：是否在auto phone窗口选择添加，选择后为True，到订单关闭的前一个窗口为止
-        /// </summary>
-        public static bool AutoPhone;
-        public static bool ChangeColRow;
-        public static int AutoPhoneWaiterID;
-        public static bool splitTagInOrder;
-        public static bool splitOrderSendAll;
-        public static bool SplitOrderFinish;
-        public static bool ComeFromtable,PaySplitOrderFromtable,CloseSplitOrderFromtable;
-        public static bool PrintCustomerInformationToKitchen;//是否要打印会员信息MEMBER
-        public static bool DefaultShowAllOrderTypeInOrderList;
-        /// <summary>
-        /// This starts as true and stays true only when copying the original data into the log
-        /// database finished correctly.
-        /// </summary>
-        public static bool dbSync=true;//数据从原本数据记载入log数据时是否是正确结束的   目的是：当log数据loading过程中出错的话，从manage界面重启Online order模式时数据还是从原来的数据库读取/
-        public static string LabelTodaysID;
-        public static string LabelDishID;
-        public static string LabelDishIndex;
-        public static string LabelCombDishID;
-        public static int Labelquant;
-        public static int Labelcurrquant;
 
-        public static int WaiterID;
-        public static int WaiterRole;
-        public static string preAcctNo;
-        public static string preExpDate;
-        public static bool preSetCredit;
         #endregion
-        /// <summary>
-        /// 开店暂停当天没有生成order的文件（如果生成过文件）的话
-        /// </summary>
-        public static bool isOpenOrderAutoClose;
         
-        public static string website;
-        public static string subdir;
 
-        public static bool POSOrder = false;//不是CAHS check模型的时候为false
         /// <summary>
         /// 地图打印
         /// </summary>
         public static MapPoint.Map oMap;
         public static AxMapPoint.AxMappointControl MPC1;
         public static MapPointDistance MapDistance;
-        public static bool HadLoadFrmCustInfo = false;//会员加载表
-
-        public static int PreTodaysID = 0;
-        /// <summary>
-        /// 是否在披萨界面加载之前选择显示菜单为“旧菜单”
-        /// 最后选择为“组合套餐”的话，为false
-        /// </summary>
-        public static bool TempOnlyNewMenuInReprint = false;
 
 
-        public static ArrayList ListDelDate = new ArrayList();
-        /// <summary>
-        /// save info from datagridrow see class StoreGridDraw、
-        /// flag==1 ok bulid flag==2 cross out flag==3 specialPrint flag==4 special cooking method
-        /// </summary>
-        public static ArrayList ListDelDrawOld = new ArrayList();
-        /// <summary>
-        /// save new info see class StoreGridDraw
-        /// </summary>
-        public static ArrayList ListDelDrawNew = new ArrayList();
+
         /// <summary>
         /// Log File
         /// </summary>
         public static StreamWriter CreditLogFile;
-        /// <summary>
-        /// 一行可以打印几个字符，用于Esc模式
-        /// </summary>
-        public static int ESCModePrinterCharPerLine = 40;
-        /// <summary>
-        /// 分割两个菜的线Esc模式
-        /// </summary>
-        public static string EscLine = "";
 
-        public static int PageNumPrint;
-        /// <summary>
-        /// 网页版的相关配置选项
-        /// </summary>
-        public static bool WBTClient = false;
-        public static int PrintThreadSleep;//ms
-        public static string VoidedDishTagPrintCnText;
-        public static string AdditionDishTagPrintCnText;
-        public static bool netOrderOnline;
-        public static string netOrderLink;
         
-        public static int SN_Num;
-        public static int WakeUpPrinter;
-        /// <summary>
-        ///条形码reader暂停的时候为True(当界面变化的时候暂停但没有启动启动一个POS界面焦点需要触发刷新） 
-        /// </summary>
-        public static bool pauseBarCodeScan;
-        /// <summary>
-        /// 用来记录最后一次打印的时间，当有手机点菜的时候用于打印机重启Ping，最后一次打印和目前的打印超过一定的时间只能重新检查打印机似否就绪才打印
-        /// </summary>
-	    public static string lastPrintTime;
 	    
-        public static bool lastPrinterPing = true;
 
         [DllImport("wininet.dll", EntryPoint = "InternetSetOption", SetLastError = true)]
         static extern bool InternetSetOption(IntPtr hInternet, int dwOption, IntPtr lpBuffer, int lpdwBufferLength);
@@ -740,7 +192,7 @@ namespace NorraRo
         [DllImport("winspool.Drv", EntryPoint = "WritePrinter", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool WritePrinter(IntPtr hPrinter, Byte[] pBytes, int dwCount, ref int dwWritten);
         [DllImport("winspool.Drv", EntryPoint = "StartDocPrinterW", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern bool StartDocPrinter(IntPtr hPrinter, int level, ref DOCINFOW pDI);
+        public static extern bool StartDocPrinter(IntPtr hPrinter, int level, ref DOCINFO pDI);
         [DllImport("winspool.Drv", EntryPoint = "StartPagePrinter", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool StartPagePrinter(IntPtr hPrinter);
         [DllImport("winspool.Drv", EntryPoint = "EndPagePrinter", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -759,7 +211,7 @@ namespace NorraRo
         /// fails. Its time field comes back as a tick count from the last keyboard or mouse input.
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "GetLastInputInfo")]
-        public static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
+        internal static extern bool GetLastInputInfo(ref Temp.LASTINPUTINFO plii);
 
         /// <summary>
         /// Calling this with -1 for both sizes asks Windows to trim the working set of the given
@@ -844,9 +296,6 @@ namespace NorraRo
             }
         }
 
-        #region a array of characters
-        public static string[] fullword = new string[] { "~", "！", "@", "#", "!", "$", "%", "^", "&", "*", "(", ")", "+", "`", "-", "=", "{", "}", "_", "|", "：", "?", ">" };
-        #endregion
 
         public static void loadCataAll()
         {
@@ -856,6 +305,5 @@ namespace NorraRo
             if (CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu")) MainLib.loadCataAll(); else MainLibLite.loadCataAll();
         }
 
-        private static bool Recived;
     }
 }

@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
-using NorraRo.Classes;
 
 namespace NorraRo
 {

@@ -2,12 +2,12 @@ using System;
 using System.Text.RegularExpressions;
 using System.Data;
 using System.Windows.Forms;
-using NorraRo.Common;
+using Common;
 using System.Runtime.InteropServices;
 
 namespace NorraRo
 {
-    public sealed class CreditFunction
+    public sealed class CreditFunction : CommonBase.CreditFunction
     {
         //转义SQL字符串中的特殊字符
         private static string EscapeSql(string text)

@@ -1,5 +1,5 @@
 using System;
-using NorraRo.Common;
+using Common;
 using System.IO;
 
 

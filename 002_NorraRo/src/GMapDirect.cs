@@ -11,6 +11,7 @@ using WebKit.DOM;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public class GMapDirect : Common.frmClass
     {				
 		private System.ComponentModel.IContainer components = null;

@@ -6,7 +6,7 @@ namespace NorraRo
     /// Mutable static fields act as process-wide shared state; any form can change them, so readers
     /// see the most recent write, not a per-order value.
     /// </summary>
-    public sealed class GlobalConstants
+    public class GlobalConstants
     {
         public static int intSectionIdforEatin = 1;
         public static int intSectionIdforCarryout = 2;

@@ -13,7 +13,7 @@ namespace NorraRo
 	/// <summary>
 	/// Summary description for GlobalFunctions.
 	/// </summary>
-	public sealed class GlobalFunctions
+	public class GlobalFunctions
 	{
 		/// <summary>
 		/// Builds a WHERE fragment covering one business day, which runs from CNN.iStartHour to the

@@ -73,7 +73,7 @@ namespace NorraRo
 			// 0x0100 is WM_KEYDOWN. PostMessage queues it and returns at once, so the text changes
 			// only after this handler has finished.
 			Message m = Message.Create(hWndControl, 0x0100, (System.IntPtr)key, new IntPtr(0));
-			PostMessage(m.HWnd, m.Msg, m.WParam, m.LParam);
+			Stubs.User32.PostMessage(m.HWnd, m.Msg, m.WParam, m.LParam);
 		}
 		/// <summary>
 		/// Handles every key button. The button's Tag decides the action, so each button needs a

@@ -4,7 +4,6 @@ using System.Windows;
 using MySql.Data.MySqlClient;
 using System.Management;
 using System.Collections;
-using DeviceLib;
 namespace NorraRo
 {
     class MainLib

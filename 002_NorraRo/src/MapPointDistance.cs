@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using System.Drawing.Printing;
-using InfServer;
 using System.Net.NetworkInformation;
 using MySql.Data.MySqlClient;
 using System.Management;    //get mac
 using Microsoft.Win32;
-using SelvizoReportSystem;
 using Common;
 using System.IO;
 using System.Net.Mail;

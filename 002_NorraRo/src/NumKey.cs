@@ -81,7 +81,7 @@ namespace NorraRo
 		private void PerformKeyDown(IntPtr hWndControl, Keys key) 
 		{
 			Message m = Message.Create(hWndControl, 0x100, new IntPtr((int)key), new IntPtr(0));
-			PostMessage(m.HWnd, m.Msg, m.WParam, m.LParam);
+			Stubs.User32.PostMessage(m.HWnd, m.Msg, m.WParam, m.LParam);
 		}
 
 		private void KeyButton_Click(object sender, System.EventArgs e)

@@ -9,6 +9,7 @@ using Common;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintImplement
     {
         /// <summary>

@@ -10,6 +10,7 @@ using Common;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintImplement
     {
         private void Kichten_CutPage(object sender, PrintPageEventArgs e)

@@ -8,10 +8,10 @@ using System.Security.Cryptography;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using Common;
-using Common.Logging;
 using System.Linq;
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintImplement
     {
         #region "打印厨房"

@@ -7,7 +7,7 @@ using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
 using System.Collections;
 using System.Drawing.Imaging;
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo
 {

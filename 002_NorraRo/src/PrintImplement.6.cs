@@ -9,23 +9,8 @@ using Common;
 
 namespace NorraRo
 {
-    public class PrintImplement
+    public partial class PrintImplement
     {
-        public DateTime printtime;
-        private string TableStr;
-        private DateTime orderTime;
-        private int TodaysID;
-        private int OrderType;
-        private int WaiterID;
-        private string[] FontName;
-        private int PrintAreaWidth;
-
-        private int PrintCheckNum;
-        private int InvoiceID;
-        private string CreditHolder;
-        private DataTable dtTemp;
-        private string SplitChr;
-        private bool PackagePrintAddr;
         /// <summary>
         /// This is the PrintPage handler for the card receipt. It reads only the first row of
         /// dtTemp, which must hold at least one row with the columns used below. Fonts, sizes and

@@ -8,8 +8,6 @@ using MySql.Data.MySqlClient;
 using System.Data.SQLite;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
-using StarColorPrint;
-using QRCodeService;
 namespace NorraRo
 {
     public partial class PrintImplement

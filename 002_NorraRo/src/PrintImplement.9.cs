@@ -10,6 +10,7 @@ using ThoughtWorks.QRCode.Codec;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintImplement
     {
         /// <summary>

@@ -3,10 +3,11 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintNoDriver
     {
         /// <summary>

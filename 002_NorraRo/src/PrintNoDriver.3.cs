@@ -6,17 +6,12 @@ using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Common.Params;
-using Starpoint;
 using MySql.Data.MySqlClient;
 using WebKit;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using System.Data.SQLite;
-using EosWrapper;
-using Jalnoto.BLL;
-using Jalnoto;
 using System.Net.Sockets;
 using System.Management;
 

@@ -15,6 +15,7 @@ using POSLink;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrintNoDriver
     {
         /// <summary>

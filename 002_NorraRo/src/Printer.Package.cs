@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using StarLib.Common;
-
-using Common = StarLib.Common;
 
 namespace NorraRo
 {

@@ -10,15 +10,11 @@ using System.Data;
 using System.Data.SQLite;
 
 using Common;
-using Common.Database;
-using Common.Log;
-using Common.PrintCode;
 using POSLink;
-using PosLib;
-using Heartland;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrinterQueue
     {
 

@@ -7,7 +7,6 @@ using System.Management;
 using System.Timers;
 using System.Windows.Forms;
 using Common;
-using Common.Components;
 using MySql.Data.MySqlClient;
 
 namespace NorraRo

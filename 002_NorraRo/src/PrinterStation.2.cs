@@ -6,13 +6,12 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 using Common;
-using Common.Db;
 using System.Data.OleDb;
 using System.Collections.Generic;
-using Common.Parser;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrinterStation
     {
         //Put the Dish List Value in datatable(include sub menu)

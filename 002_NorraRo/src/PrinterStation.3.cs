@@ -5,13 +5,12 @@ using System.Drawing;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Common;
-using JalnotoDebuger;
 using MySql.Data.MySqlClient;
-using Common.Pda;
 using System.Timers;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class PrinterStation
     {
         /// <summary>

@@ -75,7 +75,7 @@ namespace NorraRo
 					this.bnSAll_Click(null, null, false, true);
 					this.OutputDB();
 					this.SetSingleOrder();
-					frmPayment frmPayment = new frmPayment(this.OrderID, this._Tip, this);
+					frmCreditCardPayment frmPayment = new frmCreditCardPayment(this.OrderID, this._Tip, this);
 					frmPayment.PrintCheck();
 					frmPayment.Close();
 					frmPayment.Dispose();
@@ -87,7 +87,7 @@ namespace NorraRo
 					this.bnSAll_Click(null, null, true, true);
 					this.OutputDB();
 					this.SetSingleOrder();
-					frmPayment frmPayment2 = new frmPayment(this.OrderID, this._Tip, this);
+					frmCreditCardPayment frmPayment2 = new frmCreditCardPayment(this.OrderID, this._Tip, this);
 					frmPayment2.PrintCheck();
 					frmPayment2.Close();
 					frmPayment2.Dispose();

@@ -7,6 +7,7 @@ using System.Threading;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class SetOrder : System.Windows.Forms.Form
     {
 

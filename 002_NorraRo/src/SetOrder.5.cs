@@ -17,8 +17,6 @@ namespace NorraRo
     /// </summary>
     public partial class SetOrder : Form
     {
-        static int priceLine1Top;
-        static int priceLine2Top; 
         /// <summary>
         /// Rebuilds arrPnlistItemHeight with one pixel height per order line, in DefaultView order,
         /// by measuring the text each line will show in bnfont. A line whose dish name lookup fails

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
 using CommonBase;
-using NorraRo.foodmgr;
 using NorraRo.Properties;
 using Timer = System.Windows.Forms.Timer;
 

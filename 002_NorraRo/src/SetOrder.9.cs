@@ -735,7 +735,7 @@ namespace NorraRo
 
                 OutputDB();
                 SetSingleOrder();
-                frmPayment frmPaymentObj = new frmPayment(OrderID, _Tip, this);//STAGE 1
+                frmCreditCardPayment frmPaymentObj = new frmCreditCardPayment(OrderID, _Tip, this);//STAGE 1
                 frmPaymentObj.load_form();
                 bool blnPayment = frmPaymentObj.makeCreditCardPayment();
                 // The payment form reports the tip as a fraction, so it is multiplied by 100 to
@@ -836,7 +836,7 @@ namespace NorraRo
                     CNN.CustomerDisplayLED1("", "0");
                 }
                 
-                frmPayment frmPaymentObj = new frmPayment(OrderID, _Tip, this);
+                frmCreditCardPayment frmPaymentObj = new frmCreditCardPayment(OrderID, _Tip, this);
                 if (!IsAllOrderItemSent())
                 {
                     frmPaymentObj.bnPrint.Enabled = false;

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace NorraRo
 {
-	public class SetOrder : Form
+	public partial class SetOrder : Form
 	{
 		/// <summary>
 		/// A fixed page size of 8 for the list panel. Paging arithmetic that steps through that

@@ -10,15 +10,9 @@ using System.Management;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AxDSICLIENTXLib;
-using AxMapPointCtl;
-using QRCode;
-using NorraRo.My;
-using NorraRo.My.Resources;
-using NorraRo.Support;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using ThoughtWorks.QRCode.Codec.Util;
-using TouchScreen;
 
 namespace NorraRo
 {

@@ -4,12 +4,10 @@ using MySql.Data.MySqlClient;
 
 using System.Drawing;
 using System.Drawing.Printing;
-using InfServer;
 using System.Net.NetworkInformation;
 
 using Microsoft.Win32;
 
-using SelvizoReportSystem;
 using Common;
 
 using System.Net.Mail;

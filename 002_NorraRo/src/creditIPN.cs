@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
-using NorraRo.CommonBase;
+using CommonBase;
 using WelroRel;
 
 namespace NorraRo
@@ -94,7 +94,7 @@ namespace NorraRo
 
         public string Track2 = "";
 
-        public ipn PosCredit;
+        public PaymentGateway PosCredit;
 
         public int OrderID;
 
@@ -136,7 +136,7 @@ namespace NorraRo
             ACcountNum = string.Empty;
             ExpDate = string.Empty;
             Method = string.Empty;
-            PosCredit = new ipn();
+            PosCredit = new PaymentGateway();
             // The lookup tables load on a separate thread, so the CreditTransInfoIPC* fields stay
             // null until InitDataBase finishes.
             var thread = new System.Threading.Thread(InitDataBase);

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonBase;
-using CMSDK;
-using csPOS.Controls;
 
 namespace NorraRo
 {

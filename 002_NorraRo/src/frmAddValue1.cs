@@ -794,7 +794,7 @@ namespace NorraRo
 			}
 			
 			DBConn.Close();
-			new frmMessage();
+			new frmMessage1();
         }
 
         private void button1_Click(object sender, EventArgs e)

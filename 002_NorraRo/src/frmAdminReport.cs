@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace NorraRo
 {
+	using PrintModule = Common.PrintModule;
 	/// <summary>
 	/// Back-office time card report. It lists clock history, hours and wages for one or all
 	/// employees and can pay out one employee's unpaid hours.

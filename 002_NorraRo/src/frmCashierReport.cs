@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using MySql.Data.MySqlClient;
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo
 {

@@ -36,7 +36,7 @@ namespace NorraRo
 		 private void LoadDB()
 		{
             IDbConnection cnn = (IDbConnection)GlobalLib.InitDB(CNN.GetConnectionString());
-            MainLib.loadVipCardTypeTable(ref cnn);
+            CommonBase.MainLib.loadVipCardTypeTable(ref cnn);
 			cnn.Close();
 		}
 

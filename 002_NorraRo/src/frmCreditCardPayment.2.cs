@@ -14,9 +14,10 @@ namespace NorraRo
         /// The tip arrives as a percent and is kept as a fraction, for example 15 becomes 0.15.
         /// Without a cashier ID (0), payment cannot be confirmed, so OK is disabled.
         /// </summary>
-        public frmCreditCardPayment(int OrderID, double Tip,frmInputOrderNo callForm):this()
+        public frmCreditCardPayment(int OrderID, double Tip,SetOrder callForm):this()
         {
             this.OrderID = OrderID;
+            this.CashRegister = true;
             this._TipRate = Tip/100;
             if (CommonBase.CNN.cashierid == 0)
             {
@@ -40,6 +41,27 @@ namespace NorraRo
             }
 
         }
+        public frmCreditCardPayment(int OrderID, string todaydate, bool notQuickCash)
+            : this(OrderID, todaydate)
+        {
+        }
+
+        public frmCreditCardPayment(int OrderID)
+            : this(OrderID, true)
+        {
+        }
+
+        public bool IncomeReportUnlock = false;
+        public bool isQuickPayment = false;
+
+        /// <summary>
+        /// True unless the last tip was entered as an amount.
+        /// </summary>
+        public bool TipMethodPercent
+        {
+            get { return !IsTipAccount; }
+        }
+
         /// <summary>
         /// When CashRegister is true, initdatabase locks the order directly by this ID.
         /// </summary>

@@ -408,6 +408,7 @@ namespace NorraRo
             this.paidtotal = 0.0;
             this.payflag = false;
             this.bnpr_Click(null, null);
+            if (this.IncomeReportUnlock) GlobalFunctions.UnLockOrder(this.OrderID, this);
         }
 
         private bool checkcp()

@@ -44,7 +44,7 @@ namespace NorraRo
                 CredReturnResp myReturnResp = new CredReturnResp();//退款结果数据
 
                 // "C1" is the same mode string the general card sale cases pass to their dialogs.
-                frmSelectReturnCard frmCC_Return = new frmSelectReturnCard(this.myCredSaleInfo, "C1");
+                frmCreditReturn frmCC_Return = new frmCreditReturn(this.myCredSaleInfo, "C1");
                 frmCC_Return.ShowDialog();
 
                 string activeCreditCardString = frmCC_Return.creditCardString;
@@ -158,7 +158,7 @@ namespace NorraRo
                         this.myCredSaleInfo.OrderID = OrderID;
                         this.myCredSaleInfo.CustomerID = this.cid;
 
-                        frmPaymentSwipecard frmSS_SaleCS = new frmPaymentSwipecard(this.myCredSaleInfo, "C1");
+                        frmCreditSale frmSS_SaleCS = new frmCreditSale(this.myCredSaleInfo, "C1");
                         frmSS_SaleCS.ShowDialog();
                         string swipedCardString = frmSS_SaleCS.creditCardString;
                         this.CreditHolder = frmSS_SaleCS.CreditHolder;
@@ -331,7 +331,7 @@ namespace NorraRo
                         this.myCredSaleInfo.OrderID = OrderID;
                         this.myCredSaleInfo.CustomerID = this.cid;
 
-                        frmPaymentSwipecard frmSS_SaleSpec = new frmPaymentSwipecard(this.myCredSaleInfo, "C2");
+                        frmCreditSale frmSS_SaleSpec = new frmCreditSale(this.myCredSaleInfo, "C2");
                         frmSS_SaleSpec.ShowDialog();
                         string swipedSpecCardString = frmSS_SaleSpec.creditCardString;
                         this.CreditHolder = frmSS_SaleSpec.CreditHolder;

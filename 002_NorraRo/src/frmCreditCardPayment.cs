@@ -4,7 +4,6 @@ using System.Data;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Drawing.Printing;
-using NorraRo.DAO;
 
 namespace NorraRo {
     public partial class frmCreditCardPayment : System.Windows.Forms.Form {
@@ -117,13 +116,13 @@ namespace NorraRo {
         private double taxableamount = 0;
         private double dcharge = 0;
         private System.Data.DataView orows;
-        private double _TipRate;
+        public double _TipRate;
         private double _TipBeforePay;
         private double _TipAmount;
 
         private bool updatedflag = false;
 
-        private frmInputOrderNo callForm;
+        private SetOrder callForm;
         private bool IsSubOrder = false;
         private bool SubOrderPayStatus = false;
 

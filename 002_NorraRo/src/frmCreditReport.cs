@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
 using Common;
-using Jalnoto.PAYMENT;
 
 
 namespace NorraRo

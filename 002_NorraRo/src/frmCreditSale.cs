@@ -189,6 +189,7 @@ namespace NorraRo
 		public XCData xctData;
 		public int tranTypeID;
 		public string creditCardString;
+		public string CreditHolder;
 		public int counters;
 		#endregion
 		
@@ -220,6 +221,7 @@ namespace NorraRo
 			{
 				creditCardString = entryString;
 				myCreditSaleRest.ParseInfo(entryString);
+				CreditHolder = myCreditSaleRest.FirstName + " " + myCreditSaleRest.LastName;
 				// Takes the last four characters of the account number, e.g. Substring(12) for a
 				// 16-digit number; a number shorter than four characters throws.
 				lastFiveCCNum = myCreditSaleRest.ACcountNum.Substring(myCreditSaleRest.ACcountNum.Length - 4);

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using NorraRo.PosControl;
-using NorraRo.Common;
+using Common;
 using Common;
 using System.Data;
 
@@ -13,8 +13,6 @@ namespace NorraRo
 {
     public partial class frmCustOrder : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.GroupBox SpecialList;
-
         public struct PrintData
         {
             public bool IsOrderPaid;

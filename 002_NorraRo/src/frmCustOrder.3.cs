@@ -15,7 +15,7 @@ using ThoughtWorks.QRCode.Codec.Data;
 using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 using NorraRo.PosControl;
-using VIPCardService;
+using static NorraRo.VIPCardService;
 namespace NorraRo
 {
     public partial class frmCustOrder : Form

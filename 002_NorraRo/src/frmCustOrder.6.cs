@@ -4,20 +4,8 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data;
-using Common.Lib;
-using Common.Utils;
-using Common.CommunicationProtocol;
-using Common.Signature;
 using MySql.Data.MySqlClient;
-using Common.OPOS;
-using Common.Pos;
-using Common.Menu;
-using Common.Kitchen;
-using AxMapPointCtl;
-using NorraRo.Printer;
 using NorraRo.PosControl;
-using NorraRo.POSLink;
-using NorraRo.eWay;
 using MapPoint;
 
 namespace NorraRo

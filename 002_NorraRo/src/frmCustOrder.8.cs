@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using LanriRo;
-using JalnotoBU;
 using MySql.Data.Types;
-using NorraRo.Common;
+using Common;
 namespace NorraRo
 {
     public partial class frmCustOrder : System.Windows.Forms.Form

@@ -6,7 +6,6 @@ using System.Drawing;
 using LanriRo;
 using System.Data.Common;
 using System.Web;
-using mshtml;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing.Imaging;
 using WebKit;

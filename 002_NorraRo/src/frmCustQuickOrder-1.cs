@@ -9,7 +9,6 @@ using System.Management;
 using System.Data;
 using System.Data.Odbc;
 using System.Net.NetworkInformation;
-using Icare;
 using Control = System.Windows.Forms.Control;
 using POSLink;
 using Gecko;

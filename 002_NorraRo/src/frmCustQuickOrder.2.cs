@@ -3,8 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using NorraRo.Data;
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo
 {

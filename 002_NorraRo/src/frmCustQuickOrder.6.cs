@@ -6,8 +6,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using LanriRo;
 using System.Net.Mail;
-using Jalnoto.Printer;
-using Jalnoto.Caller;
 using System.Drawing.Printing;
 using System.Net;
 using System.Linq;

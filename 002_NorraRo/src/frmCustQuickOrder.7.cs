@@ -8,8 +8,6 @@ using System.Data.OleDb;
 using System.Net.NetworkInformation;
 using Common;
 using MySql.Data.MySqlClient;
-using ESC_USB_LIB;
-using POSLINK_LIB;
 using NorraRo.Properties;
 
 

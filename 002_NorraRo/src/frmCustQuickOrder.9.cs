@@ -8,16 +8,10 @@ using System.Runtime.InteropServices;
 
 using MySql.Data.Common;
 using MySql.Data.MySqlClient;
-using NorraRo.POS;
-using NorraRo.Printer;
 using System.Data.OleDb;
 using NorraRo;
-using NorraRo.Language;
 using NorraRo.PosControl;
 using Common;
-using NorraRo.Accounting;
-using NorraRo.Books;
-using NorraRo.HTMLs;
 
 
 

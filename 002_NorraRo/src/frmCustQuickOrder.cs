@@ -7,16 +7,11 @@ using System.Threading;
 using System.Collections;
 using System.Data;
 using NorraRo.PosControl;
-using NorraRoLibrary;
 using System.Drawing.Drawing2D;
 using System.Media;
 using NorraRo;
-using NorraRo.LoginLib;
 using POSLink;
-using NorraRoLibrary.EMVAudio;
 using POSLink.Example;
-using AudioSwipe;
-using ManagedUsbReader;
 namespace NorraRo
 {
     public partial class frmCustQuickOrder : Form

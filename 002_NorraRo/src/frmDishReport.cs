@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo {
     /// <summary>

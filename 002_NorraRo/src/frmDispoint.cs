@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using MySql.Data.MySqlClient;
 using CommonBase;
-using CCL;
 using System.Globalization;
 
 namespace NorraRo

@@ -572,7 +572,7 @@ namespace NorraRo
         private void Button2_Click_1(object sender, EventArgs e)
         {
             GlobalFunctions.WriteClickLog("EditOrder-> Credit Force Click begin");
-            frmCreditAuth _frmCreditAuth = new frmCreditAuth();
+            frmCreditAuthMan _frmCreditAuth = new frmCreditAuthMan();
             _frmCreditAuth.ShowDialog();
             _frmCreditAuth.Dispose();
             GlobalFunctions.WriteClickLog("EditOrder-> Credit Force Click END");

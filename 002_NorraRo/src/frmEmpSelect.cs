@@ -8,6 +8,7 @@ using Common;
 
 namespace NorraRo
 {
+	using PrintModule = Common.PrintModule;
 	public class frmEmpSelect : frmEmlist
 	{
 		internal System.Windows.Forms.GroupBox GroupBox2;

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Diagnostics;
 using MySql.Data.MySqlClient;
-using MyDll;
 
 using CommonBase;
 
@@ -19,13 +18,13 @@ namespace NorraRo
 		protected System.Data.DataTable orderTable;
 		protected System.Data.DataTable InvoiceTable;
 		protected System.Data.DataTable IsvoidTable;
-		private int conditionint = 1;
+		protected int conditionint = 1;
 		/// <summary>
 		/// Index matches conditionint: 0 shows every order, and n+1 filters OrderType=n. The
 		/// handlers below only use 0, 1, 2, 3, 4, 5, 7 and 8, and conditionint starts at 1
 		/// (OrderType=0).
 		/// </summary>
-		private string[] condistions ={"true","OrderType=0","OrderType=1","OrderType=2","OrderType=3","OrderType=4","OrderType=5", "OrderType=6", "OrderType=7"};
+		protected string[] condistions ={"true","OrderType=0","OrderType=1","OrderType=2","OrderType=3","OrderType=4","OrderType=5", "OrderType=6", "OrderType=7"};
 		/// <summary>
 		/// Status palette, by index: 0 serving, 1 finished, 2 some dishes voided (drawn on top of 0
 		/// as fore colour), 4 whole order void. Index 3 is never read here.
@@ -38,7 +37,7 @@ namespace NorraRo
 		protected System.Windows.Forms.Button btnPrevPage;
 		protected System.Windows.Forms.Button bnNextPage;
 		protected int PageNum = 1;
-		private Color finishedcolor = System.Drawing.Color.LightBlue;
+		protected Color finishedcolor = System.Drawing.Color.LightBlue;
 		internal System.Windows.Forms.Label lbVoid;
 		protected System.Windows.Forms.CheckBox Serving;
 		private System.Windows.Forms.Label lbsomevoid;
@@ -805,7 +804,7 @@ namespace NorraRo
 		/// Chb and Serving append opposite conditions, finished&lt;&gt;'0' and finished='0'. With
 		/// both checked, no order matches.
 		/// </summary>
-		protected void searchorder(String conditionstr)
+		protected virtual void searchorder(String conditionstr)
 		{
 			if(orderTable == null) return;
 
@@ -1404,7 +1403,7 @@ namespace NorraRo
 				this.lbOrderInfo.Top = mypoint.Y + 50;
 			this.lbOrderInfo.Visible = true;
 		}
-		private void Mybuton_MouseLeave(object sender, System.EventArgs e)
+		protected void Mybuton_MouseLeave(object sender, System.EventArgs e)
 		{
 			this.lbOrderInfo.Text = string.Empty;
 			this.lbOrderInfo.Visible = false;

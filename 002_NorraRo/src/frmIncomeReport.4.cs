@@ -3,7 +3,6 @@ using System.Data;
 using CommonBase;
 using System.Windows.Forms;
 using log4net;
-using CommonBase.print;
 namespace NorraRo
 {
   public partial class frmIncomeReport : frmReport
@@ -58,7 +57,7 @@ namespace NorraRo
                 loadInvoiceByOrderID(conn, orderid);
                 // A payment form is built for each order only to print its detail receipt. The two
                 // flags put it into report mode, and it is closed right after printing.
-                frmPayment ff = new frmPayment(orderid, 0, null);
+                frmCreditCardPayment ff = new frmCreditCardPayment(orderid, 0, null);
                 ff.payflag = true;
                 ff.IncomeReportUnlock = true;
                 ff.PrintOrderDetailReport();

@@ -4,9 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Transactions;
-using CommonBase.CoreClass;
-using CommonBase.BusinessFunction;
-using CommonBase.POSApplication.Forms;
 namespace NorraRo
 {
     public partial class frmInputCardInformation : baseCreditCardKeyin

@@ -456,7 +456,7 @@ namespace NorraRo
 			if (!IsExistAndPaid(OrderID)) {
 				// The same business-day date string is handed to the payment form, so the payment
 				// applies to the order day that was checked here.
-				frmPayment frmpayment = new frmPayment(OrderID, getdate(),!CommonBase.CNN.QuickCashPayment);
+				frmCreditCardPayment frmpayment = new frmCreditCardPayment(OrderID, getdate(),!CommonBase.CNN.QuickCashPayment);
 				// The keypad OK path marks the payment as quick, while orderPayment leaves
 				// isQuickPayment unset.
 				frmpayment.isQuickPayment = true;
@@ -602,7 +602,7 @@ namespace NorraRo
                 }
                 else
                 {
-                    frmPayment frmpayment = new frmPayment(OrderID, getdate(), !CommonBase.CNN.QuickCashPayment);
+                    frmCreditCardPayment frmpayment = new frmCreditCardPayment(OrderID, getdate(), !CommonBase.CNN.QuickCashPayment);
                     frmpayment.ShowDialog();
                     frmpayment.Dispose();
                     this.Close();

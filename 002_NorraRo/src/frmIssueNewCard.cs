@@ -187,7 +187,7 @@ namespace NorraRo
         {
             IDbConnection conn = GlobalLib.InitDB(CNN.GetConnectionString());
             // The card-type table is loaded before CardTypeString is read to fill the combo box.
-            MainLib.loadVipCardTypeTable(ref conn);
+            CommonBase.MainLib.loadVipCardTypeTable(ref conn);
             conn.Close();
             this.BoxCardType.Items.Clear();
             this.BoxCardType.Items.AddRange(CNN.CardTypeString);

@@ -8,7 +8,7 @@ namespace NorraRo
 	/// <summary>
 	/// Summary description for frmItemDiscount.
 	/// </summary>
-	public class frmItemDiscount : NorraRo.frmNumInput
+	public class frmItemDiscount : NorraRo.frmNumInputD
 	{
         /// <summary>
         /// Stays null because InitializeComponent never creates it, so Dispose has nothing of its

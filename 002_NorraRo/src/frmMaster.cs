@@ -439,7 +439,7 @@ namespace NorraRo
                 // SQLite copy.
                 if (CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu"))
                 {
-                    LanriRo.MainLib.loadSPtable();
+                    MainLib.loadSPtable();
                 }
                 else { 
                     LanriRo.MainLibLite.loadSPtable();

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraRo.Common.Gloabls;
 
 namespace NorraRo
 {
@@ -180,7 +179,6 @@ namespace NorraRo
 
 		#region 定义变量
 
-        private System.ComponentModel.IContainer components;
         private int topLeftx;
         private int topLefty;
         private int padding;

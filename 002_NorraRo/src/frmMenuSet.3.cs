@@ -4,7 +4,7 @@ using System.Data.OleDb;
 using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraRo.Common;
+using Common;
 using System.Linq;
 
 namespace NorraRo

@@ -11,7 +11,6 @@ using LanriRo;
 using System.Data;
 using System.Data.Common;
 using Common;
-using Common.Forms;
 #endregion
 namespace NorraRo
 {

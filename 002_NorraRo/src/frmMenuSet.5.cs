@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using POSLink;
 using LanriRo;
 using NorraRo;
-using uLan;
 using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 namespace NorraRo

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Collections;
-using WindowsFormsControlLibrary1;
 using NorraRo.PosControl;
 using System.Drawing.Printing;
 namespace NorraRo

@@ -15,7 +15,7 @@ using ThoughtWorks.QRCode.Codec;
 
 namespace NorraRo
 {
-	public class frmOpenOrder : NorraRo.frmGetOrder
+	public class frmOpenOrder : NorraRo.frmGetorder
     {
 
 		internal System.Windows.Forms.RadioButton rdPayOrder;
@@ -1088,7 +1088,7 @@ namespace NorraRo
         {
             if (CNN.boolConfig("creditcardpayment"))
             {
-                frmCreditAuth frmDlg = new frmCreditAuth();
+                frmCreditAuthMan frmDlg = new frmCreditAuthMan();
 				frmDlg.MdiParent = MdiParent;
                 frmDlg.Show();
             }

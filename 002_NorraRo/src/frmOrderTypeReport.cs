@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Drawing;
-using MyDB;
 using System.Transactions;
 using Common;
 using NorraRo.Properties;

@@ -5,8 +5,6 @@ using System.Drawing.Printing;
 using System.Data;
 using System.Windows.Forms;
 using System.Resources;
-using POS_BLL;
-using POS_BLL.PosView;
 
 namespace NorraRo
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using NorraRo.Settings;
 namespace NorraRo
 {
     public class frmPass : Form

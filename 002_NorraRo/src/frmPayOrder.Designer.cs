@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace NorraRo
 {
-    partial class frmPayOrder:frmGetOrder
+    partial class frmPayOrder:frmGetorder
     {
         /// <summary>
         /// Required designer variable.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace NorraRo
 {
-    public partial class frmPayOrder : frmGetOrder
+    public partial class frmPayOrder : frmGetorder
     {
         public frmPayOrder()
         {

@@ -915,7 +915,7 @@ namespace NorraRo
         private bool GetDishps(string DishID, int OrderType, ref double price, ref int spcat, ref bool taxable, ref int nextcat, ref bool iscomboDish, ref bool hide, ref bool isSubItem, ref bool autoAppend, ref int CategoryID, ref int NextCatCount, ref bool IsColor, ref bool IsAccounted, ref int pDishPrintSeq)
         {
             if (CNN.menudatatable.Rows.Count == 0) CNN.loadSubMenutable();
-            DataRow dr1 = this.CNN.menudatatable.Rows.Find(DishID);
+            DataRow dr1 = CNN.menudatatable.Rows.Find(DishID);
             DataTable dt;
             // An ID not found reloads the submenu table once. If it is still missing, the old
             // table is restored and false is returned. If it is found, the menu and special tables
@@ -924,7 +924,7 @@ namespace NorraRo
             {
                 dt = CNN.menudatatable.Copy();
                 MainLib.loadSubMenutable();
-                dr1 = this.CNN.menudatatable.Rows.Find(DishID);
+                dr1 = CNN.menudatatable.Rows.Find(DishID);
                 if (dr1 == null)
                 {
                     CNN.menudatatable = dt;
@@ -1033,12 +1033,12 @@ namespace NorraRo
         private bool GetDishps(string DishID, int OrderType, ref double price, ref int spcat, ref bool taxable, ref int nextcat, ref bool Iscolor, ref bool IsAccounted)
         {
             if (CNN.menudatatable.Rows.Count == 0) CNN.loadSubMenutable();
-            DataRow dr1 = this.CNN.menudatatable.Rows.Find(DishID);
+            DataRow dr1 = CNN.menudatatable.Rows.Find(DishID);
             if (dr1 == null)
             {
                 DataTable dt = CNN.menudatatable.Copy();
                 MainLib.loadSubMenutable();
-                dr1 = this.CNN.menudatatable.Rows.Find(DishID);
+                dr1 = CNN.menudatatable.Rows.Find(DishID);
                 if (dr1 == null)
                 {
                     CNN.menudatatable = dt;

@@ -4,40 +4,11 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 using MySql.Data.MySqlClient;
-using LanriRo.Jalnoto;
 
 namespace NorraRo
 {
 	public partial class frmReturnOrder : System.Windows.Forms.Form
 	{
-        /// <summary>
-        /// Only shown when the "MenuShowStyle" setting is 1; otherwise the menu panel stays
-        /// visible.
-        /// </summary>
-        private System.Windows.Forms.Panel palSection;
-        private System.Windows.Forms.Panel palCata;
-        private System.Windows.Forms.Button bnUp;
-        private System.Windows.Forms.Panel palMenu;
-        internal System.Windows.Forms.Label lblSubtotal;
-        internal System.Windows.Forms.Label lblTax;
-        internal System.Windows.Forms.Label ltTax;
-        private System.Windows.Forms.Label lbconclusion;
-        internal System.Windows.Forms.Button bnReturnOrder;
-   
-
-
-		private int iButtonNum;
-		
-		public double Discount;
-
-		 /// <summary>
-		 /// 没有内折明细价格的订单总计
-		 /// </summary>
-		 private double PayableSum;
-		 private double taxamount;
-		private double tipAmt;
-        internal double dcharge;
-        internal double PayableTax;
 		/// <summary>
 		/// Walks the detail rows from the last one back, skipping deleted rows, and counts the run
 		/// of combo items at the end of the order. The run stops at the first row that is not an

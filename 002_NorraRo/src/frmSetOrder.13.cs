@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using System.Drawing.Imaging;
-using Dorvalio;
 using MySql.Data.MySqlClient;
 using System.Net;
 

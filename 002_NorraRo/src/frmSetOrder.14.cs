@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Printerdll;
 
 namespace NorraRo
 {

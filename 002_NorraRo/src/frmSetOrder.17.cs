@@ -6,10 +6,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Web;
-using HTMLConverter;
-using POSLinkService;
 using LanriRo;
-using Printer;
 using Common;
 
 

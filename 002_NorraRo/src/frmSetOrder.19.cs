@@ -9,7 +9,7 @@ using System.Management;
 using System.Security.Cryptography;
 
 using LanriRo;
-using NorraRo.Common;
+using Common;
 
 
 

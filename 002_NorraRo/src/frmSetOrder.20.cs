@@ -10,7 +10,7 @@ using System.Media;
 using System.Drawing.Printing;
 using System.Management;
 
-using NorraRo.Common;
+using Common;
 
 namespace NorraRo
 {

@@ -9,7 +9,6 @@ using Common;
 using ThoughtWorks.QRCode.Codec;
 using System.Drawing.Printing;  //GetPrinterSettings
 using System.Data.SQLite;
-using Jalnoto;
 using System.Linq; 
 using Gecko;
 

@@ -14,6 +14,7 @@ using System.Net.Sockets;
 using System.Text;
 namespace NorraRo
 {
+	using PrintModule = Common.PrintModule;
 	/// <summary>
 	/// Summary description for frmSetOrder.
 	/// </summary>

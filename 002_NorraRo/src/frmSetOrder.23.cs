@@ -10,8 +10,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 using MySql.Data.MySqlClient;
 using LanriRo;
-using ComLib;
-using NorraRoCommon;
 
 namespace NorraRo
 {

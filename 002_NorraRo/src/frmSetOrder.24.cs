@@ -8,27 +8,10 @@ namespace NorraRo
 	using System.Data.OleDb;
 	using System.Windows.Forms;
 	using MySql.Data.MySqlClient;
-	using NorraRo.Common;
+	using Common;
 	
 	public partial class frmSetOrder: System.Windows.Forms.Form
 	{
-		public double Discount = 0;
-		internal double dcharge = 0;
-		internal System.Windows.Forms.Button BtAddOne;
-		internal System.Windows.Forms.Button bnSplitPackager;
-        private System.Windows.Forms.Panel palShow;
-		internal System.Windows.Forms.TextBox txtinput;
-		private System.Windows.Forms.Panel palSubSplitTag;
-		private System.Windows.Forms.Label lbTagNum;
-		private System.Windows.Forms.Label lbTagDish;
-		internal System.Windows.Forms.TextBox txtSplitID;
-		internal System.Windows.Forms.Button btChangID;
-		private System.Windows.Forms.Panel palSplitList;
-		protected System.Windows.Forms.Button bnNextPage;
-		protected System.Windows.Forms.Button btnPrevPage;
-		private NorraRo.PosControl.NumKey numKey3;
-		internal System.Windows.Forms.CheckBox chOtherCharge;
-		private System.Windows.Forms.Timer AutoCreditSwpie;
 		#region 分单
 		private void AutoSplitOrder()
 		{

@@ -13,7 +13,6 @@ using Gecko.DOM;
 using System.Runtime.InteropServices;
 using ThoughtWorks.QRCode.Codec;
 using Common;
-using NorraRo.SuntechMPOS;
 
 namespace NorraRo
 {

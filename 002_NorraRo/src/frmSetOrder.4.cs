@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Media;
 using System.Management;
 using System.Data;
-using Jalnoto;
 using Common;
-using LocalConstant;
  
 namespace NorraRo
 {

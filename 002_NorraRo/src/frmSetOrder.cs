@@ -3,13 +3,11 @@ using System.Data.Common;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
-using Dorvalio.LanPortCase;
 using System.Collections;
 using System.Security.Cryptography;
-using VIPCardService;
+using static NorraRo.VIPCardService;
 using System.ComponentModel;
 using MySql.Data.MySqlClient;
-using POSLINK_Semi;
 
 
 namespace NorraRo

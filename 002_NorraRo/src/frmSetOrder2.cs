@@ -400,7 +400,7 @@ namespace NorraRo
         internal double dcharge = 0;
         internal double PayableTax = 0;
 
-        private PosControl.creditNFC myCredSaleInfoNFC;
+        private creditNFC myCredSaleInfoNFC;
         private string mGiftCardNo = string.Empty;
         private DateTime scheduletime;
 

@@ -7,8 +7,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using NorraRo.ChildForm;
-using NorraRo.My.Resources;
 
 namespace NorraRo
 {

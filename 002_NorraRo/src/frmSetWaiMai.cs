@@ -173,8 +173,8 @@ namespace NorraRo
             {
                 if (Convert.ToInt32(mydatarow["WaiterID"]) == serverid)
                 {
-                    frmPayment frmpy;
-                    frmpy = new frmPayment(OrderID);
+                    frmCreditCardPayment frmpy;
+                    frmpy = new frmCreditCardPayment(OrderID);
                     frmpy.PrintCheck();
                     frmpy.Close();
                     frmpy.Dispose();

@@ -1,4 +1,4 @@
-using NorraRo.Common;
+using Common;
 using NorraRo.PosControl;
 
 namespace NorraRo
@@ -33,7 +33,7 @@ namespace NorraRo
         internal System.Windows.Forms.Label lblGiftCard;
         internal System.Windows.Forms.Button bnconfirm;
         internal System.Windows.Forms.Button btnCancel;
-        private NumKey numKey2;
+        private NorraRo.PosControl.NumKey numKey2;
         //NOTE: The following procedure is required by the Windows Form Designer
         //It can be modified using the Windows Form Designer.  
         //Do not modify it using the code editor.

@@ -634,7 +634,7 @@ namespace NorraRo
             {
                 txtp1.Text = "0";
             }
-            string tmpstr = NorraRo.Common.Globals.ChineseNum2English(txtp1.Text);
+            string tmpstr = Common.Globals.ChineseNum2English(txtp1.Text);
             if (tmpstr.Trim() == "")
             {
                 tmpstr = "0";

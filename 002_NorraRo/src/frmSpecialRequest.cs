@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using NorraRo.CommonBase;
+using CommonBase;
 
 namespace NorraRo
 {

@@ -4,9 +4,6 @@ using System.Data.OleDb;
 
 
 using CommonBase;
-using CommonBase.Configuration;
-using CommonBase.RestSrvr;
-using CommonBase.RestSrvr.Message;
 
 
 namespace NorraRo

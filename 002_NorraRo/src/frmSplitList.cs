@@ -1,5 +1,4 @@
 using Common;
-using SPVTCPServerLib;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -27,7 +27,7 @@ namespace NorraRo
             this.Hide();
             if (this.txtpw.Text == "SUPER_PASSWORD_PLACEHOLDER")
             {
-                frmBaseSet set1 = new frmBaseSet();
+                frmPSetup set1 = new frmPSetup();
                 set1.configtype = 0;
                 set1.MdiParent = base.MdiParent;
                 set1.Show();

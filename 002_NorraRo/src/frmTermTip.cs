@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using NorraRo.PosControl;
-using NorraRo.Common;
+using Common;
 using NorraRo;
 using System.Xml.Serialization;
 

@@ -3,12 +3,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraRo.Common;
+using Common;
 using MySql.Data.MySqlClient;
 
 using NorraRo.PosControl;
 using Common;
-using NorraRo.LocalPosServer;
 
 
 namespace NorraRo
@@ -17,7 +16,7 @@ namespace NorraRo
     /// Lists a business day's card payments (payment types 1 to 4) as buttons; clicking one opens
     /// tip entry for that invoice.
     /// </summary>
-    public class frmTremCreditTip : frmGetOrder
+    public class frmTremCreditTip : frmGetorder
     {
         public DataTable myVoidDataTableT = new DataTable();
 

@@ -8,7 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using VIPCardService;
+using static NorraRo.VIPCardService;
 
 namespace NorraRo
 {

@@ -17,6 +17,7 @@ using Common;
 
 namespace NorraRo
 {
+    using PrintModule = Common.PrintModule;
     public partial class ShowMap : Common.frmClass
     {
         private delegate void MPCHandler();

@@ -47,4 +47,6 @@ namespace Common
         public string Name;
         public int Line;
     }
+    public class Globals : CommonBase.CNN { }
+    public class GlobalFunctions : NorraRo.GlobalFunctions { }
 }

@@ -9,7 +9,7 @@ namespace CommonBase
 	/// <summary>
 	/// Summary description for CNN.
 	/// </summary>
-	public sealed partial class CNN  
+	public partial class CNN  
 	{
 		//call it when key in the string of the dish, not search the menu this time, and you can get the menucategoryid from the return value
 		//when it return -2, it is your keyin DishID
@@ -257,7 +257,7 @@ namespace CommonBase
 						bool bExist=false;
 						// Codes already in vCouponList, whether from the caller or earlier in this
 						// list, are logged and not added again.
-						foreach (NorraRo.Coupons.Coupon coupon1 in vCouponList)
+						foreach (NorraRo.Coupon coupon1 in vCouponList)
 						{
 							if(coupon1.Coupon_Code==coupons[i].Trim())
 							{
@@ -266,7 +266,7 @@ namespace CommonBase
 						}
 						if(!bExist)
 						{
-							NorraRo.Coupons.Coupon coupon=new NorraRo.Coupons.Coupon(coupons[i].Trim());
+							NorraRo.Coupon coupon=new NorraRo.Coupon(coupons[i].Trim());
 							vCouponList.Add(coupon);
 						}
 						else

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Resources;
 namespace CommonBase
 {
-	public sealed partial class CNN 
+	public partial class CNN 
 	{
 		public static int CreateNewOrder(ref System.Data.IDbConnection conn, ref int OrderID, int OrderType, string tablesid, int server, int cid, System.Windows.Forms.Form frm,string parameters)
 		{

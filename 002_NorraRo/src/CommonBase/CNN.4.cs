@@ -9,7 +9,7 @@ using System.IO.Ports;
 
 namespace CommonBase
 {
-    public sealed partial class CNN
+    public partial class CNN
     {
         /// <summary>
         /// Reads every startup setting from the application config into static fields, then loads

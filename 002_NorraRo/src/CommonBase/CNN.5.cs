@@ -10,7 +10,7 @@ namespace CommonBase
 	/// <summary>
 	/// Summary description for CNN.
 	/// </summary>
-	public sealed partial class CNN
+	public partial class CNN
 	{
         #region GetInfoForCUSTModeSetting
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Text; 
 using System.Windows.Forms;
 using System.Data;
-using DSI; 
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
@@ -14,7 +13,7 @@ using System.Security.Cryptography;
 using  NorraRo;
 namespace CommonBase
 {
-    public sealed partial class CNN
+    public partial class CNN
     {
         public static void GetOrderDetailInfo(ref IDbConnection conn, int OrderID, ref DataTable OrderDetailDataTable)
         {
@@ -732,6 +731,8 @@ namespace CommonBase
         #region 简体字和繁体字转换
         public static string TurnSampleCH(string str)
         {
+            // Off Windows there is no LCMapString; NorraRo.CNN maps through its character table.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return NorraRo.CNN.TurnSampleCH(str.Trim());
             string strValue = str.Trim();
             // The conversion works on bytes in the system ANSI code page. The output buffer is the
             // same size as the input, and 2052 is the locale id passed to LCMapString.
@@ -742,6 +743,7 @@ namespace CommonBase
         }
         public static string TurnTradCH(string str)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return NorraRo.CNN.TurnTradCH(str.Trim());
             string strValue = str.Trim();
             byte[] _ByteValue = System.Text.Encoding.Default.GetBytes(strValue);
             byte[] _ByteResult = new byte[_ByteValue.Length];
@@ -936,11 +938,20 @@ namespace CommonBase
         {
             Int32 dwError = 0, dwWritten = 0;
             IntPtr hPrinter = new IntPtr(0);
-            DOCINFOW di = new DOCINFOW();
+            NorraRo.DOCINFO di = new NorraRo.DOCINFO();
             bool bSuccess = false; // Assume failure unless you specifically succeed.
 
             di.pDocName = "Document";
             di.pDataType = "RAW";
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // No winspool here: the raw bytes go to the CUPS queue of that name.
+                Process lp = Process.Start(new ProcessStartInfo("lp", "-d \"" + szPrinterName + "\" -o raw") { UseShellExecute = false, RedirectStandardInput = true });
+                lp.StandardInput.BaseStream.Write(pBytes, 0, dwCount);
+                lp.StandardInput.Close();
+                lp.WaitForExit();
+                return lp.ExitCode == 0;
+            }
 
             // Open the printer.
             if (OpenPrinter(szPrinterName, out hPrinter, IntPtr.Zero))

@@ -13,7 +13,7 @@ using System.IO;
 using System.IO.Ports;
 namespace CommonBase
 {
-    public sealed partial class CNN
+    public partial class CNN
     {
         public static bool PrintTips;
         public static bool PrintSeparateMap;
@@ -22,7 +22,6 @@ namespace CommonBase
         public static int PackagePrintCount;
         public static int DeliveryPackagePrintCount;
         public static StreamWriter CreditLogFile;
-        public static bool PrintCustomerInformationToKitchen;
         public static int PackagePrintLanguage;
         public static int DefaultLanguage;
         public static bool NoSaleRequiredPassword;
@@ -44,11 +43,9 @@ namespace CommonBase
         public static bool TOGOPrintRed;
         public static bool ForceCreditCardPayment;
         public static int GiftCardVersion;
-        public static string DBname;
         public static string paymentflag;
         public static bool showrecieptafterconfirm;
         public static System.Data.DataTable mmtb;
-        public static System.Data.DataTable spMethodTB;
         public static System.Data.DataTable dtMenuCategoryEatin;
         public static System.Data.DataTable dtMenuCategoryCarryout;
         public static int totalpagesMCEatin;
@@ -83,7 +80,7 @@ namespace CommonBase
         [DllImport("Winspool.drv", CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool WritePrinter(IntPtr hPrinter, byte[] pBytes, int dwCount, ref int dwWritten);
         [DllImport("Winspool.drv", EntryPoint = "StartDocPrinterW", CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern bool StartDocPrinter(IntPtr hPrinter, int level, ref DOCINFOW pDI);
+        public static extern bool StartDocPrinter(IntPtr hPrinter, int level, ref NorraRo.DOCINFO pDI);
         [DllImport("Winspool.drv", CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool EndDocPrinter(IntPtr hPrinter);
         [DllImport("Winspool.drv", CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
@@ -148,15 +145,12 @@ namespace CommonBase
         public static int intTableFontSize;
         public static int intStartNoEveryday;
         public static string sprintname;
-        public static bool TestMAC;
-        public static System.Data.DataTable printertb;
         public static System.Data.DataTable additionalPackageTB;
         public static int bagprinter;
         public static int reportprinter;
         public static int TodaysIDprinter;
         public const int timeplit = 6;
         public static int cashierid;
-        public static int currroomid;
         public static string sXChargeLocalTranxFolder;
         public static string TaxCountReportNotes;
         public static string sSignatureImageFolder;
@@ -192,8 +186,6 @@ namespace CommonBase
 
         public static bool CallIDflag = false;
         public static string ComPortStr;
-        public static int CallerModemBaudRate; 
-        public static int CallerModemBufferSize; 
         public static int[] ComPorts;
         public static string ModemInitString;
         public static bool creditcardpayment=false;
@@ -906,9 +898,6 @@ namespace CommonBase
 
         public static double dirate;
         public static double amrate;
-        public static double GstTax;
-        public static double PstTax;
-        public static string cashdrawerport;
         public static string PackagePrinterPort;
         private static int[] cashdrawercodes;
         public static string customerdisplayport;

@@ -15,7 +15,7 @@ using System.Data;
 
 namespace CommonBase
 {
-    public sealed class CreditFunction
+    public class CreditFunction
     {
         public static NorraRo.CreditSetC myCreditSetting = new NorraRo.CreditSetC();
         public static NorraRo.IPCCreditSet myIPCCreditSetting = new NorraRo.IPCCreditSet();

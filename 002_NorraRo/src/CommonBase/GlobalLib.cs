@@ -450,4 +450,6 @@ namespace CommonBase
 		}
 
 	}
+	public class GlobalFunctions : NorraRo.GlobalFunctions { }
+	public class GlobalConstants : NorraRo.GlobalConstants { }
 }

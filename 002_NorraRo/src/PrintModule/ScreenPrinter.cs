@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing.Printing;
-using JalnotoPrinter;
 
 
 namespace PrintModule

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace NorraRo
 {
-    public class frmConfirm1 : System.Windows.Forms.Form
+    public class frmConfirm : System.Windows.Forms.Form
     {
         #region Code,SYS
         internal System.Windows.Forms.Label Label1;
@@ -15,9 +15,24 @@ namespace NorraRo
         internal System.Windows.Forms.Button Button2;
 
         private System.ComponentModel.Container components = null;
-        public frmConfirm1()
+        public frmConfirm()
         {
             InitializeComponent();
+        }
+
+        public frmConfirm(string message) : this()
+        {
+            Label1.Text = message;
+        }
+
+        internal System.Windows.Forms.Button btConfirm
+        {
+            get { return Button1; }
+        }
+
+        public bool status
+        {
+            get { return Isconfirm; }
         }
         /// <summary>
         /// Clean up any resources being used.

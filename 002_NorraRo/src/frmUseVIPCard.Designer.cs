@@ -1,0 +1,10 @@
+namespace NorraRo
+{
+    partial class frmUseVIPCard
+    {
+        private void InitializeComponent()
+        {
+            this.Name = "frmUseVIPCard";
+        }
+    }
+}
