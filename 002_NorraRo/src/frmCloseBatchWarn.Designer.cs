@@ -61,7 +61,7 @@ namespace NorraRo
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btCancel;
-            this.ClientSize = new System.Drawing.Size(500, 215);
+            this.ClientSize = new System.Drawing.Size(500, 225);
             this.ControlBox = false;
             this.Controls.Add(this.btCancel);
             this.Controls.Add(this.btExit);

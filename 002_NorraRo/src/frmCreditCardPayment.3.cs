@@ -152,7 +152,7 @@ namespace NorraRo
 				// example, 1.23 followed by 4 gives 12.34. A key text that does not parse as a
 				// number adds 0.
 				v = v * 10 + n * 0.01;
-				txtinput.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.0001, 2), "0.00");
+				txtinput.Text = CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.0001, 2), "0.00");
 			}
 			else
 			{
@@ -168,7 +168,7 @@ namespace NorraRo
 					n = 0;
 				}
 				v =  n* 0.01;
-				txtinput.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.0001, 2), "0.00");
+				txtinput.Text = CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.0001, 2), "0.00");
 			}
 		}
 
@@ -188,13 +188,13 @@ namespace NorraRo
 				// This follows the same cents-entry rule as the string overload. Unparseable text
 				// in the field counts as 0.
 				v = v * 10 + 0.01 * num;
-				txtinput.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.00001, 2), "0.00");
+				txtinput.Text = CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.00001, 2), "0.00");
 			}
 			else
 			{
 				upflag = true;
 				v = 0.01 * num;
-				txtinput.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.00001, 2), "0.00");
+				txtinput.Text = CommonBase.GlobalFunctions.StringFormat(Math.Round(v + 0.00001, 2), "0.00");
 			}
 		}
 		
@@ -240,7 +240,7 @@ namespace NorraRo
             // total first, because the total field holds formatted text.
             change = paymentamount - Math.Round(Convert.ToDouble(this.txttotal.Text.Replace("$", "")) + .0001, 2);
             setpaybn(false);
-            this.txtchange.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(change, "0.00");
+            this.txtchange.Text = CommonBase.GlobalFunctions.StringFormat(change, "0.00");
             // Comparing against -0.01 rather than 0 lets a tiny negative difference from double
             // arithmetic count as paid in full.
             if (change > (-.01))
@@ -249,11 +249,11 @@ namespace NorraRo
                 {
                     this.lbchange.Text = "Change:";
 
-                    NorraRo.CommonBase.CNN.opencashdrawer();
-                    System.Data.IDbConnection cnn = NorraRo.CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
+                    CommonBase.CNN.opencashdrawer();
+                    System.Data.IDbConnection cnn = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
                     //write change into cashier open info
                     string sql = "insert into CashierOpenInfo(OrderID, Timstamp, WaiterID, PaidAmount, ChangeAmount, CashierID) values(" + OrderID + ",CURRENT_TIMESTAMP," + WaiterID + "," + paymentamount + "," + change + "," + CommonBase.CNN.cashierid + ")";
-                    NorraRo.CommonBase.GlobalLib.UpdateDB(cnn, sql, null);
+                    CommonBase.GlobalLib.UpdateDB(cnn, sql, null);
                     cnn.Close();
                 }
                 else
@@ -261,11 +261,11 @@ namespace NorraRo
                     this.lbchange.Text = "Tip:";
                     // For non-cash payments an overpayment is shown as a tip, added to any tip
                     // already entered before payment.
-                    this.txtchange.Text = NorraRo.CommonBase.GlobalFunctions.StringFormat(_TipBeforePay + change, "0.00");
+                    this.txtchange.Text = CommonBase.GlobalFunctions.StringFormat(_TipBeforePay + change, "0.00");
                 }
-                lbpayment.Items.Add(NorraRo.CommonBase.CNN.rdstr(" ", 2) + NorraRo.CommonBase.CNN.rdstr("Payment:", 10) + CommonBase.CNN.rdm(paymentamount));
-                lbpayment.Items.Add(NorraRo.CommonBase.CNN.rdstr(" ", 2) + NorraRo.CommonBase.CNN.rdstr("Pay Type:", 10) + CommonBase.CNN.hashpayment[paymenttype]);
-                lbpayment.Items.Add(NorraRo.CommonBase.CNN.rdstr(" ", 2) + NorraRo.CommonBase.CNN.rdstr(this.lbchange.Text, 10) + "$" + this.txtchange.Text);
+                lbpayment.Items.Add(CommonBase.CNN.rdstr(" ", 2) + CommonBase.CNN.rdstr("Payment:", 10) + CommonBase.CNN.rdm(paymentamount));
+                lbpayment.Items.Add(CommonBase.CNN.rdstr(" ", 2) + CommonBase.CNN.rdstr("Pay Type:", 10) + CommonBase.CNN.hashpayment[paymenttype]);
+                lbpayment.Items.Add(CommonBase.CNN.rdstr(" ", 2) + CommonBase.CNN.rdstr(this.lbchange.Text, 10) + "$" + this.txtchange.Text);
             }
             else
             {
@@ -276,12 +276,12 @@ namespace NorraRo
                 if (paymenttype == 5)//cash
                 {
                     //write change into cashier open info
-                    NorraRo.CommonBase.CNN.opencashdrawer();
-                    System.Data.IDbConnection cnn = NorraRo.CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
+                    CommonBase.CNN.opencashdrawer();
+                    System.Data.IDbConnection cnn = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
                     // When a cash payment does not cover the total, no change is given, so zero is
                     // recorded as the change amount.
                     string sql = "insert into CashierOpenInfo(OrderID, Timstamp, WaiterID, PaidAmount, ChangeAmount, CashierID) values(" + OrderID + ",CURRENT_TIMESTAMP," + WaiterID + "," + paymentamount + ",0," + CommonBase.CNN.cashierid + ")";
-                    NorraRo.CommonBase.GlobalLib.UpdateDB(cnn, sql, null);
+                    CommonBase.GlobalLib.UpdateDB(cnn, sql, null);
                     cnn.Close();
                 }
                 // Marks the order as partly paid, because an amount remains after this payment.

@@ -12,7 +12,7 @@ using CommonBase;
 
 namespace NorraRo
 {
-	public class frmGetorder : System.Windows.Forms.Form
+	public partial class frmGetorder : System.Windows.Forms.Form
 	{
 		public bool isManageOrder = false;
 		protected System.Data.DataTable orderTable;
@@ -90,6 +90,7 @@ namespace NorraRo
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			initListControls();
 
             lbserving.BackColor = mycolors[0];
 			lbfinished.BackColor = mycolors[1];

@@ -392,7 +392,7 @@ namespace NorraRo
 						// listing, and their amount and tip go into the terminal totals.
 						if(pt<5 && pt>0)
 						{
-							if(getTerminalPayByInvoiceID(dbconn,invoiceID))
+							if(CommonBase.CNN.getTerminalPayByInvoiceID(invoiceID))
 							{
 								strayTerminal="(T)";
 								TotalTeminalPayAmount+=amount;
@@ -998,7 +998,7 @@ namespace NorraRo
 				invoicetable = CommonBase.GlobalLib.TableFill(dbconn,strTransactions);
 				if(invoicetable.Rows.Count > 0){ for(int i6 =0; i6<invoicetable.Rows.Count;i6++){
 
-						if(getTerminalPayByInvoiceID(dbconn, Convert.ToInt32(invoicetable.Rows[i6]["invoiceid"]))){
+						if(CommonBase.CNN.getTerminalPayByInvoiceID(Convert.ToInt32(invoicetable.Rows[i6]["invoiceid"]))){
 							terminalcredit+= Convert.ToDouble(invoicetable.Rows[i6]["Amount"]);
 							terminalTips+= Convert.ToDouble(invoicetable.Rows[i6]["Tip"]); 
 						}

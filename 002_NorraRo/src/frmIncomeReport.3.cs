@@ -76,7 +76,7 @@ namespace NorraRo
                     // and tip go into the terminal totals, and the line gets the "(T)" mark.
                     if (mypayment > 0 && mypayment < 5)
                     {
-                        if (getTerminalPayByInvoiceID(myinvoiceid))
+                        if (CommonBase.CNN.getTerminalPayByInvoiceID(myinvoiceid))
                         {
                             Tterminal = "(T)";
                             TotalTeminalPayAmount += thisamount;

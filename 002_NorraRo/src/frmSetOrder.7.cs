@@ -824,7 +824,7 @@ namespace NorraRo
 			{
 				string dishname = "";
 				CNN.getDishName(OrderDetailDataTable.Rows[dishindex - 1]["dishid"].ToString(), ref dishname);
-				Common.frmShowMess mss = new frmShowMess("This Dish (" + dishname + ") is finished!.\r\n", 3);
+				frmShowMess mss = new frmShowMess("This Dish (" + dishname + ") is finished!.\r\n", 3);
 				mss.ShowDialog();
 				mss.Dispose();
 				return;

@@ -119,7 +119,7 @@ namespace NorraRo
             this.AcceptButton = this.btOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(600, 300);
+            this.ClientSize = new System.Drawing.Size(600, 310);
             this.ControlBox = false;
             this.Controls.Add(this.btCancel);
             this.Controls.Add(this.btNo);

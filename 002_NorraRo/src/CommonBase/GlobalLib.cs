@@ -92,7 +92,7 @@ namespace CommonBase
 		public static DataTable TableFill(
 			IDbConnection conn, 
 			string cmd, 
-			IDbTransaction trans)
+			IDbTransaction trans = null)
 		{
 			GlobalFunctions.WriteDebugLog(" Table Fill: " + cmd);
 			DataTable dt = new DataTable();
@@ -235,7 +235,7 @@ namespace CommonBase
 
 		public static int UpdateDB(IDbConnection conn, 
 			string cmd, 
-			IDbTransaction trans)
+			IDbTransaction trans = null)
 		{
 			GlobalFunctions.WriteLog(" Update DB: " + cmd, CNN.CreditLogFile);
 			MySqlConnection myConn = (MySqlConnection) conn;
@@ -264,7 +264,7 @@ namespace CommonBase
 		public static int InsertDB(
 			IDbConnection conn, 
 			string cmd, 
-			IDbTransaction trans)
+			IDbTransaction trans = null)
 		{
 			GlobalFunctions.WriteLog(" Insert DB: " + cmd, CNN.CreditLogFile);
 			MySqlConnection myConn = (MySqlConnection) conn;

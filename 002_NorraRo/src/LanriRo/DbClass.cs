@@ -584,7 +584,7 @@ namespace LanriRo
 
         // 更新
 
-        public int UpdateDB(MySqlConnection conn, string strSql, IDbTransaction trans)
+        public int UpdateDB(MySqlConnection conn, string strSql, IDbTransaction trans = null)
         {
             MySqlCommand cmd = new MySqlCommand(strSql, conn);
             MySqlTransaction mytrans = (MySqlTransaction)trans;
@@ -611,7 +611,7 @@ namespace LanriRo
             }
         }
 
-        public int UpdateDB(SQLiteConnection conn, string strSql, IDbTransaction trans)
+        public int UpdateDB(SQLiteConnection conn, string strSql, IDbTransaction trans = null)
         {
             SQLiteCommand cmd = new SQLiteCommand(strSql, conn);
             SQLiteTransaction mytrans = (SQLiteTransaction)trans;
@@ -641,7 +641,7 @@ namespace LanriRo
 
         // 增加
 
-        public int InsertDB(MySqlConnection conn, string strSql, IDbTransaction trans)
+        public int InsertDB(MySqlConnection conn, string strSql, IDbTransaction trans = null)
         {
             // The id query is appended so both run in one command on one connection;
             // LAST_INSERT_ID is per connection, so the id cannot come from another session. A
@@ -669,7 +669,7 @@ namespace LanriRo
             }
         }
 
-        public int InsertDB(SQLiteConnection conn, string strSql, IDbTransaction trans)
+        public int InsertDB(SQLiteConnection conn, string strSql, IDbTransaction trans = null)
         {
             // last_insert_rowid is per connection; ids above Int32.MaxValue make Convert.ToInt32
             // throw OverflowException, which is not caught.
