@@ -180,7 +180,7 @@ namespace NorraRo
             PosCredit.AmountPurchase2 = AmountPurchase2;
             PosCredit.AmountAuthorize2 = AmountAuthorize2;
             PosCredit.AmountGratuity2 = AmountGratuity2;
-            PosCredit.CVVData = CVVData;
+            PosCredit.CvvData = CVVData;
             PosCredit.AvsAddress = AvsAddress.Trim();
             PosCredit.AvsZip = AvsZip.Trim();
             PosCredit.TranCode = TranCode;
@@ -227,8 +227,8 @@ namespace NorraRo
             // Merchant, terminal and routing settings come from the shared configuration on every
             // call, not from this instance.
             PosCredit.MID = CreditFunction.myIPNCreditSetting.merchanetid;
-            PosCredit.TID = CreditFunction.myIPNCreditSetting.terminalid;
-            PosCredit.DID = CreditFunction.myIPNCreditSetting.Datawireid;
+            PosCredit.TerminalId = CreditFunction.myIPNCreditSetting.terminalid;
+            PosCredit.DeviceId = CreditFunction.myIPNCreditSetting.Datawireid;
             PosCredit.PrimarySDCURL = CreditFunction.myIPNCreditSetting.PrimaryURL;
             PosCredit.SecondarySDCURL = CreditFunction.myIPNCreditSetting.SecondaryURL;
             PosCredit.comVxnAdaptor = CNN.MyVXN;
@@ -661,7 +661,7 @@ namespace NorraRo
                         PosCredit.ACcountNum = ACcountNum;
                         PosCredit.ExpDate = ExpDate;
                         PosCredit.CardType = CardType;
-                        PosCredit.CVVData = CVVData;
+                        PosCredit.CvvData = CVVData;
                         PosCredit.TransactionIDVCode = TransactionIDVCode;
                         PosCredit.VarLenFIDValue = VarLenFIDValue;
                         PosCredit.OperatorID = text;
@@ -848,7 +848,7 @@ namespace NorraRo
                     PosCredit.ACcountNum = ACcountNum;
                     PosCredit.ExpDate = ExpDate;
                     PosCredit.CardType = CardType;
-                    PosCredit.CVVData = CVVData;
+                    PosCredit.CvvData = CVVData;
                     PosCredit.TransactionIDVCode = TransactionIDVCode;
                     PosCredit.VarLenFIDValue = VarLenFIDValue;
                     PosCredit.OperatorID = text;
