@@ -7,7 +7,7 @@ using System.Data.OleDb;
 
 namespace NorraRo
 {
-	internal  sealed class AdminLogin
+	internal class AdminLogin
 	{
 		public AdminLogin()
 		{

@@ -1,3 +1,4 @@
+using ComHandler = Common.ComHandler;
 namespace NorraRo
 {
     using System;
@@ -587,7 +588,7 @@ namespace NorraRo
         // against pole display
         public static void DisplayLED(object led_Data)
         {
-            CNN.DisplayData DisplayData = (CNN.DisplayData)led_Data;
+            DisplayData DisplayData = (DisplayData)led_Data;
             string curr = "";
             string txt_beizhu = DisplayData.total;
             string txt_totalprice;

@@ -6,7 +6,7 @@ namespace NorraRo
 {
     public sealed partial class CNN
     {
-        public static int CreateNewOrder(ref int OrderID, int OrderType, string tablesid, int serverid, int cid, double psubtotal, double ptax, double pDiscount, double pGratuity, double pdcharge, int pnumperson, bool isFinish, bool taxable)
+        public static int CreateNewOrder(ref int OrderID, int OrderType, string tablesid, int serverid, int cid, double psubtotal = 0, double ptax = 0, double pDiscount = 0, double pGratuity = 0, double pdcharge = 0, int pnumperson = 0, bool isFinish = false, bool taxable = true)
         {
             int OrderTodaysID = 0;
             string sqlstr = "";

@@ -497,7 +497,7 @@ namespace NorraRo
             return false;
         }
 
-        public static void writeLine2e(Graphics e, string Line, Font fnt, int numOfLine, float xpos, ref float ypos, bool IFColor)
+        public static void writeLine2e(Graphics e, string Line, Font fnt, int numOfLine, float xpos, ref float ypos, bool IFColor = false)
         {
             e.DrawString(Line, fnt, Brushes.Black, xpos, ypos);
             // Moves down numOfLine line heights of the font. IFColor is not used.

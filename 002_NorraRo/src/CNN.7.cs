@@ -357,7 +357,7 @@ namespace NorraRo
             }
         }
         //If finished, return max(IsSendall) of the order, else return -1
-        public static int getMaxSendallID(int vOrderID, bool vFinished)
+        public static int getMaxSendallID(int vOrderID, bool vFinished = true)
         {
             if (vFinished)
             {
@@ -387,7 +387,7 @@ namespace NorraRo
             return nmax > 0;
 
         }
-        public static int getMaxPaidID(int vOrderID, bool vFinished)
+        public static int getMaxPaidID(int vOrderID, bool vFinished = true)
         {
             if (vFinished)
             {

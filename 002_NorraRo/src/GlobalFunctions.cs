@@ -1887,5 +1887,166 @@ namespace NorraRo
 			}
 			return false;
 		}
+
+		public static void GetOrdersFromDB(IDbConnection conn, string myString)
+		{
+			CNN.ordertable = CommonBase.GlobalLib.TableFill(conn, myString, null);
+			CNN.ordertable.PrimaryKey = new DataColumn[] { CNN.ordertable.Columns["OrderID"] };
+		}
+
+		public static string StringFormat(double value, string format)
+		{
+			return string.Format("{0:" + format + "}", value);
+		}
+
+		public static bool IsNumeric(object value)
+		{
+			return Microsoft.VisualBasic.Information.IsNumeric(value);
+		}
+
+		public static bool IsNothing(object value)
+		{
+			return value == null;
+		}
+
+		public static bool IsDBNull(object value)
+		{
+			return Convert.IsDBNull(value);
+		}
+
+		/// <summary>
+		/// A new value each call; put into a query's text, it keeps the server from answering the
+		/// query out of its cache.
+		/// </summary>
+		public static string GuidAvoidCache()
+		{
+			return Guid.NewGuid().ToString("N");
+		}
+
+		public static void WriteClickLog(string logMessage)
+		{
+			TestLog(logMessage);
+		}
+
+		public static void WriteFormOwner(Form frm)
+		{
+			WriteLog(" Form " + frm.Name + " owner: " + (frm.Owner == null ? "none" : frm.Owner.Name));
+		}
+
+		/// <summary>
+		/// 50 to 500 ms, so stations that collide on the same id retry at different times.
+		/// </summary>
+		public static int RandomWaitTime()
+		{
+			return new Random(Guid.NewGuid().GetHashCode()).Next(50, 500);
+		}
+
+		public static string ShowUrlMess(string page)
+		{
+			return CNN.website.Replace("http://", "");
+		}
+
+		/// <summary>
+		/// The role of an employee, an index into CNN.stafftypes (0 manager, 1 waiter, 2 delivery, ...).
+		/// </summary>
+		public static int GetWaiterRole(int WaiterID)
+		{
+			return Convert.ToInt32(CNN.ExecParam("select ifnull(max(role),0) from employee where staffid=@p0", WaiterID));
+		}
+
+		public static void SetClientStatus2()
+		{
+			SetClientStatus();
+		}
+
+		/// <summary>
+		/// Releases the lock of an order when lockOwner is the form that took it in
+		/// GetOrderInfoAndLock; true releases it whoever holds it.
+		/// </summary>
+		public static void UnLockOrder(int OrderID, object lockOwner)
+		{
+			int i = gblLockOrderID.IndexOf(OrderID);
+			if (true.Equals(lockOwner) || (i >= 0 && (int)gblLockOrderOwner[i] == lockOwner.GetHashCode()))
+				UnLockOrder(OrderID);
+		}
+
+		public static byte[] ConvertImageToByteArray(Image img, string mimeType)
+		{
+			foreach (System.Drawing.Imaging.ImageCodecInfo codec in System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders())
+			{
+				if (codec.MimeType != mimeType) continue;
+				using (MemoryStream ms = new MemoryStream())
+				{
+					img.Save(ms, codec, null);
+					return ms.ToArray();
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Reads setting.xml (next to the program) into ds; when it cannot be read, the copy kept
+		/// by the last SafeSettingXmlWrite is read instead.
+		/// </summary>
+		public static void SafeSettingXmlRead(DataSet ds)
+		{
+			string path = GetPath("setting.xml");
+			try
+			{
+				ds.ReadXml(path);
+			}
+			catch
+			{
+				if (!File.Exists(path + ".bak")) throw;
+				ds.Clear();
+				ds.ReadXml(path + ".bak");
+			}
+		}
+
+		/// <summary>
+		/// Writes ds to setting.xml through a temporary file, keeping the previous file as
+		/// setting.xml.bak, so a failed write never leaves a broken setting.xml.
+		/// </summary>
+		public static void SafeSettingXmlWrite(DataSet ds, bool writeSchema)
+		{
+			string path = GetPath("setting.xml");
+			ds.WriteXml(path + ".tmp", writeSchema ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
+			if (File.Exists(path)) File.Copy(path, path + ".bak", true);
+			File.Copy(path + ".tmp", path, true);
+			File.Delete(path + ".tmp");
+		}
+
+		/// <summary>
+		/// A usable menu has dishes; otherwise the user is told and no order is taken.
+		/// </summary>
+		public static bool menuok()
+		{
+			if (CNN.menudatatable.Rows.Count > 0) return true;
+			MessageBox.Show("The menu is empty. Please set up the menu first.");
+			return false;
+		}
+
+		static readonly string[] menuTables = { "menucatagory", "submenu", "special" };
+
+		/// <summary>
+		/// Keeps a copy of the categories, dishes and specials (tables *_bak) that menurestore puts back.
+		/// </summary>
+		public static void menuread(IDbConnection conn)
+		{
+			foreach (string t in menuTables)
+			{
+				CommonBase.GlobalLib.UpdateDB(conn, "drop table if exists " + t + "_bak", null);
+				CommonBase.GlobalLib.UpdateDB(conn, "create table " + t + "_bak select * from " + t, null);
+			}
+		}
+
+		public static void menurestore(IDbConnection conn)
+		{
+			foreach (string t in menuTables)
+			{
+				CommonBase.GlobalLib.UpdateDB(conn, "delete from " + t, null);
+				CommonBase.GlobalLib.UpdateDB(conn, "insert into " + t + " select * from " + t + "_bak", null);
+			}
+		}
 	}
 }

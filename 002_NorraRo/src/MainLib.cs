@@ -2336,7 +2336,13 @@ namespace NorraRo
             MyDBC MyDBc = new MyDBC();
                 string strQuery = "select * from description";
                 MyDBc.TableFill(MyDBc.Mysqlconn, strQuery, ref CNN.destb);
-
+                MyDBc.Mysqlconn.Close();
+                MyDBc.Mysqlconn.Dispose();
+                setRATEinfo();
+            }
+        // Also run on the SQLite copy of the table by MainLibLite.loadRATEinfo.
+        public static void setRATEinfo()
+            {
                 // The description table must have at least one row, because only row 0 is read and
                 // an empty table throws here.
                 CNN.GeoLocation = CNN.destb.Rows[0]["GeoLocation"].ToString().Trim();
@@ -2443,10 +2449,6 @@ namespace NorraRo
                 CNN.destb.TableName = "Rate Info";
 
                 CNN.destb.PrimaryKey = new DataColumn[] { CNN.destb.Columns["ID"] };
-             
-                MyDBc.Mysqlconn.Close();
-                MyDBc.Mysqlconn.Dispose();
-                MyDBc = null;
             }//load emrate
         public static void loadSubMenutable()
         {

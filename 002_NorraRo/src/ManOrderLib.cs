@@ -126,7 +126,7 @@ namespace NorraRo
                     if (CNN.boolConfig("SeparateNoForEachType"))
                     {
                         if (CNN.OrderTypeTB.Rows.Count == 0)
-                            Common.MainLibLite.loadOrderTypeTB();
+                            MainLibLite.loadOrderTypeTB();
                         DataRow[] rows = CNN.OrderTypeTB.Select("isenable = 1");
                         for (int i = 0; i < rows.Length; i++)
                         {

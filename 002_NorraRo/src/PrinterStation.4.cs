@@ -455,7 +455,7 @@ namespace NorraRo
                 int SpItem = Convert.ToInt32(dr["item"]);
 
                 string strSpecialname = "";
-                CNN.getspecialname(specialid, out strSpecialname, isEnlang);
+                CNN.getspecialname(specialid, ref strSpecialname, isEnlang);
                 // The fee shown is the unit fee times the count, and only when that is positive.
                 // For example, subfee 0.50 with item 3 shows "1.50".
                 string strSpfee = (dispfee * SpItem > 0 ? Common.Globals.StringFormat(dispfee * SpItem, "0.00") : string.Empty);
@@ -486,7 +486,7 @@ namespace NorraRo
                 string strSpecialname = "";
                 // Only options for which getspecialname returns true for this printer are printed.
                 // The others are skipped, so each kitchen printer lists only its own options.
-                if (CNN.getspecialname(specialid, out strSpecialname, iPrinterID, isEnlang))
+                if (CNN.getspecialname(specialid, ref strSpecialname, iPrinterID, isEnlang))
                 {
                     string strSpfee = (dispfee * SpItem > 0 ? Common.Globals.StringFormat(dispfee * SpItem, "0.00") : string.Empty);
                     if (splitM == "1")

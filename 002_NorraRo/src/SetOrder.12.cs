@@ -54,14 +54,14 @@ namespace NorraRo
                         // If the print thread cannot start, printing runs on the UI thread
                         // instead. Any failure there is ignored, so the order is still marked as
                         // printed.
-                        Thread ptrdtrd = new Thread(new ParameterizedThreadStart(SetOrder.PrintDocThread));
+                        Thread ptrdtrd = new Thread(new ParameterizedThreadStart(this.PrintDocThread));
                         ptrdtrd.Start(pd);
                     }
                     catch
                     {
                         try
                         {
-                            SetOrder.PrintDocThread(pd);
+                            this.PrintDocThread(pd);
                         }
                         catch
                         {
@@ -75,7 +75,7 @@ namespace NorraRo
                     this.isOrderPrinted = true;
                     // After the job is queued, the unsent rows are marked finished and unclicked.
                     // If a send is repeated, those rows stay finished.
-                    DataRow[] NoPrintDetail = SetOrder.GetPrintOrderDetail(this.OrderDetailDataTable);
+                    DataRow[] NoPrintDetail = this.GetPrintOrderDetail(this.OrderDetailDataTable);
                     foreach (DataRow aRow in NoPrintDetail)
                     {
                         aRow["finished"] = true;
@@ -125,10 +125,10 @@ namespace NorraRo
                     pd.printDataTable = dt3;
                     // On this resend path the thread is started without the synchronous fallback
                     // that the first send has.
-                    Thread ptrdtrd = new Thread(new ParameterizedThreadStart(SetOrder.PrintDocThread));
+                    Thread ptrdtrd = new Thread(new ParameterizedThreadStart(this.PrintDocThread));
                     ptrdtrd.Start(pd);
                     this.isOrderPrinted = true;
-                    DataRow[] NoPrintDetail = SetOrder.GetPrintOrderDetail(this.OrderDetailDataTable);
+                    DataRow[] NoPrintDetail = this.GetPrintOrderDetail(this.OrderDetailDataTable);
                     foreach (DataRow aRow in NoPrintDetail)
                     {
                         aRow["finished"] = true;
@@ -522,12 +522,12 @@ namespace NorraRo
                 if (PrevSectionRd == null)
                 {
                     PrevSectionRd = (RadioButton)sender;
-                    ((RadioButton)sender).BackColor = this.sectionCurrentColor;
+                    ((RadioButton)sender).BackColor = sectionCurrentColor;
                     ((RadioButton)sender).FlatStyle = FlatStyle.Flat;
                 }
                 else
                 {
-                    PrevSectionRd.BackColor = this.sectionBgcolor;
+                    PrevSectionRd.BackColor = sectionBgcolor;
                     PrevSectionRd.FlatStyle = FlatStyle.Standard;
                     ((RadioButton)sender).BackColor = sectionCurrentColor;
                     PrevSectionRd = (RadioButton)sender;

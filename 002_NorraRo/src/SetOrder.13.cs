@@ -1072,8 +1072,8 @@ namespace NorraRo
                 }
 
                 button = new Button();
-                x = xindex * this.twidth;
-                size = new Size(this.twidth, this.theight);
+                x = xindex * twidth;
+                size = new Size(twidth, theight);
                 CNN.SetMyButton(button, k.ToString(), s, x, yindex, size, j, FlatStyle.Flat, this.specialfont);
                 // Colours each button by how it is applied across all selected dishes.
                 button.BackColor = this.colors[Convert.ToInt32(this.getcolor(k))];

@@ -314,7 +314,7 @@ namespace NorraRo
                 return;
             }
 
-            PrintModule.ComHandler pComHandler = new PrintModule.ComHandler();
+            Common.ComHandler pComHandler = new Common.ComHandler();
 
             try
             {

@@ -55,7 +55,7 @@ namespace NorraRo
 
                 DishDesc = CommonBase.CNN.get_DishDesc(sql);
 
-                if (CommonBase.CNN.getDishName(sql, CommonBase.CNN.langstr, out DishName))
+                if (CommonBase.CNN.getDishName(sql, CommonBase.CNN.langstr, ref DishName))
                 {
                     // Modifiers belong to a line through DishIDindex, which matches the line's
                     // "indexs" value. They are taken in addid order so the text follows the order
@@ -65,7 +65,7 @@ namespace NorraRo
                     {
                         int specialid = Convert.ToInt32(rows[j]["specialid"]);
                         string spdes = "";
-                        CommonBase.CNN.getspecialname(specialid, out spdes, CommonBase.CNN.langstr);
+                        CommonBase.CNN.getspecialname(specialid, ref spdes, CommonBase.CNN.langstr);
                         int method;
                         // A null methodid is read as method 0.
                         if (CommonBase.GlobalFunctions.IsDBNull(rows[j]["methodid"]))
@@ -221,7 +221,7 @@ namespace NorraRo
                 CommonBase.CNN.caculateorderfee(dv, ref PayableSum, ref PayableTax);
             }
             // svgratuity is not used after this call. dGratuity1 is added into the tip below.
-            CommonBase.CNN.caculatepaiddishfee(invoicetable.DefaultView, out svgratuity, out dGratuity1);
+            CommonBase.CNN.caculatepaiddishfee(invoicetable.DefaultView, ref svgratuity, ref dGratuity1);
 
             double shifttax = 0;
 
@@ -894,7 +894,7 @@ namespace NorraRo
                         string name = "";
                         bool isScale = false;
                         bool isSpecial = false;
-                        CommonBase.CNN.getDishName(sql, CommonBase.CNN.langstr, out name, out isScale, out isSpecial);
+                        CommonBase.CNN.getDishName(sql, CommonBase.CNN.langstr, ref name, ref isScale, ref isSpecial);
                         if (OutTimeDish.IndexOf(name) == -1)
                         { OutTimeDish = OutTimeDish + "   " + name; }
                         someDishOutTime = true;

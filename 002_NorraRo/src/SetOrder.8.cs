@@ -84,7 +84,7 @@ namespace NorraRo
                                         {
                                             frmNumInput numInput = new frmNumInput();
                                             numInput.Text = "Please Input A number";
-                                            numInput.bnDeleteAll.Visible = true;
+                                            numInput.showDeleAll = true;
                                             // With DeleteAllFlag set, the dialog is never shown
                                             // and the whole quantity is voided. The dialog is
                                             // still created here and disposed on every exit.
@@ -240,7 +240,7 @@ namespace NorraRo
                                     // without a login prompt because isLogin is already set.
                                     frmNumInput numInput = new frmNumInput();
                                     numInput.Text = "Please Input A number";
-                                    numInput.bnDeleteAll.Visible = true;
+                                    numInput.showDeleAll = true;
                                     if (CNN.DeleteAllFlag)
                                     {
                                         delAmount = quantity;
@@ -331,7 +331,7 @@ namespace NorraRo
                                 // zero, oversize and 9999 entries apply unchanged.
                                 frmNumInput numInput = new frmNumInput();
                                 numInput.Text = "Please Input A number";
-                                numInput.bnDeleteAll.Visible = true;
+                                numInput.showDeleAll = true;
                                 if (CNN.DeleteAllFlag)
                                 {
                                     delAmount = quantity;
@@ -430,7 +430,7 @@ namespace NorraRo
                                         // only after a successful waiter login.
                                         frmNumInput numInput = new frmNumInput();
                                         numInput.Text = "Please Input A number";
-                                        numInput.bnDeleteAll.Visible = true;
+                                        numInput.showDeleAll = true;
                                         if (CNN.DeleteAllFlag)
                                         {
                                             delAmount = quantity;
@@ -517,7 +517,7 @@ namespace NorraRo
                                 {
                                     frmNumInput numInput = new frmNumInput();
                                     numInput.Text = "Please Input A number";
-                                    numInput.bnDeleteAll.Visible = true;
+                                    numInput.showDeleAll = true;
                                     if (CNN.DeleteAllFlag)
                                     {
                                         delAmount = quantity;
@@ -621,7 +621,7 @@ namespace NorraRo
                                 quantity = Convert.ToDouble(myDataRowView["quantity"]);
                                 frmNumInput numInput = new frmNumInput();
                                 numInput.Text = "Please Input A number";
-                                numInput.bnDeleteAll.Visible = true;
+                                numInput.showDeleAll = true;
                                 if (CNN.DeleteAllFlag)
                                 {
                                     delAmount = quantity;
@@ -708,7 +708,7 @@ namespace NorraRo
                                         // row again gets flags opposite to the finished row's.
                                         frmNumInput numInput = new frmNumInput();
                                         numInput.Text = "Please Input A number";
-                                        numInput.bnDeleteAll.Visible = true;
+                                        numInput.showDeleAll = true;
                                         if (CNN.DeleteAllFlag)
                                         {
                                             delAmount = quantity;
@@ -801,7 +801,7 @@ namespace NorraRo
                             {
                                 frmNumInput numInput = new frmNumInput();
                                 numInput.Text = "Please Input A number";
-                                numInput.bnDeleteAll.Visible = true;
+                                numInput.showDeleAll = true;
                                 if (CNN.DeleteAllFlag)
                                 {
                                     delAmount = quantity;
@@ -885,7 +885,7 @@ namespace NorraRo
                             // with no indexs renumbering after a full void.
                             frmNumInput numInput = new frmNumInput();
                             numInput.Text = "Please Input A number";
-                            numInput.bnDeleteAll.Visible = true;
+                            numInput.showDeleAll = true;
                             if (CNN.DeleteAllFlag)
                             {
                                 delAmount = quantity;
@@ -974,7 +974,7 @@ namespace NorraRo
                                 {
                                     frmNumInput numInput = new frmNumInput();
                                     numInput.Text = "Please Input A number";
-                                    numInput.bnDeleteAll.Visible = true;
+                                    numInput.showDeleAll = true;
                                     if (CNN.DeleteAllFlag)
                                     {
                                         delAmount = quantity;
@@ -1055,7 +1055,7 @@ namespace NorraRo
                             {
                                 frmNumInput numInput = new frmNumInput();
                                 numInput.Text = "Please Input A number";
-                                numInput.bnDeleteAll.Visible = true;
+                                numInput.showDeleAll = true;
                                 if (CNN.DeleteAllFlag)
                                 {
                                     delAmount = quantity;

@@ -38,7 +38,7 @@ namespace NorraRo
                     DishID = myDataRowView["DishID"].ToString();
                     dishIndex = Convert.ToInt32(myDataRowView["indexs"]);
                     double  quan = Convert.ToDouble(myDataRowView["quantity"]);
-                    if (CNN.getDishName(DishID, CNN.langstr, out DishName, out isMainItem,out hasSubItem) )//菜名
+                    if (CNN.getDishName(DishID, CNN.langstr, ref DishName, ref isMainItem,ref hasSubItem) )//菜名
                     {
                         // A line with hasSubItem set and isMainItem false goes into mainItemArray.
                         // One with both set goes into subItemArray. A line with hasSubItem false
@@ -81,7 +81,7 @@ namespace NorraRo
                 {
 
                     DishID = myDataRowView["DishID"].ToString();
-                    if (CNN.getDishName(DishID, CNN.langstr, out DishName, out isMainItem, out hasSubItem))//菜名
+                    if (CNN.getDishName(DishID, CNN.langstr, ref DishName, ref isMainItem, ref hasSubItem))//菜名
                     {
                         if (isMainItem == false || hasSubItem == false)
                         {
@@ -130,7 +130,7 @@ namespace NorraRo
                 if (Convert.ToInt32(myDataRowView["indexs"]) > dishIndex)
                 {
                     DishID = myDataRowView["DishID"].ToString();
-                    if (CNN.getDishName(DishID, CNN.langstr, out DishName, out isMainItem, out hasSubItem))//菜名
+                    if (CNN.getDishName(DishID, CNN.langstr, ref DishName, ref isMainItem, ref hasSubItem))//菜名
                     {
                         if (isMainItem == false || hasSubItem == false)
                         {
@@ -368,7 +368,7 @@ namespace NorraRo
                 DishID = myDataRowView["DishID"].ToString();
                 dishIndex = Convert.ToInt32(myDataRowView["indexs"]);
                 clicked = Convert.ToBoolean(myDataRowView["clicked"]);
-                if (CNN.getDishName(DishID, CNN.langstr, out DishName, out isMainItem, out hasSubItem))//菜名
+                if (CNN.getDishName(DishID, CNN.langstr, ref DishName, ref isMainItem, ref hasSubItem))//菜名
                 {
                     if (!isMainItem)
                     {
@@ -1111,7 +1111,7 @@ namespace NorraRo
             int dishIndex = 0;
             DishID = myDataRowView["DishID"].ToString();
             dishIndex = Convert.ToInt32(myDataRowView["indexs"]);
-            if (CNN.getDishName(DishID, CNN.langstr, out DishName, out isMainItem, out hasSubItem))//菜名
+            if (CNN.getDishName(DishID, CNN.langstr, ref DishName, ref isMainItem, ref hasSubItem))//菜名
             {
                 if (hasSubItem)
                     if (isMainItem)

@@ -49,9 +49,10 @@ namespace NorraRo
 		public bool IsDirectPayWithoutPrintingPackage;
 		public double CouponAmount;
 		private int subMenuRows;
-		private Font fontCat;
-		private Font fontsubMenuNew;
-		private Font fontQuickSpecial;
+		private static Font fontCat;
+		private static Font fontsubMenuNew;
+		private static Font fontQuickSpecial;
+
 		private bool newComboFlag;
 		/// <summary>
 		/// There are two separate discount percentages, and they sit alongside the flat Discount

@@ -154,8 +154,138 @@ namespace NorraRo
             }
         }
 
-        
+        /// <summary>
+        /// Frames a request as the gift and debit requests are framed: STX, the header (identifier,
+        /// terminal, version, then the transaction code), the FS-separated fields, ETX and a check
+        /// byte that is the XOR of every byte after STX up to and including ETX. It goes out whole
+        /// over the SslStream or the modem's SerialPort.
+        /// </summary>
+        internal static void send(object port, string header, string code, string fields)
+        {
+            byte[] rd = System.Text.Encoding.ASCII.GetBytes(header + Convert.ToChar(28) + code + Convert.ToChar(28) + fields + Convert.ToChar(3) + " ");
+            byte ch = rd[1];
+            for (int i = 2; i <= rd.Length - 2; i++) ch = (byte)(ch ^ rd[i]);
+            rd[rd.Length - 1] = ch;
+            if (port is System.IO.Ports.SerialPort)
+            {
+                ((System.IO.Ports.SerialPort)port).Write(rd, 0, rd.Length);
+                return;
+            }
+            ((System.IO.Stream)port).Write(rd, 0, rd.Length);
+            ((System.IO.Stream)port).Flush();
+        }
+
+        /// <summary>
+        /// Sets Wcc and Trans_code, which callers store as the transaction's TranCode ('A' for a
+        /// swiped card, '@' for a keyed one; 51 auth only, 52 sale, 54 post of an auth, 30 return,
+        /// 41 void), and sends the request.
+        /// </summary>
+        private void write(object port, char wcc, string code, string fields)
+        {
+            Wcc = wcc;
+            Trans_code = code;
+            send(port, STX + Identifier + Terminal_ID + Vcc + Version, Wcc + Trans_code, fields + FS + Sequence + FS + InvoiceID);
+        }
+
+        private string swiped { get { return Track2; } }
+
+        private string keyed { get { return ACcountNum + FS + ExpDate + FS + ZipCode + FS + Address + FS + cvv2V; } }
+
+        public void writeCreditSaleW(object port)
+        {
+            write(port, 'A', "52", swiped + FS + Amount + FS + TipAmount + FS + CaptureConChar + CaptureType);
+        }
+
+        public void writeCreditSaleK(object port)
+        {
+            write(port, '@', "52", keyed + FS + Amount + FS + TipAmount + FS + CaptureConChar + CaptureType);
+        }
+
+        public void writeCreditAuthW(object port)
+        {
+            write(port, 'A', "51", swiped + FS + Amount);
+        }
+
+        public void writeCreditAuthK(object port)
+        {
+            write(port, '@', "51", keyed + FS + Amount);
+        }
+
+        /// <summary>
+        /// Posts (captures) an earlier auth for Amount, which includes the tip, quoting the auth's
+        /// code and reference.
+        /// </summary>
+        public void writeCreditAuthPostW(object port, CredAuthResp auth)
+        {
+            write(port, 'A', "54", swiped + FS + Amount + FS + auth.AuthCode + FS + auth.refNum);
+        }
+
+        public void writeCreditAuthPostK(object port, CredAuthResp auth)
+        {
+            write(port, '@', "54", keyed + FS + Amount + FS + auth.AuthCode + FS + auth.refNum);
+        }
+
+        public void writeCreditAuthPostkk1(object port, CredAuthResp auth)
+        {
+            writeCreditAuthPostK(port, auth);
+        }
+
+        public void writeCreditReturnS(object port)
+        {
+            write(port, 'A', "30", swiped + FS + Amount);
+        }
+
+        public void writeCreditReturnk(object port)
+        {
+            write(port, '@', "30", keyed + FS + Amount);
+        }
+
+        public void writeCreditReturnKK2(object port)
+        {
+            writeCreditReturnk(port);
+        }
+
+        /// <summary>
+        /// Voids the transaction whose host reference is RefNum.
+        /// </summary>
+        public void writeCreditVoidK(object port)
+        {
+            write(port, '@', "41", keyed + FS + Amount + FS + RefNum);
+        }
+
+        /// <summary>
+        /// Batch messages carry their own code ('B' then 01 header, 02 upload, 03 close) and leave
+        /// Wcc and Trans_code alone: on an upload they hold the first record's code.
+        /// </summary>
+        public void BatchHeaderRequest(object port, double purAmt, int purNo, string batch)
+        {
+            send(port, STX + Identifier + Terminal_ID + Vcc + Version, "B01", batch + FS + TotalPurchaseNo + FS + TotalPurchaseAmount + FS + TotalReturnNo + FS + TotalReturnAmount + FS + TotalTranNo + FS + TotalTranAmount + FS + Sequence);
+        }
+
+        /// <summary>
+        /// Uploads up to three records (a null slot is left out), separated by RS, with the
+        /// more-data indicator telling the host whether another upload follows.
+        /// </summary>
+        public void BatchUploadRequest(object port, CredPostResp post, credit info1, CredAuthResp auth1, credit info2, CredAuthResp auth2, credit info3, CredAuthResp auth3)
+        {
+            string records = MoreDataChar + MoreDataIndicator + FS + Sequence;
+            credit[] infos = { info1, info2, info3 };
+            CredAuthResp[] auths = { auth1, auth2, auth3 };
+            for (int i = 0; i < 3; i++)
+            {
+                if (infos[i] == null) continue;
+                credit c = infos[i];
+                records += RS + "" + c.Wcc + c.Trans_code + FS + c.BatchNumber + FS + c.Sequence + FS + c.InvoiceID + FS + c.ACcountNum + FS + c.ExpDate + FS + c.Amount + FS + c.OrgAmount + FS + c.OrgTip + FS + c.TipAmount + FS + auths[i].AuthCode + FS + auths[i].refNum + FS + auths[i].AvsResltCode + FS + auths[i].CvvResltCode;
+            }
+            send(port, STX + Identifier + Terminal_ID + Vcc + Version, "B02", records);
+        }
+
+        public void BatchCloseRequest(object port)
+        {
+            send(port, STX + Identifier + Terminal_ID + Vcc + Version, "B03", Sequence);
+        }
     }
+
 
     /// <summary>
     /// Terminal totals request. It uses identifier 'I' where card requests use 'C', and Wcc is
@@ -178,6 +308,12 @@ namespace NorraRo
             this.Terminal_ID = string.Empty;
             this.Wcc = Convert.ToChar("D");
         }
+
+        public void TotalRequest(object port)
+        {
+            credit.send(port, STX + Identifier + Terminal_ID + Vcc + Version, Wcc + Trans_code, Sequence);
+        }
+
     }
 
     /// <summary>

@@ -13,6 +13,7 @@ using System.Collections;
 using System.Text;
 using log4net;
 using log4net.Appender;
+using ComHandler = Common.ComHandler;
 
 namespace NorraRo
 {

@@ -148,7 +148,7 @@ namespace NorraRo {
 
 					// A dish whose name can't be resolved is deleted from the view in the else
 					// branch below and gets no button.
-					if ( CNN.getDishName(DishID,out menuname,out DishesGroup,out bActForHappy))
+					if ( CNN.getDishName(DishID,ref menuname,ref DishesGroup,ref bActForHappy))
 					{
 						DataRow[] DishDetailRows =SpecialDetailTable.Select ( "DishIDindex="+showindexid,  "addid" );
 
@@ -188,7 +188,7 @@ namespace NorraRo {
 							string str ="";
 							
 						
-							CNN.getspecialname(specialid ,out str,CNN.enLang);
+							CNN.getspecialname(specialid ,ref str,CNN.enLang);
 							int methodid =Convert.ToInt32(DishDetailRows[j]["methodid"]);
 							string outstr ="";
 							string outstr2 ="";
@@ -538,7 +538,7 @@ namespace NorraRo {
 
 							
 							menuname +=CNN.showMenuSecondLine(temps,OrderMenuFont,
-								out specialrows1,iButtonWidth+WidthQty+WidthPrice);
+								ref specialrows1,iButtonWidth+WidthQty+WidthPrice);
 									
 							
 							if (specialrows1 >1)
@@ -680,7 +680,7 @@ namespace NorraRo {
 			string menuname="";
 			
 			string DishID = orow["DishID"].ToString();
-			CNN.getDishName(DishID,out menuname);
+			CNN.getDishName(DishID,ref menuname);
 			double quantity = Convert.ToDouble(orow["quantity"]);
 			string DishDesc = CNN.get_DishDesc(DishID);
 			string dishprice =Common.Globals.rdm( Convert.ToDouble(  orow["dishprice"])).Trim()
@@ -698,7 +698,7 @@ namespace NorraRo {
 				string str ="";
 							
 						
-				CNN.getspecialname(specialid ,out str,CNN.enLang);
+				CNN.getspecialname(specialid ,ref str,CNN.enLang);
 				int methodid =Convert.ToInt32(DishDetailRows[j]["methodid"]);
 				string outstr ="";
 				string outstr2 ="";
@@ -731,7 +731,7 @@ namespace NorraRo {
 
 			string temps= CNN.config("SpecialTextForOrder")+ specialstring ;
 			int  specialrows=DishDetailRows.Length;
-			temps =	CNN.showMenuSecondLine(temps,OrderMenuFont,out specialrows,iButtonWidth+WidthQty+WidthPrice);
+			temps =	CNN.showMenuSecondLine(temps,OrderMenuFont,ref specialrows,iButtonWidth+WidthQty+WidthPrice);
 
 
 

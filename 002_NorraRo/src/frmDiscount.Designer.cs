@@ -323,6 +323,23 @@ namespace NorraRo
 			//
 			InitializeComponent();
 		}
+
+		// The older callers pass the total and read the result through these.
+		public frmDiscount(double total) : this()
+		{
+			totalAmount = total;
+		}
+
+		public bool exitstatus => status;
+
+		public bool isPercentage => !ByAmount;
+
+		public bool MoreDiscount => IsAddUp;
+
+		public double inputAmount => value.Trim() == "" ? 0 : Convert.ToDouble(value);
+
+		public double getamount => isPercentage ? totalAmount * inputAmount / 100 : inputAmount;
+
         protected override CreateParams CreateParams
         {
             get

@@ -13,6 +13,9 @@ namespace NorraRo {
     /// </summary>
     public class frmDishReport : frmReport {
         int dishtotal;
+        // The report texts go through CNN's language table, as in the other reports.
+        static string funcLang(string str) { return CNN.funcLang(str); }
+        static bool enLang { get { return CNN.enLang; } }
 
         DataTable dishtable = new DataTable();
         DataTable voidDishTable = new DataTable();

@@ -11,7 +11,7 @@ namespace NorraRo
 	/// </summary>
 	public class frmEmlist : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Panel groupBox1;
+		protected System.Windows.Forms.Panel groupBox1;
 		protected System.Windows.Forms.Button btClose;
 		private System.ComponentModel.IContainer components = null;
 		/// <summary>

@@ -97,6 +97,9 @@ namespace NorraRo
         #endregion
         //為 Windows Form 設計工具所需。
         private System.ComponentModel.Container components = null;
+        // Force amount passed in, the tip of the original sale and their sum that is charged.
+        private double dForceAmount, dForceTips, dForceTotalAmount;
+        private int tranTypeID;
 
 
         //注意: VB.NET 設計工具需要下列的程序

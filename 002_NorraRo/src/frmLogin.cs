@@ -69,6 +69,28 @@ namespace  NorraRo
 			InitializeComponent();
 		}
 
+		// The text of the password accepted by OK; empty when the form was cancelled.
+		public string password
+		{
+			get { return statu ? txtpw.Text.Trim() : string.Empty; }
+		}
+
+		public void Clear()
+		{
+			statu = false;
+			WaiterID = -1;
+			role = -1;
+			PressOK = false;
+			txtpw.Clear();
+		}
+
+		// Shows the form modally from a clean state, so one instance can ask again.
+		public void showLoginForm()
+		{
+			Clear();
+			this.ShowDialog();
+		}
+
 		protected override CreateParams CreateParams
 		{
 			get

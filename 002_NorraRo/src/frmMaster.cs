@@ -442,7 +442,7 @@ namespace NorraRo
                     MainLib.loadSPtable();
                 }
                 else { 
-                    LanriRo.MainLibLite.loadSPtable();
+                    MainLibLite.loadSPtable();
                 }
             }
 

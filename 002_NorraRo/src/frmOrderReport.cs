@@ -68,7 +68,7 @@ namespace NorraRo
 		private double _PaidAmount;
 		private bool IsSample;
 		private double _Discount;
-		private System.ComponentModel.IContainer Shadows;
+		private System.ComponentModel.IContainer components;
 		
 		internal System.Windows.Forms.GroupBox GroupBox4;
 		internal System.Windows.Forms.RadioButton rdPaytype;
@@ -112,8 +112,8 @@ namespace NorraRo
 			this.SuspendLayout();
 			
 			resources.ApplyResources(this.ListBox1, "ListBox1");
-			resources.ApplyResources(this.Button1, "Button1");
-			resources.ApplyResources(this.Button4, "Button4");
+			resources.ApplyResources(this.btToday, "Button1");
+			resources.ApplyResources(this.btPeriod, "Button4");
 			
 			this.GroupBox4.Controls.Add(this.rdOrdertype);
 			this.GroupBox4.Controls.Add(this.rdPaytype);
@@ -174,8 +174,8 @@ namespace NorraRo
 			this.ShowInTaskbar = false;
 			this.TopMost = true;
 			this.Load += new System.EventHandler(this.frmOrderReport_Load);
-			this.Controls.SetChildIndex(this.Button1, 0);
-			this.Controls.SetChildIndex(this.Button4, 0);
+			this.Controls.SetChildIndex(this.btToday, 0);
+			this.Controls.SetChildIndex(this.btPeriod, 0);
 			this.Controls.SetChildIndex(this.GroupBox4, 0);
 			this.Controls.SetChildIndex(this.GroupBox3, 0);
 			this.Controls.SetChildIndex(this.Button7, 0);
@@ -918,7 +918,7 @@ namespace NorraRo
 		{
 			IsSample = true;
 			GetReport();
-			this.Button5_Click(sender, e);
+			this.btPrint.PerformClick();
 			IsSample = false;
 			
 		}

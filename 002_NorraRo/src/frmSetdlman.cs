@@ -54,21 +54,21 @@ namespace NorraRo
             this.GroupBox2 = new System.Windows.Forms.GroupBox();
             this.plReport = new System.Windows.Forms.Panel();
             this.CashierReport = new System.Windows.Forms.Button();
-            this.GroupBox1.SuspendLayout();
+            this.groupBox1.SuspendLayout();
             this.GroupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
             // bnClose
             // 
-            resources.ApplyResources(this.bnClose, "bnClose");
+            resources.ApplyResources(this.btClose, "bnClose");
             // 
             // pnEM
             // 
-            resources.ApplyResources(this.pnEM, "pnEM");
+            resources.ApplyResources(this.groupBox1, "pnEM");
             // 
             // GroupBox1
             // 
-            resources.ApplyResources(this.GroupBox1, "GroupBox1");
+            resources.ApplyResources(this.groupBox1, "GroupBox1");
             // 
             // GroupBox2
             // 
@@ -99,11 +99,11 @@ namespace NorraRo
                                                                           this.GroupBox2});
             this.Name = "frmSetdlman";
             this.Load += new System.EventHandler(this.frmsetdlman_Load);
-            this.Controls.SetChildIndex(this.bnClose, 0);
+            this.Controls.SetChildIndex(this.btClose, 0);
             this.Controls.SetChildIndex(this.GroupBox2, 0);
-            this.Controls.SetChildIndex(this.GroupBox1, 0);
+            this.Controls.SetChildIndex(this.groupBox1, 0);
             this.Controls.SetChildIndex(this.CashierReport, 0);
-            this.GroupBox1.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
             this.GroupBox2.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -178,7 +178,7 @@ namespace NorraRo
 
         public void showembun2(string filter)
         {
-            int Width = System.Convert.ToInt32(this.GroupBox1.Width / 8) - 5;
+            int Width = System.Convert.ToInt32(this.groupBox1.Width / 8) - 5;
             DataView dv = new DataView(CNN.emdatatable, "", "Fname",
                 DataViewRowState.CurrentRows);
             int k = 0;

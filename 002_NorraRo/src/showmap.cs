@@ -501,6 +501,24 @@ namespace NorraRo
 
         #endregion
 
+        /// <summary>
+        /// Opens the delivery-area map on the control (from a temporary ".ptt" copy of CNN.mapPath,
+        /// as MapPointDistance does) for the route to target, and applies the map settings.
+        /// </summary>
+        private void SearchRoute(string target, AxMapPoint.AxMappointControl mpc)
+        {
+            if (oMap == null)
+            {
+                tmpFilename = Path.GetTempFileName().Replace(".tmp", ".ptt").Replace(".TMP", ".ptt");
+                DeleteTmpFiles();
+                File.Copy(CNN.mapPath, tmpFilename);
+                mpc.NewMap(tmpFilename);
+                oMap = mpc.ActiveMap;
+            }
+            lbinfo.Text = target;
+            SetMapProperties();
+        }
+
         public void SetMapProperties()
         {
             oMap.AllowEdgePan = true;

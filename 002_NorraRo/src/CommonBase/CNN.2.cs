@@ -360,7 +360,7 @@ namespace CommonBase
 			return strlines.Length;
 		}
 
-		public static void writestring2e(Graphics e, string str,int maxlength, Font fnt, float xpos, ref float ypos,bool ifcolor)
+		public static void writestring2e(Graphics e, string str,int maxlength, Font fnt, float xpos, ref float ypos,bool ifcolor = false)
 		{
 			string strTrim=str.Trim();
 			// A byte count that differs from the character count means multibyte characters in the

@@ -456,7 +456,7 @@ namespace CommonBase
 			return tmp;
 		}
 	
-		public static void writeLine2e(Graphics e, string Line, Font fnt, int numOfLine, float xpos, ref float ypos, bool IFColor)
+		public static void writeLine2e(Graphics e, string Line, Font fnt, int numOfLine, float xpos, ref float ypos, bool IFColor = false)
 		{
 			if (IFColor && NeedPrintColor)
 			{

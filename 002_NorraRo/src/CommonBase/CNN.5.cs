@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using NorraRo;
+using ComHandler = Common.ComHandler;
 
 namespace CommonBase
 {

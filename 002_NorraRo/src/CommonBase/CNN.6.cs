@@ -11,6 +11,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using  NorraRo;
+using ComHandler = Common.ComHandler;
 namespace CommonBase
 {
     public partial class CNN

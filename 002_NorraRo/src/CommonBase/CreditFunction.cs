@@ -20,6 +20,8 @@ namespace CommonBase
         public static NorraRo.CreditSetC myCreditSetting = new NorraRo.CreditSetC();
         public static NorraRo.IPCCreditSet myIPCCreditSetting = new NorraRo.IPCCreditSet();
         public static NorraRo.NetepayCreditSet myNetepayCreditSetting= new NorraRo.NetepayCreditSet();
+        public static NorraRo.IPNCreditSet myIPNCreditSetting = new NorraRo.IPNCreditSet();
+
         public static bool CreditMethodISPrevAuth = false;
         public static bool CreditMethodISSale = false;
         private static Hashtable certificateErrors = new Hashtable();
