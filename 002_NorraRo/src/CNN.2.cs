@@ -99,6 +99,7 @@ namespace NorraRo
             if (CNN.ServerName == "") CNN.ServerName = "Localhost";
             CNN.DBname = CNN.config("DBname").ToLower();
             if (CNN.DBname == "") CNN.DBname = "lanriro";
+            CommonBase.GlobalLib.builtconstr(CNN.ServerName, ref CNN.connStr);
 
             // Slots 7 to 12 of the three payment name tables can be renamed from config. All three
             // tables are updated together so they stay in step. An empty setting keeps the

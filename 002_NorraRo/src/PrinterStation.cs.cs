@@ -6,8 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
-using ART.POS;
-using NorraRoVersions;
 using Common;
 using System.Data.SQLite;
 

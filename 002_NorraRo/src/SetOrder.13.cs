@@ -15,7 +15,6 @@ namespace NorraRo
     using System.Threading;
     using System.Windows.Forms;
     using ThoughtWorks.QRCode.Codec;
-    using ThoughtWorks.QRCode.Codec.Data;
     using AxMapPoint;
 
     public partial class SetOrder : Form

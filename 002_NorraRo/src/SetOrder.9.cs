@@ -170,7 +170,7 @@ namespace NorraRo
                 bool extraFreePaidIsPercentage = false;
                 bool extraFreePaidPer = false;
                 string dishID = Convert.ToString(myDataRowView["dishID"]);
-                if (GetDishps(dishID, OrderType, out dishprice, out extraQtyFree, out extraIsPercentage, out extraQtyFreePaid, out extraFreePaidIsPercentage, out extraFreePaidPer))
+                if (GetDishps(dishID, OrderType, ref dishprice, ref extraQtyFree, ref extraIsPercentage, ref extraQtyFreePaid, ref extraFreePaidIsPercentage, ref extraFreePaidPer))
                 {
                     myDataRowView["dishprice"] = dishprice;
                     myDataRowView["freedish"] = 0;

@@ -11,8 +11,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AxDSICLIENTXLib;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 
 namespace NorraRo
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using emenu;
 
 
 namespace NorraRo

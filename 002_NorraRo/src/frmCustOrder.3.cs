@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using System.Net.Security;
 using System.Net.Cache;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 using NorraRo.PosControl;

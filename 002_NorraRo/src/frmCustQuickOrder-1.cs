@@ -15,8 +15,6 @@ using Gecko;
 using System.Data.SqlClient;
 using System.Linq;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 namespace NorraRo
 {
 	public partial class frmCustQuickOrder : System.Windows.Forms.Form

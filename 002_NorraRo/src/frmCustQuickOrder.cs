@@ -11,7 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Media;
 using NorraRo;
 using POSLink;
-using POSLink.Example;
 namespace NorraRo
 {
     public partial class frmCustQuickOrder : Form

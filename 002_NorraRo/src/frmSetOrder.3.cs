@@ -9,7 +9,6 @@ using System.Management;
 using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 using Gecko;
-using Gecko.DOM;
 using System.Runtime.InteropServices;
 using ThoughtWorks.QRCode.Codec;
 using Common;

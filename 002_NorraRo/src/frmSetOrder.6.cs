@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Management;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
 
 
 namespace NorraRo

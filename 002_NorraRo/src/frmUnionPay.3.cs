@@ -1,6 +1,4 @@
-using ConstVariables;
 using Common;
-using Interface.Container;
 using MySql.Data.MySqlClient;
 using LanriRo;
 using System;
