@@ -18,6 +18,7 @@ CREATE TABLE IF NOT EXISTS orders (
   customerid int(10) NOT NULL DEFAULT 0,
   CustName varchar(100) NOT NULL DEFAULT '',
   tables varchar(100) NOT NULL DEFAULT '',
+  tbID varchar(50) NOT NULL DEFAULT '',
   numPerson int(10) NOT NULL DEFAULT 0,
   Subtotal double(15,5) NOT NULL DEFAULT 0,
   Tax double(15,5) NOT NULL DEFAULT 0,
@@ -61,6 +62,7 @@ CREATE TABLE IF NOT EXISTS ordershistory (
   customerid int(10) NOT NULL DEFAULT 0,
   CustName varchar(100) NOT NULL DEFAULT '',
   tables varchar(100) NOT NULL DEFAULT '',
+  tbID varchar(50) NOT NULL DEFAULT '',
   numPerson int(10) NOT NULL DEFAULT 0,
   Subtotal double(15,5) NOT NULL DEFAULT 0,
   Tax double(15,5) NOT NULL DEFAULT 0,
@@ -322,7 +324,9 @@ CREATE TABLE IF NOT EXISTS credittransinfo (
   KEY InvoiceID (InvoiceID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
+-- backups that frmForceInputCardNum reads card numbers and tips from
 CREATE TABLE IF NOT EXISTS credittransinfo_bak LIKE credittransinfo;
+CREATE TABLE IF NOT EXISTS invoicebak LIKE invoice;
 
 CREATE TABLE IF NOT EXISTS creditgifttrans (
   id int(10) NOT NULL DEFAULT 0,
@@ -388,6 +392,7 @@ CREATE TABLE IF NOT EXISTS giftcardlog (
   OperateTime datetime DEFAULT NULL,
   OperateType varchar(50) NOT NULL DEFAULT '',
   CardAmount double(15,5) NOT NULL DEFAULT 0,
+  Amount double(15,5) NOT NULL DEFAULT 0,
   Balance double(15,5) NOT NULL DEFAULT 0,
   WaiterID int(10) NOT NULL DEFAULT 0,
   InvoiceID int(10) NOT NULL DEFAULT 0,
@@ -460,8 +465,10 @@ CREATE TABLE IF NOT EXISTS employee (
 
 CREATE TABLE IF NOT EXISTS employeecard (
   cardID varchar(50) NOT NULL,
-  staffid int(10) NOT NULL DEFAULT 0,
+  staffID int(10) NOT NULL DEFAULT 0,
   ischeckedin int(1) NOT NULL DEFAULT 0,
+  lastactionid int(10) DEFAULT NULL,
+  wage double(15,5) NOT NULL DEFAULT 0,
   PRIMARY KEY (cardID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -469,6 +476,7 @@ CREATE TABLE IF NOT EXISTS employeelog (
   ID int(10) NOT NULL AUTO_INCREMENT,
   cardID varchar(50) NOT NULL DEFAULT '',
   intime datetime DEFAULT NULL,
+  outtime datetime DEFAULT NULL,
   paystatus int(1) NOT NULL DEFAULT 0,
   PRIMARY KEY (ID),
   KEY cardID (cardID)
@@ -548,11 +556,6 @@ CREATE TABLE IF NOT EXISTS sequence (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 INSERT INTO sequence (id) SELECT 0 FROM DUAL WHERE NOT EXISTS (SELECT * FROM sequence);
 
-CREATE TABLE IF NOT EXISTS invoicebak (
-  InvoiceID int(10) NOT NULL DEFAULT 0,
-  OrderID int(10) NOT NULL DEFAULT 0,
-  KEY InvoiceID (InvoiceID)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 -- menu
 CREATE TABLE IF NOT EXISTS menucatagory (
@@ -600,6 +603,8 @@ CREATE TABLE IF NOT EXISTS submenu (
   PrintLabel int(1) NOT NULL DEFAULT 0,
   AutoDish varchar(200) NOT NULL DEFAULT '',
   Price3 double(15,5) DEFAULT -1,
+  smPic varchar(255) NOT NULL DEFAULT '',
+  lgPic varchar(255) NOT NULL DEFAULT '',
   PRIMARY KEY (SubmenuID),
   KEY MenuCatagoryID (MenuCatagoryID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
@@ -618,6 +623,7 @@ CREATE TABLE IF NOT EXISTS spcat (
   disabled int(1) NOT NULL DEFAULT 0,
   StartTime varchar(20) DEFAULT NULL,
   EndTime varchar(20) DEFAULT NULL,
+  MenuCatagoryID int(10) NOT NULL DEFAULT 0,
   PRIMARY KEY (spcatid)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

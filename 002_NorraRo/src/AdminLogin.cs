@@ -43,7 +43,7 @@ namespace NorraRo
                             {
                                 IDbConnection con = null;
                                 con = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
-                                Global.LoadEmployeesData(con);
+                                Global.LoadEmployeesData();
                                 EmployeeLib.LoadEmployeeList("", false, Global.employeeList);
                                 con.Close();
                                 Global.curEmployee = new EmployeeCard();
@@ -183,7 +183,7 @@ namespace NorraRo
                     con = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
                     if (Global.isDataBaseValid())
                     {
-                        Global.LoadEmployeesData(con);
+                        Global.LoadEmployeesData();
                         con.Close();
                         // The staff ID is an int, so it goes into the filter as it stands.
                         DataRow[] empLoginInfo = Global.cardTable.Select("staffID = " + vStaffid);

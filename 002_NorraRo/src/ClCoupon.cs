@@ -12,6 +12,11 @@ namespace NorraRo
     {
 
         public string MESSAGE_NO_EXISTED = "Coupon code is not existed.";
+        // Shows the lookup error to the user.
+        private void message(string msg)
+        {
+            System.Windows.Forms.MessageBox.Show(msg);
+        }
         dbCoupon f_coupon;
         string CouponAmount;
 

@@ -23,6 +23,11 @@ namespace NorraRo
         private DateTime _Coupon_ExpireDate;
         private bool _Coupon_Active;
         public string MESSAGE_NO_EXISTED = "Coupon code is not existed.";
+        // Shows the lookup error to the user.
+        private void message(string msg)
+        {
+            System.Windows.Forms.MessageBox.Show(msg);
+        }
 
         #endregion
 

@@ -18,6 +18,9 @@ namespace NorraRo
 		public static bool checkisLogin = false;
 		public static int checkadminRole = -1 ;
 		public static int checkadminID = -1;
+		// Employee roles are the indexes of CNN.stafftypes; 0 is "Manager".
+		public enum ManagerRole { FRONT_OR_HALL_MANAGER = 0 }
+
 
         // employee card start
         public static EmployeeCard curEmployee;

@@ -39,7 +39,9 @@ namespace NorraRo
         private string ccity = "";
         private string czip = "";
         public double discountPercentage = 0.0f;
+        public double discountPercentage2 = 0.0f;
         private double total = 0;
+
         private double taxtotal = 0;
         private double dcharge = 0.0f;
         private double Discount = 0;
@@ -332,8 +334,14 @@ namespace NorraRo
             this.orderPaid = orderPaid;
         }
 
+        public PrintImplement(DataRow[] pod, DataRow po, DataTable ps, int OrderID, string cphone, string caddr, string ccity, string czip, string cname, double dcharge, double discount, double tipRate, bool orderPaid)
+            : this(pod, po, ps, OrderID, cphone, caddr, ccity, czip, cname, dcharge, discount, tipRate, orderPaid, "", "")
+        {
+        }
+
         public PrintImplement(DataRow[] pod, DataRow po, DataTable ps, int OrderID, string cphone, string caddr, string ccity, string czip, string cname, double dcharge, double discount, double tipRate, bool orderPaid, string pAcctNo, string pExpDate,
             double PayAmount, double change, bool isNewOrder)
+
             : this(pod, po, ps, OrderID, MainLib.GetServerDateTime())
         {
             

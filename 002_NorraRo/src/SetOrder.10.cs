@@ -442,7 +442,7 @@ namespace NorraRo
 				return;
 			}
 
-			frmCustInf frmCnInfo;
+			frmCnInfo frmCnInfo;
 			// A typed name with no customer id is passed on through CommonBase.CNN.ccname, which
 			// is cleared again at the end of this method.
 			if (this.cid == 0 && this.cname.Trim().Length > 0)
@@ -567,7 +567,7 @@ namespace NorraRo
 
         private void CustomerInfo()
 		{
-			frmCustInf frmCnInfo = new frmCustOrder(this.cid, this.cphone);
+			frmCnInfo frmCnInfo = new frmCnInfo(this.cid, this.cphone);
 			frmCnInfo.bSaveCustomInformation = true;
 			frmCnInfo.BnOrderIsNotV = true;
 			string text;
@@ -721,7 +721,11 @@ namespace NorraRo
 
 		private void bnAddSpDish_Click(object sender, EventArgs e)
 		{
-			string text = frmAddDish.adddish();
+			frmSpecialDish spDish = new frmSpecialDish();
+			spDish.ShowDialog();
+			string text = spDish.spDishID;
+			spDish.Dispose();
+
 			if (text != string.Empty)
 			{
 				this.AddDish(text);

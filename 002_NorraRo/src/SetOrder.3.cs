@@ -636,7 +636,7 @@ namespace NorraRo
                 DataTable mVMenudatatable = CNN.menudatatable.Copy();
                 System.Data.IDbConnection connect = GlobalLib.InitDB(CNN.GetConnectionString());
 
-                MainLib.loadSubMenutable(ref connect);
+                CommonBase.MainLib.loadSubMenutable(ref connect);
                 dr = CNN.menudatatable.Rows.Find(DishID);
                 if (dr == null)
                 {
@@ -645,8 +645,8 @@ namespace NorraRo
                     price = 0;
                     return false;
                 }
-                MainLib.loadMENUtable(ref connect);
-                MainLib.loadSPtable(ref connect);
+                CommonBase.MainLib.loadMENUtable(ref connect);
+                CommonBase.MainLib.loadSPtable(ref connect);
                 connect.Close();
             }
             spcat = Convert.ToInt32(dr["spcat"]);
@@ -750,7 +750,7 @@ namespace NorraRo
                 DataTable mVMenudatatable = CNN.menudatatable.Copy();
                 System.Data.IDbConnection connect = GlobalLib.InitDB(CNN.GetConnectionString());
 
-                MainLib.loadSubMenutable(ref connect);
+                CommonBase.MainLib.loadSubMenutable(ref connect);
                 dr = CNN.menudatatable.Rows.Find(DishID);
                 if (dr == null)
                 {
@@ -759,8 +759,8 @@ namespace NorraRo
                     price = 0;
                     return false;
                 }
-                MainLib.loadMENUtable(ref connect);
-                MainLib.loadSPtable(ref connect);
+                CommonBase.MainLib.loadMENUtable(ref connect);
+                CommonBase.MainLib.loadSPtable(ref connect);
                 connect.Close();
             }
             spcat = Convert.ToInt32(dr["spcat"]);

@@ -430,7 +430,7 @@ namespace NorraRo
             pi.discountPercentage2 = discountPercentage2;
             pi.CouponList = CouponList;
 
-            pi.prDoc(true);
+            pi.prDoc();
 
             isOrderPrinted = true;
             ClearFlag();
@@ -486,7 +486,7 @@ namespace NorraRo
             pi.discountPercentage2 = discountPercentage2;
             pi.CouponList = CouponList;
 
-            pi.prDoc(true);
+            pi.prDoc();
         }
 
         public void SetSingleOrder()

@@ -2382,7 +2382,7 @@ namespace NorraRo
 				
 				PrintImplement put = new PrintImplement(mydr, dr,detailTable,odid);
 				   
-				put.prDoc(true);//send to printer
+				put.prDoc();//send to printer
 
 				// This marks as finished only the rows that were just printed, using the same time
 				// bound and finished=false filter as the select.
@@ -2500,7 +2500,7 @@ namespace NorraRo
 					
 					PrintImplement put = new PrintImplement(mydr, dr,detailTable,odid);
 						
-					put.prDoc(true);//send to printer
+					put.prDoc();//send to printer
 
 					// The IDs build up as a comma list, such as "12,15,". The trailing comma is
 					// cut off before the IN clause below.
@@ -3364,7 +3364,7 @@ namespace NorraRo
 
 		private void btnVip_Click(object sender, System.EventArgs e)
 		{
-			frmVIPSetting frmVIP = new frmVIPSetting();
+			frmIssueVIPCard frmVIP = new frmIssueVIPCard();
 			frmVIP.ShowDialog();
 			frmVIP.Dispose();
 		}

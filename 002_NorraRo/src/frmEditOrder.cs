@@ -686,7 +686,7 @@ namespace NorraRo
                                             if (!blnshowLockError)
                                             {
                                                 PrintImplement pImplement = new PrintImplement(printTable, ttOrderPack.Rows[0], ttSpecialtable, OrderID1);
-                                                pImplement.onlyPrintPackage();
+                                                pImplement.prOnlyPackage(false);
                                             }
 
 

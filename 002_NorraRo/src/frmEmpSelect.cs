@@ -179,7 +179,7 @@ namespace NorraRo
 
 		private void btNewEmp_Click(object sender, System.EventArgs e)
 		{
-			frmNewEmp fNewEmp=new frmNewEmp();
+			frmNewEm fNewEmp=new frmNewEm();
 			fNewEmp.MdiParent=this.MdiParent;
 			fNewEmp.Height=this.Height;
 			fNewEmp.Width=this.Width;

@@ -298,7 +298,7 @@ namespace NorraRo
 			
 			cmd.ExecuteNonQuery();
 			// This call uses the still-open connection, so it must run before Close.
-			MainLib.loadMENUtable(ref myConnection);
+			CommonBase.MainLib.loadMENUtable(ref myConnection);
 			myConnection.Close();
 			myConnection.Dispose();
 		}

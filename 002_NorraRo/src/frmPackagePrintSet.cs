@@ -22,8 +22,8 @@ namespace NorraRo
             btSave.Text = CNN.funcLang("Save");
             btClose.Text = CNN.funcLang("Close");
             if (CNN.Printpre.Rows.Count == 0) CNN.loadPrintpre();
-            cbPage.DataSource = new DataView(CNN.Printpre).ToTable(true, "pagename");
             cbPage.DisplayMember = "pagename";
+            cbPage.DataSource = new DataView(CNN.Printpre).ToTable(true, "pagename");
         }
 
         private void cbPage_SelectedIndexChanged(object sender, EventArgs e)

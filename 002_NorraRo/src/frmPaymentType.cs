@@ -464,7 +464,7 @@ namespace NorraRo
             DataRow[] drows = Temp.OrderDetailTemp.Select("clicked OR deleted<>'0'");
 
             PrintImplement p = new PrintImplement(drows, this.orderTable.Rows[0], Temp.SpecialDetailTemp, this.OrderID, "", "", "", "", "", 0, Discount, _Tip, orderPaid);
-            p.prTicket();
+            p.prDoc();
         }
 
 
@@ -585,7 +585,7 @@ namespace NorraRo
             DataRow[] drows = Temp.OrderDetailTemp.Select("clicked OR deleted<>'0'");
             PrintImplement p = new PrintImplement(drows, this.orderTable.Rows[0], Temp.SpecialDetailTemp, this.OrderID, this.cphone, this.caddr, this.ccity, this.czip, this.cname, this.dcharge, this.Discount, _Tip, true);
 
-            p.prDoc(true);
+            p.prDoc();
 
             int invoiceid = 0;
             invoiceid = CNN.createinvoice(ref this.conn, Temp.dbTotal, 0, paymenttype, this.OrderID);

@@ -3064,7 +3064,7 @@ namespace NorraRo
             conn = GlobalLib.InitDB(CNN.GetConnectionString());
             // Reloads rate information from the database after the description update, so the rest
             // of the program sees the saved values.
-            MainLib.loadRATEinfo(ref conn);
+            CommonBase.MainLib.loadRATEinfo(ref conn);
             conn.Close();
 
             // Config-store keys are saved last. A parse failure in SaveConfigKey happens after the

@@ -637,7 +637,7 @@ namespace NorraRo
 
                lbconfirm.Text = "The information updated successfully!";
 
-               MainLib.loadEMtable(ref cnn);
+               CommonBase.MainLib.loadEMtable(ref cnn);
             }
             else
             {
@@ -648,7 +648,7 @@ namespace NorraRo
                GlobalLib.UpdateDB(cnn, sql, null);
                 
                lbconfirm.Text = "The admin information updated successfully!";
-               MainLib.loadEMtable(ref cnn);
+               CommonBase.MainLib.loadEMtable(ref cnn);
             }
          }
          catch(Exception)

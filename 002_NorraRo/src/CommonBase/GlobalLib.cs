@@ -31,17 +31,17 @@ namespace CommonBase
 			// database name; the four branches cover every combination of the two.
 			if(DBdir==""){
 				if (CNN.DBname=="") {
-					connStr = "server=localhost;user id=jalnoto; password=YOUR_PASSWORD; database=jalnoto; pooling=false";
+					connStr = "server=localhost;user id=jalnoto; password="+CNN.UserPass+"; database=jalnoto; pooling=false";
 				}else{
-					connStr = "server=localhost;user id=jalnoto; password=YOUR_PASSWORD; database="+CNN.DBname+"; pooling=false";
+					connStr = "server=localhost;user id=jalnoto; password="+CNN.UserPass+"; database="+CNN.DBname+"; pooling=false";
 				}
 			}
 			else{
 				if (CNN.DBname=="") {
-					connStr = "server="+DBdir+";user id=jalnoto; password=YOUR_PASSWORD; database=jalnoto; pooling=false";
+					connStr = "server="+DBdir+";user id=jalnoto; password="+CNN.UserPass+"; database=jalnoto; pooling=false";
 				}
 				else{
-					connStr = "server="+DBdir+";user id=jalnoto; password=YOUR_PASSWORD; database="+CNN.DBname+"; pooling=false";
+					connStr = "server="+DBdir+";user id=jalnoto; password="+CNN.UserPass+"; database="+CNN.DBname+"; pooling=false";
 				}		
 			}
 			// zero datetime values are allowed

@@ -10,6 +10,11 @@ namespace NorraRo.Coupons
         private int f_cartinfo;
         private String CouponAmount;
         public String MESSAGE_NO_EXISTED = "Coupon code is not existed.";
+        // Shows the lookup error to the user.
+        private void message(string msg)
+        {
+            System.Windows.Forms.MessageBox.Show(msg);
+        }
         /// <summary>
         /// The given string is what Coupon_Custom2 returns, so it is the amount getCouponFee
         /// parses; it must be numeric text.

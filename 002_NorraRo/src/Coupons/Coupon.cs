@@ -226,5 +226,10 @@ namespace NorraRo.Coupons
 
         #endregion
         public string MESSAGE_NO_EXISTED = "Coupon code is not existed.";
+        // Shows the lookup error to the user.
+        private void message(string msg)
+        {
+            System.Windows.Forms.MessageBox.Show(msg);
+        }
     }
 }
