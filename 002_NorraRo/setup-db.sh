@@ -49,7 +49,7 @@ if [ ! -f "$marker" ]; then
   done
   stop
   find "$datadir" -mindepth 1 -delete
-  mariadb-install-db --user=mysql --datadir="$datadir" --skip-test-db >/dev/null
+  mariadb-install-db --user=mysql --datadir="$datadir" --skip-test-db >/dev/null 2>&1
   touch "$marker"
 fi
 

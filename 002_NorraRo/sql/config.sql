@@ -61,6 +61,11 @@ CREATE TABLE IF NOT EXISTS languages (
   CnTxt varchar(255) DEFAULT NULL
 );
 
+-- MainLibLite.loadMenuSetting reads it into CNN.menusetting, which nothing reads further.
+CREATE TABLE IF NOT EXISTS menusetting (
+  id INTEGER PRIMARY KEY
+);
+
 CREATE TABLE IF NOT EXISTS printerprev (
   id int(10) NOT NULL DEFAULT 0 PRIMARY KEY,
   pagename varchar(45) DEFAULT NULL,

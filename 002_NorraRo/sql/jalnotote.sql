@@ -47,6 +47,8 @@ CREATE TABLE IF NOT EXISTS submenu (
   PrintLabel int(1) NOT NULL DEFAULT 0,
   AutoDish varchar(200) NOT NULL DEFAULT '',
   Price3 double(15,5) DEFAULT -1,
+  smPic varchar(255) NOT NULL DEFAULT '',
+  lgPic varchar(255) NOT NULL DEFAULT '',
   PRIMARY KEY (SubmenuID)
 );
 
@@ -88,6 +90,7 @@ CREATE TABLE IF NOT EXISTS spcat (
   disabled int(1) NOT NULL DEFAULT 0,
   StartTime varchar(20) DEFAULT NULL,
   EndTime varchar(20) DEFAULT NULL,
+  MenuCatagoryID int(10) NOT NULL DEFAULT 0,
   PRIMARY KEY (spcatid)
 );
 

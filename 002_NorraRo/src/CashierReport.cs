@@ -17,6 +17,8 @@ namespace NorraRo
 	/// </summary>
 	public class CashierReport : frmReport
 	{
+		private System.ComponentModel.IContainer components = null;
+
 		/// <summary>
 		/// Holds the row count of the cashier being processed. Both GetReport and the print handler
 		/// overwrite it for each cashier.

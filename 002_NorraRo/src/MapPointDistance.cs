@@ -72,6 +72,20 @@ namespace NorraRo
             }
             catch { }
         }
+
+        /// <summary>
+        /// Distance in miles from the restaurant (CNN.GeoLocation, "lat|long") to the address, from
+        /// the address's coordinates; 0 when either place has none.
+        /// </summary>
+        public double getDistance(string street, string city, string zip)
+        {
+            string[] from = CNN.GeoLocation.Trim().Split('|');
+            string[] to = CNN.getGeoCoords(street + "," + city + "," + zip);
+            if (from.Length < 2 || from[0].Trim() == "" || from[1].Trim() == "" || to[0].Trim() == "" || to[1].Trim() == "")
+                return 0;
+            return CNN.CalcDistance(double.Parse(from[0]), double.Parse(from[1]), double.Parse(to[0]), double.Parse(to[1]));
+        }
     }
+
     
 }

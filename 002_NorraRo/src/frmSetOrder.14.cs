@@ -211,7 +211,7 @@ namespace NorraRo
             if (EditSuatu)
             {
                 //保存订单的顺序需要修改：先保存再打印
-                if (!SaveOrder(false))
+                if (!SaveOrder(false, 0))
                 {
                     ff = new frmShowMess("Order NOT Save, No Change.", 5);
                     ff.ShowDialog();

@@ -16,7 +16,13 @@ namespace PrintModule
 {
     public class BasePrintImp
     {
+        // Output modes of a template section (m_iOutputType), and text alignments as BasicPrinter
+        // numbers them.
+        protected const int TICKET_DRAWER = 0, TICKET_DISPLAY = 1, TICKET_PRINTER = 2, TICKET_FISCALPRINTER = 3;
+        protected const int ALIGN_LEFT = BasicPrinter.ALIGN_LEFT, ALIGN_RIGHT = BasicPrinter.ALIGN_RIGHT, ALIGN_CENTER = BasicPrinter.ALIGN_CENTER;
+
         protected CommonBase.ClientSession cnnSession;
+
 
         protected Hashtable htMessage = new Hashtable();
         protected XmlTextReader reader;
