@@ -1,7 +1,8 @@
 -- Config.db: the terminal's settings (CNN.DBConfig), read by MainLibLite into CNN.DTconfig,
 -- DTsetting, printertb, spMethodTB, OrderTypeTB, DtLang and Printpre. The columns are those
--- frmConfigTrans copies to and from jalnotolog. Only the settings the start needs filled are set;
--- every other key is absent and reads as "" (CNN.config), 0 or false.
+-- frmConfigTrans copies to and from jalnotolog. Only the settings the start needs filled are set,
+-- and the keys the program saves are there empty; every other key is absent. Empty and absent
+-- both read as "" (CNN.config), 0 or false.
 
 CREATE TABLE IF NOT EXISTS config (
   id INTEGER PRIMARY KEY,

@@ -12,8 +12,8 @@ CREATE TABLE IF NOT EXISTS menucatagory (
   PrintSeq int(10) NOT NULL DEFAULT 0,
   ShowSeq int(10) NOT NULL DEFAULT 0,
   TaxType int(10) NOT NULL DEFAULT 0,
-  StartTime varchar(20) DEFAULT NULL,
-  EndTime varchar(20) DEFAULT NULL,
+  StartTime int(10) NOT NULL DEFAULT 0,
+  EndTime int(10) NOT NULL DEFAULT 24,
   disabled int(1) NOT NULL DEFAULT 0,
   AlsoPrintAlone int(1) NOT NULL DEFAULT 0,
   NoShowInAnyCombo int(1) NOT NULL DEFAULT 0,
@@ -88,8 +88,8 @@ CREATE TABLE IF NOT EXISTS spcat (
   enname varchar(100) NOT NULL DEFAULT '',
   Showseq int(10) NOT NULL DEFAULT 0,
   disabled int(1) NOT NULL DEFAULT 0,
-  StartTime varchar(20) DEFAULT NULL,
-  EndTime varchar(20) DEFAULT NULL,
+  StartTime int(10) NOT NULL DEFAULT 0,
+  EndTime int(10) NOT NULL DEFAULT 24,
   MenuCatagoryID int(10) NOT NULL DEFAULT 0,
   PRIMARY KEY (spcatid)
 );

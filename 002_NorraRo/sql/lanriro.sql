@@ -3,10 +3,10 @@
 -- (MainLib.AutoFixDB). Flags are int(1), as that DDL has isenable/paystatus/CookStatus: the code
 -- reads flags as numbers (CNN.GetBoolean compares with "1", DataTable filters say "finished = 1"),
 -- and MySql.Data hands tinyint(1) back as Boolean. The *history tables keep the column order of
--- their base tables, since GlobalFunctions copies rows with INSERT ... SELECT *. Tables MainLib.AutoFixDB,
--- GlobalFunctions and ManOrderLib create themselves (credittransinfonfc, closereport, clientinfo,
--- clientorderdetails, clientspecialdetails, precredittrans, checktables, printerstatus and the
--- temp* tables) are left to the program.
+-- their base tables, since GlobalFunctions copies rows with INSERT ... SELECT *. The tables
+-- MainLib.AutoFixDB, GlobalFunctions and ManOrderLib create themselves (credittransinfonfc,
+-- closereport, clientinfo, clientorderdetails, clientspecialdetails, precredittrans, checktables,
+-- printerstatus and the temp* tables) are left to the program.
 
 CREATE TABLE IF NOT EXISTS orders (
   OrderID int(10) NOT NULL AUTO_INCREMENT,
@@ -568,8 +568,8 @@ CREATE TABLE IF NOT EXISTS menucatagory (
   PrintSeq int(10) NOT NULL DEFAULT 0,
   ShowSeq int(10) NOT NULL DEFAULT 0,
   TaxType int(10) NOT NULL DEFAULT 0,
-  StartTime varchar(20) DEFAULT NULL,
-  EndTime varchar(20) DEFAULT NULL,
+  StartTime int(10) NOT NULL DEFAULT 0,
+  EndTime int(10) NOT NULL DEFAULT 24,
   disabled int(1) NOT NULL DEFAULT 0,
   AlsoPrintAlone int(1) NOT NULL DEFAULT 0,
   NoShowInAnyCombo int(1) NOT NULL DEFAULT 0,
@@ -621,8 +621,8 @@ CREATE TABLE IF NOT EXISTS spcat (
   enname varchar(100) NOT NULL DEFAULT '',
   Showseq int(10) NOT NULL DEFAULT 0,
   disabled int(1) NOT NULL DEFAULT 0,
-  StartTime varchar(20) DEFAULT NULL,
-  EndTime varchar(20) DEFAULT NULL,
+  StartTime int(10) NOT NULL DEFAULT 0,
+  EndTime int(10) NOT NULL DEFAULT 24,
   MenuCatagoryID int(10) NOT NULL DEFAULT 0,
   PRIMARY KEY (spcatid)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;

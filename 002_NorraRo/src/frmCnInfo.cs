@@ -53,6 +53,7 @@ namespace NorraRo
         public string Customernote { get { return cnote; } }
         public string Customernote2 { get { return cnote2; } }
         public double DeliveryCharge { get { return dcharge; } }
+        public int SameOrderID { get { return sameoid; } }
 
         public frmCnInfo()
         {
@@ -75,6 +76,14 @@ namespace NorraRo
             : this(phone)
         {
             cid = incid;
+        }
+
+        /// <summary>
+        /// Receipt style 3 takes only phone, name and notes for an order that is not delivered.
+        /// </summary>
+        public void Style3()
+        {
+            Label5.Visible = txtStreet.Visible = Label6.Visible = txtCity.Visible = Label7.Visible = txtZip.Visible = false;
         }
 
         private void frmCnInfo_Load(object sender, EventArgs e)
