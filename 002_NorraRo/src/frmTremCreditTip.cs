@@ -433,9 +433,6 @@ namespace NorraRo
             this.Controls.SetChildIndex(this.panel2, 0);
             this.Controls.SetChildIndex(this.lbDateTime, 0);
             this.Controls.SetChildIndex(this.btExit, 0);
-            this.Controls.SetChildIndex(this.PalOrderList, 0);
-            this.Controls.SetChildIndex(this.bnNextPage, 0);
-            this.Controls.SetChildIndex(this.btnPrevPage, 0);
             this.panel2.ResumeLayout(false);
             this.ResumeLayout(false);
 
