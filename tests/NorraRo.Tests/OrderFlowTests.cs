@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using System.Data.SQLite;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>
+    /// The order page's jobs after the dishes are chosen: waiter, order type, send, hold, schedule,
+    /// recall, unlock, void and split. Each test makes its own order from its own menu rows.
+    /// </summary>
+    [Collection("Program")]
+    public class OrderFlowTests
+    {
+        const int CatID = 72020;
+        const string Cat = "G2 Order Flow";
+        static readonly string[] Dishes = { "G2OF1", "G2OF2" };
+        static bool menuMade;
+
+        public OrderFlowTests()
+        {
+            Form master = TestProgram.Master;
+            if (menuMade) return;
+            menuMade = true;
+            MyDBC my = new MyDBC();
+            MyDBLite lite = new MyDBLite();
+            // The shop's first section; the category sits in it.
+            Exec(my.Mysqlconn, "INSERT IGNORE INTO sections (roomid, enname, CnName) VALUES (1, 'Main', 'Main')");
+            Exec(lite.Sqliteconn, "INSERT OR IGNORE INTO sections (roomid, enname, CnName) VALUES (1, 'Main', 'Main')");
+            Exec(my.Mysqlconn, "REPLACE INTO menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) VALUES (@id, 1, @n, @n)", "@id", CatID, "@n", Cat);
+            Exec(lite.Sqliteconn, "REPLACE INTO menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) VALUES (@id, 1, @n, @n)", "@id", CatID, "@n", Cat);
+            for (int i = 0; i < Dishes.Length; i++)
+            {
+                object[] p = { "@id", Dishes[i], "@cat", CatID, "@n", "G2 Dish " + (i + 1), "@p", 5.5 + i };
+                string sql = "REPLACE INTO submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) VALUES (@id, @cat, @n, @n, @p, @p)";
+                Exec(my.Mysqlconn, sql, p);
+                Exec(lite.Sqliteconn, sql, p);
+            }
+            my.Mysqlconn.Close();
+            lite.Sqliteconn.Close();
+            CNN.InitDatabaseLite();
+        }
+
+        static void Exec(IDbConnection conn, string sql, params object[] p)
+        {
+            if (conn.State != ConnectionState.Open) conn.Open();
+            IDbCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < p.Length; i += 2)
+            {
+                IDbDataParameter dp = cmd.CreateParameter();
+                dp.ParameterName = (string)p[i];
+                dp.Value = p[i + 1];
+                cmd.Parameters.Add(dp);
+            }
+            cmd.ExecuteNonQuery();
+        }
+
+        static DataTable Query(string sql, params object[] p)
+        {
+            MyDBC my = new MyDBC();
+            MySqlCommand cmd = new MySqlCommand(sql, my.Mysqlconn);
+            for (int i = 0; i < p.Length; i += 2) cmd.Parameters.AddWithValue((string)p[i], p[i + 1]);
+            DataTable dt = new DataTable();
+            new MySqlDataAdapter(cmd).Fill(dt);
+            my.Mysqlconn.Close();
+            return dt;
+        }
+
+        static List<int> OrdersWith(string dish)
+        {
+            return Query("SELECT DISTINCT OrderID FROM orderdetails WHERE DishID=@d", "@d", dish).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
+        }
+
+        /// <summary>From home, a new order of that type, with the dishes clicked on the menu.</summary>
+        static frmSetOrder NewOrder(int orderType, params string[] dishes)
+        {
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Click(CNN.HomeForm, "btodtype" + orderType);
+            frmSetOrder f = CNN.OrderForm;
+            RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Text == Cat);
+            cat.PerformClick();
+            TestProgram.Pump();
+            foreach (string d in dishes)
+            {
+                TestProgram.All(f).OfType<Button>().First(b => d.Equals(b.Tag)).PerformClick();
+                TestProgram.Pump();
+            }
+            return f;
+        }
+
+        [Fact]
+        public void SaveOrder_HoldsTheOrderWithItsDishesUnsent()
+        {
+            List<int> before = OrdersWith(Dishes[0]);
+            frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            int id = OrdersWith(Dishes[0]).Except(before).Single();
+            DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
+            Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
+            Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["finished"])));
+            Assert.Equal(3, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+        }
+    }
+}
