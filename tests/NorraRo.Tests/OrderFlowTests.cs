@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Text;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -39,6 +41,9 @@ namespace NorraRo.Tests
                 string sql = "REPLACE INTO submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) VALUES (@id, @cat, @n, @n, @p, @p)";
                 Exec(my.Mysqlconn, sql, p);
                 Exec(lite.Sqliteconn, sql, p);
+                // Each dish goes to the kitchen on printer 0.
+                Exec(my.Mysqlconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
+                Exec(lite.Sqliteconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
             }
             my.Mysqlconn.Close();
             lite.Sqliteconn.Close();
@@ -58,6 +63,43 @@ namespace NorraRo.Tests
                 cmd.Parameters.Add(dp);
             }
             cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Sets config keys (key, value, ...) in the terminal's config table as the settings screen
+        /// does; the returned action puts the old values back.
+        /// </summary>
+        static Action Config(params string[] kv)
+        {
+            MyDBConfig db = new MyDBConfig();
+            Dictionary<string, string> old = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2)
+            {
+                old[kv[i]] = CNN.config(kv[i]);
+                Exec(db.Sqliteconn, "INSERT OR IGNORE INTO config (configkey, configvalue) VALUES (@k, '')", "@k", kv[i]);
+                CNN.SaveConfig(kv[i], kv[i + 1]);
+            }
+            db.Sqliteconn.Close();
+            CNN.DTconfig.Clear();
+            return delegate
+            {
+                foreach (KeyValuePair<string, string> o in old) CNN.SaveConfig(o.Key, o.Value);
+                CNN.DTconfig.Clear();
+            };
+        }
+
+        /// <summary>Printer 0 (the kitchen's) writes to a file; the returned action restores its port.</summary>
+        static Action KitchenPrinterFile(string path)
+        {
+            File.Delete(path);
+            object port = CNN.printertb.Rows[0]["PrinterPort"];
+            CNN.printertb.Rows[0]["PrinterPort"] = path;
+            CNN.savePrinterSetting();
+            return delegate
+            {
+                CNN.printertb.Rows[0]["PrinterPort"] = port;
+                CNN.savePrinterSetting();
+            };
         }
 
         static DataTable Query(string sql, params object[] p)
@@ -106,6 +148,33 @@ namespace NorraRo.Tests
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
             Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["finished"])));
             Assert.Equal(3, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+        }
+    
+
+        [Fact]
+        public void SendAll_SavesTheOrderAndPrintsItsKitchenTicket()
+        {
+            string ticket = Path.GetFullPath("g2-kitchen.prn");
+            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            restore += KitchenPrinterFile(ticket);
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Click(f, "bnsendall");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o", "@o", id);
+                Assert.Equal(2, rows.Rows.Count);
+                Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["finished"])));
+                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                Assert.Contains("PickUp", text);
+                Assert.Contains("G2 Dish 1", text);
+                Assert.Contains("G2 Dish 2", text);
+            }
+            finally
+            {
+                restore();
+            }
         }
     }
 }
