@@ -179,7 +179,7 @@ CREATE TABLE IF NOT EXISTS invoice (
   amount double(15,5) NOT NULL DEFAULT 0,
   Tip double(15,5) NOT NULL DEFAULT 0,
   paymenttype int(10) NOT NULL DEFAULT 0,
-  OpTag int(10) NOT NULL DEFAULT 1,
+  OpTag int(10) NOT NULL DEFAULT 0,
   voidflag int(1) NOT NULL DEFAULT 0,
   Cashierid int(10) DEFAULT NULL,
   cashierWaiterID int(10) DEFAULT NULL,
@@ -747,6 +747,8 @@ CREATE TABLE IF NOT EXISTS description (
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 INSERT IGNORE INTO description (ID) VALUES (1);
+-- The menu's one section: the order screen lays its dish buttons out for at least one section.
+INSERT IGNORE INTO sections (roomid, CnName, enname) VALUES (1, 'Main', 'Main');
 
 -- print layout lines (MainLib.loadPrintpre, getPreContent); the same table as Config.db's
 CREATE TABLE IF NOT EXISTS printerprev (

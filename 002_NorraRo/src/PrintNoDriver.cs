@@ -164,7 +164,7 @@ namespace NorraRo
 				}
 			}
 			custominfoflag = true;
-            PageValue.Margins.Left=0;
+            PageValue.Margins = new Margins(0, 100, 100, 100);
 
             if (CNN.config("OtherChargeText").Length > 0)
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -7,8 +9,20 @@ using Xunit;
 namespace NorraRo.Tests
 {
     [Collection("Program")]
-    public class PaymentTests
+    public class PaymentTests : IDisposable
     {
+        readonly Stack<Action> undo = new Stack<Action>();
+
+        public PaymentTests()
+        {
+            _ = TestProgram.Master;
+        }
+
+        public void Dispose()
+        {
+            while (undo.Count > 0) undo.Pop()();
+        }
+
         [Fact]
         public void PayByCash_WritesTheInvoiceAndGivesChange()
         {
@@ -26,11 +40,74 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void PayByCardOnTheTerminal_ApprovalWritesTheInvoiceAndCreditRows()
+        {
+            Config("creditcardpayment", "1");
+            string receipt = Printer();
+            string dish = NewOrder(19.99);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            TestProgram.Answer(f => TestProgram.Click(f, "btOK"));
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and amount=19.99 and OrderID=@id", orderId);
+            Assert.NotEqual("", invoice);
+            Assert.Equal("19.99", Scalar("select AmountAuthorize from credittransinfomps where InvoiceID=@id", invoice));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+            Assert.Contains("19.99", File.ReadAllText(receipt));
+        }
+
+        [Fact]
+        public void PayByCardOnTheTerminal_DeclineLeavesTheOrderUnpaid()
+        {
+            Config("creditcardpayment", "1");
+            Config("PayForZero", "1");
+            string dish = NewOrder(8.25);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            TestProgram.Find<TextBox>(order, "txtinput").Text = "0";
+            string message = null;
+            TestProgram.Answer(f => TestProgram.Click(f, "btOK"), f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
+            TestProgram.Click(order, "bnconfirm");
+            TestProgram.Click(order, "Button22");
+            Assert.Contains("DECLINE", message);
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("0", Scalar("select paystatus from orders where OrderID=@id", orderId));
+            Assert.Equal("0", Scalar("select count(*) from invoice where OpTag=1 and OrderID=@id", orderId));
+        }
+
+        /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
+        void Config(string key, string value)
+        {
+            System.Data.DataRow[] rows = CNN.DTconfig.Select("configkey = '" + key + "'");
+            System.Data.DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
+            object old = row["configvalue"];
+            row["configkey"] = key;
+            row["configvalue"] = value;
+            undo.Push(() => row["configvalue"] = old);
+        }
+
+        /// <summary>ESC/POS printing into a file on every printer; gives the file.</summary>
+        string Printer()
+        {
+            Config("ESCModePrinter", "1");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print-" + Guid.NewGuid().ToString("N") + ".prn");
+            undo.Push(() => File.Delete(file));
+            foreach (System.Data.DataRow row in CNN.printertb.Rows)
+            {
+                object old = row["PrinterPort"];
+                row["PrinterPort"] = file;
+                undo.Push(() => row["PrinterPort"] = old);
+            }
+            return file;
+        }
+
         /// <summary>A pick-up order of one new dish, started from the home screen; gives the dish.</summary>
         static string NewOrder(double price)
         {
-            TestProgram.Pump();
-            _ = TestProgram.Master;
             CNN.HomeForm.Show();
             TestProgram.Pump();
             TestProgram.Click(CNN.HomeForm, "btodtype3");
