@@ -32,6 +32,22 @@ namespace NorraRo.Tests
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(k) });
         }
 
+        static void Tap(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
+        /// <summary>Home, then the Delivery order-type button: the order page of a new delivery order.</summary>
+        static frmSetOrder NewDeliveryOrder()
+        {
+            Form master = TestProgram.Master;
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Click(CNN.HomeForm, "btodtype0");
+            return CNN.OrderForm;
+        }
+
         [Fact]
         public void G1_CallerIdLine_WritesPhoneinfoAndPopsUpTheCaller()
         {
@@ -48,6 +64,37 @@ namespace NorraRo.Tests
             frmCallMess pop = Application.OpenForms.OfType<frmCallMess>().Last();
             Assert.Equal(phone, TestProgram.Find<Label>(pop, "lbNumber").Text);
             TestProgram.Click(pop, "btClose");
+        }
+    
+        [Fact]
+        public void G2_PhoneOrder_EntersANewCustomerThenFindsHimByPhone()
+        {
+            frmSetOrder order = NewDeliveryOrder();
+            string phone = NewPhone();
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
+                TestProgram.Find<TextBox>(f, "txtName").Text = "Ann Lee";
+                TestProgram.Find<TextBox>(f, "txtStreet").Text = "12 Elm St";
+                TestProgram.Find<TextBox>(f, "txtZip").Text = "10001";
+                TestProgram.Click(f, "btnSave");
+            });
+            Tap(TestProgram.Find<Label>(order, "lbinfo"));
+            DataTable dt = Rows("select Name, street, zip from customer where phone1=@p0", phone);
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("12 Elm St", dt.Rows[0]["street"]);
+            Assert.Contains("Ann Lee", TestProgram.Find<Label>(order, "lbinfo").Text);
+
+            string street = null;
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Click(f, "btnC");
+                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
+                street = TestProgram.Find<TextBox>(f, "txtStreet").Text;
+                TestProgram.Click(f, "bnClose");
+            });
+            Tap(TestProgram.Find<Label>(order, "lbinfo"));
+            Assert.Equal("12 Elm St", street);
         }
     }
 }
