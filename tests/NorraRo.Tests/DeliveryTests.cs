@@ -96,5 +96,30 @@ namespace NorraRo.Tests
             Tap(TestProgram.Find<Label>(order, "lbinfo"));
             Assert.Equal("12 Elm St", street);
         }
+    
+        [Fact]
+        public void G3_CustInfo_FindsTheCustomerByPhoneAndSavesTheEditedName()
+        {
+            Form master = TestProgram.Master;
+            string phone = NewPhone();
+            Rows("insert into customer (type, name, phone1) values ('Home', 'Old Name', @p0)", phone);
+            string found = null;
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
+                found = TestProgram.Find<TextBox>(f, "txtName").Text;
+                TestProgram.Find<TextBox>(f, "txtName").Text = "New Name";
+                TestProgram.Click(f, "bnConfirm");
+            });
+            // As the self-order screens open it for the first dish of an order.
+            frmCustInfo fci = new frmCustInfo();
+            fci.ShowDialog();
+            Assert.Equal("Old Name", found);
+            DataTable dt = Rows("select customerid, name from customer where phone1=@p0", phone);
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("New Name", dt.Rows[0]["name"]);
+            Assert.Equal(Convert.ToInt32(dt.Rows[0]["customerid"]), fci.CustomerID);
+            fci.Dispose();
+        }
     }
 }
