@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -54,6 +55,15 @@ namespace NorraRo.Tests
             lite.Sqliteconn.Close();
         }
 
+        static void Exec(string sql, params object[] args)
+        {
+            MyDBC my = new MyDBC();
+            MySqlCommand mc = new MySqlCommand(sql, my.Mysqlconn);
+            for (int i = 0; i < args.Length; i++) mc.Parameters.AddWithValue("@p" + i, args[i]);
+            mc.ExecuteNonQuery();
+            my.Mysqlconn.Close();
+        }
+
         static DataTable Query(string sql, params object[] args)
         {
             MyDBC my = new MyDBC();
@@ -100,6 +110,33 @@ namespace NorraRo.Tests
             DataRow order = Query("select OrderType, Subtotal from orders where OrderID=@p0", id).Rows[0];
             Assert.Equal(3, Convert.ToInt32(order["OrderType"]));
             Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
+        }
+
+        [Fact]
+        public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
+        {
+            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", "G1T1");
+            Exec("DELETE FROM orderntable WHERE tbID=@p0", "G1T1");
+            CNN.tbdatatable.Clear();
+            CNN.TableForm.initdatabase();
+            StartOrder(1);
+            Assert.True(CNN.TableForm.Visible);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            Control table = TestProgram.Find<Control>(CNN.TableForm, "G1T1");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
+            frmSetOrder o = CNN.OrderForm;
+            Assert.True(o.Visible);
+            AddDish(o, "G1D1");
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select OrderType, numPerson, Subtotal from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(1, Convert.ToInt32(order["OrderType"]));
+            Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
+            Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
         }
     }
 }
