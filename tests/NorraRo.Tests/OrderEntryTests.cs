@@ -14,7 +14,7 @@ namespace NorraRo.Tests
     /// dishes G1D*, written to MariaDB and to the terminal's SQLite copy.
     /// </summary>
     [Collection("Program")]
-    public class OrderEntryTests
+    public class OrderEntryTests : IDisposable
     {
         const int Cat = 71001;
         static bool menuMade;
@@ -30,8 +30,43 @@ namespace NorraRo.Tests
             Save("menucatagory", "MenuCatagoryID", Cat, "section", 1, "EnName", "G1 Mains", "CNCatagoryName", "G1 Mains");
             Save("submenu", "SubmenuID", "G1D1", "MenuCatagoryID", Cat, "EnDishName", "G1 Beef", "CnDishName", "G1 Beef", "Price1", 10.0, "Price2", 8.5, "taxable", 1);
             Save("submenu", "SubmenuID", "G1D2", "MenuCatagoryID", Cat, "EnDishName", "G1 Soup", "CnDishName", "G1 Soup", "Price1", 4.0, "Price2", 4.0, "taxable", 1);
+            Save("submenu", "SubmenuID", "GQA005", "MenuCatagoryID", Cat, "EnDishName", "G1 Tea", "CnDishName", "G1 Tea", "Price1", 2.0, "Price2", 2.0, "taxable", 1);
+            // A combo: the combo dish opens its category of items; comboinfo names the priced
+            // combo line for one and for two items.
+            Save("submenu", "SubmenuID", "G1C1", "MenuCatagoryID", Cat, "EnDishName", "G1 Combo", "CnDishName", "G1 Combo", "taxable", 1, "isComboDish", 1, "nextcat", Cat + 1, "NextCatCount", 2);
+            Save("menucatagory", "MenuCatagoryID", Cat + 1, "section", 0, "EnName", "G1 Combo Items", "CNCatagoryName", "G1 Combo Items");
+            foreach (string item in new[] { "G1S1", "G1S2", "G1S3" })
+                Save("submenu", "SubmenuID", item, "MenuCatagoryID", Cat + 1, "EnDishName", item, "CnDishName", item, "taxable", 1, "isComboDish", 1, "isSubItem", 1);
+            for (int n = 1; n <= 2; n++)
+            {
+                Save("submenu", "SubmenuID", "G1C1X" + n, "MenuCatagoryID", Cat + 1, "EnDishName", "G1 Combo of " + n, "CnDishName", "G1 Combo of " + n, "Price1", 5.0 * n + 2, "Price2", 5.0 * n + 2, "taxable", 1, "isComboDish", 1, "hide", 1);
+                Save("comboinfo", "id", Cat + n, "menuid", "G1C1X" + n, "itemcount", n, "categoryid", Cat + 1);
+            }
+            Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
             CNN.LoadMenu();
             menuMade = true;
+        }
+
+        readonly System.Collections.Generic.List<object[]> changed = new System.Collections.Generic.List<object[]>();
+
+        /// <summary>Sets a setting in the loaded config table, as the settings screen does; Dispose puts it back.</summary>
+        void Config(string key, string value)
+        {
+            DataRow[] rows = CNN.DTconfig.Select("configkey='" + key + "'");
+            DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
+            changed.Add(new object[] { row, rows.Length > 0 ? row["configvalue"] : null });
+            row["configkey"] = key;
+            row["configvalue"] = value;
+        }
+
+        public void Dispose()
+        {
+            changed.Reverse();
+            foreach (object[] c in changed)
+            {
+                if (c[1] == null) CNN.DTconfig.Rows.Remove((DataRow)c[0]);
+                else ((DataRow)c[0])["configvalue"] = c[1];
+            }
         }
 
         static void Save(string table, params object[] kv)
@@ -86,9 +121,21 @@ namespace NorraRo.Tests
             return CNN.OrderForm;
         }
 
+        /// <summary>
+        /// Clicks the dish's menu button; when another list is shown, the section button and then
+        /// the dish's category are clicked first.
+        /// </summary>
         static void AddDish(frmSetOrder o, string dishID)
         {
-            TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().First(b => (b.Tag as string) == dishID).PerformClick();
+            Panel menu = TestProgram.Find<Panel>(o, "palMenu");
+            if (!Shown(o).Contains(dishID))
+            {
+                TestProgram.Find<RadioButton>(o, "Section0").PerformClick();
+                string cat = CNN.menudatatableNoSp.Rows.Find(dishID)["MenuCatagoryID"].ToString();
+                RadioButton ca = TestProgram.All(TestProgram.Find<Panel>(o, "palCata")).OfType<RadioButton>().First(r => (r.Tag as string) == cat);
+                if (!ca.Checked) ca.PerformClick();
+            }
+            TestProgram.All(menu).OfType<Button>().First(b => (b.Tag as string) == dishID && b.Text != "").PerformClick();
             TestProgram.Pump();
         }
 
@@ -137,6 +184,50 @@ namespace NorraRo.Tests
             Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
             Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
             Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
+        }
+
+        static string[] Shown(frmSetOrder o)
+        {
+            return TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().Where(b => b.Text != "").Select(b => b.Tag as string).ToArray();
+        }
+
+        static DataTable Lines(frmSetOrder o)
+        {
+            return (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void A3_DishCodeAndComboItems_AreAddedAtTheirPrices()
+        {
+            frmSetOrder o = StartOrder(3);
+            TestProgram.Click(o, "btQinput");
+            TestProgram.Find<TextBox>(o, "Txtdishcode").Text = "GQA5";
+            TestProgram.Click(o, "btnQuick");
+            AddDish(o, "G1C1");
+            Assert.Equal(new[] { "G1S1", "G1S2", "G1S3" }, Shown(o));
+            AddDish(o, "G1S1");
+            AddDish(o, "G1S2");
+            AddDish(o, "G1S3");
+            // No scale answers here: a weighed dish asks for its weight.
+            Config("isScale", "1");
+            Config("ScaleUnit", "lb");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "1.5";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            AddDish(o, "G1W1");
+            int id = SaveOrder(o, "GQA005");
+            DataTable lines = Query("select DishID, dishprice, quantity from orderdetails where OrderID=@p0 order by indexs", id);
+            Assert.Equal(new[] { "GQA005", "G1C1X2", "G1S1", "G1S2", "G1W1" }, lines.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]).ToArray());
+            Assert.Equal(new[] { 2.0, 12.0, 0, 0, 20.0 }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["dishprice"])).ToArray());
+            Assert.Equal(1.5, Convert.ToDouble(lines.Rows[4]["quantity"]));
+        }
+
+        static void Shot(string name)
+        {
+            for (int i = 0; i < 10; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(30); }
+            System.Diagnostics.Process.Start("import", "-display :101 -window root /tmp/g1/" + name + ".png").WaitForExit();
         }
     }
 }
