@@ -43,6 +43,8 @@ namespace NorraRo.Tests
                 Save("comboinfo", "id", Cat + n, "menuid", "G1C1X" + n, "itemcount", n, "categoryid", Cat + 1);
             }
             Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
+            Save("spcat", "spcatid", Cat, "cnname", "G1 Sauces", "enname", "G1 Sauces");
+            Save("special", "S_ID", Cat, "Catagory", Cat, "Content", "G1 Extra Sauce", "enContent", "G1 Extra Sauce", "p1", 0.75);
             CNN.LoadMenu();
             menuMade = true;
         }
@@ -186,6 +188,13 @@ namespace NorraRo.Tests
             Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
         }
 
+        /// <summary>Clicks the order line's dish button in the order list.</summary>
+        static void SelectLine(frmSetOrder o, int row)
+        {
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == row.ToString()).PerformClick();
+            TestProgram.Pump();
+        }
+
         static string[] Shown(frmSetOrder o)
         {
             return TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().Where(b => b.Text != "").Select(b => b.Tag as string).ToArray();
@@ -222,6 +231,25 @@ namespace NorraRo.Tests
             Assert.Equal(new[] { "GQA005", "G1C1X2", "G1S1", "G1S2", "G1W1" }, lines.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]).ToArray());
             Assert.Equal(new[] { 2.0, 12.0, 0, 0, 20.0 }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["dishprice"])).ToArray());
             Assert.Equal(1.5, Convert.ToDouble(lines.Rows[4]["quantity"]));
+        }
+
+        [Fact]
+        public void A4_ModifyADish_AddsTheSpecialAndItsFee()
+        {
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D2");
+            SelectLine(o, 0);
+            TestProgram.Click(o, "btExtMenu");
+            TestProgram.Click(o, "btspecial");
+            TestProgram.All(o).OfType<Button>().First(b => b.Text == "G1 Sauces").PerformClick();
+            TestProgram.Find<RadioButton>(o, "rtbAdd").PerformClick();
+            TestProgram.All(TestProgram.Find<Panel>(o, "plsp")).OfType<Button>().First(b => b.Name == Cat.ToString()).PerformClick();
+            int id = SaveOrder(o, "G1D2");
+            DataTable sp = Query("select specialid, methodid, subfee from specialdetails where oid=@p0", id);
+            Assert.Equal(Cat, Convert.ToInt32(sp.Rows[0]["specialid"]));
+            Assert.Equal(1, Convert.ToInt32(sp.Rows[0]["methodid"]));
+            Assert.Equal(0.75, Convert.ToDouble(sp.Rows[0]["subfee"]));
+            Assert.Equal(0.75, Convert.ToDouble(Query("select Fee from orderdetails where OrderID=@p0", id).Rows[0][0]));
         }
 
         static void Shot(string name)
