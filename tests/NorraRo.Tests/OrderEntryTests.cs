@@ -252,6 +252,24 @@ namespace NorraRo.Tests
             Assert.Equal(0.75, Convert.ToDouble(Query("select Fee from orderdetails where OrderID=@p0", id).Rows[0][0]));
         }
 
+        [Fact]
+        public void A5_SpecialDish_IsMadeAndOrderedAtItsTypedPrice()
+        {
+            frmSetOrder o = StartOrder(3);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtenname").Text = "G1 Market Fish";
+                TestProgram.Find<TextBox>(f, "txtp1").Text = "18.5";
+                TestProgram.Click(f, "bnOK");
+            });
+            TestProgram.Click(o, "bnAddSpDish");
+            string dish = (string)Lines(o).Rows[0]["DishID"];
+            Assert.StartsWith("XXXSP", dish);
+            int id = SaveOrder(o, dish);
+            Assert.Equal(18.5, Convert.ToDouble(Query("select dishprice from orderdetails where OrderID=@p0", id).Rows[0][0]));
+            Assert.Equal("G1 Market Fish", Query("select EnDishName from submenu where SubmenuID=@p0", dish).Rows[0][0]);
+        }
+
         static void Shot(string name)
         {
             for (int i = 0; i < 10; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(30); }
