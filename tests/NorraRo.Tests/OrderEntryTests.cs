@@ -253,21 +253,28 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A5_SpecialDish_IsMadeAndOrderedAtItsTypedPrice()
+        public void A5_SpecialDish_IsMadeOnceAndOrderedAtItsTypedPrice()
         {
             frmSetOrder o = StartOrder(3);
-            TestProgram.Answer(f =>
+            // The same special dish twice: the second time it is found again, not made anew.
+            for (int i = 0; i < 2; i++)
             {
-                TestProgram.Find<TextBox>(f, "txtenname").Text = "G1 Market Fish";
-                TestProgram.Find<TextBox>(f, "txtp1").Text = "18.5";
-                TestProgram.Click(f, "bnOK");
-            });
-            TestProgram.Click(o, "bnAddSpDish");
+                TestProgram.Answer(f =>
+                {
+                    TestProgram.Find<TextBox>(f, "txtenname").Text = "G1 Market Fish";
+                    TestProgram.Find<TextBox>(f, "txtp1").Text = "18.5";
+                    TestProgram.Click(f, "bnOK");
+                });
+                TestProgram.Click(o, "bnAddSpDish");
+            }
             string dish = (string)Lines(o).Rows[0]["DishID"];
             Assert.StartsWith("XXXSP", dish);
             int id = SaveOrder(o, dish);
-            Assert.Equal(18.5, Convert.ToDouble(Query("select dishprice from orderdetails where OrderID=@p0", id).Rows[0][0]));
+            DataRow line = Query("select dishprice, quantity from orderdetails where OrderID=@p0", id).Rows[0];
+            Assert.Equal(18.5, Convert.ToDouble(line["dishprice"]));
+            Assert.Equal(2, Convert.ToDouble(line["quantity"]));
             Assert.Equal("G1 Market Fish", Query("select EnDishName from submenu where SubmenuID=@p0", dish).Rows[0][0]);
+            Assert.Equal(1L, Query("select count(*) from printset where DishID=@p0", dish).Rows[0][0]);
         }
 
         static void Shot(string name)
