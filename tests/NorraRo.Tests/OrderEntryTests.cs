@@ -1,0 +1,286 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>
+    /// Order entry on the order page (jobs A1-A10), on a menu of its own: category 71001 with
+    /// dishes G1D*, written to MariaDB and to the terminal's SQLite copy.
+    /// </summary>
+    [Collection("Program")]
+    public class OrderEntryTests : IDisposable
+    {
+        const int Cat = 71001;
+        static bool menuMade;
+
+        /// <summary>
+        /// Writes the test menu with the same statement to MariaDB and the SQLite copy, as
+        /// frmMenuSet's saves do, and reloads the menu as they do after a save.
+        /// </summary>
+        static void MakeMenu()
+        {
+            if (menuMade) return;
+            Save("sections", "roomid", 1, "CnName", "Main", "enname", "Main", "enable", 1);
+            Save("menucatagory", "MenuCatagoryID", Cat, "section", 1, "EnName", "G1 Mains", "CNCatagoryName", "G1 Mains");
+            Save("submenu", "SubmenuID", "G1D1", "MenuCatagoryID", Cat, "EnDishName", "G1 Beef", "CnDishName", "G1 Beef", "Price1", 10.0, "Price2", 8.5, "taxable", 1);
+            Save("submenu", "SubmenuID", "G1D2", "MenuCatagoryID", Cat, "EnDishName", "G1 Soup", "CnDishName", "G1 Soup", "Price1", 4.0, "Price2", 4.0, "taxable", 1);
+            Save("submenu", "SubmenuID", "GQA005", "MenuCatagoryID", Cat, "EnDishName", "G1 Tea", "CnDishName", "G1 Tea", "Price1", 2.0, "Price2", 2.0, "taxable", 1);
+            // A combo: the combo dish opens its category of items; comboinfo names the priced
+            // combo line for one and for two items.
+            Save("submenu", "SubmenuID", "G1C1", "MenuCatagoryID", Cat, "EnDishName", "G1 Combo", "CnDishName", "G1 Combo", "taxable", 1, "isComboDish", 1, "nextcat", Cat + 1, "NextCatCount", 2);
+            Save("menucatagory", "MenuCatagoryID", Cat + 1, "section", 0, "EnName", "G1 Combo Items", "CNCatagoryName", "G1 Combo Items");
+            foreach (string item in new[] { "G1S1", "G1S2", "G1S3" })
+                Save("submenu", "SubmenuID", item, "MenuCatagoryID", Cat + 1, "EnDishName", item, "CnDishName", item, "taxable", 1, "isComboDish", 1, "isSubItem", 1);
+            for (int n = 1; n <= 2; n++)
+            {
+                Save("submenu", "SubmenuID", "G1C1X" + n, "MenuCatagoryID", Cat + 1, "EnDishName", "G1 Combo of " + n, "CnDishName", "G1 Combo of " + n, "Price1", 5.0 * n + 2, "Price2", 5.0 * n + 2, "taxable", 1, "isComboDish", 1, "hide", 1);
+                Save("comboinfo", "id", Cat + n, "menuid", "G1C1X" + n, "itemcount", n, "categoryid", Cat + 1);
+            }
+            Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
+            Save("spcat", "spcatid", Cat, "cnname", "G1 Sauces", "enname", "G1 Sauces");
+            Save("special", "S_ID", Cat, "Catagory", Cat, "Content", "G1 Extra Sauce", "enContent", "G1 Extra Sauce", "p1", 0.75);
+            CNN.LoadMenu();
+            menuMade = true;
+        }
+
+        readonly System.Collections.Generic.List<object[]> changed = new System.Collections.Generic.List<object[]>();
+
+        /// <summary>Sets a setting in the loaded config table, as the settings screen does; Dispose puts it back.</summary>
+        void Config(string key, string value)
+        {
+            DataRow[] rows = CNN.DTconfig.Select("configkey='" + key + "'");
+            DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
+            changed.Add(new object[] { row, rows.Length > 0 ? row["configvalue"] : null });
+            row["configkey"] = key;
+            row["configvalue"] = value;
+        }
+
+        public void Dispose()
+        {
+            changed.Reverse();
+            foreach (object[] c in changed)
+            {
+                if (c[1] == null) CNN.DTconfig.Rows.Remove((DataRow)c[0]);
+                else ((DataRow)c[0])["configvalue"] = c[1];
+            }
+        }
+
+        static void Save(string table, params object[] kv)
+        {
+            string cols = "", pars = "";
+            for (int i = 0; i < kv.Length; i += 2)
+            {
+                cols += (i > 0 ? "," : "") + kv[i];
+                pars += (i > 0 ? "," : "") + "@p" + i;
+            }
+            string sql = "REPLACE INTO " + table + " (" + cols + ") VALUES (" + pars + ")";
+            MyDBC my = new MyDBC();
+            MySqlCommand mc = new MySqlCommand(sql, my.Mysqlconn);
+            for (int i = 0; i < kv.Length; i += 2) mc.Parameters.AddWithValue("@p" + i, kv[i + 1]);
+            mc.ExecuteNonQuery();
+            my.Mysqlconn.Close();
+            MyDBLite lite = new MyDBLite();
+            SQLiteCommand lc = new SQLiteCommand(sql, lite.Sqliteconn);
+            for (int i = 0; i < kv.Length; i += 2) lc.Parameters.AddWithValue("@p" + i, kv[i + 1]);
+            lc.ExecuteNonQuery();
+            lite.Sqliteconn.Close();
+        }
+
+        static void Exec(string sql, params object[] args)
+        {
+            MyDBC my = new MyDBC();
+            MySqlCommand mc = new MySqlCommand(sql, my.Mysqlconn);
+            for (int i = 0; i < args.Length; i++) mc.Parameters.AddWithValue("@p" + i, args[i]);
+            mc.ExecuteNonQuery();
+            my.Mysqlconn.Close();
+        }
+
+        static DataTable Query(string sql, params object[] args)
+        {
+            MyDBC my = new MyDBC();
+            MySqlCommand mc = new MySqlCommand(sql, my.Mysqlconn);
+            for (int i = 0; i < args.Length; i++) mc.Parameters.AddWithValue("@p" + i, args[i]);
+            DataTable dt = new DataTable();
+            new MySqlDataAdapter(mc).Fill(dt);
+            my.Mysqlconn.Close();
+            return dt;
+        }
+
+        /// <summary>A new order of that type from its home button.</summary>
+        static frmSetOrder StartOrder(int type)
+        {
+            TestProgram.Master.ToString();
+            MakeMenu();
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Click(CNN.HomeForm, "btodtype" + type);
+            return CNN.OrderForm;
+        }
+
+        /// <summary>
+        /// Clicks the dish's menu button; when another list is shown, the section button and then
+        /// the dish's category are clicked first.
+        /// </summary>
+        static void AddDish(frmSetOrder o, string dishID)
+        {
+            Panel menu = TestProgram.Find<Panel>(o, "palMenu");
+            if (!Shown(o).Contains(dishID))
+            {
+                TestProgram.Find<RadioButton>(o, "Section0").PerformClick();
+                string cat = CNN.menudatatableNoSp.Rows.Find(dishID)["MenuCatagoryID"].ToString();
+                RadioButton ca = TestProgram.All(TestProgram.Find<Panel>(o, "palCata")).OfType<RadioButton>().First(r => (r.Tag as string) == cat);
+                if (!ca.Checked) ca.PerformClick();
+            }
+            TestProgram.All(menu).OfType<Button>().First(b => (b.Tag as string) == dishID && b.Text != "").PerformClick();
+            TestProgram.Pump();
+        }
+
+        /// <summary>"Save Order" from the extra functions; returns the id of the saved order.</summary>
+        static int SaveOrder(frmSetOrder o, string dishID)
+        {
+            TestProgram.Click(o, "btExtMenu");
+            TestProgram.Click(o, "btSaveOrder");
+            return Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", dishID).Rows[0][0]);
+        }
+
+        [Fact]
+        public void A1_HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
+        {
+            frmSetOrder o = StartOrder(3);
+            Assert.Equal("PickUp", TestProgram.Find<Label>(o, "lbOrderType").Text);
+            AddDish(o, "G1D1");
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select OrderType, Subtotal from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(3, Convert.ToInt32(order["OrderType"]));
+            Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
+        }
+
+        [Fact]
+        public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
+        {
+            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", "G1T1");
+            Exec("DELETE FROM orderntable WHERE tbID=@p0", "G1T1");
+            CNN.tbdatatable.Clear();
+            CNN.TableForm.initdatabase();
+            StartOrder(1);
+            Assert.True(CNN.TableForm.Visible);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            Control table = TestProgram.Find<Control>(CNN.TableForm, "G1T1");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
+            frmSetOrder o = CNN.OrderForm;
+            Assert.True(o.Visible);
+            AddDish(o, "G1D1");
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select OrderType, numPerson, Subtotal from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(1, Convert.ToInt32(order["OrderType"]));
+            Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
+            Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
+        }
+
+        /// <summary>Clicks the order line's dish button in the order list.</summary>
+        static void SelectLine(frmSetOrder o, int row)
+        {
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == row.ToString()).PerformClick();
+            TestProgram.Pump();
+        }
+
+        static string[] Shown(frmSetOrder o)
+        {
+            return TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().Where(b => b.Text != "").Select(b => b.Tag as string).ToArray();
+        }
+
+        static DataTable Lines(frmSetOrder o)
+        {
+            return (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void A3_DishCodeAndComboItems_AreAddedAtTheirPrices()
+        {
+            frmSetOrder o = StartOrder(3);
+            TestProgram.Click(o, "btQinput");
+            TestProgram.Find<TextBox>(o, "Txtdishcode").Text = "GQA5";
+            TestProgram.Click(o, "btnQuick");
+            AddDish(o, "G1C1");
+            Assert.Equal(new[] { "G1S1", "G1S2", "G1S3" }, Shown(o));
+            AddDish(o, "G1S1");
+            AddDish(o, "G1S2");
+            AddDish(o, "G1S3");
+            // No scale answers here: a weighed dish asks for its weight.
+            Config("isScale", "1");
+            Config("ScaleUnit", "lb");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "1.5";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            AddDish(o, "G1W1");
+            int id = SaveOrder(o, "GQA005");
+            DataTable lines = Query("select DishID, dishprice, quantity from orderdetails where OrderID=@p0 order by indexs", id);
+            Assert.Equal(new[] { "GQA005", "G1C1X2", "G1S1", "G1S2", "G1W1" }, lines.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]).ToArray());
+            Assert.Equal(new[] { 2.0, 12.0, 0, 0, 20.0 }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["dishprice"])).ToArray());
+            Assert.Equal(1.5, Convert.ToDouble(lines.Rows[4]["quantity"]));
+        }
+
+        [Fact]
+        public void A4_ModifyADish_AddsTheSpecialAndItsFee()
+        {
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D2");
+            SelectLine(o, 0);
+            TestProgram.Click(o, "btExtMenu");
+            TestProgram.Click(o, "btspecial");
+            TestProgram.All(o).OfType<Button>().First(b => b.Text == "G1 Sauces").PerformClick();
+            TestProgram.Find<RadioButton>(o, "rtbAdd").PerformClick();
+            TestProgram.All(TestProgram.Find<Panel>(o, "plsp")).OfType<Button>().First(b => b.Name == Cat.ToString()).PerformClick();
+            int id = SaveOrder(o, "G1D2");
+            DataTable sp = Query("select specialid, methodid, subfee from specialdetails where oid=@p0", id);
+            Assert.Equal(Cat, Convert.ToInt32(sp.Rows[0]["specialid"]));
+            Assert.Equal(1, Convert.ToInt32(sp.Rows[0]["methodid"]));
+            Assert.Equal(0.75, Convert.ToDouble(sp.Rows[0]["subfee"]));
+            Assert.Equal(0.75, Convert.ToDouble(Query("select Fee from orderdetails where OrderID=@p0", id).Rows[0][0]));
+        }
+
+        [Fact]
+        public void A5_SpecialDish_IsMadeOnceAndOrderedAtItsTypedPrice()
+        {
+            frmSetOrder o = StartOrder(3);
+            // The same special dish twice: the second time it is found again, not made anew.
+            for (int i = 0; i < 2; i++)
+            {
+                TestProgram.Answer(f =>
+                {
+                    TestProgram.Find<TextBox>(f, "txtenname").Text = "G1 Market Fish";
+                    TestProgram.Find<TextBox>(f, "txtp1").Text = "18.5";
+                    TestProgram.Click(f, "bnOK");
+                });
+                TestProgram.Click(o, "bnAddSpDish");
+            }
+            string dish = (string)Lines(o).Rows[0]["DishID"];
+            Assert.StartsWith("XXXSP", dish);
+            int id = SaveOrder(o, dish);
+            DataRow line = Query("select dishprice, quantity from orderdetails where OrderID=@p0", id).Rows[0];
+            Assert.Equal(18.5, Convert.ToDouble(line["dishprice"]));
+            Assert.Equal(2, Convert.ToDouble(line["quantity"]));
+            Assert.Equal("G1 Market Fish", Query("select EnDishName from submenu where SubmenuID=@p0", dish).Rows[0][0]);
+            Assert.Equal(1L, Query("select count(*) from printset where DishID=@p0", dish).Rows[0][0]);
+        }
+
+        static void Shot(string name)
+        {
+            for (int i = 0; i < 10; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(30); }
+            System.Diagnostics.Process.Start("import", "-display :101 -window root /tmp/g1/" + name + ".png").WaitForExit();
+        }
+    }
+}
