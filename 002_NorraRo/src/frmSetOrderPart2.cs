@@ -964,6 +964,7 @@ namespace NorraRo
             //
             // chPopup
             //
+            chPopup.FillShapeType = 1;
             chPopup.Location = new System.Drawing.Point(88, 18);
             chPopup.Name = "chPopup";
             chPopup.Size = new System.Drawing.Size(50, 26);
@@ -2026,6 +2027,7 @@ namespace NorraRo
             //
             // chAutoPopup
             //
+            chAutoPopup.FillShapeType = 1;
             chAutoPopup.Location = new System.Drawing.Point(5, 8);
             chAutoPopup.Name = "chAutoPopup";
             chAutoPopup.Size = new System.Drawing.Size(50, 26);

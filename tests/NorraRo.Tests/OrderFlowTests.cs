@@ -176,5 +176,31 @@ namespace NorraRo.Tests
                 restore();
             }
         }
+    
+
+        [Fact]
+        public void SendSelect_SendsOnlyTheChosenDish()
+        {
+            string ticket = Path.GetFullPath("g2-kitchen.prn");
+            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            restore += KitchenPrinterFile(ticket);
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Click(f, "0");
+                TestProgram.Click(f, "btSendSelect");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
+                Assert.Equal(new[] { 1, 0 }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["finished"])));
+                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                Assert.Contains("G2 Dish 1", text);
+                Assert.DoesNotContain("G2 Dish 2", text);
+            }
+            finally
+            {
+                restore();
+            }
+        }
     }
 }
