@@ -20,6 +20,7 @@ namespace NorraRo.Tests
     {
         const int CatID = 72020;
         const string Cat = "G2 Order Flow";
+        const int WaiterID = 72021;
         static readonly string[] Dishes = { "G2OF1", "G2OF2" };
         static bool menuMade;
 
@@ -45,6 +46,7 @@ namespace NorraRo.Tests
                 Exec(my.Mysqlconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
                 Exec(lite.Sqliteconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
             }
+            Exec(my.Mysqlconn, "REPLACE INTO employee (staffid, fname, lname, role, password) VALUES (@id, 'G2', 'Waiter', 1, '72021')", "@id", WaiterID);
             my.Mysqlconn.Close();
             lite.Sqliteconn.Close();
             CNN.InitDatabaseLite();
@@ -196,6 +198,29 @@ namespace NorraRo.Tests
                 string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("G2 Dish 1", text);
                 Assert.DoesNotContain("G2 Dish 2", text);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+    
+
+        [Fact]
+        public void Waiter_ChosenOnTheOrderIsSavedWithIt()
+        {
+            Action restore = Config("AppEdition", "1");
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0]);
+                TestProgram.Answer(d => TestProgram.Click(d, WaiterID.ToString()));
+                TestProgram.Click(f, "bnWaiter");
+                Assert.Equal("G2 Waiter", TestProgram.Find<Label>(f, "lbWaiter").Text.Trim());
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                Assert.Equal(WaiterID, Convert.ToInt32(Query("SELECT WaiterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
             }
             finally
             {
