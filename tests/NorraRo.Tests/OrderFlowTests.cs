@@ -138,6 +138,43 @@ namespace NorraRo.Tests
             return f;
         }
 
+        /// <summary>A new pick-up order of those dishes, held with Save Order; its id.</summary>
+        static int SavedOrder(params string[] dishes)
+        {
+            List<int> before = OrdersWith(dishes[0]);
+            frmSetOrder f = NewOrder(3, dishes);
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            return OrdersWith(dishes[0]).Except(before).Single();
+        }
+
+        /// <summary>
+        /// From the order page's Open Order, in that mode (rdEditOrder, rdVoidOrder...), the order
+        /// found page by page and clicked.
+        /// </summary>
+        static frmOpenOrder OpenOrder(int id, string mode)
+        {
+            TestProgram.Click(CNN.OrderForm, "btOpenOrder");
+            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Single();
+            TestProgram.Find<RadioButton>(o, mode).PerformClick();
+            for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
+            {
+                TestProgram.Pump();
+                if (TestProgram.Find<Button>(o, "bnNextPage").Visible) TestProgram.Click(o, "bnNextPage");
+                else System.Threading.Thread.Sleep(20);
+            }
+            bool activated = false;
+            EventHandler h = delegate { activated = true; };
+            CNN.OrderForm.Activated += h;
+            TestProgram.Click(o, id.ToString());
+            CNN.OrderForm.Activated -= h;
+            // Mono raises no Activated for an MDI child shown again while it still holds the
+            // frame's focus; Windows does, and the order page loads the recalled order on it.
+            if (CNN.OrderForm.Visible && !activated)
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(CNN.OrderForm, new object[] { EventArgs.Empty });
+            return o;
+        }
+
         [Fact]
         public void SaveOrder_HoldsTheOrderWithItsDishesUnsent()
         {
@@ -227,5 +264,21 @@ namespace NorraRo.Tests
                 restore();
             }
         }
+    
+
+        [Fact]
+        public void OpenOrder_RecallsAHeldOrderForEditing()
+        {
+            int id = SavedOrder(Dishes[0]);
+            OpenOrder(id, "rdEditOrder");
+            frmSetOrder f = CNN.OrderForm;
+            Assert.Equal(id, f.OrderID);
+            TestProgram.All(f).OfType<Button>().First(b => Dishes[1].Equals(b.Tag)).PerformClick();
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
+            Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
+        }
     }
 }
+
