@@ -104,6 +104,13 @@ namespace NorraRo.Tests
             };
         }
 
+        /// <summary>A tap on a control that is not a button.</summary>
+        static void Tap(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
         static DataTable Query(string sql, params object[] p)
         {
             MyDBC my = new MyDBC();
@@ -279,6 +286,19 @@ namespace NorraRo.Tests
             DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
         }
+    
+
+        [Fact]
+        public void OrderType_OfARecalledOrderIsChangedAndSaved()
+        {
+            int id = SavedOrder(Dishes[0]);
+            OpenOrder(id, "rdEditOrder");
+            frmSetOrder f = CNN.OrderForm;
+            TestProgram.Answer(d => TestProgram.Click(d, "2"));
+            Tap(TestProgram.Find<Label>(f, "lbOrderType"));
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            Assert.Equal(2, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+        }
     }
 }
-
