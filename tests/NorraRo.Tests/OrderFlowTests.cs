@@ -300,5 +300,43 @@ namespace NorraRo.Tests
             TestProgram.Click(f, "btSaveOrder");
             Assert.Equal(2, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
         }
+    
+
+        [Fact]
+        public void SchedulePrint_HoldsTheTicketUntilItsTimeThenThePrinterWatcherPrintsIt()
+        {
+            string ticket = Path.GetFullPath("g2-kitchen.prn");
+            Action restore = Config("PrinterStation", "1", "ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            restore += KitchenPrinterFile(ticket);
+            // The order page reads PrinterStation when it opens: a fresh one, as after a restart.
+            CNN.OrderForm.Close();
+            restore += delegate { CNN.OrderForm.Close(); };
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0]);
+                DateTime due = DateTime.Now.AddSeconds(2);
+                TestProgram.Answer(d => { TestProgram.Find<DateTimePicker>(d, "dtpTime").Value = due; TestProgram.Click(d, "btSchedule"); });
+                TestProgram.Click(f, "BtSchedulePrint");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                Action watcherTick = delegate { typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty }); };
+                watcherTick();
+                Assert.False(File.Exists(ticket));
+                DataRow row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
+                Assert.Equal(0, Convert.ToInt32(row["finished"]));
+                Assert.Equal(due.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(row["printtime"]).ToString("yyyy-MM-dd HH:mm:ss"));
+
+                System.Threading.Thread.Sleep(due.AddMilliseconds(1100) - DateTime.Now);
+                watcherTick();
+                Assert.Contains("G2 Dish 1", File.ReadAllText(ticket, Encoding.GetEncoding(28591)));
+                row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
+                Assert.Equal(1, Convert.ToInt32(row["finished"]));
+                Assert.Equal(DBNull.Value, row["printtime"]);
+            }
+            finally
+            {
+                restore();
+            }
+        }
     }
 }
