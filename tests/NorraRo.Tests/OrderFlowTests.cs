@@ -338,5 +338,18 @@ namespace NorraRo.Tests
                 restore();
             }
         }
+    
+
+        [Fact]
+        public void UnLockOrder_FreesAnOrderHeldByAnotherStation()
+        {
+            int id = SavedOrder(Dishes[0]);
+            MyDBC other = new MyDBC();
+            Exec(other.Mysqlconn, "UPDATE orders SET locked=1 WHERE OrderID=@o", "@o", id);
+            other.Mysqlconn.Close();
+            frmOpenOrder o = OpenOrder(id, "rdUnLock");
+            Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            TestProgram.Click(o, "btExit");
+        }
     }
 }
