@@ -20,7 +20,8 @@ namespace NorraRo.Tests
     {
         const int CatID = 72020;
         const string Cat = "G2 Order Flow";
-        const int WaiterID = 72021;
+        const int WaiterID = 72021, ManagerID = 72022;
+        const string ManagerPass = "g2-72022";
         static readonly string[] Dishes = { "G2OF1", "G2OF2" };
         static bool menuMade;
 
@@ -47,6 +48,8 @@ namespace NorraRo.Tests
                 Exec(lite.Sqliteconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
             }
             Exec(my.Mysqlconn, "REPLACE INTO employee (staffid, fname, lname, role, password) VALUES (@id, 'G2', 'Waiter', 1, '72021')", "@id", WaiterID);
+            Exec(my.Mysqlconn, "REPLACE INTO employee (staffid, fname, lname, role, password) VALUES (@id, 'G2', 'Manager', 0, @p)", "@id", ManagerID, "@p", ManagerPass);
+            CNN.emdatatable.Clear();
             my.Mysqlconn.Close();
             lite.Sqliteconn.Close();
             CNN.InitDatabaseLite();
@@ -102,6 +105,12 @@ namespace NorraRo.Tests
                 CNN.printertb.Rows[0]["PrinterPort"] = port;
                 CNN.savePrinterSetting();
             };
+        }
+
+        /// <summary>Answers the next password prompt with the manager's password.</summary>
+        static void ManagerLogin()
+        {
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtpw").Text = ManagerPass; TestProgram.Click(d, "btnEn"); });
         }
 
         /// <summary>A tap on a control that is not a button.</summary>
@@ -349,6 +358,21 @@ namespace NorraRo.Tests
             other.Mysqlconn.Close();
             frmOpenOrder o = OpenOrder(id, "rdUnLock");
             Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            TestProgram.Click(o, "btExit");
+        }
+    
+
+        [Fact]
+        public void VoidOrder_ByAManagerZeroesTheOrderAndDeletesItsDishes()
+        {
+            int id = SavedOrder(Dishes[0], Dishes[1]);
+            ManagerLogin();
+            frmOpenOrder o = OpenOrder(id, "rdVoidOrder");
+            DataRow order = Query("SELECT OrderIsVoid, subtotal, OperaterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0];
+            Assert.Equal(1, Convert.ToInt32(order["OrderIsVoid"]));
+            Assert.Equal(0.0, Convert.ToDouble(order["subtotal"]));
+            Assert.Equal(ManagerID, Convert.ToInt32(order["OperaterID"]));
+            Assert.All(Query("SELECT deleted FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["deleted"])));
             TestProgram.Click(o, "btExit");
         }
     }
