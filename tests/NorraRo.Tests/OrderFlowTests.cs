@@ -20,6 +20,8 @@ namespace NorraRo.Tests
     {
         const int CatID = 72020;
         const string Cat = "G2 Order Flow";
+        const int WaiterID = 72021, ManagerID = 72022;
+        const string ManagerPass = "g2-72022";
         static readonly string[] Dishes = { "G2OF1", "G2OF2" };
         static bool menuMade;
 
@@ -45,6 +47,9 @@ namespace NorraRo.Tests
                 Exec(my.Mysqlconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
                 Exec(lite.Sqliteconn, "DELETE FROM printset WHERE DishID=@id; INSERT INTO printset (DishID, printerid) VALUES (@id, 0)", p);
             }
+            Exec(my.Mysqlconn, "REPLACE INTO employee (staffid, fname, lname, role, password) VALUES (@id, 'G2', 'Waiter', 1, '72021')", "@id", WaiterID);
+            Exec(my.Mysqlconn, "REPLACE INTO employee (staffid, fname, lname, role, password) VALUES (@id, 'G2', 'Manager', 0, @p)", "@id", ManagerID, "@p", ManagerPass);
+            CNN.emdatatable.Clear();
             my.Mysqlconn.Close();
             lite.Sqliteconn.Close();
             CNN.InitDatabaseLite();
@@ -102,6 +107,19 @@ namespace NorraRo.Tests
             };
         }
 
+        /// <summary>Answers the next password prompt with the manager's password.</summary>
+        static void ManagerLogin()
+        {
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtpw").Text = ManagerPass; TestProgram.Click(d, "btnEn"); });
+        }
+
+        /// <summary>A tap on a control that is not a button.</summary>
+        static void Tap(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
         static DataTable Query(string sql, params object[] p)
         {
             MyDBC my = new MyDBC();
@@ -134,6 +152,43 @@ namespace NorraRo.Tests
                 TestProgram.Pump();
             }
             return f;
+        }
+
+        /// <summary>A new pick-up order of those dishes, held with Save Order; its id.</summary>
+        static int SavedOrder(params string[] dishes)
+        {
+            List<int> before = OrdersWith(dishes[0]);
+            frmSetOrder f = NewOrder(3, dishes);
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            return OrdersWith(dishes[0]).Except(before).Single();
+        }
+
+        /// <summary>
+        /// From the order page's Open Order, in that mode (rdEditOrder, rdVoidOrder...), the order
+        /// found page by page and clicked.
+        /// </summary>
+        static frmOpenOrder OpenOrder(int id, string mode)
+        {
+            TestProgram.Click(CNN.OrderForm, "btOpenOrder");
+            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Single();
+            TestProgram.Find<RadioButton>(o, mode).PerformClick();
+            for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
+            {
+                TestProgram.Pump();
+                if (TestProgram.Find<Button>(o, "bnNextPage").Visible) TestProgram.Click(o, "bnNextPage");
+                else System.Threading.Thread.Sleep(20);
+            }
+            bool activated = false;
+            EventHandler h = delegate { activated = true; };
+            CNN.OrderForm.Activated += h;
+            TestProgram.Click(o, id.ToString());
+            CNN.OrderForm.Activated -= h;
+            // Mono raises no Activated for an MDI child shown again while it still holds the
+            // frame's focus; Windows does, and the order page loads the recalled order on it.
+            if (CNN.OrderForm.Visible && !activated)
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(CNN.OrderForm, new object[] { EventArgs.Empty });
+            return o;
         }
 
         [Fact]
@@ -175,6 +230,150 @@ namespace NorraRo.Tests
             {
                 restore();
             }
+        }
+    
+
+        [Fact]
+        public void SendSelect_SendsOnlyTheChosenDish()
+        {
+            string ticket = Path.GetFullPath("g2-kitchen.prn");
+            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            restore += KitchenPrinterFile(ticket);
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Click(f, "0");
+                TestProgram.Click(f, "btSendSelect");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
+                Assert.Equal(new[] { 1, 0 }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["finished"])));
+                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                Assert.Contains("G2 Dish 1", text);
+                Assert.DoesNotContain("G2 Dish 2", text);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+    
+
+        [Fact]
+        public void Waiter_ChosenOnTheOrderIsSavedWithIt()
+        {
+            Action restore = Config("AppEdition", "1");
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0]);
+                TestProgram.Answer(d => TestProgram.Click(d, WaiterID.ToString()));
+                TestProgram.Click(f, "bnWaiter");
+                Assert.Equal("G2 Waiter", TestProgram.Find<Label>(f, "lbWaiter").Text.Trim());
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                Assert.Equal(WaiterID, Convert.ToInt32(Query("SELECT WaiterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            }
+            finally
+            {
+                restore();
+            }
+        }
+    
+
+        [Fact]
+        public void OpenOrder_RecallsAHeldOrderForEditing()
+        {
+            int id = SavedOrder(Dishes[0]);
+            OpenOrder(id, "rdEditOrder");
+            frmSetOrder f = CNN.OrderForm;
+            Assert.Equal(id, f.OrderID);
+            TestProgram.All(f).OfType<Button>().First(b => Dishes[1].Equals(b.Tag)).PerformClick();
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
+            Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
+        }
+    
+
+        [Fact]
+        public void OrderType_OfARecalledOrderIsChangedAndSaved()
+        {
+            int id = SavedOrder(Dishes[0]);
+            OpenOrder(id, "rdEditOrder");
+            frmSetOrder f = CNN.OrderForm;
+            TestProgram.Answer(d => TestProgram.Click(d, "2"));
+            Tap(TestProgram.Find<Label>(f, "lbOrderType"));
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSaveOrder");
+            Assert.Equal(2, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+        }
+    
+
+        [Fact]
+        public void SchedulePrint_HoldsTheTicketUntilItsTimeThenThePrinterWatcherPrintsIt()
+        {
+            string ticket = Path.GetFullPath("g2-kitchen.prn");
+            Action restore = Config("PrinterStation", "1", "ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            restore += KitchenPrinterFile(ticket);
+            // The order page reads PrinterStation when it opens: a fresh one, as after a restart.
+            CNN.OrderForm.Close();
+            restore += delegate { CNN.OrderForm.Close(); };
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0]);
+                DateTime due = DateTime.Now.AddSeconds(2);
+                TestProgram.Answer(d => { TestProgram.Find<DateTimePicker>(d, "dtpTime").Value = due; TestProgram.Click(d, "btSchedule"); });
+                TestProgram.Click(f, "BtSchedulePrint");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                Action watcherTick = delegate { typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty }); };
+                watcherTick();
+                Assert.False(File.Exists(ticket));
+                DataRow row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
+                Assert.Equal(0, Convert.ToInt32(row["finished"]));
+                Assert.Equal(due.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(row["printtime"]).ToString("yyyy-MM-dd HH:mm:ss"));
+
+                System.Threading.Thread.Sleep(due.AddMilliseconds(1100) - DateTime.Now);
+                watcherTick();
+                Assert.Contains("G2 Dish 1", File.ReadAllText(ticket, Encoding.GetEncoding(28591)));
+                row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
+                Assert.Equal(1, Convert.ToInt32(row["finished"]));
+                Assert.Equal(DBNull.Value, row["printtime"]);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+    
+
+        [Fact]
+        public void UnLockOrder_FreesAnOrderHeldByAnotherStation()
+        {
+            int id = SavedOrder(Dishes[0]);
+            MyDBC other = new MyDBC();
+            Exec(other.Mysqlconn, "UPDATE orders SET locked=1 WHERE OrderID=@o", "@o", id);
+            other.Mysqlconn.Close();
+            frmOpenOrder o = OpenOrder(id, "rdUnLock");
+            Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            TestProgram.Click(o, "btExit");
+        }
+    
+
+        [Fact]
+        public void VoidOrder_ByAManagerZeroesTheOrderAndDeletesItsDishes()
+        {
+            int id = SavedOrder(Dishes[0], Dishes[1]);
+            ManagerLogin();
+            frmOpenOrder o = OpenOrder(id, "rdVoidOrder");
+            DataRow order = Query("SELECT OrderIsVoid, subtotal, OperaterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0];
+            Assert.Equal(1, Convert.ToInt32(order["OrderIsVoid"]));
+            Assert.Equal(0.0, Convert.ToDouble(order["subtotal"]));
+            Assert.Equal(ManagerID, Convert.ToInt32(order["OperaterID"]));
+            Assert.All(Query("SELECT deleted FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["deleted"])));
+            TestProgram.Click(o, "btExit");
         }
     }
 }
