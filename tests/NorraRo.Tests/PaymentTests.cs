@@ -29,7 +29,7 @@ namespace NorraRo.Tests
             string dish = NewOrder(12.5);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdCash").Checked = true;
+            Choose(order, "rdCash");
             TestProgram.Find<TextBox>(order, "txtinput").Text = "20";
             string message = null;
             TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
@@ -44,11 +44,12 @@ namespace NorraRo.Tests
         public void PayByCardOnTheTerminal_ApprovalWritesTheInvoiceAndCreditRows()
         {
             Config("creditcardpayment", "1");
+            ReloadOrderPage();
             string receipt = Printer();
             string dish = NewOrder(19.99);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            Choose(order, "rdvisa");
             TestProgram.Answer(f => TestProgram.Click(f, "btOK"));
             TestProgram.Click(order, "bnconfirm");
             string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
@@ -64,10 +65,11 @@ namespace NorraRo.Tests
         {
             Config("creditcardpayment", "1");
             Config("PayForZero", "1");
+            ReloadOrderPage();
             string dish = NewOrder(8.25);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            Choose(order, "rdvisa");
             TestProgram.Find<TextBox>(order, "txtinput").Text = "0";
             string message = null;
             TestProgram.Answer(f => TestProgram.Click(f, "btOK"), f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
@@ -79,6 +81,24 @@ namespace NorraRo.Tests
             Assert.Equal("0", Scalar("select count(*) from invoice where OpTag=1 and OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void TerminalPay_RecordsTheCardTakenOnTheStandAloneTerminal()
+        {
+            Config("TerminalPay", "1");
+            Config("TerminalPayWithAcctNo", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(6.4);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdMaster");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtValue").Text = "5454545454545454"; TestProgram.Click(f, "btDeliFeeOk"); });
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=2 and amount=6.4 and OrderID=@id", orderId);
+            Assert.Equal("XXXXXXXXXXXX5454", new TripleDES().Decrypt(Scalar("select CC_Number from credittransinfo where InvoiceID=@id", invoice)));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -88,6 +108,30 @@ namespace NorraRo.Tests
             row["configkey"] = key;
             row["configvalue"] = value;
             undo.Push(() => row["configvalue"] = old);
+        }
+
+        /// <summary>
+        /// The order page built again, as the program does when it is gone (frmMainMenu, frmMaster), so that
+        /// its Load reads the settings of the test; after the test it is built again with the old settings.
+        /// </summary>
+        void ReloadOrderPage()
+        {
+            CNN.OrderForm.Dispose();
+            undo.Push(() =>
+            {
+                CNN.OrderForm.Dispose();
+                CNN.OrderForm = new frmSetOrder();
+                CNN.OrderForm.MdiParent = TestProgram.Master;
+            });
+        }
+
+        /// <summary>Clicks a radio button of a screen, as a user can: only a shown and enabled one.</summary>
+        static void Choose(Control form, string name)
+        {
+            RadioButton rd = TestProgram.Find<RadioButton>(form, name);
+            Assert.True(rd.Visible && rd.Enabled, name + " cannot be clicked");
+            rd.Checked = true;
+            TestProgram.Pump();
         }
 
         /// <summary>ESC/POS printing into a file on every printer; gives the file.</summary>
