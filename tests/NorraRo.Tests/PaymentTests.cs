@@ -99,6 +99,26 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void PayByGiftCard_TakesTheBillOffTheCardBalance()
+        {
+            Config("GiftCardVersion", "1");
+            ReloadOrderPage();
+            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
+            string dish = NewOrder(12.3);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdGift");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=6 and amount=12.3 and OrderID=@id", orderId);
+            Assert.Equal("37.7", Scalar("select Balance from giftcard where CardID=@id", card));
+            Assert.Equal(invoice, Scalar("select InvoiceID from giftcardlog where OperateType='S' and CardAmount=12.3 and CardID=@id", card));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
