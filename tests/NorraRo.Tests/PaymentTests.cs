@@ -119,6 +119,21 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void PayByOtherTender_RecordsItsPaymentType()
+        {
+            Config("EnableHouseAcctForPaymentType", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(31);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdHouse");
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("31", Scalar("select sum(amount) from invoice where OpTag=1 and paymenttype=12 and OrderID=@id", orderId));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
