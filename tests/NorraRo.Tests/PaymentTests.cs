@@ -134,6 +134,40 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void VipCardWhenPaying_GivesItsDiscountAndEarnsPoints()
+        {
+            Config("VIPPointSetting", "2");
+            string card = "88" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into customer (phone1, Name) values (@id, 'VIP guest')", card);
+            Scalar("insert into vipcard (CardNo, CustomerID, Percentage, expiretime) select @id, customerid, 10, '1980-01-01' from customer where phone1=@id", card);
+            Scalar("insert ignore into vipcardpointsetup (PRate, PointCent) values (1, 1)", null);
+            Scalar("insert into vipcardpoint (CardNo, PRate, Point) values (@id, 1, 100)", card);
+            VIPCardService vip = new VIPCardService(true);
+            bool discount = VIPCardService.IsDiscount, point = VIPCardService.IsPoint;
+            VIPCardService.IsDiscount = VIPCardService.IsPoint = true;
+            vip.SaveAllPaySetting();
+            undo.Push(() => { VIPCardService.IsDiscount = discount; VIPCardService.IsPoint = point; vip.SaveAllPaySetting(); });
+            vip.LoadVIPPoint();
+            vip.SaveAllVIPCard();
+            ReloadOrderPage();
+            string dish = NewOrder(20);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            string message = null;
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtCardNo").Text = card; Later(f, "btOK"); },
+                f => { TestProgram.Find<TextBox>(f, "TB_DisNum").Text = "0"; TestProgram.Find<TextBox>(f, "txtInput").Text = "2"; TestProgram.Click(f, "bnOK"); });
+            TestProgram.Click(order, "bnUseVIPCard");
+            Assert.Equal("18.00", TestProgram.Find<TextBox>(order, "txtUnPaid").Text);
+            Choose(order, "rdCash");
+            TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
+            TestProgram.Click(order, "bnconfirm");
+            Assert.Contains("118", message);
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("18", Scalar("select sum(amount) from invoice where OpTag=1 and OrderID=@id", orderId));
+            Assert.Equal("118", Scalar("select Point from vipcardpoint where CardNo=@id", card));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -167,6 +201,12 @@ namespace NorraRo.Tests
             Assert.True(rd.Visible && rd.Enabled, name + " cannot be clicked");
             rd.Checked = true;
             TestProgram.Pump();
+        }
+
+        /// <summary>Clicks after the answer is given, so that the dialog the click opens can be answered too.</summary>
+        static void Later(Form f, string button)
+        {
+            f.BeginInvoke((Action)(() => TestProgram.Click(f, button)));
         }
 
         /// <summary>ESC/POS printing into a file on every printer; gives the file.</summary>
