@@ -164,6 +164,7 @@ namespace NorraRo
 				}
 			}
 			custominfoflag = true;
+            // Set whole: reading Margins needs an installed driver printer, which this path does without.
             PageValue.Margins = new Margins(0, 100, 100, 100);
 
             if (CNN.config("OtherChargeText").Length > 0)

@@ -168,6 +168,27 @@ namespace NorraRo.Tests
             Assert.Equal("118", Scalar("select Point from vipcardpoint where CardNo=@id", card));
         }
 
+        [Fact]
+        public void UnionPay_PaysTwoOrdersTogether()
+        {
+            string first = SavedOrder(4.5), second = SavedOrder(5.25);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btUnionPay");
+            Form union = Open("frmUnionPay");
+            PickOrder(union, first);
+            PickOrder(union, second);
+            TestProgram.Click(union, "btUnionPay");
+            Choose(union, "rdCash");
+            TestProgram.Click(union, "bnconfirm");
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", first));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", second));
+            Assert.Equal("9.75", Scalar("select sum(amount) from invoice where OpTag=1 and paymenttype=5 and OrderID in (@id, " + second + ")", first));
+            union.Close();
+            open.Close();
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -236,6 +257,43 @@ namespace NorraRo.Tests
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = dish;
             TestProgram.Click(order, "btnQuick");
             return dish;
+        }
+
+        /// <summary>A pick-up order of one new dish, saved unpaid from the order page; gives its OrderID.</summary>
+        static string SavedOrder(double price)
+        {
+            string dish = NewOrder(price);
+            Operate(CNN.OrderForm, "btSaveOrder");
+            return Scalar("select OrderID from orderdetails where DishID=@id", dish);
+        }
+
+        /// <summary>An operation button of the order page, from the extended menu when it is not on the page.</summary>
+        static void Operate(frmSetOrder order, string name)
+        {
+            if (!TestProgram.Find<Button>(order, name).CanSelect) TestProgram.Click(order, "btExtMenu");
+            Assert.True(TestProgram.Find<Button>(order, name).CanSelect, name + " cannot be clicked");
+            TestProgram.Click(order, name);
+        }
+
+        static Form Open(string name)
+        {
+            TestProgram.Pump();
+            foreach (Form f in Application.OpenForms)
+                if (f.Name == name && f.Visible) return f;
+            throw new InvalidOperationException(name + " is not open");
+        }
+
+        /// <summary>Pages through the union-pay list to the order's button and clicks it.</summary>
+        static void PickOrder(Form union, string orderId)
+        {
+            string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
+            while (true)
+            {
+                foreach (Control c in TestProgram.Find<GroupBox>(union, "PalOrderList").Controls)
+                    if (c is Button && c.Text.StartsWith(label)) { ((Button)c).PerformClick(); return; }
+                Assert.True(TestProgram.Find<Button>(union, "bnNextPage").Enabled, label + "not listed");
+                TestProgram.Click(union, "bnNextPage");
+            }
         }
 
         /// <summary>A dish of its own, in the menu on the server and in the terminal's copy.</summary>
