@@ -29,7 +29,7 @@ namespace NorraRo.Tests
             string dish = NewOrder(12.5);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdCash").Checked = true;
+            Choose(order, "rdCash");
             TestProgram.Find<TextBox>(order, "txtinput").Text = "20";
             string message = null;
             TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
@@ -44,11 +44,12 @@ namespace NorraRo.Tests
         public void PayByCardOnTheTerminal_ApprovalWritesTheInvoiceAndCreditRows()
         {
             Config("creditcardpayment", "1");
+            ReloadOrderPage();
             string receipt = Printer();
             string dish = NewOrder(19.99);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            Choose(order, "rdvisa");
             TestProgram.Answer(f => TestProgram.Click(f, "btOK"));
             TestProgram.Click(order, "bnconfirm");
             string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
@@ -64,10 +65,11 @@ namespace NorraRo.Tests
         {
             Config("creditcardpayment", "1");
             Config("PayForZero", "1");
+            ReloadOrderPage();
             string dish = NewOrder(8.25);
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
-            TestProgram.Find<RadioButton>(order, "rdvisa").Checked = true;
+            Choose(order, "rdvisa");
             TestProgram.Find<TextBox>(order, "txtinput").Text = "0";
             string message = null;
             TestProgram.Answer(f => TestProgram.Click(f, "btOK"), f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
@@ -79,6 +81,114 @@ namespace NorraRo.Tests
             Assert.Equal("0", Scalar("select count(*) from invoice where OpTag=1 and OrderID=@id", orderId));
         }
 
+        [Fact]
+        public void TerminalPay_RecordsTheCardTakenOnTheStandAloneTerminal()
+        {
+            Config("TerminalPay", "1");
+            Config("TerminalPayWithAcctNo", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(6.4);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdMaster");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtValue").Text = "5454545454545454"; TestProgram.Click(f, "btDeliFeeOk"); });
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=2 and amount=6.4 and OrderID=@id", orderId);
+            Assert.Equal("XXXXXXXXXXXX5454", new TripleDES().Decrypt(Scalar("select CC_Number from credittransinfo where InvoiceID=@id", invoice)));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
+        [Fact]
+        public void PayByGiftCard_TakesTheBillOffTheCardBalance()
+        {
+            Config("GiftCardVersion", "1");
+            ReloadOrderPage();
+            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
+            string dish = NewOrder(12.3);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdGift");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=6 and amount=12.3 and OrderID=@id", orderId);
+            Assert.Equal("37.7", Scalar("select Balance from giftcard where CardID=@id", card));
+            Assert.Equal(invoice, Scalar("select InvoiceID from giftcardlog where OperateType='S' and CardAmount=12.3 and CardID=@id", card));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
+        [Fact]
+        public void PayByOtherTender_RecordsItsPaymentType()
+        {
+            Config("EnableHouseAcctForPaymentType", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(31);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdHouse");
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("31", Scalar("select sum(amount) from invoice where OpTag=1 and paymenttype=12 and OrderID=@id", orderId));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
+        [Fact]
+        public void VipCardWhenPaying_GivesItsDiscountAndEarnsPoints()
+        {
+            Config("VIPPointSetting", "2");
+            string card = "88" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into customer (phone1, Name) values (@id, 'VIP guest')", card);
+            Scalar("insert into vipcard (CardNo, CustomerID, Percentage, expiretime) select @id, customerid, 10, '1980-01-01' from customer where phone1=@id", card);
+            Scalar("insert ignore into vipcardpointsetup (PRate, PointCent) values (1, 1)", null);
+            Scalar("insert into vipcardpoint (CardNo, PRate, Point) values (@id, 1, 100)", card);
+            VIPCardService vip = new VIPCardService(true);
+            bool discount = VIPCardService.IsDiscount, point = VIPCardService.IsPoint;
+            VIPCardService.IsDiscount = VIPCardService.IsPoint = true;
+            vip.SaveAllPaySetting();
+            undo.Push(() => { VIPCardService.IsDiscount = discount; VIPCardService.IsPoint = point; vip.SaveAllPaySetting(); });
+            vip.LoadVIPPoint();
+            vip.SaveAllVIPCard();
+            ReloadOrderPage();
+            string dish = NewOrder(20);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            string message = null;
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtCardNo").Text = card; Later(f, "btOK"); },
+                f => { TestProgram.Find<TextBox>(f, "TB_DisNum").Text = "0"; TestProgram.Find<TextBox>(f, "txtInput").Text = "2"; TestProgram.Click(f, "bnOK"); });
+            TestProgram.Click(order, "bnUseVIPCard");
+            Assert.Equal("18.00", TestProgram.Find<TextBox>(order, "txtUnPaid").Text);
+            Choose(order, "rdCash");
+            TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
+            TestProgram.Click(order, "bnconfirm");
+            Assert.Contains("118", message);
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("18", Scalar("select sum(amount) from invoice where OpTag=1 and OrderID=@id", orderId));
+            Assert.Equal("118", Scalar("select Point from vipcardpoint where CardNo=@id", card));
+        }
+
+        [Fact]
+        public void UnionPay_PaysTwoOrdersTogether()
+        {
+            string first = SavedOrder(4.5), second = SavedOrder(5.25);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btUnionPay");
+            Form union = Open("frmUnionPay");
+            PickOrder(union, first);
+            PickOrder(union, second);
+            TestProgram.Click(union, "btUnionPay");
+            Choose(union, "rdCash");
+            TestProgram.Click(union, "bnconfirm");
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", first));
+            Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", second));
+            Assert.Equal("9.75", Scalar("select sum(amount) from invoice where OpTag=1 and paymenttype=5 and OrderID in (@id, " + second + ")", first));
+            union.Close();
+            open.Close();
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -88,6 +198,36 @@ namespace NorraRo.Tests
             row["configkey"] = key;
             row["configvalue"] = value;
             undo.Push(() => row["configvalue"] = old);
+        }
+
+        /// <summary>
+        /// The order page built again, as the program does when it is gone (frmMainMenu, frmMaster), so that
+        /// its Load reads the settings of the test; after the test it is built again with the old settings.
+        /// </summary>
+        void ReloadOrderPage()
+        {
+            CNN.OrderForm.Dispose();
+            undo.Push(() =>
+            {
+                CNN.OrderForm.Dispose();
+                CNN.OrderForm = new frmSetOrder();
+                CNN.OrderForm.MdiParent = TestProgram.Master;
+            });
+        }
+
+        /// <summary>Clicks a radio button of a screen, as a user can: only a shown and enabled one.</summary>
+        static void Choose(Control form, string name)
+        {
+            RadioButton rd = TestProgram.Find<RadioButton>(form, name);
+            Assert.True(rd.Visible && rd.Enabled, name + " cannot be clicked");
+            rd.Checked = true;
+            TestProgram.Pump();
+        }
+
+        /// <summary>Clicks after the answer is given, so that the dialog the click opens can be answered too.</summary>
+        static void Later(Form f, string button)
+        {
+            f.BeginInvoke((Action)(() => TestProgram.Click(f, button)));
         }
 
         /// <summary>ESC/POS printing into a file on every printer; gives the file.</summary>
@@ -117,6 +257,43 @@ namespace NorraRo.Tests
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = dish;
             TestProgram.Click(order, "btnQuick");
             return dish;
+        }
+
+        /// <summary>A pick-up order of one new dish, saved unpaid from the order page; gives its OrderID.</summary>
+        static string SavedOrder(double price)
+        {
+            string dish = NewOrder(price);
+            Operate(CNN.OrderForm, "btSaveOrder");
+            return Scalar("select OrderID from orderdetails where DishID=@id", dish);
+        }
+
+        /// <summary>An operation button of the order page, from the extended menu when it is not on the page.</summary>
+        static void Operate(frmSetOrder order, string name)
+        {
+            if (!TestProgram.Find<Button>(order, name).CanSelect) TestProgram.Click(order, "btExtMenu");
+            Assert.True(TestProgram.Find<Button>(order, name).CanSelect, name + " cannot be clicked");
+            TestProgram.Click(order, name);
+        }
+
+        static Form Open(string name)
+        {
+            TestProgram.Pump();
+            foreach (Form f in Application.OpenForms)
+                if (f.Name == name && f.Visible) return f;
+            throw new InvalidOperationException(name + " is not open");
+        }
+
+        /// <summary>Pages through the union-pay list to the order's button and clicks it.</summary>
+        static void PickOrder(Form union, string orderId)
+        {
+            string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
+            while (true)
+            {
+                foreach (Control c in TestProgram.Find<GroupBox>(union, "PalOrderList").Controls)
+                    if (c is Button && c.Text.StartsWith(label)) { ((Button)c).PerformClick(); return; }
+                Assert.True(TestProgram.Find<Button>(union, "bnNextPage").Enabled, label + "not listed");
+                TestProgram.Click(union, "bnNextPage");
+            }
         }
 
         /// <summary>A dish of its own, in the menu on the server and in the terminal's copy.</summary>
