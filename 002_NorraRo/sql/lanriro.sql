@@ -436,6 +436,7 @@ CREATE TABLE IF NOT EXISTS customernotes (
 
 CREATE TABLE IF NOT EXISTS zipmap (
   zipcode varchar(20) NOT NULL,
+  charge double(15,5) DEFAULT NULL,
   PRIMARY KEY (zipcode)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

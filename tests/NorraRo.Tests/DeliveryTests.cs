@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Data.SQLite;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -20,6 +21,61 @@ namespace NorraRo.Tests
             new MySqlDataAdapter(cmd).Fill(dt);
             db.Mysqlconn.Close();
             return dt;
+        }
+
+        /// <summary>A statement on the menu copy (Jalnotote.db) of this folder.</summary>
+        internal static void Lite(string sql, params object[] args)
+        {
+            MyDBLite db = new MyDBLite();
+            SQLiteCommand cmd = new SQLiteCommand(sql, db.Sqliteconn);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+            cmd.ExecuteNonQuery();
+            db.Sqliteconn.Close();
+        }
+
+        /// <summary>Sets a setting in memory, as the settings screens do; returns the old value.</summary>
+        internal static string Setting(string key, string value)
+        {
+            Form master = TestProgram.Master;
+            string old = CNN.config(key);
+            DataRow[] r = CNN.DTconfig.Select("configkey='" + key + "'");
+            if (r.Length > 0) r[0]["configvalue"] = value;
+            else
+            {
+                DataRow n = CNN.DTconfig.NewRow();
+                n["configkey"] = key;
+                n["configvalue"] = value;
+                CNN.DTconfig.Rows.Add(n);
+            }
+            return old;
+        }
+
+        /// <summary>One dish (code G7A, 10.00) in the menu, then the order page of a new delivery order
+        /// for a new customer, with the dish keyed in by its code. Returns the customer's phone.</summary>
+        internal static void DeliveryOrderWithDish(frmSetOrder order, string phone, string zip)
+        {
+            Lite("insert or ignore into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) values (907, 1, 'G7 Cat', 'G7 Cat')");
+            Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
+            CNN.LoadMenu();
+            EnterCustomer(order, phone, zip);
+            TestProgram.Click(order, "btQinput");
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
+            TestProgram.Click(order, "btnQuick");
+        }
+
+        /// <summary>The customer screen of the order page: a new customer, saved.</summary>
+        internal static void EnterCustomer(frmSetOrder order, string phone, string zip)
+        {
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
+                TestProgram.Find<TextBox>(f, "txtName").Text = "Ann Lee";
+                TestProgram.Find<TextBox>(f, "txtStreet").Text = "12 Elm St";
+                TestProgram.Find<TextBox>(f, "txtCity").Text = "Springfield";
+                TestProgram.Find<TextBox>(f, "txtZip").Text = zip;
+                TestProgram.Click(f, "btnSave");
+            });
+            Tap(TestProgram.Find<Label>(order, "lbinfo"));
         }
 
         static string NewPhone()
@@ -71,15 +127,7 @@ namespace NorraRo.Tests
         {
             frmSetOrder order = NewDeliveryOrder();
             string phone = NewPhone();
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
-                TestProgram.Find<TextBox>(f, "txtName").Text = "Ann Lee";
-                TestProgram.Find<TextBox>(f, "txtStreet").Text = "12 Elm St";
-                TestProgram.Find<TextBox>(f, "txtZip").Text = "10001";
-                TestProgram.Click(f, "btnSave");
-            });
-            Tap(TestProgram.Find<Label>(order, "lbinfo"));
+            EnterCustomer(order, phone, "10001");
             DataTable dt = Rows("select Name, street, zip from customer where phone1=@p0", phone);
             Assert.Equal(1, dt.Rows.Count);
             Assert.Equal("12 Elm St", dt.Rows[0]["street"]);
@@ -120,6 +168,41 @@ namespace NorraRo.Tests
             Assert.Equal("New Name", dt.Rows[0]["name"]);
             Assert.Equal(Convert.ToInt32(dt.Rows[0]["customerid"]), fci.CustomerID);
             fci.Dispose();
+        }
+    
+        [Fact]
+        public void G4_MapButton_ShowsTheRouteFromTheRestaurantToTheCustomer()
+        {
+            frmSetOrder order = NewDeliveryOrder();
+            EnterCustomer(order, NewPhone(), "10001");
+            string router = Setting("MapRouter", "1");
+            string[] route = null;
+            TestProgram.Answer(f =>
+            {
+                route = TestProgram.Find<ListBox>(f, "lbRoute").Items.Cast<string>().ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            TestProgram.Click(order, "btMap");
+            Setting("MapRouter", router);
+            Assert.Equal(CNN.funcLang("From") + ": " + CNN.Origin, route[0]);
+            Assert.Equal(CNN.funcLang("To") + ": 12 Elm St,Springfield,10001", route[1]);
+        }
+
+        [Fact]
+        public void G5_DeliveryCharge_ComesFromTheCustomersZip()
+        {
+            string zip = "9" + NewPhone().Substring(6);
+            Rows("insert into zipmap (zipcode, charge) values (@p0, 3.5)", zip);
+            string min = Setting("MinDelCharAmt", "100");
+            string phone = NewPhone();
+            Rows("insert into customer (type, name, phone1, zip) values ('Home', 'Zip Lee', @p0, @p1)", phone, zip);
+            frmSetOrder order = NewDeliveryOrder();
+            DeliveryOrderWithDish(order, phone, zip);
+            TestProgram.Click(order, "bnsendall");
+            Setting("MinDelCharAmt", min);
+            DataTable dt = Rows("select o.Subtotal, o.dcharge from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone);
+            Assert.Equal(10.0, Convert.ToDouble(dt.Rows[0]["Subtotal"]));
+            Assert.Equal(3.5, Convert.ToDouble(dt.Rows[0]["dcharge"]));
         }
     }
 }
