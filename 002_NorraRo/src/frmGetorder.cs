@@ -701,7 +701,7 @@ namespace NorraRo
 				rdWT.Text=CNN.WaitChangeTo;
 			
 
-			if(CNN.ebnt[6].Trim().Length > 0)
+			if(CNN.ebnt.Length > 6 && CNN.ebnt[6].Trim().Length > 0)
 			{
 				rdBU.Visible=true;
 				rdT6.Visible=true;

@@ -78,6 +78,16 @@ namespace NorraRo.Tests
             Tap(TestProgram.Find<Label>(order, "lbinfo"));
         }
 
+        /// <summary>A new employee of the role (staffid unique to the run); the password is set as
+        /// the employee screen sets it, which reloads the staff list.</summary>
+        internal static int NewEmployee(int role, string password)
+        {
+            int id = 700000000 + (int)(DateTime.Now.Ticks / 10000 % 100000000);
+            Rows("insert into employee (staffid, fname, lname, role) values (@p0, 'Test', @p1, @p2)", id, "E" + id, role);
+            CNN.setWaiterPass(id, password);
+            return id;
+        }
+
         static string NewPhone()
         {
             return "555" + (DateTime.Now.Ticks / 10000 % 10000000).ToString("0000000");
@@ -203,6 +213,33 @@ namespace NorraRo.Tests
             DataTable dt = Rows("select o.Subtotal, o.dcharge from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone);
             Assert.Equal(10.0, Convert.ToDouble(dt.Rows[0]["Subtotal"]));
             Assert.Equal(3.5, Convert.ToDouble(dt.Rows[0]["dcharge"]));
+        }
+    
+        [Fact]
+        public void G6_DeliveryAssign_GivesTheOrderToTheDriver()
+        {
+            frmSetOrder order = NewDeliveryOrder();
+            string phone = NewPhone();
+            DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            int orderId = Convert.ToInt32(Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0]);
+            int driver = NewEmployee(2, "d" + phone);
+            string edition = Setting("AppEdition", "1");
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Application.OpenForms.OfType<frmOpenOrder>().Last();
+            TestProgram.Click(open, "btDeliAssign");
+            Form assign = Application.OpenForms.OfType<frmDeliveryAssign>().Last();
+            Tap(TestProgram.Find<RadioButton>(assign, driver.ToString()));
+            Control list = TestProgram.Find<Control>(assign, "PalOrderList");
+            while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").Enabled)
+                TestProgram.Click(assign, "bnNextPage");
+            TestProgram.Click(list, orderId.ToString());
+            Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
+            Assert.NotNull(TestProgram.Find<Button>(TestProgram.Find<Control>(assign, "PalOrderList2"), orderId.ToString()));
+            TestProgram.Click(assign, "btClose");
+            open.Close();
+            Setting("AppEdition", edition);
         }
     }
 }
