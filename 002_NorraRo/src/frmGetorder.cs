@@ -648,6 +648,8 @@ namespace NorraRo
 		}
 		private void frmGetorder_Load(object sender, System.EventArgs e)
 		{
+			// The list screens set themselves up here, before the orders load.
+			baseDataLoad();
 
 			mc1.TodayDate=datestr;
 			mc1.SelectionEnd=datestr;

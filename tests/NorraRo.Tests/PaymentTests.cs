@@ -189,6 +189,31 @@ namespace NorraRo.Tests
             open.Close();
         }
 
+        [Fact]
+        public void CardTipAfterPayment_AddsTheTipToTheInvoiceAndTheOrder()
+        {
+            Config("TerminalPay", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(15);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdvisa");
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where paymenttype=1 and OrderID=@id", orderId);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btCreditForce");
+            Form tips = Open("frmTremCreditTip");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5"; TestProgram.Click(f, "bnOK"); });
+            PickListed(tips, "PalOrder", b => b.Name == invoice);
+            Assert.Equal("2.5", Scalar("select tip from invoice where tipconfirm=1 and InvoiceID=@id", invoice));
+            Assert.Equal("17.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
+            tips.Close();
+            open.Close();
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -283,17 +308,23 @@ namespace NorraRo.Tests
             throw new InvalidOperationException(name + " is not open");
         }
 
-        /// <summary>Pages through the union-pay list to the order's button and clicks it.</summary>
+        /// <summary>Pages through a list screen to the button and clicks it.</summary>
+        static void PickListed(Form list, string panel, Func<Control, bool> isIt)
+        {
+            while (true)
+            {
+                foreach (Control c in TestProgram.Find<Control>(list, panel).Controls)
+                    if (c is Button && isIt(c)) { ((Button)c).PerformClick(); TestProgram.Pump(); return; }
+                Assert.True(TestProgram.Find<Button>(list, "bnNextPage").Enabled, "not listed on " + list.Name);
+                TestProgram.Click(list, "bnNextPage");
+            }
+        }
+
+        /// <summary>The order's button in the union-pay list.</summary>
         static void PickOrder(Form union, string orderId)
         {
             string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
-            while (true)
-            {
-                foreach (Control c in TestProgram.Find<GroupBox>(union, "PalOrderList").Controls)
-                    if (c is Button && c.Text.StartsWith(label)) { ((Button)c).PerformClick(); return; }
-                Assert.True(TestProgram.Find<Button>(union, "bnNextPage").Enabled, label + "not listed");
-                TestProgram.Click(union, "bnNextPage");
-            }
+            PickListed(union, "PalOrderList", b => b.Text.StartsWith(label));
         }
 
         /// <summary>A dish of its own, in the menu on the server and in the terminal's copy.</summary>
