@@ -102,17 +102,8 @@ namespace NorraRo.Tests
         [Fact]
         public void PayByGiftCard_TakesTheBillOffTheCardBalance()
         {
-            Config("GiftCardVersion", "1");
-            ReloadOrderPage();
-            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
-            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
-            string dish = NewOrder(12.3);
-            frmSetOrder order = CNN.OrderForm;
-            TestProgram.Click(order, "btnPay");
-            Choose(order, "rdGift");
-            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
-            TestProgram.Click(order, "bnconfirm");
-            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string card = GiftCard();
+            string orderId = PayByGift(card, 12.3);
             string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=6 and amount=12.3 and OrderID=@id", orderId);
             Assert.Equal("37.7", Scalar("select Balance from giftcard where CardID=@id", card));
             Assert.Equal(invoice, Scalar("select InvoiceID from giftcardlog where OperateType='S' and CardAmount=12.3 and CardID=@id", card));
@@ -214,6 +205,29 @@ namespace NorraRo.Tests
             open.Close();
         }
 
+        [Fact]
+        public void GiftCardTip_IsTakenFromTheCardAfterPayment()
+        {
+            Config("EnableSetGiftTipAfterPaid", "1");
+            string card = GiftCard();
+            string orderId = PayByGift(card, 10);
+            string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btGiftTip");
+            Form tip = Open("frmGiftCardTip");
+            ListBox list = TestProgram.Find<ListBox>(tip, "listInvoices");
+            for (int i = 0; i < list.Items.Count; i++)
+                if (list.Items[i].ToString().StartsWith(label)) list.SelectedIndex = i;
+            TestProgram.Find<TextBox>(tip, "txtTip").Text = "1.5";
+            TestProgram.Click(tip, "btSave");
+            Assert.Equal("1.5", Scalar("select Tip from invoice where paymenttype=6 and OrderID=@id", orderId));
+            Assert.Equal("38.5", Scalar("select Balance from giftcard where CardID=@id", card));
+            tip.Close();
+            open.Close();
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -282,6 +296,28 @@ namespace NorraRo.Tests
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = dish;
             TestProgram.Click(order, "btnQuick");
             return dish;
+        }
+
+        /// <summary>A gift card of its own with 50 on it, and gift cards switched on.</summary>
+        string GiftCard()
+        {
+            Config("GiftCardVersion", "1");
+            ReloadOrderPage();
+            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
+            return card;
+        }
+
+        /// <summary>A new order paid in full by the gift card on the order page; gives its OrderID.</summary>
+        static string PayByGift(string card, double price)
+        {
+            string dish = NewOrder(price);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdGift");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
+            TestProgram.Click(order, "bnconfirm");
+            return Scalar("select OrderID from orderdetails where DishID=@id", dish);
         }
 
         /// <summary>A pick-up order of one new dish, saved unpaid from the order page; gives its OrderID.</summary>
