@@ -228,6 +228,25 @@ namespace NorraRo.Tests
             open.Close();
         }
 
+        [Fact]
+        public void OpenCashDrawer_KicksTheDrawerAndLogsWhoOpenedIt()
+        {
+            string password = Manager();
+            string drawer = Printer();
+            Config("CashdrawerCommandString", "27,112,0,25,250");
+            // What the start makes of these two settings (CNN.getsettinginfo).
+            System.Reflection.FieldInfo codes = typeof(CNN).GetField("cashdrawercodes", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object oldCodes = codes.GetValue(null);
+            string oldPort = CNN.cashdrawerport;
+            codes.SetValue(null, CNN.GetIntFromString("27,112,0,25,250", ","));
+            CNN.cashdrawerport = drawer;
+            undo.Push(() => { codes.SetValue(null, oldCodes); CNN.cashdrawerport = oldPort; });
+            TestProgram.Answer(Login(password));
+            Operate(OrderPage(), "btCashdrawer");
+            Assert.Equal(new byte[] { 27, 112, 0, 25, 250 }, File.ReadAllBytes(drawer));
+            Assert.Equal("1", Scalar("select count(*) from cashieropeninfo c join employee e on e.staffid=c.WaiterID where c.OrderID=0 and e.password=@id", password));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -287,15 +306,35 @@ namespace NorraRo.Tests
         /// <summary>A pick-up order of one new dish, started from the home screen; gives the dish.</summary>
         static string NewOrder(double price)
         {
-            CNN.HomeForm.Show();
-            TestProgram.Pump();
-            TestProgram.Click(CNN.HomeForm, "btodtype3");
-            frmSetOrder order = CNN.OrderForm;
+            frmSetOrder order = OrderPage();
             TestProgram.Click(order, "btQinput");
             string dish = NewDish(price);
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = dish;
             TestProgram.Click(order, "btnQuick");
             return dish;
+        }
+
+        /// <summary>The order page of a new pick-up order, opened from the home screen.</summary>
+        static frmSetOrder OrderPage()
+        {
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Click(CNN.HomeForm, "btodtype3");
+            return CNN.OrderForm;
+        }
+
+        /// <summary>A manager of its own, known to the login screen; gives the password.</summary>
+        static string Manager()
+        {
+            string password = DateTime.Now.Ticks.ToString().Substring(8);
+            Scalar("insert into employee (staffid, fname, lname, role, password) select coalesce(max(staffid), 0) + 1, 'Pay', 'Manager', 0, @id from employee", password);
+            CNN.emdatatable.Clear();  // the login screen reads the staff again
+            return password;
+        }
+
+        static Action<Form> Login(string password)
+        {
+            return f => { TestProgram.Find<TextBox>(f, "txtpw").Text = password; TestProgram.Click(f, "btnEn"); };
         }
 
         /// <summary>A gift card of its own with 50 on it, and gift cards switched on.</summary>
