@@ -247,6 +247,20 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select count(*) from cashieropeninfo c join employee e on e.staffid=c.WaiterID where c.OrderID=0 and e.password=@id", password));
         }
 
+        [Fact]
+        public void CashPayOut_IsKeptForTheReports()
+        {
+            string password = Manager();
+            string amount = (10 + DateTime.Now.Ticks % 900000 / 100.0).ToString("0.00");
+            TestProgram.Answer(Login(password));
+            Operate(OrderPage(), "btCashPayOut");
+            Form payout = Open("frmCashPayout");
+            TestProgram.Find<TextBox>(payout, "txtAmount").Text = amount;
+            TestProgram.Click(payout, "btSave");
+            payout.Close();
+            Assert.Equal("1", Scalar("select count(*) from cashpayout where void=0 and amount=@id", amount));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
