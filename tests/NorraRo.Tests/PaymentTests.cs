@@ -261,6 +261,18 @@ namespace NorraRo.Tests
             Assert.Equal("1", Scalar("select count(*) from cashpayout where void=0 and amount=@id", amount));
         }
 
+        [Fact]
+        public void PrintGuestCheck_PrintsTheBillAndMarksTheOrder()
+        {
+            string check = Printer();
+            string dish = NewOrder(7.77);
+            Operate(CNN.OrderForm, "bnPrtCheck");
+            string printed = File.ReadAllText(check);
+            Assert.Contains(dish, printed);
+            Assert.Contains("7.77", printed);
+            Assert.Equal("1", Scalar("select IsPrintChecked from orders o join orderdetails d on d.OrderID=o.OrderID where d.DishID=@id", dish));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
