@@ -102,17 +102,8 @@ namespace NorraRo.Tests
         [Fact]
         public void PayByGiftCard_TakesTheBillOffTheCardBalance()
         {
-            Config("GiftCardVersion", "1");
-            ReloadOrderPage();
-            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
-            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
-            string dish = NewOrder(12.3);
-            frmSetOrder order = CNN.OrderForm;
-            TestProgram.Click(order, "btnPay");
-            Choose(order, "rdGift");
-            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
-            TestProgram.Click(order, "bnconfirm");
-            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string card = GiftCard();
+            string orderId = PayByGift(card, 12.3);
             string invoice = Scalar("select InvoiceID from invoice where OpTag=1 and paymenttype=6 and amount=12.3 and OrderID=@id", orderId);
             Assert.Equal("37.7", Scalar("select Balance from giftcard where CardID=@id", card));
             Assert.Equal(invoice, Scalar("select InvoiceID from giftcardlog where OperateType='S' and CardAmount=12.3 and CardID=@id", card));
@@ -189,6 +180,99 @@ namespace NorraRo.Tests
             open.Close();
         }
 
+        [Fact]
+        public void CardTipAfterPayment_AddsTheTipToTheInvoiceAndTheOrder()
+        {
+            Config("TerminalPay", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(15);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdvisa");
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where paymenttype=1 and OrderID=@id", orderId);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btCreditForce");
+            Form tips = Open("frmTremCreditTip");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5"; TestProgram.Click(f, "bnOK"); });
+            PickListed(tips, "PalOrder", b => b.Name == invoice);
+            Assert.Equal("2.5", Scalar("select tip from invoice where tipconfirm=1 and InvoiceID=@id", invoice));
+            Assert.Equal("17.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
+            tips.Close();
+            open.Close();
+        }
+
+        [Fact]
+        public void GiftCardTip_IsTakenFromTheCardAfterPayment()
+        {
+            Config("EnableSetGiftTipAfterPaid", "1");
+            string card = GiftCard();
+            string orderId = PayByGift(card, 10);
+            string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btGiftTip");
+            Form tip = Open("frmGiftCardTip");
+            ListBox list = TestProgram.Find<ListBox>(tip, "listInvoices");
+            for (int i = 0; i < list.Items.Count; i++)
+                if (list.Items[i].ToString().StartsWith(label)) list.SelectedIndex = i;
+            TestProgram.Find<TextBox>(tip, "txtTip").Text = "1.5";
+            TestProgram.Click(tip, "btSave");
+            Assert.Equal("1.5", Scalar("select Tip from invoice where paymenttype=6 and OrderID=@id", orderId));
+            Assert.Equal("38.5", Scalar("select Balance from giftcard where CardID=@id", card));
+            tip.Close();
+            open.Close();
+        }
+
+        [Fact]
+        public void OpenCashDrawer_KicksTheDrawerAndLogsWhoOpenedIt()
+        {
+            string password = Manager();
+            string drawer = Printer();
+            Config("CashdrawerCommandString", "27,112,0,25,250");
+            // What the start makes of these two settings (CNN.getsettinginfo).
+            System.Reflection.FieldInfo codes = typeof(CNN).GetField("cashdrawercodes", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object oldCodes = codes.GetValue(null);
+            string oldPort = CNN.cashdrawerport;
+            codes.SetValue(null, CNN.GetIntFromString("27,112,0,25,250", ","));
+            CNN.cashdrawerport = drawer;
+            undo.Push(() => { codes.SetValue(null, oldCodes); CNN.cashdrawerport = oldPort; });
+            TestProgram.Answer(Login(password));
+            Operate(OrderPage(), "btCashdrawer");
+            Assert.Equal(new byte[] { 27, 112, 0, 25, 250 }, File.ReadAllBytes(drawer));
+            Assert.Equal("1", Scalar("select count(*) from cashieropeninfo c join employee e on e.staffid=c.WaiterID where c.OrderID=0 and e.password=@id", password));
+        }
+
+        [Fact]
+        public void CashPayOut_IsKeptForTheReports()
+        {
+            string password = Manager();
+            string amount = (10 + DateTime.Now.Ticks % 900000 / 100.0).ToString("0.00");
+            TestProgram.Answer(Login(password));
+            Operate(OrderPage(), "btCashPayOut");
+            Form payout = Open("frmCashPayout");
+            TestProgram.Find<TextBox>(payout, "txtAmount").Text = amount;
+            TestProgram.Click(payout, "btSave");
+            payout.Close();
+            Assert.Equal("1", Scalar("select count(*) from cashpayout where void=0 and amount=@id", amount));
+        }
+
+        [Fact]
+        public void PrintGuestCheck_PrintsTheBillAndMarksTheOrder()
+        {
+            string check = Printer();
+            string dish = NewOrder(7.77);
+            Operate(CNN.OrderForm, "bnPrtCheck");
+            string printed = File.ReadAllText(check);
+            Assert.Contains(dish, printed);
+            Assert.Contains("7.77", printed);
+            Assert.Equal("1", Scalar("select IsPrintChecked from orders o join orderdetails d on d.OrderID=o.OrderID where d.DishID=@id", dish));
+        }
+
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
@@ -248,15 +332,57 @@ namespace NorraRo.Tests
         /// <summary>A pick-up order of one new dish, started from the home screen; gives the dish.</summary>
         static string NewOrder(double price)
         {
-            CNN.HomeForm.Show();
-            TestProgram.Pump();
-            TestProgram.Click(CNN.HomeForm, "btodtype3");
-            frmSetOrder order = CNN.OrderForm;
+            frmSetOrder order = OrderPage();
             TestProgram.Click(order, "btQinput");
             string dish = NewDish(price);
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = dish;
             TestProgram.Click(order, "btnQuick");
             return dish;
+        }
+
+        /// <summary>The order page of a new pick-up order, opened from the home screen.</summary>
+        static frmSetOrder OrderPage()
+        {
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Click(CNN.HomeForm, "btodtype3");
+            return CNN.OrderForm;
+        }
+
+        /// <summary>A manager of its own, known to the login screen; gives the password.</summary>
+        static string Manager()
+        {
+            string password = DateTime.Now.Ticks.ToString().Substring(8);
+            Scalar("insert into employee (staffid, fname, lname, role, password) select coalesce(max(staffid), 0) + 1, 'Pay', 'Manager', 0, @id from employee", password);
+            CNN.emdatatable.Clear();  // the login screen reads the staff again
+            return password;
+        }
+
+        static Action<Form> Login(string password)
+        {
+            return f => { TestProgram.Find<TextBox>(f, "txtpw").Text = password; TestProgram.Click(f, "btnEn"); };
+        }
+
+        /// <summary>A gift card of its own with 50 on it, and gift cards switched on.</summary>
+        string GiftCard()
+        {
+            Config("GiftCardVersion", "1");
+            ReloadOrderPage();
+            string card = "77" + DateTime.Now.Ticks.ToString().Substring(6);
+            Scalar("insert into giftcard (CardID, Balance, AmountTotal) values (@id, 50, 50)", card);
+            return card;
+        }
+
+        /// <summary>A new order paid in full by the gift card on the order page; gives its OrderID.</summary>
+        static string PayByGift(string card, double price)
+        {
+            string dish = NewOrder(price);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdGift");
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card; TestProgram.Click(f, "bnconfirm"); });
+            TestProgram.Click(order, "bnconfirm");
+            return Scalar("select OrderID from orderdetails where DishID=@id", dish);
         }
 
         /// <summary>A pick-up order of one new dish, saved unpaid from the order page; gives its OrderID.</summary>
@@ -283,17 +409,23 @@ namespace NorraRo.Tests
             throw new InvalidOperationException(name + " is not open");
         }
 
-        /// <summary>Pages through the union-pay list to the order's button and clicks it.</summary>
+        /// <summary>Pages through a list screen to the button and clicks it.</summary>
+        static void PickListed(Form list, string panel, Func<Control, bool> isIt)
+        {
+            while (true)
+            {
+                foreach (Control c in TestProgram.Find<Control>(list, panel).Controls)
+                    if (c is Button && isIt(c)) { ((Button)c).PerformClick(); TestProgram.Pump(); return; }
+                Assert.True(TestProgram.Find<Button>(list, "bnNextPage").Enabled, "not listed on " + list.Name);
+                TestProgram.Click(list, "bnNextPage");
+            }
+        }
+
+        /// <summary>The order's button in the union-pay list.</summary>
         static void PickOrder(Form union, string orderId)
         {
             string label = "#" + Scalar("select TodaysID from orders where OrderID=@id", orderId) + " ";
-            while (true)
-            {
-                foreach (Control c in TestProgram.Find<GroupBox>(union, "PalOrderList").Controls)
-                    if (c is Button && c.Text.StartsWith(label)) { ((Button)c).PerformClick(); return; }
-                Assert.True(TestProgram.Find<Button>(union, "bnNextPage").Enabled, label + "not listed");
-                TestProgram.Click(union, "bnNextPage");
-            }
+            PickListed(union, "PalOrderList", b => b.Text.StartsWith(label));
         }
 
         /// <summary>A dish of its own, in the menu on the server and in the terminal's copy.</summary>
