@@ -164,20 +164,7 @@ namespace NorraRo.Tests
         [Fact]
         public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
         {
-            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", "G1T1");
-            Exec("DELETE FROM orderntable WHERE tbID=@p0", "G1T1");
-            CNN.tbdatatable.Clear();
-            CNN.TableForm.initdatabase();
-            StartOrder(1);
-            Assert.True(CNN.TableForm.Visible);
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
-                TestProgram.Click(f, "btDeliFeeOk");
-            });
-            Control table = TestProgram.Find<Control>(CNN.TableForm, "G1T1");
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
-            frmSetOrder o = CNN.OrderForm;
+            frmSetOrder o = AtTable("G1T1", "3");
             Assert.True(o.Visible);
             AddDish(o, "G1D1");
             int id = SaveOrder(o, "G1D1");
@@ -275,6 +262,82 @@ namespace NorraRo.Tests
             Assert.Equal(2, Convert.ToDouble(line["quantity"]));
             Assert.Equal("G1 Market Fish", Query("select EnDishName from submenu where SubmenuID=@p0", dish).Rows[0][0]);
             Assert.Equal(1L, Query("select count(*) from printset where DishID=@p0", dish).Rows[0][0]);
+        }
+
+        [Fact]
+        public void A6_QuantityRemoveVoidUnvoid()
+        {
+            frmSetOrder o = AtTable("G1T2", "2");
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D1");
+            SelectLine(o, 0);
+            TestProgram.Click(o, "BnAddOne");
+            AddDish(o, "G1D2");
+            SelectLine(o, 1);
+            TestProgram.Click(o, "BnMinsOne");
+            Assert.Equal("G1D1x3", string.Join(",", Lines(o).Rows.Cast<DataRow>().Select(r => r["DishID"] + "x" + r["quantity"])));
+            // Sent to the kitchen, then taken up again from its table: a sent dish is voided.
+            TestProgram.Click(o, "bnsendall");
+            ClickTable("G1T2");
+            EnterQuantity(o, 0, "0");
+            Assert.True(CNN.GetBoolean(Lines(o).Rows[0]["deleted"]));
+            DishEdit(o, 0);
+            TestProgram.Click(o, "btUnVoid");
+            Assert.False(CNN.GetBoolean(Lines(o).Rows[0]["deleted"]));
+            EnterQuantity(o, 0, "2");
+            int id = SaveOrder(o, "G1D1");
+            Assert.Equal(new[] { "G1D1 2 0", "G1D1 1 1" }, Query("select DishID, quantity, deleted from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
+                .Select(r => r["DishID"] + " " + Convert.ToDouble(r["quantity"]) + " " + r["deleted"]).ToArray());
+        }
+
+        /// <summary>Taps the line's quantity and types the new one.</summary>
+        static void EnterQuantity(frmSetOrder o, int row, string qty)
+        {
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = qty;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == "Qty" + row).PerformClick();
+            TestProgram.Pump();
+        }
+
+        /// <summary>A new dine-in order from the home button at a free table.</summary>
+        static frmSetOrder AtTable(string table, string guests)
+        {
+            TestProgram.Master.ToString();
+            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", table);
+            Exec("DELETE FROM orderntable WHERE tbID=@p0", table);
+            CNN.tbdatatable.Clear();
+            CNN.TableForm.initdatabase();
+            StartOrder(1);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = guests;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            ClickTable(table);
+            return CNN.OrderForm;
+        }
+
+        static void ClickTable(string table)
+        {
+            Tap(TestProgram.Find<Control>(CNN.TableForm, table));
+        }
+
+        /// <summary>A click on a control that is no button (table shapes, check marks).</summary>
+        static void Tap(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
+        /// <summary>Selects the line and opens the "Dish Edit" panel (its check mark turns the panel on).</summary>
+        static void DishEdit(frmSetOrder o, int row)
+        {
+            SelectLine(o, row);
+            for (int i = 0; i < 2 && !TestProgram.Find<Panel>(o, "palListEd").Visible; i++)
+                Tap(TestProgram.Find<Control>(o, "chPopup"));
         }
 
         static void Shot(string name)
