@@ -772,10 +772,9 @@ namespace NorraRo
             ltTip.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             ltTip.Location = new System.Drawing.Point(2, 48);
             ltTip.Name = "ltTip";
-            ltTip.Size = new System.Drawing.Size(90, 26);
+            ltTip.Size = new System.Drawing.Size(75, 26);
             ltTip.TabIndex = 4;
             ltTip.Text = "Tip";
-            ltTip.Visible = false;
             ltTip.Click += new System.EventHandler(ltTip_Click);
             //
             // lblTipDel
@@ -786,11 +785,10 @@ namespace NorraRo
             lblTipDel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             lblTipDel.Location = new System.Drawing.Point(2, 66);
             lblTipDel.Name = "lblTipDel";
-            lblTipDel.Size = new System.Drawing.Size(90, 24);
+            lblTipDel.Size = new System.Drawing.Size(75, 24);
             lblTipDel.TabIndex = 5;
             lblTipDel.Text = "0.00";
             lblTipDel.TextAlign = System.Drawing.ContentAlignment.BottomRight;
-            lblTipDel.Visible = false;
             lblTipDel.Click += new System.EventHandler(lblTipDel_Click);
             //
             // ltDisc
@@ -801,10 +799,9 @@ namespace NorraRo
             ltDisc.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             ltDisc.Location = new System.Drawing.Point(2, 2);
             ltDisc.Name = "ltDisc";
-            ltDisc.Size = new System.Drawing.Size(90, 24);
+            ltDisc.Size = new System.Drawing.Size(75, 24);
             ltDisc.TabIndex = 6;
             ltDisc.Text = "Discount";
-            ltDisc.Visible = false;
             ltDisc.Click += new System.EventHandler(ltDisc_Click);
             //
             // lblDiscountNew
@@ -815,11 +812,10 @@ namespace NorraRo
             lblDiscountNew.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             lblDiscountNew.Location = new System.Drawing.Point(2, 17);
             lblDiscountNew.Name = "lblDiscountNew";
-            lblDiscountNew.Size = new System.Drawing.Size(90, 29);
+            lblDiscountNew.Size = new System.Drawing.Size(75, 29);
             lblDiscountNew.TabIndex = 7;
             lblDiscountNew.Text = "0.00";
             lblDiscountNew.TextAlign = System.Drawing.ContentAlignment.BottomRight;
-            lblDiscountNew.Visible = false;
             lblDiscountNew.Click += new System.EventHandler(lblDiscountNew_Click);
             //
             // ltdcharge
@@ -830,10 +826,9 @@ namespace NorraRo
             ltdcharge.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             ltdcharge.Location = new System.Drawing.Point(2, 91);
             ltdcharge.Name = "ltdcharge";
-            ltdcharge.Size = new System.Drawing.Size(90, 24);
+            ltdcharge.Size = new System.Drawing.Size(75, 24);
             ltdcharge.TabIndex = 8;
             ltdcharge.Text = "Deli charge";
-            ltdcharge.Visible = false;
             ltdcharge.Click += new System.EventHandler(ltdcharge_Click);
             //
             // lblDelievery
@@ -844,11 +839,10 @@ namespace NorraRo
             lblDelievery.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             lblDelievery.Location = new System.Drawing.Point(2, 109);
             lblDelievery.Name = "lblDelievery";
-            lblDelievery.Size = new System.Drawing.Size(90, 24);
+            lblDelievery.Size = new System.Drawing.Size(75, 24);
             lblDelievery.TabIndex = 9;
             lblDelievery.Text = "0.00";
             lblDelievery.TextAlign = System.Drawing.ContentAlignment.BottomRight;
-            lblDelievery.Visible = false;
             lblDelievery.Click += new System.EventHandler(lblDelievery_Click);
             //
             // ltTotal

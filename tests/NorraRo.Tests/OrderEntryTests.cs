@@ -290,6 +290,21 @@ namespace NorraRo.Tests
                 .Select(r => r["DishID"] + " " + Convert.ToDouble(r["quantity"]) + " " + r["deleted"]).ToArray());
         }
 
+        [Fact]
+        public void A7_OrderDiscount_TakesThePercentOffTheOrder()
+        {
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            TestProgram.Answer(f => TestProgram.Click(f, "bn20pc"));
+            Tap(TestProgram.Find<Label>(o, "lblDiscountNew"));
+            Assert.Equal("-2.50", TestProgram.Find<Label>(o, "lblDiscountNew").Text);
+            int id = SaveOrder(o, "G1D2");
+            DataRow order = Query("select Subtotal, discount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(12.5, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(2.5, Convert.ToDouble(order["discount"]));
+        }
+
         /// <summary>Taps the line's quantity and types the new one.</summary>
         static void EnterQuantity(frmSetOrder o, int row, string qty)
         {
@@ -328,6 +343,7 @@ namespace NorraRo.Tests
         /// <summary>A click on a control that is no button (table shapes, check marks).</summary>
         static void Tap(Control c)
         {
+            Assert.True(c.Visible, c.Name + " is not shown");
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
             TestProgram.Pump();
         }
