@@ -305,6 +305,32 @@ namespace NorraRo.Tests
             Assert.Equal(2.5, Convert.ToDouble(order["discount"]));
         }
 
+        [Fact]
+        public void A8_DishDiscountFreeDishAndEmployeeMeal()
+        {
+            // The order page reads this setting when it loads, so it loads again.
+            Config("EnableEmployeeDish", "1");
+            TestProgram.Master.ToString();
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            AddDish(o, "GQA005");
+            DishEdit(o, 0);
+            TestProgram.Answer(f => TestProgram.Click(f, "bn20pc"));
+            TestProgram.Click(o, "btDishDisc");
+            DishEdit(o, 1);
+            TestProgram.Click(o, "btFreeDish");
+            DishEdit(o, 2);
+            TestProgram.Click(o, "btEmpDish");
+            int id = SaveOrder(o, "GQA005");
+            Assert.Equal(new[] { "0 0", "1 0", "1 1" }, Query("select freedish, empdish from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
+                .Select(r => r["freedish"] + " " + r["empdish"]).ToArray());
+            DataRow order = Query("select Subtotal, discount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(1.7, Convert.ToDouble(order["discount"]), 5);
+        }
+
         /// <summary>Taps the line's quantity and types the new one.</summary>
         static void EnterQuantity(frmSetOrder o, int row, string qty)
         {
