@@ -81,7 +81,8 @@ CREATE TABLE IF NOT EXISTS printerprev (
 
 -- The MySQL server and databases (CNN.2.cs), the window, the style folder, the business day, the
 -- taxes the start parses with Convert (GstTax, PstTax), English, the home menu as first screen,
--- and the menu grid (a 0 there divides by zero in the order screens).
+-- the menu grid (a 0 there divides by zero in the order screens), and this station's cashier
+-- number, which payments write into their SQL as a number.
 INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (1, 'DBdir', '127.0.0.1'),
   (2, 'DBname', 'lanriro'),
@@ -95,7 +96,8 @@ INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (10, 'Language', '0'),
   (11, 'DefaultLoadPage', '3'),
   (12, 'MenuRowNum', '11'),
-  (13, 'MenuColNum', '4');
+  (13, 'MenuColNum', '4'),
+  (14, 'CashierID', '1');
 
 -- Keys the program writes with CNN.SaveConfig, which only updates rows: empty, as if absent.
 INSERT OR IGNORE INTO config (id, configkey, configvalue, isbool) VALUES

@@ -45,6 +45,7 @@ namespace NorraRo.Tests
             Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
             Save("spcat", "spcatid", Cat, "cnname", "G1 Sauces", "enname", "G1 Sauces");
             Save("special", "S_ID", Cat, "Catagory", Cat, "Content", "G1 Extra Sauce", "enContent", "G1 Extra Sauce", "p1", 0.75);
+            Exec("REPLACE INTO coupon (Coupon_ID, coupon_code, name, custom1, custom2, date_added, last_modified, expiredate, active) VALUES (@p0, @p0, 'G1 Two Off', 'off coupon', '2', NOW(), NOW(), NOW() + INTERVAL 1 YEAR, 1)", Cat);
             CNN.LoadMenu();
             menuMade = true;
         }
@@ -54,6 +55,7 @@ namespace NorraRo.Tests
         /// <summary>Sets a setting in the loaded config table, as the settings screen does; Dispose puts it back.</summary>
         void Config(string key, string value)
         {
+            TestProgram.Master.ToString();
             DataRow[] rows = CNN.DTconfig.Select("configkey='" + key + "'");
             DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
             changed.Add(new object[] { row, rows.Length > 0 ? row["configvalue"] : null });
@@ -310,7 +312,6 @@ namespace NorraRo.Tests
         {
             // The order page reads this setting when it loads, so it loads again.
             Config("EnableEmployeeDish", "1");
-            TestProgram.Master.ToString();
             CNN.OrderForm.ReLoad = true;
             frmSetOrder o = StartOrder(3);
             AddDish(o, "G1D1");
@@ -329,6 +330,32 @@ namespace NorraRo.Tests
             DataRow order = Query("select Subtotal, discount from orders where OrderID=@p0", id).Rows[0];
             Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
             Assert.Equal(1.7, Convert.ToDouble(order["discount"]), 5);
+        }
+
+        [Fact]
+        public void A9_Coupon_TakesItsAmountOffWhatIsPaid()
+        {
+            // The order page reads this setting when it loads, so it loads again.
+            Config("CouponVersion", "1");
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            TestProgram.Click(o, "btnPay");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtInput").Text = Cat.ToString();
+                TestProgram.Click(f, "bnOK");
+            });
+            TestProgram.Find<CheckBox>(o, "chkCoupon").Checked = true;
+            TestProgram.Pump();
+            Assert.Equal("10.50", TestProgram.Find<TextBox>(o, "txtUnPaid").Text);
+            TestProgram.Click(o, "bnconfirm");
+            int id = Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", "G1D2").Rows[0][0]);
+            DataRow order = Query("select couponTotal, CouponCodes, paidamount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(2.0, Convert.ToDouble(order["couponTotal"]));
+            Assert.Equal(Cat.ToString(), order["CouponCodes"]);
+            Assert.Equal(10.5, Convert.ToDouble(order["paidamount"]));
         }
 
         /// <summary>Taps the line's quantity and types the new one.</summary>
