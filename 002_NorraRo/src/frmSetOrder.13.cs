@@ -569,6 +569,9 @@ namespace NorraRo
             SwipeWait = false;
 
             tipAmt = 0.00;
+            // Cleared before the boxes below are reset: their handlers recount the totals and
+            // would store a tip rate still set here on the order just left.
+            _Tip = 0.00;
             OtherCharge = 0.00;
             if (CNN.config("OtherChargeText").Length > 0 && CNN.config("OtherChargeFixedValue").Length > 0 && !CNN.boolConfig("AutoAddChargeWhenCreditCardPay"))
             {
@@ -684,7 +687,6 @@ namespace NorraRo
             txtchange.Text = "0.00";
             chkPaytaxable.Checked = false;
             txtinput.Text = "0.00";
-            _Tip = 0.00;
             dGratuity = 0.00;
             dcharge = 0.00;
             inputdcharge = 0;
@@ -829,6 +831,7 @@ namespace NorraRo
             SwipeWait = false;
 
             tipAmt = 0.00;
+            _Tip = 0.00;
             OtherCharge = 0.00;
             if (CNN.config("OtherChargeText").Length > 0 && CNN.config("OtherChargeFixedValue").Length > 0 && !CNN.boolConfig("AutoAddChargeWhenCreditCardPay"))
             {
@@ -872,7 +875,6 @@ namespace NorraRo
             txtchange.Text = "0.00";
             chkPaytaxable.Checked = false;
             txtinput.Text = "0.00";
-            _Tip = 0.00;
             dGratuity = 0.00;
             dcharge = 0.00;
             inputdcharge = 0;

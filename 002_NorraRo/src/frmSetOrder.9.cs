@@ -708,7 +708,7 @@ namespace NorraRo
             }
 
             //在配置了最低配送费的前提下，如果几个价格之和达到了配送费要求，则配送费为0
-            if(PayableSum +taxamount -Discount>=CNN.doubConfig("MinDelCharAmt"))
+            if(CNN.doubConfig("MinDelCharAmt")>0 && PayableSum +taxamount -Discount>=CNN.doubConfig("MinDelCharAmt"))
             {
                 dcharge=0;
             }

@@ -358,6 +358,34 @@ namespace NorraRo.Tests
             Assert.Equal(10.5, Convert.ToDouble(order["paidamount"]));
         }
 
+        [Fact]
+        public void A10_DeliveryFeeTipOtherChargeAndTaxExemption_AreKeptOnTheOrder()
+        {
+            Config("OtherChargeText", "G1 Service");
+            Config("OtherChargeFixedValue", "1.25");
+            frmSetOrder o = StartOrder(0);
+            AddDish(o, "G1D1");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
+                TestProgram.Click(f, "btDeliFeeOk");
+            }, f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "10";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            Tap(TestProgram.Find<Label>(o, "lblDelievery"));
+            Tap(TestProgram.Find<Label>(o, "lblTipDel"));
+            TestProgram.Click(o, "bnSplitPackager");
+            Tap(TestProgram.Find<Label>(o, "lblTax"));
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select dcharge, Gratuity, OtherCharge, taxable from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(3.0, Convert.ToDouble(order["dcharge"]));
+            Assert.Equal(1.15, Convert.ToDouble(order["Gratuity"]), 5);
+            Assert.Equal(1.25, Convert.ToDouble(order["OtherCharge"]));
+            Assert.Equal(0, Convert.ToInt32(order["taxable"]));
+        }
+
         /// <summary>Taps the line's quantity and types the new one.</summary>
         static void EnterQuantity(frmSetOrder o, int row, string qty)
         {
