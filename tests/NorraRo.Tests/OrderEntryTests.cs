@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
@@ -50,7 +51,7 @@ namespace NorraRo.Tests
             menuMade = true;
         }
 
-        readonly System.Collections.Generic.List<object[]> changed = new System.Collections.Generic.List<object[]>();
+        readonly List<object[]> changed = new List<object[]>();
 
         /// <summary>Sets a setting in the loaded config table, as the settings screen does; Dispose puts it back.</summary>
         void Config(string key, string value)
@@ -151,6 +152,74 @@ namespace NorraRo.Tests
             return Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", dishID).Rows[0][0]);
         }
 
+        /// <summary>Clicks the order line's dish button in the order list.</summary>
+        static void SelectLine(frmSetOrder o, int row)
+        {
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == row.ToString()).PerformClick();
+            TestProgram.Pump();
+        }
+
+        static string[] Shown(frmSetOrder o)
+        {
+            return TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().Where(b => b.Text != "").Select(b => b.Tag as string).ToArray();
+        }
+
+        static DataTable Lines(frmSetOrder o)
+        {
+            return (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>Taps the line's quantity and types the new one.</summary>
+        static void EnterQuantity(frmSetOrder o, int row, string qty)
+        {
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = qty;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == "Qty" + row).PerformClick();
+            TestProgram.Pump();
+        }
+
+        /// <summary>A new dine-in order from the home button at a free table.</summary>
+        static frmSetOrder AtTable(string table, string guests)
+        {
+            TestProgram.Master.ToString();
+            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", table);
+            Exec("DELETE FROM orderntable WHERE tbID=@p0", table);
+            CNN.tbdatatable.Clear();
+            CNN.TableForm.initdatabase();
+            StartOrder(1);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = guests;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            ClickTable(table);
+            return CNN.OrderForm;
+        }
+
+        static void ClickTable(string table)
+        {
+            Tap(TestProgram.Find<Control>(CNN.TableForm, table));
+        }
+
+        /// <summary>A click on a control that is no button (table shapes, check marks).</summary>
+        static void Tap(Control c)
+        {
+            Assert.True(c.Visible, c.Name + " is not shown");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
+        /// <summary>Selects the line and opens the "Dish Edit" panel (its check mark turns the panel on).</summary>
+        static void DishEdit(frmSetOrder o, int row)
+        {
+            SelectLine(o, row);
+            for (int i = 0; i < 2 && !TestProgram.Find<Panel>(o, "palListEd").Visible; i++)
+                Tap(TestProgram.Find<Control>(o, "chPopup"));
+        }
+
         [Fact]
         public void A1_HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
         {
@@ -175,23 +244,6 @@ namespace NorraRo.Tests
             Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
             Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
             Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
-        }
-
-        /// <summary>Clicks the order line's dish button in the order list.</summary>
-        static void SelectLine(frmSetOrder o, int row)
-        {
-            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == row.ToString()).PerformClick();
-            TestProgram.Pump();
-        }
-
-        static string[] Shown(frmSetOrder o)
-        {
-            return TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().Where(b => b.Text != "").Select(b => b.Tag as string).ToArray();
-        }
-
-        static DataTable Lines(frmSetOrder o)
-        {
-            return (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         [Fact]
@@ -384,63 +436,6 @@ namespace NorraRo.Tests
             Assert.Equal(1.15, Convert.ToDouble(order["Gratuity"]), 5);
             Assert.Equal(1.25, Convert.ToDouble(order["OtherCharge"]));
             Assert.Equal(0, Convert.ToInt32(order["taxable"]));
-        }
-
-        /// <summary>Taps the line's quantity and types the new one.</summary>
-        static void EnterQuantity(frmSetOrder o, int row, string qty)
-        {
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtValue").Text = qty;
-                TestProgram.Click(f, "btDeliFeeOk");
-            });
-            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == "Qty" + row).PerformClick();
-            TestProgram.Pump();
-        }
-
-        /// <summary>A new dine-in order from the home button at a free table.</summary>
-        static frmSetOrder AtTable(string table, string guests)
-        {
-            TestProgram.Master.ToString();
-            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", table);
-            Exec("DELETE FROM orderntable WHERE tbID=@p0", table);
-            CNN.tbdatatable.Clear();
-            CNN.TableForm.initdatabase();
-            StartOrder(1);
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtValue").Text = guests;
-                TestProgram.Click(f, "btDeliFeeOk");
-            });
-            ClickTable(table);
-            return CNN.OrderForm;
-        }
-
-        static void ClickTable(string table)
-        {
-            Tap(TestProgram.Find<Control>(CNN.TableForm, table));
-        }
-
-        /// <summary>A click on a control that is no button (table shapes, check marks).</summary>
-        static void Tap(Control c)
-        {
-            Assert.True(c.Visible, c.Name + " is not shown");
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-            TestProgram.Pump();
-        }
-
-        /// <summary>Selects the line and opens the "Dish Edit" panel (its check mark turns the panel on).</summary>
-        static void DishEdit(frmSetOrder o, int row)
-        {
-            SelectLine(o, row);
-            for (int i = 0; i < 2 && !TestProgram.Find<Panel>(o, "palListEd").Visible; i++)
-                Tap(TestProgram.Find<Control>(o, "chPopup"));
-        }
-
-        static void Shot(string name)
-        {
-            for (int i = 0; i < 10; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(30); }
-            System.Diagnostics.Process.Start("import", "-display :101 -window root /tmp/g1/" + name + ".png").WaitForExit();
         }
     }
 }
