@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
@@ -45,15 +46,17 @@ namespace NorraRo.Tests
             Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
             Save("spcat", "spcatid", Cat, "cnname", "G1 Sauces", "enname", "G1 Sauces");
             Save("special", "S_ID", Cat, "Catagory", Cat, "Content", "G1 Extra Sauce", "enContent", "G1 Extra Sauce", "p1", 0.75);
+            Exec("REPLACE INTO coupon (Coupon_ID, coupon_code, name, custom1, custom2, date_added, last_modified, expiredate, active) VALUES (@p0, @p0, 'G1 Two Off', 'off coupon', '2', NOW(), NOW(), NOW() + INTERVAL 1 YEAR, 1)", Cat);
             CNN.LoadMenu();
             menuMade = true;
         }
 
-        readonly System.Collections.Generic.List<object[]> changed = new System.Collections.Generic.List<object[]>();
+        readonly List<object[]> changed = new List<object[]>();
 
         /// <summary>Sets a setting in the loaded config table, as the settings screen does; Dispose puts it back.</summary>
         void Config(string key, string value)
         {
+            TestProgram.Master.ToString();
             DataRow[] rows = CNN.DTconfig.Select("configkey='" + key + "'");
             DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
             changed.Add(new object[] { row, rows.Length > 0 ? row["configvalue"] : null });
@@ -149,45 +152,6 @@ namespace NorraRo.Tests
             return Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", dishID).Rows[0][0]);
         }
 
-        [Fact]
-        public void A1_HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
-        {
-            frmSetOrder o = StartOrder(3);
-            Assert.Equal("PickUp", TestProgram.Find<Label>(o, "lbOrderType").Text);
-            AddDish(o, "G1D1");
-            int id = SaveOrder(o, "G1D1");
-            DataRow order = Query("select OrderType, Subtotal from orders where OrderID=@p0", id).Rows[0];
-            Assert.Equal(3, Convert.ToInt32(order["OrderType"]));
-            Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
-        }
-
-        [Fact]
-        public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
-        {
-            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", "G1T1");
-            Exec("DELETE FROM orderntable WHERE tbID=@p0", "G1T1");
-            CNN.tbdatatable.Clear();
-            CNN.TableForm.initdatabase();
-            StartOrder(1);
-            Assert.True(CNN.TableForm.Visible);
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
-                TestProgram.Click(f, "btDeliFeeOk");
-            });
-            Control table = TestProgram.Find<Control>(CNN.TableForm, "G1T1");
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
-            frmSetOrder o = CNN.OrderForm;
-            Assert.True(o.Visible);
-            AddDish(o, "G1D1");
-            int id = SaveOrder(o, "G1D1");
-            DataRow order = Query("select OrderType, numPerson, Subtotal from orders where OrderID=@p0", id).Rows[0];
-            Assert.Equal(1, Convert.ToInt32(order["OrderType"]));
-            Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
-            Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
-            Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
-        }
-
         /// <summary>Clicks the order line's dish button in the order list.</summary>
         static void SelectLine(frmSetOrder o, int row)
         {
@@ -203,6 +167,83 @@ namespace NorraRo.Tests
         static DataTable Lines(frmSetOrder o)
         {
             return (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>Taps the line's quantity and types the new one.</summary>
+        static void EnterQuantity(frmSetOrder o, int row, string qty)
+        {
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = qty;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            TestProgram.All(TestProgram.Find<Panel>(o, "Pnlist")).OfType<Button>().First(b => b.Name == "Qty" + row).PerformClick();
+            TestProgram.Pump();
+        }
+
+        /// <summary>A new dine-in order from the home button at a free table.</summary>
+        static frmSetOrder AtTable(string table, string guests)
+        {
+            TestProgram.Master.ToString();
+            Exec("REPLACE INTO tablesetting (TbID, showname) VALUES (@p0, @p0)", table);
+            Exec("DELETE FROM orderntable WHERE tbID=@p0", table);
+            CNN.tbdatatable.Clear();
+            CNN.TableForm.initdatabase();
+            StartOrder(1);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = guests;
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            ClickTable(table);
+            return CNN.OrderForm;
+        }
+
+        static void ClickTable(string table)
+        {
+            Tap(TestProgram.Find<Control>(CNN.TableForm, table));
+        }
+
+        /// <summary>A click on a control that is no button (table shapes, check marks).</summary>
+        static void Tap(Control c)
+        {
+            Assert.True(c.Visible, c.Name + " is not shown");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            TestProgram.Pump();
+        }
+
+        /// <summary>Selects the line and opens the "Dish Edit" panel (its check mark turns the panel on).</summary>
+        static void DishEdit(frmSetOrder o, int row)
+        {
+            SelectLine(o, row);
+            for (int i = 0; i < 2 && !TestProgram.Find<Panel>(o, "palListEd").Visible; i++)
+                Tap(TestProgram.Find<Control>(o, "chPopup"));
+        }
+
+        [Fact]
+        public void A1_HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
+        {
+            frmSetOrder o = StartOrder(3);
+            Assert.Equal("PickUp", TestProgram.Find<Label>(o, "lbOrderType").Text);
+            AddDish(o, "G1D1");
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select OrderType, Subtotal from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(3, Convert.ToInt32(order["OrderType"]));
+            Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
+        }
+
+        [Fact]
+        public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
+        {
+            frmSetOrder o = AtTable("G1T1", "3");
+            Assert.True(o.Visible);
+            AddDish(o, "G1D1");
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select OrderType, numPerson, Subtotal from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(1, Convert.ToInt32(order["OrderType"]));
+            Assert.Equal(3, Convert.ToInt32(order["numPerson"]));
+            Assert.Equal(10.0, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(1, Query("select * from orderntable where OrderID=@p0 and tbID=@p1 and status=0", id, "G1T1").Rows.Count);
         }
 
         [Fact]
@@ -277,10 +318,124 @@ namespace NorraRo.Tests
             Assert.Equal(1L, Query("select count(*) from printset where DishID=@p0", dish).Rows[0][0]);
         }
 
-        static void Shot(string name)
+        [Fact]
+        public void A6_QuantityRemoveVoidUnvoid()
         {
-            for (int i = 0; i < 10; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(30); }
-            System.Diagnostics.Process.Start("import", "-display :101 -window root /tmp/g1/" + name + ".png").WaitForExit();
+            frmSetOrder o = AtTable("G1T2", "2");
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D1");
+            SelectLine(o, 0);
+            TestProgram.Click(o, "BnAddOne");
+            AddDish(o, "G1D2");
+            SelectLine(o, 1);
+            TestProgram.Click(o, "BnMinsOne");
+            Assert.Equal("G1D1x3", string.Join(",", Lines(o).Rows.Cast<DataRow>().Select(r => r["DishID"] + "x" + r["quantity"])));
+            // Sent to the kitchen, then taken up again from its table: a sent dish is voided.
+            TestProgram.Click(o, "bnsendall");
+            ClickTable("G1T2");
+            EnterQuantity(o, 0, "0");
+            Assert.True(CNN.GetBoolean(Lines(o).Rows[0]["deleted"]));
+            DishEdit(o, 0);
+            TestProgram.Click(o, "btUnVoid");
+            Assert.False(CNN.GetBoolean(Lines(o).Rows[0]["deleted"]));
+            EnterQuantity(o, 0, "2");
+            int id = SaveOrder(o, "G1D1");
+            Assert.Equal(new[] { "G1D1 2 0", "G1D1 1 1" }, Query("select DishID, quantity, deleted from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
+                .Select(r => r["DishID"] + " " + Convert.ToDouble(r["quantity"]) + " " + r["deleted"]).ToArray());
+        }
+
+        [Fact]
+        public void A7_OrderDiscount_TakesThePercentOffTheOrder()
+        {
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            TestProgram.Answer(f => TestProgram.Click(f, "bn20pc"));
+            Tap(TestProgram.Find<Label>(o, "lblDiscountNew"));
+            Assert.Equal("-2.50", TestProgram.Find<Label>(o, "lblDiscountNew").Text);
+            int id = SaveOrder(o, "G1D2");
+            DataRow order = Query("select Subtotal, discount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(12.5, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(2.5, Convert.ToDouble(order["discount"]));
+        }
+
+        [Fact]
+        public void A8_DishDiscountFreeDishAndEmployeeMeal()
+        {
+            // The order page reads this setting when it loads, so it loads again.
+            Config("EnableEmployeeDish", "1");
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            AddDish(o, "GQA005");
+            DishEdit(o, 0);
+            TestProgram.Answer(f => TestProgram.Click(f, "bn20pc"));
+            TestProgram.Click(o, "btDishDisc");
+            DishEdit(o, 1);
+            TestProgram.Click(o, "btFreeDish");
+            DishEdit(o, 2);
+            TestProgram.Click(o, "btEmpDish");
+            int id = SaveOrder(o, "GQA005");
+            Assert.Equal(new[] { "0 0", "1 0", "1 1" }, Query("select freedish, empdish from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
+                .Select(r => r["freedish"] + " " + r["empdish"]).ToArray());
+            DataRow order = Query("select Subtotal, discount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(8.5, Convert.ToDouble(order["Subtotal"]));
+            Assert.Equal(1.7, Convert.ToDouble(order["discount"]), 5);
+        }
+
+        [Fact]
+        public void A9_Coupon_TakesItsAmountOffWhatIsPaid()
+        {
+            // The order page reads this setting when it loads, so it loads again.
+            Config("CouponVersion", "1");
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            TestProgram.Click(o, "btnPay");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtInput").Text = Cat.ToString();
+                TestProgram.Click(f, "bnOK");
+            });
+            TestProgram.Find<CheckBox>(o, "chkCoupon").Checked = true;
+            TestProgram.Pump();
+            Assert.Equal("10.50", TestProgram.Find<TextBox>(o, "txtUnPaid").Text);
+            TestProgram.Click(o, "bnconfirm");
+            int id = Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", "G1D2").Rows[0][0]);
+            DataRow order = Query("select couponTotal, CouponCodes, paidamount from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(2.0, Convert.ToDouble(order["couponTotal"]));
+            Assert.Equal(Cat.ToString(), order["CouponCodes"]);
+            Assert.Equal(10.5, Convert.ToDouble(order["paidamount"]));
+        }
+
+        [Fact]
+        public void A10_DeliveryFeeTipOtherChargeAndTaxExemption_AreKeptOnTheOrder()
+        {
+            Config("OtherChargeText", "G1 Service");
+            Config("OtherChargeFixedValue", "1.25");
+            frmSetOrder o = StartOrder(0);
+            AddDish(o, "G1D1");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
+                TestProgram.Click(f, "btDeliFeeOk");
+            }, f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "10";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            Tap(TestProgram.Find<Label>(o, "lblDelievery"));
+            Tap(TestProgram.Find<Label>(o, "lblTipDel"));
+            TestProgram.Click(o, "bnSplitPackager");
+            Tap(TestProgram.Find<Label>(o, "lblTax"));
+            int id = SaveOrder(o, "G1D1");
+            DataRow order = Query("select dcharge, Gratuity, OtherCharge, taxable from orders where OrderID=@p0", id).Rows[0];
+            Assert.Equal(3.0, Convert.ToDouble(order["dcharge"]));
+            Assert.Equal(1.15, Convert.ToDouble(order["Gratuity"]), 5);
+            Assert.Equal(1.25, Convert.ToDouble(order["OtherCharge"]));
+            Assert.Equal(0, Convert.ToInt32(order["taxable"]));
         }
     }
 }
