@@ -113,6 +113,18 @@ namespace NorraRo.Tests
             TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtpw").Text = ManagerPass; TestProgram.Click(d, "btnEn"); });
         }
 
+        /// <summary>
+        /// A dialog that disposes itself in its own handler ends ShowDialog on Windows. Mono ends a
+        /// dialog only on its close: this does what that close does (enable the forms the dialog
+        /// disabled) and posts the quit message its modal loop waits for.
+        /// </summary>
+        static void EndDisposedDialog(Form d)
+        {
+            typeof(Form).GetMethod("OnFormClosed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(d, new object[] { new FormClosedEventArgs(CloseReason.None) });
+            Type x = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            x.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { CNN.rootForm.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
+        }
+
         /// <summary>A tap on a control that is not a button.</summary>
         static void Tap(Control c)
         {
@@ -375,5 +387,39 @@ namespace NorraRo.Tests
             Assert.All(Query("SELECT deleted FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["deleted"])));
             TestProgram.Click(o, "btExit");
         }
+    
+
+        [Fact]
+        public void SplitOrder_ByDishMakesASubOrderThatIsPickedToPay()
+        {
+            Action restore = Config("SplitOrderPopupList", "1");
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Answer(d => { TestProgram.Click(d, "btByDish"); EndDisposedDialog(d); });
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSplitOrder");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                frmSplitOrders s = Application.OpenForms.OfType<frmSplitOrders>().Single();
+                TestProgram.Find<CheckedListBox>(s, "clbDishes").SetItemChecked(1, true);
+                TestProgram.Click(s, "btSplit");
+                TestProgram.Click(s, "btClose");
+                int sub = Convert.ToInt32(Query("SELECT NewID FROM splitinfor WHERE OrderID=@o AND SplitMode=0", "@o", id).Rows[0][0]);
+                Assert.Equal(new[] { Dishes[0] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(new[] { Dishes[1] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", sub).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(6.5, Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", sub).Rows[0][0]));
+
+                TestProgram.Answer(d => TestProgram.Click(d, sub.ToString()));
+                OpenOrder(id, "rdPayOrder");
+                Assert.Equal(sub, CNN.OrderForm.OrderID);
+                Assert.True(TestProgram.Find<Panel>(CNN.OrderForm, "palPay").Visible);
+            }
+            finally
+            {
+                restore();
+            }
+        }
     }
 }
+
