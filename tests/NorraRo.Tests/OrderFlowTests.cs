@@ -420,6 +420,22 @@ namespace NorraRo.Tests
                 restore();
             }
         }
+    
+
+        [Fact]
+        public void SplitOrder_ByAmountMakesEqualPartsThatAddUpToTheOrder()
+        {
+            List<int> before = OrdersWith(Dishes[0]);
+            frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtNum").Text = "7"; TestProgram.Click(d, "btByAmount"); EndDisposedDialog(d); });
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSplitOrder");
+            int id = OrdersWith(Dishes[0]).Except(before).Single();
+            Application.OpenForms.OfType<frmSplitByAmount>().Single().Close();
+            double[] parts = Query("SELECT Subtotal FROM orders WHERE OrderID IN (SELECT NewID FROM splitinfor WHERE OrderID=@o AND SplitMode=1)", "@o", id).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0])).ToArray();
+            Assert.Equal(6, parts.Length);
+            Assert.All(parts, p => Assert.Equal(1.71, p));
+            Assert.Equal(12.0, parts.Sum() + Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]), 6);
+        }
     }
 }
-
