@@ -6,7 +6,6 @@ using System.Text;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using System.Data.SQLite;
 using Xunit;
 
 namespace NorraRo.Tests
@@ -93,14 +92,19 @@ namespace NorraRo.Tests
             };
         }
 
-        /// <summary>Printer 0 (the kitchen's) writes to a file; the returned action restores its port.</summary>
-        static Action KitchenPrinterFile(string path)
+        static readonly string Ticket = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "g2-kitchen.prn");
+
+        /// <summary>
+        /// Kitchen tickets in ESC mode to printer 0 (the kitchen's), whose port is the Ticket file;
+        /// the returned action restores the port and the settings.
+        /// </summary>
+        static Action KitchenTickets()
         {
-            File.Delete(path);
+            File.Delete(Ticket);
             object port = CNN.printertb.Rows[0]["PrinterPort"];
-            CNN.printertb.Rows[0]["PrinterPort"] = path;
+            CNN.printertb.Rows[0]["PrinterPort"] = Ticket;
             CNN.savePrinterSetting();
-            return delegate
+            return Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1") + delegate
             {
                 CNN.printertb.Rows[0]["PrinterPort"] = port;
                 CNN.savePrinterSetting();
@@ -183,7 +187,7 @@ namespace NorraRo.Tests
         static frmOpenOrder OpenOrder(int id, string mode)
         {
             TestProgram.Click(CNN.OrderForm, "btOpenOrder");
-            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Single();
+            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Last();
             TestProgram.Find<RadioButton>(o, mode).PerformClick();
             for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
             {
@@ -206,24 +210,17 @@ namespace NorraRo.Tests
         [Fact]
         public void SaveOrder_HoldsTheOrderWithItsDishesUnsent()
         {
-            List<int> before = OrdersWith(Dishes[0]);
-            frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
-            TestProgram.Click(f, "btExtMenu");
-            TestProgram.Click(f, "btSaveOrder");
-            int id = OrdersWith(Dishes[0]).Except(before).Single();
+            int id = SavedOrder(Dishes[0], Dishes[1]);
             DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
             Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["finished"])));
             Assert.Equal(3, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
         }
-    
 
         [Fact]
         public void SendAll_SavesTheOrderAndPrintsItsKitchenTicket()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets();
             try
             {
                 List<int> before = OrdersWith(Dishes[0]);
@@ -233,7 +230,7 @@ namespace NorraRo.Tests
                 DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o", "@o", id);
                 Assert.Equal(2, rows.Rows.Count);
                 Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["finished"])));
-                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("PickUp", text);
                 Assert.Contains("G2 Dish 1", text);
                 Assert.Contains("G2 Dish 2", text);
@@ -243,14 +240,11 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void SendSelect_SendsOnlyTheChosenDish()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets();
             try
             {
                 List<int> before = OrdersWith(Dishes[0]);
@@ -260,7 +254,7 @@ namespace NorraRo.Tests
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
                 DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
                 Assert.Equal(new[] { 1, 0 }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["finished"])));
-                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("G2 Dish 1", text);
                 Assert.DoesNotContain("G2 Dish 2", text);
             }
@@ -269,7 +263,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void Waiter_ChosenOnTheOrderIsSavedWithIt()
@@ -292,7 +285,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void OpenOrder_RecallsAHeldOrderForEditing()
@@ -307,7 +299,6 @@ namespace NorraRo.Tests
             DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
         }
-    
 
         [Fact]
         public void OrderType_OfARecalledOrderIsChangedAndSaved()
@@ -321,14 +312,11 @@ namespace NorraRo.Tests
             TestProgram.Click(f, "btSaveOrder");
             Assert.Equal(2, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
         }
-    
 
         [Fact]
         public void SchedulePrint_HoldsTheTicketUntilItsTimeThenThePrinterWatcherPrintsIt()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("PrinterStation", "1", "ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets() + Config("PrinterStation", "1");
             // The order page reads PrinterStation when it opens: a fresh one, as after a restart.
             CNN.OrderForm.Close();
             restore += delegate { CNN.OrderForm.Close(); };
@@ -342,14 +330,14 @@ namespace NorraRo.Tests
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
                 Action watcherTick = delegate { typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty }); };
                 watcherTick();
-                Assert.False(File.Exists(ticket));
+                Assert.False(File.Exists(Ticket));
                 DataRow row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
                 Assert.Equal(0, Convert.ToInt32(row["finished"]));
                 Assert.Equal(due.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(row["printtime"]).ToString("yyyy-MM-dd HH:mm:ss"));
 
                 System.Threading.Thread.Sleep(due.AddMilliseconds(1100) - DateTime.Now);
                 watcherTick();
-                Assert.Contains("G2 Dish 1", File.ReadAllText(ticket, Encoding.GetEncoding(28591)));
+                Assert.Contains("G2 Dish 1", File.ReadAllText(Ticket, Encoding.GetEncoding(28591)));
                 row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
                 Assert.Equal(1, Convert.ToInt32(row["finished"]));
                 Assert.Equal(DBNull.Value, row["printtime"]);
@@ -359,7 +347,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void UnLockOrder_FreesAnOrderHeldByAnotherStation()
@@ -372,7 +359,6 @@ namespace NorraRo.Tests
             Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
             TestProgram.Click(o, "btExit");
         }
-    
 
         [Fact]
         public void VoidOrder_ByAManagerZeroesTheOrderAndDeletesItsDishes()
@@ -387,7 +373,6 @@ namespace NorraRo.Tests
             Assert.All(Query("SELECT deleted FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["deleted"])));
             TestProgram.Click(o, "btExit");
         }
-    
 
         [Fact]
         public void SplitOrder_ByDishMakesASubOrderThatIsPickedToPay()
@@ -401,7 +386,7 @@ namespace NorraRo.Tests
                 TestProgram.Click(f, "btExtMenu");
                 TestProgram.Click(f, "btSplitOrder");
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
-                frmSplitOrders s = Application.OpenForms.OfType<frmSplitOrders>().Single();
+                frmSplitOrders s = Application.OpenForms.OfType<frmSplitOrders>().Last();
                 TestProgram.Find<CheckedListBox>(s, "clbDishes").SetItemChecked(1, true);
                 TestProgram.Click(s, "btSplit");
                 TestProgram.Click(s, "btClose");
@@ -420,7 +405,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void SplitOrder_ByAmountMakesEqualPartsThatAddUpToTheOrder()
@@ -431,7 +415,7 @@ namespace NorraRo.Tests
             TestProgram.Click(f, "btExtMenu");
             TestProgram.Click(f, "btSplitOrder");
             int id = OrdersWith(Dishes[0]).Except(before).Single();
-            Application.OpenForms.OfType<frmSplitByAmount>().Single().Close();
+            Application.OpenForms.OfType<frmSplitByAmount>().Last().Close();
             double[] parts = Query("SELECT Subtotal FROM orders WHERE OrderID IN (SELECT NewID FROM splitinfor WHERE OrderID=@o AND SplitMode=1)", "@o", id).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0])).ToArray();
             Assert.Equal(6, parts.Length);
             Assert.All(parts, p => Assert.Equal(1.71, p));
