@@ -158,8 +158,16 @@ namespace NorraRo.Tests
             CNN.HomeForm.Show();
             TestProgram.Pump();
             TestProgram.Click(CNN.HomeForm, "btodtype" + orderType);
-            frmSetOrder f = CNN.OrderForm;
-            RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Text == Cat);
+            AddDishes(CNN.OrderForm, dishes);
+            return CNN.OrderForm;
+        }
+
+        /// <summary>The test's category, paged to if need be, and the dishes clicked on it.</summary>
+        static void AddDishes(frmSetOrder f, params string[] dishes)
+        {
+            RadioButton cat;
+            while ((cat = TestProgram.All(f).OfType<RadioButton>().FirstOrDefault(r => r.Text == Cat)) == null)
+                TestProgram.All(f).OfType<RadioButton>().First(r => r.Text == "=>").PerformClick();
             cat.PerformClick();
             TestProgram.Pump();
             foreach (string d in dishes)
@@ -167,7 +175,6 @@ namespace NorraRo.Tests
                 TestProgram.All(f).OfType<Button>().First(b => d.Equals(b.Tag)).PerformClick();
                 TestProgram.Pump();
             }
-            return f;
         }
 
         /// <summary>A new pick-up order of those dishes, held with Save Order; its id.</summary>
@@ -293,7 +300,7 @@ namespace NorraRo.Tests
             OpenOrder(id, "rdEditOrder");
             frmSetOrder f = CNN.OrderForm;
             Assert.Equal(id, f.OrderID);
-            TestProgram.All(f).OfType<Button>().First(b => Dishes[1].Equals(b.Tag)).PerformClick();
+            AddDishes(f, Dishes[1]);
             TestProgram.Click(f, "btExtMenu");
             TestProgram.Click(f, "btSaveOrder");
             DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
