@@ -188,12 +188,13 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
-        /// From the order page's Open Order, in that mode (rdEditOrder, rdVoidOrder...), the order
+        /// From the order page's Open Order (or home's Manager Order), in that mode (rdEditOrder, rdVoidOrder...), the order
         /// found page by page and clicked.
         /// </summary>
         static frmOpenOrder OpenOrder(int id, string mode)
         {
-            TestProgram.Click(CNN.OrderForm, "btOpenOrder");
+            if (CNN.OrderForm.Visible) TestProgram.Click(CNN.OrderForm, "btOpenOrder");
+            else TestProgram.Click(CNN.HomeForm, "btManageOrder");
             frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Last();
             TestProgram.Find<RadioButton>(o, mode).PerformClick();
             for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
@@ -427,6 +428,36 @@ namespace NorraRo.Tests
             Assert.Equal(6, parts.Length);
             Assert.All(parts, p => Assert.Equal(1.71, p));
             Assert.Equal(12.0, parts.Sum() + Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]), 6);
+        }
+    
+
+        [Fact]
+        public void SendAll_OfASentOrderReprintsIt_OnlyItsNewDishesWhenSoSet()
+        {
+            Action restore = KitchenTickets();
+            try
+            {
+                foreach (bool onlyNew in new[] { false, true })
+                {
+                    Action setting = Config("OnlyNewMenuInRePrintKitchen", onlyNew ? "1" : "0");
+                    List<int> before = OrdersWith(Dishes[0]);
+                    TestProgram.Click(NewOrder(3, Dishes[0]), "bnsendall");
+                    int id = OrdersWith(Dishes[0]).Except(before).Single();
+                    OpenOrder(id, "rdEditOrder");
+                    AddDishes(CNN.OrderForm, Dishes[1]);
+                    File.Delete(Ticket);
+                    TestProgram.Click(CNN.OrderForm, "bnsendall");
+                    string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
+                    Assert.Contains("G2 Dish 2", text);
+                    Assert.Equal(!onlyNew, text.Contains("G2 Dish 1"));
+                    Assert.All(Query("SELECT finished FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r[0])));
+                    setting();
+                }
+            }
+            finally
+            {
+                restore();
+            }
         }
     }
 }
