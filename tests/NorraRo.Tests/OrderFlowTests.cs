@@ -6,7 +6,6 @@ using System.Text;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using System.Data.SQLite;
 using Xunit;
 
 namespace NorraRo.Tests
@@ -93,14 +92,19 @@ namespace NorraRo.Tests
             };
         }
 
-        /// <summary>Printer 0 (the kitchen's) writes to a file; the returned action restores its port.</summary>
-        static Action KitchenPrinterFile(string path)
+        static readonly string Ticket = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "g2-kitchen.prn");
+
+        /// <summary>
+        /// Kitchen tickets in ESC mode to printer 0 (the kitchen's), whose port is the Ticket file;
+        /// the returned action restores the port and the settings.
+        /// </summary>
+        static Action KitchenTickets()
         {
-            File.Delete(path);
+            File.Delete(Ticket);
             object port = CNN.printertb.Rows[0]["PrinterPort"];
-            CNN.printertb.Rows[0]["PrinterPort"] = path;
+            CNN.printertb.Rows[0]["PrinterPort"] = Ticket;
             CNN.savePrinterSetting();
-            return delegate
+            return Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1") + delegate
             {
                 CNN.printertb.Rows[0]["PrinterPort"] = port;
                 CNN.savePrinterSetting();
@@ -111,6 +115,18 @@ namespace NorraRo.Tests
         static void ManagerLogin()
         {
             TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtpw").Text = ManagerPass; TestProgram.Click(d, "btnEn"); });
+        }
+
+        /// <summary>
+        /// A dialog that disposes itself in its own handler ends ShowDialog on Windows. Mono ends a
+        /// dialog only on its close: this does what that close does (enable the forms the dialog
+        /// disabled) and posts the quit message its modal loop waits for.
+        /// </summary>
+        static void EndDisposedDialog(Form d)
+        {
+            typeof(Form).GetMethod("OnFormClosed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(d, new object[] { new FormClosedEventArgs(CloseReason.None) });
+            Type x = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            x.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { CNN.rootForm.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
         }
 
         /// <summary>A tap on a control that is not a button.</summary>
@@ -142,8 +158,16 @@ namespace NorraRo.Tests
             CNN.HomeForm.Show();
             TestProgram.Pump();
             TestProgram.Click(CNN.HomeForm, "btodtype" + orderType);
-            frmSetOrder f = CNN.OrderForm;
-            RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Text == Cat);
+            AddDishes(CNN.OrderForm, dishes);
+            return CNN.OrderForm;
+        }
+
+        /// <summary>The test's category, paged to if need be, and the dishes clicked on it.</summary>
+        static void AddDishes(frmSetOrder f, params string[] dishes)
+        {
+            RadioButton cat;
+            while ((cat = TestProgram.All(f).OfType<RadioButton>().FirstOrDefault(r => r.Text == Cat)) == null)
+                TestProgram.All(f).OfType<RadioButton>().First(r => r.Text == "=>").PerformClick();
             cat.PerformClick();
             TestProgram.Pump();
             foreach (string d in dishes)
@@ -151,7 +175,6 @@ namespace NorraRo.Tests
                 TestProgram.All(f).OfType<Button>().First(b => d.Equals(b.Tag)).PerformClick();
                 TestProgram.Pump();
             }
-            return f;
         }
 
         /// <summary>A new pick-up order of those dishes, held with Save Order; its id.</summary>
@@ -165,13 +188,14 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
-        /// From the order page's Open Order, in that mode (rdEditOrder, rdVoidOrder...), the order
+        /// From the order page's Open Order (or home's Manager Order), in that mode (rdEditOrder, rdVoidOrder...), the order
         /// found page by page and clicked.
         /// </summary>
         static frmOpenOrder OpenOrder(int id, string mode)
         {
-            TestProgram.Click(CNN.OrderForm, "btOpenOrder");
-            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Single();
+            if (CNN.OrderForm.Visible) TestProgram.Click(CNN.OrderForm, "btOpenOrder");
+            else TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Last();
             TestProgram.Find<RadioButton>(o, mode).PerformClick();
             for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
             {
@@ -194,24 +218,17 @@ namespace NorraRo.Tests
         [Fact]
         public void SaveOrder_HoldsTheOrderWithItsDishesUnsent()
         {
-            List<int> before = OrdersWith(Dishes[0]);
-            frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
-            TestProgram.Click(f, "btExtMenu");
-            TestProgram.Click(f, "btSaveOrder");
-            int id = OrdersWith(Dishes[0]).Except(before).Single();
+            int id = SavedOrder(Dishes[0], Dishes[1]);
             DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
             Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["finished"])));
             Assert.Equal(3, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
         }
-    
 
         [Fact]
         public void SendAll_SavesTheOrderAndPrintsItsKitchenTicket()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets();
             try
             {
                 List<int> before = OrdersWith(Dishes[0]);
@@ -221,7 +238,7 @@ namespace NorraRo.Tests
                 DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o", "@o", id);
                 Assert.Equal(2, rows.Rows.Count);
                 Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["finished"])));
-                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("PickUp", text);
                 Assert.Contains("G2 Dish 1", text);
                 Assert.Contains("G2 Dish 2", text);
@@ -231,14 +248,11 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void SendSelect_SendsOnlyTheChosenDish()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets();
             try
             {
                 List<int> before = OrdersWith(Dishes[0]);
@@ -248,7 +262,7 @@ namespace NorraRo.Tests
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
                 DataTable rows = Query("SELECT DishID, finished FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
                 Assert.Equal(new[] { 1, 0 }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["finished"])));
-                string text = File.ReadAllText(ticket, Encoding.GetEncoding(28591));
+                string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("G2 Dish 1", text);
                 Assert.DoesNotContain("G2 Dish 2", text);
             }
@@ -257,7 +271,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void Waiter_ChosenOnTheOrderIsSavedWithIt()
@@ -280,7 +293,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void OpenOrder_RecallsAHeldOrderForEditing()
@@ -289,13 +301,12 @@ namespace NorraRo.Tests
             OpenOrder(id, "rdEditOrder");
             frmSetOrder f = CNN.OrderForm;
             Assert.Equal(id, f.OrderID);
-            TestProgram.All(f).OfType<Button>().First(b => Dishes[1].Equals(b.Tag)).PerformClick();
+            AddDishes(f, Dishes[1]);
             TestProgram.Click(f, "btExtMenu");
             TestProgram.Click(f, "btSaveOrder");
             DataTable rows = Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", id);
             Assert.Equal(new[] { Dishes[0], Dishes[1] }, rows.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]));
         }
-    
 
         [Fact]
         public void OrderType_OfARecalledOrderIsChangedAndSaved()
@@ -309,14 +320,11 @@ namespace NorraRo.Tests
             TestProgram.Click(f, "btSaveOrder");
             Assert.Equal(2, Convert.ToInt32(Query("SELECT OrderType FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
         }
-    
 
         [Fact]
         public void SchedulePrint_HoldsTheTicketUntilItsTimeThenThePrinterWatcherPrintsIt()
         {
-            string ticket = Path.GetFullPath("g2-kitchen.prn");
-            Action restore = Config("PrinterStation", "1", "ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
-            restore += KitchenPrinterFile(ticket);
+            Action restore = KitchenTickets() + Config("PrinterStation", "1");
             // The order page reads PrinterStation when it opens: a fresh one, as after a restart.
             CNN.OrderForm.Close();
             restore += delegate { CNN.OrderForm.Close(); };
@@ -330,14 +338,14 @@ namespace NorraRo.Tests
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
                 Action watcherTick = delegate { typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty }); };
                 watcherTick();
-                Assert.False(File.Exists(ticket));
+                Assert.False(File.Exists(Ticket));
                 DataRow row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
                 Assert.Equal(0, Convert.ToInt32(row["finished"]));
                 Assert.Equal(due.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDateTime(row["printtime"]).ToString("yyyy-MM-dd HH:mm:ss"));
 
                 System.Threading.Thread.Sleep(due.AddMilliseconds(1100) - DateTime.Now);
                 watcherTick();
-                Assert.Contains("G2 Dish 1", File.ReadAllText(ticket, Encoding.GetEncoding(28591)));
+                Assert.Contains("G2 Dish 1", File.ReadAllText(Ticket, Encoding.GetEncoding(28591)));
                 row = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o", "@o", id).Rows[0];
                 Assert.Equal(1, Convert.ToInt32(row["finished"]));
                 Assert.Equal(DBNull.Value, row["printtime"]);
@@ -347,7 +355,6 @@ namespace NorraRo.Tests
                 restore();
             }
         }
-    
 
         [Fact]
         public void UnLockOrder_FreesAnOrderHeldByAnotherStation()
@@ -360,7 +367,6 @@ namespace NorraRo.Tests
             Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
             TestProgram.Click(o, "btExit");
         }
-    
 
         [Fact]
         public void VoidOrder_ByAManagerZeroesTheOrderAndDeletesItsDishes()
@@ -374,6 +380,84 @@ namespace NorraRo.Tests
             Assert.Equal(ManagerID, Convert.ToInt32(order["OperaterID"]));
             Assert.All(Query("SELECT deleted FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["deleted"])));
             TestProgram.Click(o, "btExit");
+        }
+
+        [Fact]
+        public void SplitOrder_ByDishMakesASubOrderThatIsPickedToPay()
+        {
+            Action restore = Config("SplitOrderPopupList", "1");
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Answer(d => { TestProgram.Click(d, "btByDish"); EndDisposedDialog(d); });
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSplitOrder");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                frmSplitOrders s = Application.OpenForms.OfType<frmSplitOrders>().Last();
+                TestProgram.Find<CheckedListBox>(s, "clbDishes").SetItemChecked(1, true);
+                TestProgram.Click(s, "btSplit");
+                TestProgram.Click(s, "btClose");
+                int sub = Convert.ToInt32(Query("SELECT NewID FROM splitinfor WHERE OrderID=@o AND SplitMode=0", "@o", id).Rows[0][0]);
+                Assert.Equal(new[] { Dishes[0] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(new[] { Dishes[1] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", sub).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(6.5, Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", sub).Rows[0][0]));
+
+                TestProgram.Answer(d => TestProgram.Click(d, sub.ToString()));
+                OpenOrder(id, "rdPayOrder");
+                Assert.Equal(sub, CNN.OrderForm.OrderID);
+                Assert.True(TestProgram.Find<Panel>(CNN.OrderForm, "palPay").Visible);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        [Fact]
+        public void SplitOrder_ByAmountMakesEqualPartsThatAddUpToTheOrder()
+        {
+            List<int> before = OrdersWith(Dishes[0]);
+            frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtNum").Text = "7"; TestProgram.Click(d, "btByAmount"); EndDisposedDialog(d); });
+            TestProgram.Click(f, "btExtMenu");
+            TestProgram.Click(f, "btSplitOrder");
+            int id = OrdersWith(Dishes[0]).Except(before).Single();
+            Application.OpenForms.OfType<frmSplitByAmount>().Last().Close();
+            double[] parts = Query("SELECT Subtotal FROM orders WHERE OrderID IN (SELECT NewID FROM splitinfor WHERE OrderID=@o AND SplitMode=1)", "@o", id).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0])).ToArray();
+            Assert.Equal(6, parts.Length);
+            Assert.All(parts, p => Assert.Equal(1.71, p));
+            Assert.Equal(12.0, parts.Sum() + Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]), 6);
+        }
+    
+
+        [Fact]
+        public void SendAll_OfASentOrderReprintsIt_OnlyItsNewDishesWhenSoSet()
+        {
+            Action restore = KitchenTickets();
+            try
+            {
+                foreach (bool onlyNew in new[] { false, true })
+                {
+                    Action setting = Config("OnlyNewMenuInRePrintKitchen", onlyNew ? "1" : "0");
+                    List<int> before = OrdersWith(Dishes[0]);
+                    TestProgram.Click(NewOrder(3, Dishes[0]), "bnsendall");
+                    int id = OrdersWith(Dishes[0]).Except(before).Single();
+                    OpenOrder(id, "rdEditOrder");
+                    AddDishes(CNN.OrderForm, Dishes[1]);
+                    File.Delete(Ticket);
+                    TestProgram.Click(CNN.OrderForm, "bnsendall");
+                    string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
+                    Assert.Contains("G2 Dish 2", text);
+                    Assert.Equal(!onlyNew, text.Contains("G2 Dish 1"));
+                    Assert.All(Query("SELECT finished FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r[0])));
+                    setting();
+                }
+            }
+            finally
+            {
+                restore();
+            }
         }
     }
 }
