@@ -205,3 +205,5 @@ CREATE TABLE IF NOT EXISTS preprintdata (
 );
 
 INSERT OR IGNORE INTO description (ID) VALUES (1);
+-- The menu's one section: the order screen lays its dish buttons out for at least one section.
+INSERT OR IGNORE INTO sections (roomid, CnName, enname) VALUES (1, 'Main', 'Main');

@@ -747,6 +747,8 @@ CREATE TABLE IF NOT EXISTS description (
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 INSERT IGNORE INTO description (ID) VALUES (1);
+-- The menu's one section: the order screen lays its dish buttons out for at least one section.
+INSERT IGNORE INTO sections (roomid, CnName, enname) VALUES (1, 'Main', 'Main');
 
 -- print layout lines (MainLib.loadPrintpre, getPreContent); the same table as Config.db's
 CREATE TABLE IF NOT EXISTS printerprev (

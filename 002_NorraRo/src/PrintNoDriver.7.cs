@@ -215,7 +215,7 @@ namespace NorraRo
             }
             // end print Customer information
 
-            int FontWidth = CNN.intConfig("EnglishFontSizeInPackage");                               // 小票打印中的英文部分字體寬度
+            int FontWidth = GlobalConstants.intEnglishFontSizeInPackage;                            // 小票打印中的英文部分字體寬度
             // This is the number of English characters that fit in the description column, found
             // by dividing the printable pixel width by the English font width.
             int EnDesWidth = Convert.ToInt32((CNN.PrintChrPix / FontWidth));  // 英文擺放位置寬度

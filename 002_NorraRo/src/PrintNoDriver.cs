@@ -164,7 +164,8 @@ namespace NorraRo
 				}
 			}
 			custominfoflag = true;
-            PageValue.Margins.Left=0;
+            // Set whole: reading Margins needs an installed driver printer, which this path does without.
+            PageValue.Margins = new Margins(0, 100, 100, 100);
 
             if (CNN.config("OtherChargeText").Length > 0)
             {

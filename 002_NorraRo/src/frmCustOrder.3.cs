@@ -288,9 +288,8 @@ namespace NorraRo
             ShowList();
             // The style folder sits next to the executable. Image.FromFile throws if btnVip.png is
             // missing for the current PosStyle, and that stops the rest of the load.
-            int i = Application.ExecutablePath.LastIndexOf(@"\");
-            String str = Application.ExecutablePath.Substring(0, i) + @"\style\" + CNN.PosStyle + @"\";
-            String str2 = Application.ExecutablePath.Substring(0, i) + @"\style\";
+            String str2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
+            String str = str2 + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
             String str3 = str + "btnVip.png";
             pictCustomer.Image = Image.FromFile(str3);
             pictCustomer.Width = pictCustomer.Image.Width;

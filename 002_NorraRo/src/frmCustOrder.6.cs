@@ -670,7 +670,7 @@ private void CataToSubMenu(RadioButton thisbutton)
 	public void setMybnSm(string name, string text, int myindex, int type)
 	{
 
-		int exepos = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(@"\");
+		int exepos = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 		string Fullexepath = System.Windows.Forms.Application.ExecutablePath.Substring(0, exepos) + @"\images\";
 
 		Button mybutton = (Button) getControl("bn" + myindex.ToString())[0];

@@ -222,7 +222,7 @@ namespace NorraRo
                         fm.Dispose();
                         return;
                     }
-                    int index = Application.ExecutablePath.LastIndexOf("\\");
+                    int index = Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                     String images = Application.ExecutablePath.Substring(0, index) + "\\images\\";
                     Image img = null;
                     try

@@ -811,6 +811,7 @@ namespace NorraRo
                 {
                     if (CNN.config("OrderTypeNoPrintPackage").IndexOf(this.OrderType.ToString()) == -1) PrintOrderPackage(true);//检查各种选框和小单
                     SetOrderFinish();//发送到厨房检查
+                    SetOrderDetailFinish();
                     // Each split sub-order is reloaded and printed in turn, so OrderID ends on the
                     // last one.
                     if (this.splitNum > 1)

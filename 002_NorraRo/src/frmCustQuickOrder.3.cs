@@ -619,7 +619,7 @@ namespace NorraRo
         public void setMybnSm(string name, string text, int myindex, int type)
         {
 
-            int BackPos = Application.ExecutablePath.LastIndexOf("\\");
+            int BackPos = Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             string imagepath = Application.ExecutablePath.Substring(0, BackPos) + "\\images\\";
 
             Button mybn = (Button)getControl("bn" + myindex)[0];

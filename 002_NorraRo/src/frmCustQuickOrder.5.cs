@@ -842,6 +842,7 @@ namespace NorraRo
                 {
                     if (CNN.config("OrderTypeNoPrintPackage").IndexOf (OrderType.ToString())==-1) PrintOrderPackage(true);
                     SetOrderFinish();
+                    SetOrderDetailFinish();
 
                     // For split orders each sub-order gets its own print and is marked finished.
                     // OrderID is replaced in each pass, so after the loop it points to the last

@@ -729,9 +729,8 @@ namespace NorraRo
             // The style folder is resolved next to the executable. Image.FromFile throws if
             // btnVip.png is missing for the current PosStyle, and that would stop the rest of
             // Load.
-            int locateend = Application.ExecutablePath.LastIndexOf("\\");
-            string PathPre = Application.ExecutablePath.Substring(0, locateend) + "\\style\\" + CNN.PosStyle + "\\";
-            string PathPre2 = Application.ExecutablePath.Substring(0, locateend) + "\\style\\";
+            string PathPre2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
+            string PathPre = PathPre2 + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
 
             pictCustomer.Image = Image.FromFile(PathPre + "btnVip.png");
             // The picture box is sized to the image's own pixel size, with no scaling.

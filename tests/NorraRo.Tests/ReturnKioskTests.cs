@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>
+    /// Kiosk ordering, returns, legacy order entry and paying existing orders (jobs A21-A26, B8-B10).
+    /// </summary>
+    [Collection("Program")]
+    public class ReturnKioskTests
+    {
+        const string Dish1 = "G3KD1", Dish2 = "G3KD2";
+        const string Phone = "5550193001";
+        static int catID;
+        static readonly System.Collections.Generic.List<Exception> faults = new System.Collections.Generic.List<Exception>();
+
+        public ReturnKioskTests()
+        {
+            Form master = TestProgram.Master;
+            faults.Clear();
+            if (catID != 0) return;
+            Application.ThreadException += (s, e) => faults.Add(e.Exception);
+            MakeMenu();
+        }
+
+        /// <summary>A category with two dishes, in MariaDB and in the terminal's SQLite menu copy.</summary>
+        static void MakeMenu()
+        {
+            const string cat = "G3 Kiosk Menu";
+            if (Sql("select * from menucatagory where EnName = @p0", cat).Rows.Count == 0)
+                Sql("insert into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName, StartTime, EndTime) select ifnull(max(MenuCatagoryID), 0) + 1, 1, @p0, @p0, 0, 24 from menucatagory", cat);
+            catID = Convert.ToInt32(Sql("select MenuCatagoryID from menucatagory where EnName = @p0", cat).Rows[0][0]);
+            Lite("insert or replace into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName, StartTime, EndTime) values (@p0, 1, @p1, @p1, 0, 24)", catID, cat);
+            foreach (object[] d in new[] { new object[] { Dish1, "G3 Noodle", 10.0 }, new object[] { Dish2, "G3 Tea", 2.5 } })
+            {
+                Sql("replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2) values (@p0, @p1, '0', @p2, @p2, @p3, @p3)", d[0], catID, d[1], d[2]);
+                Lite("insert or replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2) values (@p0, @p1, '0', @p2, @p2, @p3, @p3)", d[0], catID, d[1], d[2]);
+                // The kitchen printer (printer 0) makes the dish.
+                Sql("delete from printset where DishID = @p0; insert into printset (DishID, printerid) values (@p0, 0)", d[0]);
+                Lite("delete from printset where DishID = @p0; insert into printset (DishID, printerid) values (@p0, 0)", d[0]);
+            }
+            CNN.InitDatabaseLite();
+            CNN.LoadMenu();
+        }
+
+        /// <summary>
+        /// Sets config keys (key, value, ...) in the terminal's config table; the returned action
+        /// puts the old values back.
+        /// </summary>
+        static Action Config(params string[] kv)
+        {
+            string[] old = new string[kv.Length];
+            for (int i = 0; i < kv.Length; i += 2)
+            {
+                old[i] = kv[i];
+                old[i + 1] = CNN.config(kv[i]);
+                Lite(new MyDBConfig(), "insert or ignore into config (configkey, configvalue) values (@p0, '')", kv[i]);
+                CNN.SaveConfig(kv[i], kv[i + 1]);
+            }
+            CNN.DTconfig.Clear();
+            return delegate
+            {
+                for (int i = 0; i < old.Length; i += 2) CNN.SaveConfig(old[i], old[i + 1]);
+                CNN.DTconfig.Clear();
+            };
+        }
+
+        /// <summary>
+        /// The kitchen printer (printer 0) prints raw ESC/POS to a file, whose text is read back.
+        /// </summary>
+        static Action KitchenPrinterFile(string path)
+        {
+            System.IO.File.Delete(path);
+            object port = CNN.printertb.Rows[0]["PrinterPort"];
+            CNN.printertb.Rows[0]["PrinterPort"] = path;
+            CNN.savePrinterSetting();
+            Action restore = Config("ESCModePrinter", "1", "KitchenPrintCount", "1", "PrintListOnSendAll", "1");
+            return delegate
+            {
+                restore();
+                CNN.printertb.Rows[0]["PrinterPort"] = port;
+                CNN.savePrinterSetting();
+            };
+        }
+
+        static string Printed(string path)
+        {
+            return System.IO.File.Exists(path) ? System.IO.File.ReadAllText(path, System.Text.Encoding.GetEncoding(28591)) : "";
+        }
+
+        [Fact]
+        public void A23_KioskCustomerOrdersDishesAndSendsThem()
+        {
+            bool asked = false;
+            KioskOrder(5, new frmCustOrder(), delegate (Form f, string dish)
+            {
+                if (!asked)
+                {
+                    // The guest gives a phone and name at the first dish.
+                    asked = true;
+                    TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtPhone").Text = Phone; TestProgram.Find<TextBox>(d, "txtName").Text = "G3 Guest"; TestProgram.Click(d, "bnConfirm"); });
+                }
+                ClickDish(f, dish);
+            });
+        }
+
+        [Fact]
+        public void A23_QuickKioskCustomerOrdersDishesAndSendsThem()
+        {
+            // The quick kiosk takes the dishes by code on its keypad.
+            KioskOrder(6, new frmCustQuickOrder(), delegate (Form f, string dish)
+            {
+                TestProgram.Find<TextBox>(f, "Txtdishcode").Text = dish;
+                TestProgram.Click(f, "btnQuick");
+            });
+        }
+
+        /// <summary>
+        /// A kiosk terminal starts on its customer order screen (DefaultLoadPage 5 or 6) as
+        /// frmMaster_Load opens it; the guest orders two noodles and a tea and sends them: a wait
+        /// order, sent, on the kitchen ticket.
+        /// </summary>
+        static void KioskOrder(int page, Form kiosk, Action<Form, string> addDish)
+        {
+            string ticket = System.IO.Path.GetFullPath("g3-kitchen.prn");
+            Action restore = KitchenPrinterFile(ticket);
+            CNN.DefaultLoadPage = page;
+            CNN.OrderType = 2;
+            try
+            {
+                kiosk.MdiParent = TestProgram.Master;
+                kiosk.Show();
+                TestProgram.Pump();
+                int[] before = OrdersWith(Dish1);
+                addDish(kiosk, Dish1);
+                addDish(kiosk, Dish2);
+                addDish(kiosk, Dish1);
+                TestProgram.Click(kiosk, "bnsendall");
+                int order = OrdersWith(Dish1).Except(before).Single();
+                DataRow o = Sql("select OrderType, Subtotal, finished from orders where OrderID = @p0", order).Rows[0];
+                Assert.Equal(2, Convert.ToInt32(o["OrderType"]));
+                Assert.Equal(22.5, Convert.ToDouble(o["Subtotal"]), 2);
+                Assert.Equal(1, Convert.ToInt32(o["finished"]));
+                Assert.Contains("G3 Noodle", Printed(ticket));
+                Assert.Contains("G3 Tea", Printed(ticket));
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                kiosk.Dispose();
+                CNN.DefaultLoadPage = 3;
+                restore();
+            }
+        }
+
+        static void ClickDish(Control form, string dish)
+        {
+            Button b = TestProgram.All(form).OfType<Button>().FirstOrDefault(c => dish.Equals(c.Tag) && c.Visible);
+            if (b == null)
+            {
+                RadioButton cat = TestProgram.All(form).OfType<RadioButton>().First(c => c.Text.Contains("G3 Kiosk Menu") && c.Visible);
+                cat.Checked = true;
+                TestProgram.Pump();
+                b = TestProgram.All(form).OfType<Button>().First(c => dish.Equals(c.Tag) && c.Visible);
+            }
+            b.PerformClick();
+            TestProgram.Pump();
+        }
+
+        static int[] OrdersWith(string dish)
+        {
+            return Sql("select distinct OrderID from orderdetails where DishID = @p0", dish).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+        }
+
+        static DataTable Sql(string sql, params object[] args)
+        {
+            MyDBC db = new MyDBC();
+            DataTable dt = new DataTable();
+            using (MySqlCommand cmd = new MySqlCommand(sql, db.Mysqlconn))
+            {
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                new MySqlDataAdapter(cmd).Fill(dt);
+            }
+            db.Mysqlconn.Close();
+            return dt;
+        }
+
+        static void Lite(string sql, params object[] args)
+        {
+            Lite(new MyDBLite(), sql, args);
+        }
+
+        static void Lite(LanriRo.DbClass db, string sql, params object[] args)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, db.Sqliteconn))
+            {
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                cmd.ExecuteNonQuery();
+            }
+            db.Sqliteconn.Close();
+        }
+    }
+}
