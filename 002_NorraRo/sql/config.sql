@@ -81,7 +81,9 @@ CREATE TABLE IF NOT EXISTS printerprev (
 
 -- The MySQL server and databases (CNN.2.cs), the window, the style folder, the business day, the
 -- taxes the start parses with Convert (GstTax, PstTax), English, the home menu as first screen,
--- and the menu grid (a 0 there divides by zero in the order screens).
+-- the menu grid (a 0 there divides by zero in the order screens), the station number every invoice
+-- and drawer log is written with (CashierID) and the printed English font size (10, the program's
+-- own default; the tickets divide the line width by it).
 INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (1, 'DBdir', '127.0.0.1'),
   (2, 'DBname', 'lanriro'),
@@ -95,7 +97,9 @@ INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (10, 'Language', '0'),
   (11, 'DefaultLoadPage', '3'),
   (12, 'MenuRowNum', '11'),
-  (13, 'MenuColNum', '4');
+  (13, 'MenuColNum', '4'),
+  (14, 'CashierID', '1'),
+  (15, 'EnglishFontSizeInPackage', '10');
 
 -- Keys the program writes with CNN.SaveConfig, which only updates rows: empty, as if absent.
 INSERT OR IGNORE INTO config (id, configkey, configvalue, isbool) VALUES
@@ -171,3 +175,8 @@ INSERT OR IGNORE INTO SpecialMethod (MethodID, EnName, CnName, seq) VALUES
 -- One printer: the print code reaches printers by position (CNN.printertb.Rows[bagprinter]).
 INSERT INTO Printers (Pname, Lname, Language, eatincopies, carryoutcopies, kitchencopies, PrinterPort)
   SELECT 'Printer', 'Receipt', 0, 1, 1, 1, '' WHERE NOT EXISTS (SELECT * FROM Printers);
+
+-- The print layout's language of checks and receipts (CNN.getPreContent): 0 English; without it a
+-- check prints no dish lines.
+INSERT OR IGNORE INTO printerprev (id, pagename, linename, content, isenable) VALUES
+  (1, 'common', 'PrintCheckLanguage', '0', 1);

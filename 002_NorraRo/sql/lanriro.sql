@@ -179,7 +179,7 @@ CREATE TABLE IF NOT EXISTS invoice (
   amount double(15,5) NOT NULL DEFAULT 0,
   Tip double(15,5) NOT NULL DEFAULT 0,
   paymenttype int(10) NOT NULL DEFAULT 0,
-  OpTag int(10) NOT NULL DEFAULT 1,
+  OpTag int(10) NOT NULL DEFAULT 0,
   voidflag int(1) NOT NULL DEFAULT 0,
   Cashierid int(10) DEFAULT NULL,
   cashierWaiterID int(10) DEFAULT NULL,
@@ -436,6 +436,7 @@ CREATE TABLE IF NOT EXISTS customernotes (
 
 CREATE TABLE IF NOT EXISTS zipmap (
   zipcode varchar(20) NOT NULL,
+  charge double(15,5) DEFAULT NULL,
   PRIMARY KEY (zipcode)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

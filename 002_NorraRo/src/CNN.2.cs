@@ -1069,6 +1069,7 @@ namespace NorraRo
             {
                 MainLibLite.loadQSPtable();
                 MainLibLite.loadMENUtable();
+                MainLibLite.menudatatableNoSp();
                 MainLibLite.loadSPtable();
                 MainLibLite.loadRATEinfo();
                 MainLibLite.loadComboInfoTable();

@@ -288,13 +288,13 @@ namespace CommonBase
 		public static DataTable printertb=new DataTable();
 		public static DataTable menusetting=new DataTable();
 		/// <summary>
-		/// There are six slots, all null until filled. Readers must not assume non-null strings.
+		/// The menu button names of the seven (or eight) rows mmsetting reads; empty until filled.
 		/// </summary>
-		public static string[] cbnt=new string[6] ;
+		public static string[] cbnt={ "", "", "", "", "", "", "", "" };
 		/// <summary>
-		/// This has the same size and the same null start as cbnt.
+		/// The English names, as cbnt.
 		/// </summary>
-		public static string[] ebnt=new string[6]  ;
+		public static string[] ebnt={ "", "", "", "", "", "", "", "" };
 		/// <summary>
 		/// 当前客户端窗体的宽度
 		/// </summary>

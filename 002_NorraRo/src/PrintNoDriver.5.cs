@@ -149,11 +149,16 @@ namespace NorraRo
                 Common.PrintModule.AddData(ref tbPrint, printStr, CNN.getPreFontName("credit", "authcode"), CNN.getPreFontSize("credit", "authcode"), CNN.getPreFontStyle("credit", "authcode"), CNN.getPreFontCenter("credit", "authcode"));
             }
 
+            // The terminal (CreditAPI 1) stores only its masked account, which is printed as stored.
+            if (CNN.CreditAPI == 1) printStr = "Account:XXXXXXXXXXXX" + dtTemp.Rows[0]["AcctNo"].ToString();
+            else
+            {
             Account = d3.Decrypt(dtTemp.Rows[0]["AcctNo"].ToString());
             // The decrypted account must be at least 4 characters long, or Substring throws. Only
             // the last four digits are printed, behind a fixed run of X's, so the full number
             // never reaches paper.
             printStr = "Account:XXXXXXXXXXXX" + Account.Substring(Account.Length - 4);
+            }
             Common.PrintModule.AddData(ref tbPrint, printStr, CNN.getPreFontName("credit", "account"), CNN.getPreFontSize("credit", "account"), CNN.getPreFontStyle("credit", "account"), CNN.getPreFontCenter("credit", "account"));
 
 

@@ -648,6 +648,8 @@ namespace NorraRo
 		}
 		private void frmGetorder_Load(object sender, System.EventArgs e)
 		{
+			// The list screens set themselves up here, before the orders load.
+			baseDataLoad();
 
 			mc1.TodayDate=datestr;
 			mc1.SelectionEnd=datestr;
@@ -701,7 +703,7 @@ namespace NorraRo
 				rdWT.Text=CNN.WaitChangeTo;
 			
 
-			if(CNN.ebnt[6].Trim().Length > 0)
+			if(CNN.ebnt.Length > 6 && CNN.ebnt[6].Trim().Length > 0)
 			{
 				rdBU.Visible=true;
 				rdT6.Visible=true;

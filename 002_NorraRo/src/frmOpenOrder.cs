@@ -2139,9 +2139,9 @@ namespace NorraRo
             this.Controls.SetChildIndex(this.btTable, 0);
             this.Controls.SetChildIndex(this.rdVoidOrder, 0);
             this.Controls.SetChildIndex(this.lbDateTime, 0);
-            this.Controls.SetChildIndex(this.PalOrderList, 0);
-            this.Controls.SetChildIndex(this.btnPrevPage, 0);
-            this.Controls.SetChildIndex(this.bnNextPage, 0);
+            this.PalOrderList.Parent.Controls.SetChildIndex(this.PalOrderList, 0);
+            this.btnPrevPage.Parent.Controls.SetChildIndex(this.btnPrevPage, 0);
+            this.bnNextPage.Parent.Controls.SetChildIndex(this.bnNextPage, 0);
             this.Controls.SetChildIndex(this.btExit, 0);
             this.Controls.SetChildIndex(this.btRefresh, 0);
             this.Controls.SetChildIndex(this.btGiftTip, 0);

@@ -573,9 +573,12 @@ namespace NorraRo
             data.IsOrderPaid = isOrderPaid;
             data.printDataTable = dt;
 
-            // Always synchronous here, and always the driver path, even when ESC mode is
-            // configured.
-            this.PrintCheckThread(data);
+            // Always synchronous here; in ESC mode the check goes through PrintNoDriver, as in
+            // the overload below.
+            if (CNN.boolConfig("ESCModePrinter"))
+                this.PrintCheckESC(data);
+            else
+                this.PrintCheckThread(data);
         }
 
         private void PrintOrderCheck(int InvID)

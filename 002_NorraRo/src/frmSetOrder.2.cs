@@ -383,9 +383,9 @@ namespace NorraRo
 				btnPay_Click(sender, e);
 			}
             // for styles
-            int i1 = Application.ExecutablePath.LastIndexOf("\\");
-            string stylepath = Application.ExecutablePath.Substring(0, i1) + "\\style\\" + CNN.PosStyle + "\\";
-            string stylepath2 = Application.ExecutablePath.Substring(0, i1) + "\\style\\";
+            // The program's own folder, whatever the path separator.
+            string stylepath2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
+            string stylepath = stylepath2 + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
 			// Image.FromFile throws if a file is missing. In these two blocks that exception is
 			// not caught and ends the load.
 			if (CNN.PosStyle == "10")

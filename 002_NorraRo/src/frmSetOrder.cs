@@ -423,6 +423,7 @@ namespace NorraRo
         {
             btRowNum = CNN.btRowNum;      //当前界面按钮存在行数btRowNum;
             btColNum = CNN.btColNum;      //当前界面按钮存在列数btColNum;
+            CataCols = CNN.CataCols;
             // The menu grid may not have more rows than the screen's button grid.
             if (MenuRows > btRowNum) MenuRows = btRowNum;   //从layoutset中读取菜式页面菜式按钮行数MenuRow与列数MenuCols;
             if (MenuCols > (btColNum - CataCols - 1)) MenuCols = btColNum - CataCols - 1;

@@ -633,7 +633,7 @@ namespace NorraRo
             lbOrderType.Name = "lbOrderType";
             lbOrderType.Size = new System.Drawing.Size(140, 29);
             lbOrderType.TabIndex = 2;
-            lbOrderType.Text = "Return Order";
+            lbOrderType.Text = "OrderType";
             lbOrderType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             lbOrderType.Click += new System.EventHandler(lbOrderType_Click);
             //
@@ -964,6 +964,7 @@ namespace NorraRo
             //
             // chPopup
             //
+            chPopup.FillShapeType = 1;
             chPopup.Location = new System.Drawing.Point(88, 18);
             chPopup.Name = "chPopup";
             chPopup.Size = new System.Drawing.Size(50, 26);
@@ -1359,7 +1360,7 @@ namespace NorraRo
             BtAddOne.Name = "BtAddOne";
             BtAddOne.Size = new System.Drawing.Size(100, 55);
             BtAddOne.TabIndex = 1;
-            BtAddOne.Text = "Bt Add One";
+            BtAddOne.Text = "+";
             BtAddOne.UseVisualStyleBackColor = false;
             BtAddOne.Click += new System.EventHandler(BtAddOne_Click);
             //
@@ -1373,7 +1374,7 @@ namespace NorraRo
             BtMinsOne.Name = "BtMinsOne";
             BtMinsOne.Size = new System.Drawing.Size(100, 55);
             BtMinsOne.TabIndex = 2;
-            BtMinsOne.Text = "Bt Mins One";
+            BtMinsOne.Text = "-";
             BtMinsOne.UseVisualStyleBackColor = false;
             BtMinsOne.Click += new System.EventHandler(BtMinsOne_Click);
             //
@@ -1959,7 +1960,7 @@ namespace NorraRo
             btSpPrevPage.Name = "btSpPrevPage";
             btSpPrevPage.Size = new System.Drawing.Size(82, 55);
             btSpPrevPage.TabIndex = 22;
-            btSpPrevPage.Text = "Sp Prev Page";
+            btSpPrevPage.Text = "<=";
             btSpPrevPage.UseVisualStyleBackColor = false;
             btSpPrevPage.Click += new System.EventHandler(btSpPrevPage_Click);
             //
@@ -1973,7 +1974,7 @@ namespace NorraRo
             btSpNextPage.Name = "btSpNextPage";
             btSpNextPage.Size = new System.Drawing.Size(82, 55);
             btSpNextPage.TabIndex = 23;
-            btSpNextPage.Text = "Sp Next Page";
+            btSpNextPage.Text = "=>";
             btSpNextPage.UseVisualStyleBackColor = false;
             btSpNextPage.Click += new System.EventHandler(btSpNextPage_Click);
             //
@@ -2026,6 +2027,7 @@ namespace NorraRo
             //
             // chAutoPopup
             //
+            chAutoPopup.FillShapeType = 1;
             chAutoPopup.Location = new System.Drawing.Point(5, 8);
             chAutoPopup.Name = "chAutoPopup";
             chAutoPopup.Size = new System.Drawing.Size(50, 26);
@@ -2454,7 +2456,7 @@ namespace NorraRo
             lbTagID.Name = "lbTagID";
             lbTagID.Size = new System.Drawing.Size(130, 24);
             lbTagID.TabIndex = 1;
-            lbTagID.Text = "Guest ID:";
+            lbTagID.Text = "Split Tag ID:";
             lbTagID.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
             // txtSplitID

@@ -700,16 +700,13 @@ namespace NorraRo
                     }
                 }
                 int printsetsqlfg = 0;
-                // Old printer rows are deleted only when printers are chosen. With none chosen,
-                // the printerid 0 row below is added and any existing rows are left in place.
-                if (alstPrinters.Keys.Count > 0)
+                // Old printer rows are deleted; the chosen printers, or the printerid 0 row
+                // below, replace them.
+                sSQL = "delete from printset where DishID='" + spDishID + "'";
+                Ctlocalhost.UpdateDB(Ctlocalhost.Mysqlconn, sSQL);
+                if (!CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu"))
                 {
-                    sSQL = "delete from printset where DishID='" + spDishID + "'";
-                    Ctlocalhost.UpdateDB(Ctlocalhost.Mysqlconn, sSQL);
-                    if (!CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu"))
-                    {
-                        LocalSqlite.UpdateDB(LocalSqlite.Sqliteconn, sSQL);
-                    }
+                    LocalSqlite.UpdateDB(LocalSqlite.Sqliteconn, sSQL);
                 }
                 foreach (var item in alstPrinters.Keys)
                 {

@@ -105,9 +105,8 @@ namespace NorraRo
             catch { }
             // Images come from the executable's folder. Card and cash images come from the style
             // set named by PosStyle. Check and house images come from the shared style folder.
-            int ind = Application.ExecutablePath.LastIndexOf("\\");
-            string path = Application.ExecutablePath.Substring(0, ind) + "\\style\\" + CNN.PosStyle + "\\";
-            string path2 = Application.ExecutablePath.Substring(0, ind) + "\\style\\";
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style/" + CNN.PosStyle + "/");
+            string path2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style/");
             rdvisa.Image = Image.FromFile(path + "visa.jpg");
             rdMaster.Image = Image.FromFile(path + "Master.jpg");
             rdAm.Image = Image.FromFile(path + "Amex.jpg");

@@ -183,7 +183,23 @@ namespace NorraRo
             else if (rdPayOrder.Checked) isPayOrder = true;
             else if (rdSplitOrder.Checked) isSplitOrder = true;
             else isEditOrder = true;
+            if (isNewOrder) numPerson = AskGuests();
             OpenOrder();
+        }
+
+        /// <summary>
+        /// The number of guests seated at a free table; 0 when the input is cancelled.
+        /// </summary>
+        private int AskGuests()
+        {
+            frmNumInput fnum = new frmNumInput();
+            fnum.showTitle = CNN.funcLang("Number of Guests");
+            fnum.IsShowDot = false;
+            fnum.ShowDialog();
+            int guests = 0;
+            if (fnum.status) int.TryParse(fnum.value, out guests);
+            fnum.Dispose();
+            return guests;
         }
 
         /// <summary>

@@ -113,11 +113,7 @@ namespace NorraRo.Tests
         public void A23_QuickKioskCustomerOrdersDishesAndSendsThem()
         {
             // The quick kiosk takes the dishes by code on its keypad.
-            KioskOrder(6, new frmCustQuickOrder(), delegate (Form f, string dish)
-            {
-                TestProgram.Find<TextBox>(f, "Txtdishcode").Text = dish;
-                TestProgram.Click(f, "btnQuick");
-            });
+            KioskOrder(6, new frmCustQuickOrder(), KeyIn);
         }
 
         /// <summary>
@@ -129,6 +125,26 @@ namespace NorraRo.Tests
         {
             string ticket = System.IO.Path.GetFullPath("g3-kitchen.prn");
             Action restore = KitchenPrinterFile(ticket);
+            try
+            {
+                int order = Kiosk(page, kiosk, addDish);
+                DataRow o = Sql("select OrderType, Subtotal, finished from orders where OrderID = @p0", order).Rows[0];
+                Assert.Equal(2, Convert.ToInt32(o["OrderType"]));
+                Assert.Equal(22.5, Convert.ToDouble(o["Subtotal"]), 2);
+                Assert.Equal(1, Convert.ToInt32(o["finished"]));
+                Assert.Contains("G3 Noodle", Printed(ticket));
+                Assert.Contains("G3 Tea", Printed(ticket));
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        /// <summary>Two noodles and a tea ordered and sent at a kiosk; gives the new OrderID.</summary>
+        static int Kiosk(int page, Form kiosk, Action<Form, string> addDish)
+        {
             CNN.DefaultLoadPage = page;
             CNN.OrderType = 2;
             try
@@ -141,20 +157,67 @@ namespace NorraRo.Tests
                 addDish(kiosk, Dish2);
                 addDish(kiosk, Dish1);
                 TestProgram.Click(kiosk, "bnsendall");
-                int order = OrdersWith(Dish1).Except(before).Single();
-                DataRow o = Sql("select OrderType, Subtotal, finished from orders where OrderID = @p0", order).Rows[0];
-                Assert.Equal(2, Convert.ToInt32(o["OrderType"]));
-                Assert.Equal(22.5, Convert.ToDouble(o["Subtotal"]), 2);
-                Assert.Equal(1, Convert.ToInt32(o["finished"]));
-                Assert.Contains("G3 Noodle", Printed(ticket));
-                Assert.Contains("G3 Tea", Printed(ticket));
-                Assert.Empty(faults);
+                return OrdersWith(Dish1).Except(before).Single();
             }
             finally
             {
                 kiosk.Dispose();
                 CNN.DefaultLoadPage = 3;
-                restore();
+            }
+        }
+
+        /// <summary>An unpaid wait order of 22.50, sent from the quick kiosk; gives its OrderID.</summary>
+        static int UnpaidOrder()
+        {
+            Action restore = KitchenPrinterFile(System.IO.Path.GetFullPath("g3-kitchen.prn"));
+            try { return Kiosk(6, new frmCustQuickOrder(), KeyIn); }
+            finally { restore(); }
+        }
+
+        static void KeyIn(Form kiosk, string dish)
+        {
+            TestProgram.Find<TextBox>(kiosk, "Txtdishcode").Text = dish;
+            TestProgram.Click(kiosk, "btnQuick");
+        }
+
+        [Fact]
+        public void B9_PayAnOrderChosenFromTheOpenOrderList()
+        {
+            int order = UnpaidOrder();
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form list = Opened("frmOpenOrder");
+            TestProgram.Find<RadioButton>(list, "rdPayOrder").Checked = true;
+            PickOrder(list, order);
+            frmSetOrder page = CNN.OrderForm;
+            TestProgram.Pump();
+            TestProgram.Click(page, "btnPay");
+            TestProgram.Find<RadioButton>(page, "rdCash").Checked = true;
+            TestProgram.Find<TextBox>(page, "txtinput").Text = "30";
+            TestProgram.Answer(f => f.Close());
+            TestProgram.Click(page, "bnconfirm");
+            Assert.Equal(22.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OrderID = @p0", order).Rows[0][0]), 2);
+            Assert.Equal(1, Convert.ToInt32(Sql("select paystatus from orders where OrderID = @p0", order).Rows[0][0]));
+            Assert.Empty(faults);
+        }
+
+        static Form Opened(string name)
+        {
+            TestProgram.Pump();
+            return Application.OpenForms.Cast<Form>().Last(f => f.Name == name && f.Visible);
+        }
+
+        /// <summary>Waits for the order list, pages through it to the order's button and clicks it.</summary>
+        static void PickOrder(Form list, int order)
+        {
+            Control panel = TestProgram.Find<Control>(list, "PalOrder");
+            for (int i = 0; i < 100 && panel.Controls.Count == 0; i++) { System.Threading.Thread.Sleep(50); TestProgram.Pump(); }
+            while (true)
+            {
+                Button b = panel.Controls.OfType<Button>().FirstOrDefault(c => c.Name == order.ToString());
+                if (b != null) { b.PerformClick(); TestProgram.Pump(); return; }
+                Assert.True(TestProgram.Find<Button>(list, "bnNextPage").Visible, "order " + order + " is not listed");
+                TestProgram.Click(list, "bnNextPage");
             }
         }
 
