@@ -180,13 +180,16 @@ namespace NorraRo.Tests
             TestProgram.Click(kiosk, "btnQuick");
         }
 
-        [Fact]
-        public void B9_PayAnOrderChosenFromTheOpenOrderList()
+        /// <summary>The open-order list, or the home screen's pay list (frmPayOrder), in pay mode.</summary>
+        [Theory]
+        [InlineData("btManageOrder", "frmOpenOrder")]
+        [InlineData("btnPay", "frmPayOrder")]
+        public void B9_PayAnOrderChosenFromTheOrderList(string homeButton, string listScreen)
         {
             int order = UnpaidOrder();
             CNN.HomeForm.Show();
-            TestProgram.Click(CNN.HomeForm, "btManageOrder");
-            Form list = Opened("frmOpenOrder");
+            TestProgram.Click(CNN.HomeForm, homeButton);
+            Form list = Opened(listScreen);
             TestProgram.Find<RadioButton>(list, "rdPayOrder").Checked = true;
             PickOrder(list, order);
             frmSetOrder page = CNN.OrderForm;
@@ -198,7 +201,26 @@ namespace NorraRo.Tests
             TestProgram.Click(page, "bnconfirm");
             Assert.Equal(22.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OrderID = @p0", order).Rows[0][0]), 2);
             Assert.Equal(1, Convert.ToInt32(Sql("select paystatus from orders where OrderID = @p0", order).Rows[0][0]));
+            BackHome(page);
             Assert.Empty(faults);
+        }
+
+        /// <summary>
+        /// Leaves the order page with its Exit, and the order list it may return to with its own,
+        /// which may come back to the emptied order page, until the home screen is in front.
+        /// </summary>
+        static void BackHome(frmSetOrder page)
+        {
+            for (int i = 0; i < 3 && TestProgram.Master.ActiveMdiChild != CNN.HomeForm; i++)
+            {
+                Form f = TestProgram.Master.ActiveMdiChild;
+                TestProgram.Click(f, "btExit");
+            }
+            Assert.Same(CNN.HomeForm, TestProgram.Master.ActiveMdiChild);
+            // Under Mono an MDI child left open behind the others is not told it is active again
+            // when Activate brings it back (the order page loads its order on Activated): the page
+            // is closed, and the screens that open it build it anew, as they do when it is gone.
+            page.Dispose();
         }
 
         static Form Opened(string name)
