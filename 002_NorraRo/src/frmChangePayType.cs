@@ -39,9 +39,8 @@ namespace NorraRo
 
         private void frmChangePayType_Load(object sender, EventArgs e)
         {
-            int id = Application.ExecutablePath.LastIndexOf("\\");
-            String sBm = Application.ExecutablePath.Substring(0, id) + "\\style\\" + CNN.PosStyle + "\\";
-            String sBm1 = Application.ExecutablePath.Substring(0, id) + "\\style\\";
+            String sBm1 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
+            String sBm = sBm1 + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
 
             rdvisa.Image = Image.FromFile(sBm + "visa.jpg");
             rdMaster.Image = Image.FromFile(sBm + "Master.jpg");

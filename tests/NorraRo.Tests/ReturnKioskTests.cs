@@ -16,6 +16,8 @@ namespace NorraRo.Tests
     {
         const string Dish1 = "G3KD1", Dish2 = "G3KD2";
         const string Phone = "5550193001";
+        const int CashierID = 93031;
+        const string Cashier = "g3-93031";
         static int catID;
         static readonly System.Collections.Generic.List<Exception> faults = new System.Collections.Generic.List<Exception>();
 
@@ -46,6 +48,14 @@ namespace NorraRo.Tests
             }
             CNN.InitDatabaseLite();
             CNN.LoadMenu();
+            Sql("replace into employee (staffid, fname, lname, role, password) values (@p0, 'G3', 'Cashier', 3, @p1)", CashierID, Cashier);
+            CNN.emdatatable.Clear();
+        }
+
+        /// <summary>Answers the password prompt (frmLogin) with the password.</summary>
+        static Action<Form> Login(string password)
+        {
+            return f => { TestProgram.Find<TextBox>(f, "txtpw").Text = password; TestProgram.Click(f, "btnEn"); };
         }
 
         /// <summary>
@@ -187,6 +197,15 @@ namespace NorraRo.Tests
         public void B9_PayAnOrderChosenFromTheOrderList(string homeButton, string listScreen)
         {
             int order = UnpaidOrder();
+            PayByCash(order, homeButton, listScreen);
+            Assert.Equal(22.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OrderID = @p0", order).Rows[0][0]), 2);
+            Assert.Equal(1, Convert.ToInt32(Sql("select paystatus from orders where OrderID = @p0", order).Rows[0][0]));
+            Assert.Empty(faults);
+        }
+
+        /// <summary>The order picked from a list screen in pay mode and paid 30 in cash on the order page.</summary>
+        static void PayByCash(int order, string homeButton, string listScreen)
+        {
             CNN.HomeForm.Show();
             TestProgram.Click(CNN.HomeForm, homeButton);
             Form list = Opened(listScreen);
@@ -199,9 +218,29 @@ namespace NorraRo.Tests
             TestProgram.Find<TextBox>(page, "txtinput").Text = "30";
             TestProgram.Answer(f => f.Close());
             TestProgram.Click(page, "bnconfirm");
-            Assert.Equal(22.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OrderID = @p0", order).Rows[0][0]), 2);
-            Assert.Equal(1, Convert.ToInt32(Sql("select paystatus from orders where OrderID = @p0", order).Rows[0][0]));
             BackHome(page);
+        }
+
+        [Fact]
+        public void B10_ChangeThePaymentTypeOfAPaidOrder()
+        {
+            int order = UnpaidOrder();
+            PayByCash(order, "btManageOrder", "frmOpenOrder");
+            TestProgram.Click(CNN.HomeForm, "btnPay");
+            Form list = Opened("frmPayOrder");
+            TestProgram.Find<RadioButton>(list, "rdChangePayType").Checked = true;
+            string shown = null;
+            TestProgram.Answer(Login(Cashier), f =>
+            {
+                TestProgram.Find<RadioButton>(f, "rdvisa").Checked = true;
+                TestProgram.Click(f, "btConfirm");
+                shown = TestProgram.Find<Label>(f, "label2").Text;
+                TestProgram.Click(f, "btClose");
+            });
+            PickOrder(list, order);
+            Assert.Equal(1, Convert.ToInt32(Sql("select paymenttype from invoice where OrderID = @p0", order).Rows[0][0]));
+            Assert.Contains("Visa", shown, StringComparison.OrdinalIgnoreCase);
+            TestProgram.Click(list, "btExit");
             Assert.Empty(faults);
         }
 
