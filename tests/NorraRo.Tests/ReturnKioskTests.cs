@@ -211,6 +211,12 @@ namespace NorraRo.Tests
             Form list = Opened(listScreen);
             TestProgram.Find<RadioButton>(list, "rdPayOrder").Checked = true;
             PickOrder(list, order);
+            PayCashOnOrderPage();
+        }
+
+        /// <summary>The order page in pay mode: 30 tendered in cash and confirmed, then back home.</summary>
+        static void PayCashOnOrderPage()
+        {
             frmSetOrder page = CNN.OrderForm;
             TestProgram.Pump();
             TestProgram.Click(page, "btnPay");
@@ -219,6 +225,32 @@ namespace NorraRo.Tests
             TestProgram.Answer(f => f.Close());
             TestProgram.Click(page, "bnconfirm");
             BackHome(page);
+        }
+
+        [Fact]
+        public void B8_PayAnOrderByScanningItsReceiptBarcode()
+        {
+            Action restore = Config("IsBarCode", "1");
+            try
+            {
+                int order = UnpaidOrder();
+                int todays = Convert.ToInt32(Sql("select TodaysID from orders where OrderID = @p0", order).Rows[0][0]);
+                CNN.HomeForm.Show();
+                // The scanner types the six digits of the receipt's barcode into the frame's hidden box.
+                TextBox scan = TestProgram.Find<TextBox>(TestProgram.Master, "txtBarcodeScan");
+                foreach (char c in todays.ToString("000000")) scan.Text += c;
+                TestProgram.Pump();
+                Assert.True(CNN.OrderForm.isPayOrder);
+                Assert.Equal(order, CNN.OrderForm.OrderID);
+                PayCashOnOrderPage();
+                Assert.Equal(22.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OrderID = @p0", order).Rows[0][0]), 2);
+                Assert.Equal(1, Convert.ToInt32(Sql("select paystatus from orders where OrderID = @p0", order).Rows[0][0]));
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                restore();
+            }
         }
 
         [Fact]
