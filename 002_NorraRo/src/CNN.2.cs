@@ -495,6 +495,7 @@ namespace NorraRo
             CNN.NetBrowerKernel = intConfig("NetBrowerKernel");
             CNN.GoogleAPIKey = config("GoogleAPIKey");
             CNN.OnlyTodaysIDinReport = boolConfig("OnlyTodaysIDinReport");
+            CNN.TaxCountReportNotes = config("TaxCountReportNotes");
             CNN.CustOrderFirstTime = boolConfig("CustOrderFirstTime");
             CNN.CustInfoNameFirstUseCustDB = boolConfig("CustInfoNameFirstUseCustDB");
             CNN.AdditionalKitchenForOrdertype = config("AdditionalKitchenForOrdertype");

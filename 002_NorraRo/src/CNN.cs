@@ -107,7 +107,7 @@ namespace NorraRo
         public static string zipcode;
         public static string address;
         public static string faxinfo;
-        public static string    resname; public static string   resname2; public static string   email;
+        public static string   email;
         public static Image LogoImage;
 
 

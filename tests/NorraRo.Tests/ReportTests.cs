@@ -1,0 +1,236 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>
+    /// The back-office reports, opened from System Management (frmManage2) after a manager login, for a day of
+    /// their own in the past that holds only the orders the test pays.
+    /// </summary>
+    [Collection("Program")]
+    public class ReportTests
+    {
+        internal const int Manager = 9501, Waiter = 9502;
+        static readonly Random random = new Random();
+
+        public ReportTests()
+        {
+            _ = TestProgram.Master;
+            Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Manager', 0, 'g5m9501')", Manager);
+            Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Waiter', 1, 'g5w9502')", Waiter);
+            CNN.emdatatable.Clear();
+        }
+
+        [Fact]
+        public void ClosingReport_ShowsTheDaysSalesAndSavesTheCashCount()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btClosingReport", f => Period(f, day));
+            AssertLine(lines, "Dine In", "1", "$24.60");
+            AssertLine(lines, "PickUp", "1", "$10.80");
+            AssertLine(lines, "Total Orders", "2", "$35.40");
+            AssertLine(lines, "Visa:", "24.60", "3.00");
+            AssertLine(lines, "Total Cash Payment:", "$10.80");
+
+            PaidOrder(Convert.ToDateTime(Scalar("select now()")).AddMinutes(-30), 904, 3, 10, 0.8, 5, 0);
+            lines = Report("btClosingReport", f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCashDrawAmount").Text = "123.45";
+                TestProgram.Click(f, "btConfirm");
+            });
+            string discrepancy = lines.Single(l => l.StartsWith(">>DISCREPANCY:")).Split('$')[1];
+            DateTime today = Convert.ToDateTime(Scalar("select now()"));
+            if (today.Hour < CNN.iStartHour) today = today.AddDays(-1);
+            Assert.Equal("123.45 " + discrepancy, Scalar("select concat(format(CashDrawAmount, 2), ' ', format(Discrepancy, 2)) from closereport where ReportDate = @0", today.Date));
+        }
+
+        [Fact]
+        public void IncomeReport_ListsTheInvoicesByOrderTypeAndPaymentType()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btIncomeReport", f => Period(f, day));
+            AssertLine(lines, "#902", "21.60", "Visa");
+            AssertLine(lines, "#901", "10.80", "Cash");
+            AssertLine(lines, "Dine In", "21.60");
+            AssertLine(lines, "PickUp", "10.80");
+            AssertLine(lines, "Visa:", "24.60", "Inc Tips:$3.00");
+            AssertLine(lines, "Cash:", "10.80");
+            AssertLine(lines, "Income(Include Tax):", "32.40");
+        }
+
+        [Fact]
+        public void CashierReport_TotalsTheShiftByPaymentType()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btCashierReport", f => Period(f, day));
+            AssertLine(lines, "Dine Amount:", "21.60");
+            AssertLine(lines, "Pick Amount:", "10.80");
+            AssertLine(lines, "## Gross Sales: $32.40");
+            AssertLine(lines, "## Total Tax: $2.40");
+            AssertLine(lines, "Visa:", "$24.60", "$3.00");
+            AssertLine(lines, "Cash:", "$10.80");
+
+            lines = Report("btCashierInvoice", f => Period(f, day));
+            Assert.Equal(CNN.resname, lines[0]);
+            AssertLine(lines, "#901", "$10.80", "Cash");
+            AssertLine(lines, "#902", "$21.60", "Visa");
+        }
+
+        [Fact]
+        public void EmployeeReport_ShowsTheWaitersSalesAndTips()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = null;
+            Form manage = Manage();
+            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); f.Close(); });
+            TestProgram.Click(manage, "btEmpReport");
+            manage.Close();
+            AssertLine(lines, "Employee Name: G5 Waiter");
+            AssertLine(lines, "Total Amount:", "$35.40");
+            AssertLine(lines, "Tips by credit card:", "$3.00");
+            AssertLine(lines, "Total Cash Amount:", "$10.80");
+        }
+
+        [Fact]
+        public void DishReport_CountsTheDishesSold()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btDishReport", f => Period(f, day));
+            AssertLine(lines, "3", "$30.00", DishName(day));
+        }
+
+        [Fact]
+        public void OrderTypeReport_SplitsTheSalesByOrderType()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btOrderTypeReport", f => Period(f, day));
+            AssertLine(lines, "Dine In", "(1)", "20.00", "66.67%");
+            AssertLine(lines, "PickUp", "(1)", "10.00", "33.33%");
+            AssertLine(lines, "Net Sale:", "30.00");
+            AssertLine(lines, "Total Tax:", "2.40");
+            AssertLine(lines, "Order Amount:", "35.40");
+        }
+
+        [Fact]
+        public void OrderReport_ListsTheOrdersAndSettlesLockedOnesWithAnInvoice()
+        {
+            DateTime day = TwoPaidOrders();
+            int locked = PaidOrder(day.AddHours(14), 903, 2, 7, 0.56, 5, 0);
+            Exec("update orders set paystatus = 0, paidamount = 0, locked = 1 where OrderID = @0", locked);
+            string[] lines = Report("btOrderReport", f => Period(f, day));
+            AssertLine(lines, "#901", "10.80", "10.80", "Cash", "PickUp");
+            AssertLine(lines, "#902", "21.60", "21.60", "Visa", "Dine In");
+            Assert.Equal("1 7.56", Scalar("select concat(paystatus, ' ', round(paidamount, 2)) from orders where OrderID = @0", locked));
+        }
+
+        [Fact]
+        public void CreditReport_TotalsTheCardPayments()
+        {
+            DateTime day = TwoPaidOrders();
+            string[] lines = Report("btCreditReport", f => Period(f, day));
+            AssertLine(lines, "Visa:", "$24.60", "$3.00");
+            AssertLine(lines, "Count items:1");
+            AssertLine(lines, "Total(No Tip):$21.60");
+        }
+
+        /// <summary>
+        /// A day of the test's own: a pick-up order (#901) paid in cash, 10.00 + 0.80 tax, and a dine-in order
+        /// (#902) paid by Visa, 20.00 + 1.60 tax + 3.00 tip, both of one dish of the menu by the waiter.
+        /// </summary>
+        static DateTime TwoPaidOrders()
+        {
+            DateTime day = new DateTime(1990, 1, 1).AddDays(random.Next(10000));
+            Exec("replace into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values (@0, 1, @1, @1, 10, 10)", "G5" + day.ToString("yyMMdd"), DishName(day));
+            CNN.menudatatableNoSp.Clear();
+            PaidOrder(day.AddHours(12), 901, 3, 10, 0.8, 5, 0);
+            PaidOrder(day.AddHours(13), 902, 1, 20, 1.6, 1, 3);
+            return day;
+        }
+
+        static string DishName(DateTime day) { return "G5 Dish " + day.ToString("yyMMdd"); }
+
+        /// <summary>A paid order as CNN.CreateNewOrder, the order page and its cash/credit payment write it.</summary>
+        internal static int PaidOrder(DateTime when, int todaysId, int orderType, double subtotal, double tax, int paymentType, double tip)
+        {
+            string dish = "G5" + when.ToString("yyMMdd");
+            int id = (int)Exec("insert into orders (WaiterID,OrderType,customerid,TodaysID,tables,custname,TimStamp,orderdate,subtotal,tax,discount,dcharge,gratuity,numperson,finished,taxable,tipRateBeforePay,host,paystatus,paidamount) values (@0,@1,0,@2,'','',@3,@3,@4,@5,0,0,0,1,1,1,0,@6,1,@7)",
+                Waiter, orderType, todaysId, when, subtotal, tax, System.Net.Dns.GetHostName(), subtotal + tax);
+            Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,Fee,dishprice,finished,deleted,printtime,taxable,freedish,IsPaid) values (1,@0,@1,@2,0,10,1,0,@3,1,0,1)", dish, id, subtotal / 10, when);
+            Exec("insert into invoice (orderid,amount,Tip,paytime,OpTag,paymenttype,cashierid) values (@0,@1,@2,@3,1,@4,@5)", id, subtotal + tax, tip, when.AddMinutes(30), paymentType, CNN.config("CashierID"));
+            return id;
+        }
+
+        /// <summary>System Management, as the home screen opens it after a manager's password.</summary>
+        internal static Form Manage()
+        {
+            _ = TestProgram.Master;
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtpw").Text = "g5m9501"; TestProgram.Click(f, "btnEn"); });
+            TestProgram.Click(CNN.HomeForm, "bnManage");
+            return Application.OpenForms.OfType<frmManage2>().Last();
+        }
+
+        /// <summary>Opens a report from System Management, runs it as <paramref name="run"/> says and reads its lines.</summary>
+        static string[] Report(string button, Action<Form> run)
+        {
+            string[] lines = null;
+            Form manage = Manage();
+            TestProgram.Answer(f =>
+            {
+                run(f);
+                lines = Lines(f);
+                f.Close();
+            });
+            TestProgram.Click(manage, button);
+            manage.Close();
+            return lines;
+        }
+
+        static string[] Lines(Form report)
+        {
+            return TestProgram.Find<ListBox>(report, "ListBox1").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        /// <summary>"Choose A Period", the same day as first and last day, and Confirm.</summary>
+        static void Period(Form report, DateTime day)
+        {
+            TestProgram.Click(report, "btPeriod");
+            TestProgram.Find<MonthCalendar>(report, "obtime1").SetDate(day);
+            TestProgram.Find<MonthCalendar>(report, "obtime2").SetDate(day);
+            TestProgram.Click(report, report is frmClosingReport ? "button1" : "btConfirm");
+        }
+
+        /// <summary>A line that holds these words in this order, whatever the spacing between them.</summary>
+        internal static void AssertLine(string[] lines, params string[] words)
+        {
+            string pattern = string.Join(".*", words.Select(System.Text.RegularExpressions.Regex.Escape));
+            Assert.True(lines.Any(l => System.Text.RegularExpressions.Regex.IsMatch(l, pattern)), "no line \"" + string.Join(" ", words) + "\" in:\n" + string.Join("\n", lines));
+        }
+
+        internal static long Exec(string sql, params object[] args)
+        {
+            MyDBC db = new MyDBC();
+            MySqlCommand cmd = new MySqlCommand(sql, db.Mysqlconn);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@" + i, args[i]);
+            if (db.Mysqlconn.State != System.Data.ConnectionState.Open) db.Mysqlconn.Open();
+            cmd.ExecuteNonQuery();
+            db.Mysqlconn.Close();
+            return cmd.LastInsertedId;
+        }
+
+        internal static string Scalar(string sql, params object[] args)
+        {
+            MyDBC db = new MyDBC();
+            MySqlCommand cmd = new MySqlCommand(sql, db.Mysqlconn);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@" + i, args[i]);
+            if (db.Mysqlconn.State != System.Data.ConnectionState.Open) db.Mysqlconn.Open();
+            object o = cmd.ExecuteScalar();
+            db.Mysqlconn.Close();
+            return Convert.ToString(o);
+        }
+    }
+}
