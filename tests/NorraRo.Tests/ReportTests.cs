@@ -136,6 +136,60 @@ namespace NorraRo.Tests
             AssertLine(lines, "Total(No Tip):$21.60");
         }
 
+        [Fact]
+        public void TimeCardReport_AddsUpTheHoursAndPaysThem()
+        {
+            DateTime day = new DateTime(1990, 1, 1).AddDays(random.Next(10000));
+            string card = "G5C" + day.ToString("yyMMdd"), slip = System.IO.Path.GetTempFileName();
+            Exec("delete from employeecard where staffID = @0", Waiter);
+            Exec("insert into employeecard (cardID, staffID, wage) values (@0, @1, 12)", card, Waiter);
+            Exec("insert into employeelog (cardID, intime, outtime) values (@0, @1, @2), (@0, @3, @4)", card, day.AddHours(9), day.AddHours(13.5), day.AddHours(14), day.AddHours(16));
+            string[] report = null, paid = null;
+            string port = CNN.printertb.Rows[CNN.bagprinter]["PrinterPort"].ToString();
+            Setting("TimeCardPayment", "1");
+            Setting("ESCModePrinter", "1");
+            CNN.printertb.Rows[CNN.bagprinter]["PrinterPort"] = slip;
+            try
+            {
+                Form manage = Manage();
+                TestProgram.Answer(f => f.BeginInvoke((Action)(() => { TestProgram.Click(f, "btAdminReport"); f.Close(); })), f =>
+                {
+                    TestProgram.Find<ComboBox>(f, "cbEmployees").SelectedValue = Waiter;
+                    TestProgram.Find<DateTimePicker>(f, "dtpFrom").Value = day;
+                    TestProgram.Find<DateTimePicker>(f, "dtpTo").Value = day;
+                    TestProgram.Click(f, "btnRefresh");
+                    report = TestProgram.Find<ListBox>(f, "lbMessageBox").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    TestProgram.Click(f, "btPay");
+                    paid = TestProgram.Find<ListBox>(f, "lbMessageBox").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    f.Close();
+                });
+                TestProgram.Click(manage, "btAdminSel");
+                manage.Close();
+            }
+            finally
+            {
+                Setting("TimeCardPayment", "");
+                Setting("ESCModePrinter", "");
+                CNN.printertb.Rows[CNN.bagprinter]["PrinterPort"] = port;
+            }
+            AssertLine(report, "HOURS: 6,MINUTES:30");
+            AssertLine(report, "PAY: $78.00");
+            AssertLine(report, "UnPaid:", "$78.00");
+            AssertLine(paid, "Paid:", "$78.00", "UnPaid:", "$0.00");
+            Assert.Equal("2", Scalar("select sum(paystatus) from employeelog where cardID = @0", card));
+            Assert.Contains("NAME: G5 Waiter", System.IO.File.ReadAllText(slip));
+            System.IO.File.Delete(slip);
+        }
+
+        /// <summary>A setting as the settings screen keeps it for the running program.</summary>
+        internal static void Setting(string key, string value)
+        {
+            System.Data.DataRow[] rows = CNN.DTconfig.Select("configkey = '" + key + "'");
+            System.Data.DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
+            row["configkey"] = key;
+            row["configvalue"] = value;
+        }
+
         /// <summary>
         /// A day of the test's own: a pick-up order (#901) paid in cash, 10.00 + 0.80 tax, and a dine-in order
         /// (#902) paid by Visa, 20.00 + 1.60 tax + 3.00 tip, both of one dish of the menu by the waiter.
