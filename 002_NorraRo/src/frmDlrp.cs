@@ -231,12 +231,12 @@ namespace NorraRo
 			// Delivery orders (OrderType 0) with a driver assigned that are not marked paid and
 			// have either no invoice or a balance still due.
 			string SqlStr = "SELECT OrderID,WaiterID,TodaysID,subtotal,Discount,PaidAmount " +
-				",timstamp,dcharge,name,street,city,zip " + 
+				",timstamp,orders.dcharge,name,street,city,zip " + 
 				"FROM orders INNER JOIN customer " +
 				"ON orders.customerid=customer.customerid " +
 				"WHERE OrderType=0 and (not paystatus) and WaiterID<>0 and " +
 				"((not (orderid in (select orderid from invoice))) or " + 
-				"(paidamount < subtotal + tax + gratuity + dcharge - discount) );";
+				"(paidamount < subtotal + tax + gratuity + orders.dcharge - discount) );";
    
 			this.dlinfotable= CommonBase.GlobalLib.TableFill(mycon,SqlStr, null);  
 

@@ -13,7 +13,7 @@ namespace NorraRo.Tests
     [Collection("Program")]
     public class ReportTests
     {
-        internal const int Manager = 9501, Waiter = 9502;
+        internal const int Manager = 9501, Waiter = 9502, Driver = 9503;
         static readonly Random random = new Random();
 
         public ReportTests()
@@ -181,6 +181,35 @@ namespace NorraRo.Tests
             System.IO.File.Delete(slip);
         }
 
+        [Fact]
+        public void DriverSettlement_PaysTheDriversDeliveriesAndCreditsTheDeliveryCharge()
+        {
+            Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Driver', 2, 'g5d9503')", Driver);
+            CNN.emdatatable.Clear();
+            int customer = (int)Exec("insert into customer (phone1, Name, street, city, zip) values ('5550109', 'G5 Customer', '1 Main St', 'Town', '12345')");
+            int[] orders = new int[2];
+            for (int i = 0; i < 2; i++)
+                orders[i] = (int)Exec("insert into orders (WaiterID,OrderType,customerid,TodaysID,TimStamp,orderdate,subtotal,tax,discount,dcharge,finished,host) values (@0,0,@1,@2,now(),now(),@3,@4,0,@5,1,@6)",
+                    Driver, customer, 911 + i, 20 - 10 * i, 1.6 - 0.8 * i, 3 - 3 * i, System.Net.Dns.GetHostName());
+            string[] lines = null;
+            TestProgram.Answer(Login, f => f.BeginInvoke((Action)(() => { TestProgram.Click(f, "btDlrp"); f.Close(); })), f =>
+            {
+                TestProgram.Find<RadioButton>(f, Driver.ToString()).Checked = true;
+                lines = TestProgram.Find<ListBox>(f, "lblist").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                TestProgram.Click(f, "bnpay");
+                f.Close();
+            });
+            new frmLogin().showLoginForm(); // the older home menu's System Management: manager login, then frmManage
+            new frmManage().ShowDialog();
+            AssertLine(lines, "911", "G5 Customer", "1 Main St Town 12345");
+            AssertLine(lines, "912", "G5 Customer");
+            Assert.Equal("1 10.80", Scalar("select concat(paystatus, ' ', round(paidamount, 2)) from orders where OrderID = @0", orders[1]));
+            Assert.Equal("1 24.60", Scalar("select concat(paystatus, ' ', round(paidamount, 2)) from orders where OrderID = @0", orders[0]));
+            Assert.Equal("21.60 3.00", Scalar("select group_concat(round(amount, 2) order by InvoiceID separator ' ') from invoice where OrderID = @0", orders[0]));
+            Assert.Equal(Driver.ToString(), Scalar("select cashierWaiterID from invoice where OrderID = @0 and amount = 3", orders[0]));
+            Assert.Equal("10.80", Scalar("select group_concat(round(amount, 2)) from invoice where OrderID = @0", orders[1]));
+        }
+
         /// <summary>A setting as the settings screen keeps it for the running program.</summary>
         internal static void Setting(string key, string value)
         {
@@ -223,9 +252,16 @@ namespace NorraRo.Tests
             _ = TestProgram.Master;
             CNN.HomeForm.Show();
             TestProgram.Pump();
-            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtpw").Text = "g5m9501"; TestProgram.Click(f, "btnEn"); });
+            TestProgram.Answer(Login);
             TestProgram.Click(CNN.HomeForm, "bnManage");
             return Application.OpenForms.OfType<frmManage2>().Last();
+        }
+
+        /// <summary>The manager's password into frmLogin.</summary>
+        internal static void Login(Form login)
+        {
+            TestProgram.Find<TextBox>(login, "txtpw").Text = "g5m9501";
+            TestProgram.Click(login, "btnEn");
         }
 
         /// <summary>Opens a report from System Management, runs it as <paramref name="run"/> says and reads its lines.</summary>
