@@ -210,6 +210,27 @@ namespace NorraRo.Tests
             Assert.Equal("10.80", Scalar("select group_concat(round(amount, 2)) from invoice where OrderID = @0", orders[1]));
         }
 
+        [Fact]
+        public void KitchenTotals_CountTheDishesOfTodaysSentOrders()
+        {
+            DateTime now = Convert.ToDateTime(Scalar("select now()"));
+            Exec("replace into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values (@0, 1, @1, @1, 10, 10)", "G5K" + now.Ticks, "G5 Kitchen " + now.Ticks);
+            for (int i = 0; i < 2; i++)
+            {
+                int id = (int)Exec("insert into orders (WaiterID,OrderType,TodaysID,TimStamp,orderdate,subtotal,finished,host) values (@0,3,@1,@2,@2,20,1,@3)", Waiter, 921 + i, now, System.Net.Dns.GetHostName());
+                Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,dishprice,printtime) values (1,@0,@1,@2,10,@3)", "G5K" + now.Ticks, id, 1 + i, now);
+            }
+            frmMonitor monitor = new frmMonitor();
+            monitor.MdiParent = TestProgram.Master;
+            monitor.Show();
+            TestProgram.Click(monitor, "btTotal");
+            frmMonitorTotal totals = Application.OpenForms.OfType<frmMonitorTotal>().Last();
+            string[] lines = TestProgram.Find<ListBox>(totals, "listTotal").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            TestProgram.Click(totals, "btClose");
+            monitor.Close();
+            AssertLine(lines, "3 x G5 Kitchen " + now.Ticks);
+        }
+
         /// <summary>A setting as the settings screen keeps it for the running program.</summary>
         internal static void Setting(string key, string value)
         {
