@@ -857,9 +857,23 @@ namespace NorraRo
     {
         private System.ComponentModel.Container components = null;
         internal System.Windows.Forms.DataGridView DataGridView1;
+        internal System.Windows.Forms.Button btClose;
         public frmGiftCardBrowse()
         {
             InitializeComponent();
+        }
+        private void frmGiftCardBrowse_Load(object sender, System.EventArgs e)
+        {
+            DataTable dt = new DataTable();
+            MyDBC db = new MyDBC();
+            db.TableFill(db.Mysqlconn, "select * from giftcardlog order by OperateTime desc", ref dt);
+            db.Mysqlconn.Close();
+            DataGridView1.DataSource = dt;
+            btClose.Text = CNN.funcLang("Close");
+        }
+        private void btClose_Click(object sender, System.EventArgs e)
+        {
+            Close();
         }
         private void BindingSource1_CurrentChanged(object sender, System.EventArgs e)
         {
@@ -878,6 +892,7 @@ namespace NorraRo
         private void InitializeComponent()
         {
             this.DataGridView1 = new System.Windows.Forms.DataGridView();
+            this.btClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.DataGridView1)).BeginInit();
             this.SuspendLayout();
             //
@@ -889,17 +904,28 @@ namespace NorraRo
             this.DataGridView1.Size = new System.Drawing.Size(481, 254);
             this.DataGridView1.TabIndex = 0;
             //
+            //btClose
+            //
+            this.btClose.Location = new System.Drawing.Point(376, 300);
+            this.btClose.Name = "btClose";
+            this.btClose.Size = new System.Drawing.Size(129, 70);
+            this.btClose.TabIndex = 1;
+            this.btClose.Text = "Close";
+            this.btClose.Click += new System.EventHandler(this.btClose_Click);
+            //
             //frmGiftCardBrowse
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(8.0f, 16.0f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1016, 734);
             this.Controls.Add(this.DataGridView1);
+            this.Controls.Add(this.btClose);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.Name = "frmGiftCardBrowse";
             this.Text = "frmGiftCardBrowse";
+            this.Load += new System.EventHandler(this.frmGiftCardBrowse_Load);
             ((System.ComponentModel.ISupportInitialize)(this.DataGridView1)).EndInit();
             this.ResumeLayout(false);
         }

@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>Gift and VIP cards, from System Management (frmManage2) after a manager login.</summary>
+    [Collection("Program")]
+    public class CardTests
+    {
+        public CardTests()
+        {
+            _ = TestProgram.Master;
+            ReportTests.Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Manager', 0, 'g5m9501')", ReportTests.Manager);
+            CNN.emdatatable.Clear();
+        }
+
+        [Fact]
+        public void AddValue_RaisesTheGiftCardBalance()
+        {
+            string card = GiftCard(20);
+            string message = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
+                TestProgram.Find<TextBox>(f, "txtAmount").Text = "15";
+                TestProgram.Click(f, "btnIssue");
+                message = TestProgram.Find<Label>(f, "lblBalance").Text;
+                f.Close();
+            });
+            TestProgram.Click(manage, "btAddValue");
+            manage.Close();
+            Assert.Equal("Your card's Add value work is finished ", message);
+            Assert.Equal("35.00", ReportTests.Scalar("select format(Balance, 2) from giftcard where CardID = @0", card));
+        }
+
+        [Fact]
+        public void Deactivate_DeletesTheGiftCardAndLogsItsBalance()
+        {
+            string card = GiftCard(12.5);
+            string message = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
+                f.BeginInvoke((Action)(() =>
+                {
+                    TestProgram.Click(f, "btnIssue");
+                    message = TestProgram.Find<Label>(f, "lblMess").Text;
+                    f.Close();
+                }));
+            }, box => box.DialogResult = DialogResult.Yes);
+            TestProgram.Click(manage, "btDeActivate");
+            manage.Close();
+            Assert.Contains("(No.:" + card + ")  is deactivated", message);
+            Assert.Equal("0", ReportTests.Scalar("select count(*) from giftcard where CardID = @0", card));
+            Assert.Equal("D 12.50", ReportTests.Scalar("select concat(OperateType, ' ', format(Balance, 2)) from giftcardlog where CardID = @0", card));
+        }
+
+        [Fact]
+        public void GiftCardList_ShowsTheCardTransactions()
+        {
+            string card = GiftCard(7.25);
+            ReportTests.Exec("insert into giftcardlog (CardID, OperateTime, OperateType, CardAmount, Balance, WaiterID, InvoiceID, cashierid) values (@0, now(), 'S', 12.75, 7.25, @1, 0, 1)", card, ReportTests.Manager);
+            string[] row = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                DataGridViewRow r = TestProgram.Find<DataGridView>(f, "DataGridView1").Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells["CardID"].Value) == card);
+                row = new[] { "OperateType", "CardAmount", "Balance" }.Select(c => Convert.ToString(r.Cells[c].Value)).ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            TestProgram.Click(manage, "btGiftCardBrowse");
+            manage.Close();
+            Assert.Equal(new[] { "S", "12.75", "7.25" }, row);
+        }
+
+        /// <summary>A gift card of its own with this balance.</summary>
+        static string GiftCard(double balance)
+        {
+            string card = "G5" + DateTime.Now.Ticks;
+            ReportTests.Exec("insert into giftcard (CardID, Balance, AmountTotal) values (@0, @1, @1)", card, balance);
+            return card;
+        }
+    }
+}
