@@ -142,6 +142,9 @@ namespace NorraRo
 
 		private void frmIssueVIPCard_Load(object sender, System.EventArgs e)
 		{
+            IDbConnection conn = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
+            CommonBase.MainLib.loadVipCardTable(ref conn);
+            conn.Close();
             ///load style
             ShowVIPMenu();
         }

@@ -77,6 +77,28 @@ namespace NorraRo.Tests
             Assert.Equal(new[] { "S", "12.75", "7.25" }, row);
         }
 
+        [Fact]
+        public void IssueVipCard_SavesTheCardWithItsType()
+        {
+            ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (9, 'G5 Gold', 'G5 Gold', 10)");
+            string card = (DateTime.Now.Ticks % 1000000000).ToString();
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f => f.BeginInvoke((Action)(() =>
+            {
+                TestProgram.Click(f, "IssueNewCard");
+                TestProgram.Click(f, "SaveVip");
+                f.Close();
+            })), ReportTests.Login, f =>
+            {
+                TestProgram.Find<TextBox>(f, "BoxCardNumber").Text = card;
+                TestProgram.Find<ComboBox>(f, "BoxCardType").Text = "G5 Gold";
+                TestProgram.Click(f, "BnOK");
+            });
+            TestProgram.Click(manage, "btIssueVIPCard");
+            manage.Close();
+            Assert.Equal("G5 Gold 10 9501 0", ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void) from vipcard where CardNo = @0", card));
+        }
+
         /// <summary>A gift card of its own with this balance.</summary>
         static string GiftCard(double balance)
         {
