@@ -23,6 +23,8 @@ namespace NorraRo
         /// </summary>
         public int WaiterIDF = 0;
         internal System.Windows.Forms.Button BnDeleteCard;		
+        internal System.Windows.Forms.Button bnCreatePointType;
+        internal System.Windows.Forms.Button bnCreatePayRange;
 	
 		#region Windows Form Designer generated code
 		/// <summary>
@@ -48,6 +50,8 @@ namespace NorraRo
             this.IssueNewCard = new System.Windows.Forms.Button();
             this.bnCreateCardType = new System.Windows.Forms.Button();
             this.BnDeleteCard = new System.Windows.Forms.Button();
+            this.bnCreatePointType = new System.Windows.Forms.Button();
+            this.bnCreatePayRange = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.VIPmenu)).BeginInit();
             this.SuspendLayout();
             // 
@@ -111,12 +115,34 @@ namespace NorraRo
             this.BnDeleteCard.UseVisualStyleBackColor = true;
             this.BnDeleteCard.Click += new System.EventHandler(this.BnDeleteCard_Click);
             // 
+            // bnCreatePointType
+            // 
+            this.bnCreatePointType.Location = new System.Drawing.Point(638, 248);
+            this.bnCreatePointType.Name = "bnCreatePointType";
+            this.bnCreatePointType.Size = new System.Drawing.Size(128, 40);
+            this.bnCreatePointType.TabIndex = 6;
+            this.bnCreatePointType.Text = "CreatePointType";
+            this.bnCreatePointType.UseVisualStyleBackColor = true;
+            this.bnCreatePointType.Click += new System.EventHandler(this.bnCreatePointType_Click);
+            // 
+            // bnCreatePayRange
+            // 
+            this.bnCreatePayRange.Location = new System.Drawing.Point(638, 297);
+            this.bnCreatePayRange.Name = "bnCreatePayRange";
+            this.bnCreatePayRange.Size = new System.Drawing.Size(128, 40);
+            this.bnCreatePayRange.TabIndex = 7;
+            this.bnCreatePayRange.Text = "CreatePayRange";
+            this.bnCreatePayRange.UseVisualStyleBackColor = true;
+            this.bnCreatePayRange.Click += new System.EventHandler(this.bnCreatePayRange_Click);
+            // 
             // frmIssueVIPCard
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.ClientSize = new System.Drawing.Size(1024, 768);
             this.ControlBox = false;
             this.Controls.Add(this.BnDeleteCard);
+            this.Controls.Add(this.bnCreatePointType);
+            this.Controls.Add(this.bnCreatePayRange);
             this.Controls.Add(this.bnCreateCardType);
             this.Controls.Add(this.IssueNewCard);
             this.Controls.Add(this.SaveVip);
@@ -349,6 +375,13 @@ namespace NorraRo
         private void bnCreatePointType_Click(object sender, EventArgs e)
         {
             frmCreatePointType frm = new frmCreatePointType();
+            frm.ShowDialog();
+            frm.Dispose();
+        }
+
+        private void bnCreatePayRange_Click(object sender, EventArgs e)
+        {
+            frmCreatePayRange frm = new frmCreatePayRange();
             frm.ShowDialog();
             frm.Dispose();
         }

@@ -83,12 +83,7 @@ namespace NorraRo.Tests
             ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (9, 'G5 Gold', 'G5 Gold', 10)");
             string card = (DateTime.Now.Ticks % 1000000000).ToString();
             Form manage = ReportTests.Manage();
-            TestProgram.Answer(f => f.BeginInvoke((Action)(() =>
-            {
-                TestProgram.Click(f, "IssueNewCard");
-                TestProgram.Click(f, "SaveVip");
-                f.Close();
-            })), ReportTests.Login, f =>
+            TestProgram.Answer(Then("IssueNewCard", "SaveVip"), ReportTests.Login, f =>
             {
                 TestProgram.Find<TextBox>(f, "BoxCardNumber").Text = card;
                 TestProgram.Find<ComboBox>(f, "BoxCardType").Text = "G5 Gold";
@@ -97,6 +92,39 @@ namespace NorraRo.Tests
             TestProgram.Click(manage, "btIssueVIPCard");
             manage.Close();
             Assert.Equal("G5 Gold 10 9501 0", ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void) from vipcard where CardNo = @0", card));
+        }
+
+        [Fact]
+        public void VipSetup_SavesCardTypesPointTypesAndPaymentRanges()
+        {
+            int n = new Random().Next(100, 100000);
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(Then("bnCreateCardType", "bnCreatePointType", "bnCreatePayRange"),
+                Then("NewType", "SaveCardType"), f => Type(f, "txtEnName", "G5 Type " + n, "txtCnName", "G5 " + n, "txtPercentage", "15"),
+                Then("NewType", "SaveCardType"), f => Type(f, "txtPointCent", n.ToString()),
+                Then("NewType", "SavePayRange"), f => Type(f, "txtMinValue", n.ToString(), "txtMaxValue", (n + 50).ToString(), "txtPoint", "7"));
+            TestProgram.Click(manage, "btIssueVIPCard");
+            manage.Close();
+            Assert.Equal("G5 " + n + " 15", ReportTests.Scalar("select concat_ws(' ', RateCnName, Percentage) from vipcardsetup where RateEnName = @0", "G5 Type " + n));
+            Assert.Equal("1", ReportTests.Scalar("select count(*) from vipcardpointsetup where PointCent = @0", n));
+            Assert.Equal("7", ReportTests.Scalar("select PointAdd from vippaymentthreshold where `MinValue` = @0 and `MaxValue` = @1", n, n + 50));
+        }
+
+        /// <summary>Clicks these buttons of the dialog one after another (each may open its own dialog), then closes it.</summary>
+        static Action<Form> Then(params string[] buttons)
+        {
+            return f => f.BeginInvoke((Action)(() =>
+            {
+                foreach (string b in buttons) TestProgram.Click(f, b);
+                f.Close();
+            }));
+        }
+
+        /// <summary>Types into the boxes (name, text, name, text ...) and presses OK.</summary>
+        static void Type(Form f, params string[] boxesAndTexts)
+        {
+            for (int i = 0; i < boxesAndTexts.Length; i += 2) TestProgram.Find<TextBox>(f, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
+            TestProgram.Click(f, "btOK");
         }
 
         /// <summary>A gift card of its own with this balance.</summary>
