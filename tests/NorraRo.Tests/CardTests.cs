@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    /// <summary>Gift and VIP cards, from System Management (frmManage2) after a manager login.</summary>
+    [Collection("Program")]
+    public class CardTests
+    {
+        public CardTests()
+        {
+            _ = TestProgram.Master;
+            ReportTests.Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Manager', 0, 'g5m9501')", ReportTests.Manager);
+            CNN.emdatatable.Clear();
+        }
+
+        [Fact]
+        public void AddValue_RaisesTheGiftCardBalance()
+        {
+            string card = GiftCard(20);
+            string message = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
+                TestProgram.Find<TextBox>(f, "txtAmount").Text = "15";
+                TestProgram.Click(f, "btnIssue");
+                message = TestProgram.Find<Label>(f, "lblBalance").Text;
+                f.Close();
+            });
+            TestProgram.Click(manage, "btAddValue");
+            manage.Close();
+            Assert.Equal("Your card's Add value work is finished ", message);
+            Assert.Equal("35.00", ReportTests.Scalar("select format(Balance, 2) from giftcard where CardID = @0", card));
+        }
+
+        [Fact]
+        public void Deactivate_DeletesTheGiftCardAndLogsItsBalance()
+        {
+            string card = GiftCard(12.5);
+            string message = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
+                f.BeginInvoke((Action)(() =>
+                {
+                    TestProgram.Click(f, "btnIssue");
+                    message = TestProgram.Find<Label>(f, "lblMess").Text;
+                    f.Close();
+                }));
+            }, box => box.DialogResult = DialogResult.Yes);
+            TestProgram.Click(manage, "btDeActivate");
+            manage.Close();
+            Assert.Contains("(No.:" + card + ")  is deactivated", message);
+            Assert.Equal("0", ReportTests.Scalar("select count(*) from giftcard where CardID = @0", card));
+            Assert.Equal("D 12.50", ReportTests.Scalar("select concat(OperateType, ' ', format(Balance, 2)) from giftcardlog where CardID = @0", card));
+        }
+
+        [Fact]
+        public void GiftCardList_ShowsTheCardTransactions()
+        {
+            string card = GiftCard(7.25);
+            ReportTests.Exec("insert into giftcardlog (CardID, OperateTime, OperateType, CardAmount, Balance, WaiterID, InvoiceID, cashierid) values (@0, now(), 'S', 12.75, 7.25, @1, 0, 1)", card, ReportTests.Manager);
+            string[] row = null;
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(f =>
+            {
+                DataGridViewRow r = TestProgram.Find<DataGridView>(f, "DataGridView1").Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells["CardID"].Value) == card);
+                row = new[] { "OperateType", "CardAmount", "Balance" }.Select(c => Convert.ToString(r.Cells[c].Value)).ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            TestProgram.Click(manage, "btGiftCardBrowse");
+            manage.Close();
+            Assert.Equal(new[] { "S", "12.75", "7.25" }, row);
+        }
+
+        [Fact]
+        public void IssueVipCard_SavesTheCardWithItsType()
+        {
+            ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (9, 'G5 Gold', 'G5 Gold', 10)");
+            string card = (DateTime.Now.Ticks % 1000000000).ToString();
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(Then("IssueNewCard", "SaveVip"), ReportTests.Login, f =>
+            {
+                TestProgram.Find<TextBox>(f, "BoxCardNumber").Text = card;
+                TestProgram.Find<ComboBox>(f, "BoxCardType").Text = "G5 Gold";
+                TestProgram.Click(f, "BnOK");
+            });
+            TestProgram.Click(manage, "btIssueVIPCard");
+            manage.Close();
+            Assert.Equal("G5 Gold 10 9501 0", ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void) from vipcard where CardNo = @0", card));
+        }
+
+        [Fact]
+        public void VipSetup_SavesCardTypesPointTypesAndPaymentRanges()
+        {
+            int n = new Random().Next(100, 100000);
+            Form manage = ReportTests.Manage();
+            TestProgram.Answer(Then("bnCreateCardType", "bnCreatePointType", "bnCreatePayRange"),
+                Then("NewType", "SaveCardType"), f => Type(f, "txtEnName", "G5 Type " + n, "txtCnName", "G5 " + n, "txtPercentage", "15"),
+                Then("NewType", "SaveCardType"), f => Type(f, "txtPointCent", n.ToString()),
+                Then("NewType", "SavePayRange"), f => Type(f, "txtMinValue", n.ToString(), "txtMaxValue", (n + 50).ToString(), "txtPoint", "7"));
+            TestProgram.Click(manage, "btIssueVIPCard");
+            manage.Close();
+            Assert.Equal("G5 " + n + " 15", ReportTests.Scalar("select concat_ws(' ', RateCnName, Percentage) from vipcardsetup where RateEnName = @0", "G5 Type " + n));
+            Assert.Equal("1", ReportTests.Scalar("select count(*) from vipcardpointsetup where PointCent = @0", n));
+            Assert.Equal("7", ReportTests.Scalar("select PointAdd from vippaymentthreshold where `MinValue` = @0 and `MaxValue` = @1", n, n + 50));
+        }
+
+        /// <summary>Clicks these buttons of the dialog one after another (each may open its own dialog), then closes it.</summary>
+        static Action<Form> Then(params string[] buttons)
+        {
+            return f => f.BeginInvoke((Action)(() =>
+            {
+                foreach (string b in buttons) TestProgram.Click(f, b);
+                f.Close();
+            }));
+        }
+
+        /// <summary>Types into the boxes (name, text, name, text ...) and presses OK.</summary>
+        static void Type(Form f, params string[] boxesAndTexts)
+        {
+            for (int i = 0; i < boxesAndTexts.Length; i += 2) TestProgram.Find<TextBox>(f, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
+            TestProgram.Click(f, "btOK");
+        }
+
+        /// <summary>A gift card of its own with this balance.</summary>
+        static string GiftCard(double balance)
+        {
+            string card = "G5" + DateTime.Now.Ticks;
+            ReportTests.Exec("insert into giftcard (CardID, Balance, AmountTotal) values (@0, @1, @1)", card, balance);
+            return card;
+        }
+    }
+}
