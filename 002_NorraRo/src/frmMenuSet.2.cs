@@ -534,9 +534,8 @@ namespace NorraRo
             PnlistBt();
 
 
-            int myPos = Application.ExecutablePath.LastIndexOf("\\");
-            string StylePath = Application.ExecutablePath.Substring(0, myPos) + "\\style\\" + CNN.PosStyle + "\\";
-            string StylePath2 = Application.ExecutablePath.Substring(0, myPos) + "\\style\\";
+            string StylePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style/" + CNN.PosStyle + "/");
+            string StylePath2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style/");
 
             // Image.FromFile throws FileNotFoundException if pbYes.gif is not in the style folder
             // next to the executable.

@@ -914,6 +914,7 @@ namespace NorraRo
             this.btNewCata.TabIndex = 26;
             this.btNewCata.Text = "New";
             this.btNewCata.UseVisualStyleBackColor = true;
+            this.btNewCata.Click += new System.EventHandler(this.btNewCata_Click);
             //
             // btDeleCata
             //
@@ -1259,6 +1260,7 @@ namespace NorraRo
             this.btnUnHot.TabIndex = 28;
             this.btnUnHot.Text = "Remove the Hot";
             this.btnUnHot.UseVisualStyleBackColor = true;
+            this.btnUnHot.Click += new System.EventHandler(this.btnUnHot_Click);
             //
             // btAutoDish
             //
@@ -1269,6 +1271,7 @@ namespace NorraRo
             this.btAutoDish.TabIndex = 29;
             this.btAutoDish.Text = "Auto Link Dish";
             this.btAutoDish.UseVisualStyleBackColor = true;
+            this.btAutoDish.Click += new System.EventHandler(this.btAutoDish_Click);
             //
             // btNewSubMenu
             //
@@ -1279,6 +1282,7 @@ namespace NorraRo
             this.btNewSubMenu.TabIndex = 30;
             this.btNewSubMenu.Text = "New Sub Menu";
             this.btNewSubMenu.UseVisualStyleBackColor = true;
+            this.btNewSubMenu.Click += new System.EventHandler(this.btNewSubMenu_Click);
             //
             // btNewMenu
             //
@@ -1289,6 +1293,7 @@ namespace NorraRo
             this.btNewMenu.TabIndex = 31;
             this.btNewMenu.Text = "New";
             this.btNewMenu.UseVisualStyleBackColor = true;
+            this.btNewMenu.Click += new System.EventHandler(this.btNewMenu_Click);
             //
             // btMenuDele
             //
@@ -1310,6 +1315,7 @@ namespace NorraRo
             this.beMenuSave.TabIndex = 33;
             this.beMenuSave.Text = "Save";
             this.beMenuSave.UseVisualStyleBackColor = true;
+            this.beMenuSave.Click += new System.EventHandler(this.beMenuSave_Click);
             //
             // gbSpecialEdit
             //
@@ -1407,6 +1413,7 @@ namespace NorraRo
             this.btSpNew.TabIndex = 7;
             this.btSpNew.Text = "New";
             this.btSpNew.UseVisualStyleBackColor = true;
+            this.btSpNew.Click += new System.EventHandler(this.btSpNew_Click);
             //
             // btDelQSP
             //

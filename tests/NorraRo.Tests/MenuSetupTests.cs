@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    [Collection("Program")]
+    public class MenuSetupTests
+    {
+        static readonly string Stamp = DateTime.Now.ToString("HHmmssfff");
+        const string ManagerPass = "g6mgr4417";
+
+        /// <summary>A manager of this test class, made once, with its own password.</summary>
+        internal static void EnsureManager()
+        {
+            if (Scalar("select count(*) from employee where password=@p and enddate is null", "@p", ManagerPass) == 0)
+                Exec("insert into employee (staffid, fname, role, password) select max(staffid)+1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
+            CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
+        }
+
+        internal static long Scalar(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null || o is DBNull ? -1 : Convert.ToInt64(o);
+            }
+        }
+
+        internal static string Text(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null || o is DBNull ? null : o.ToString();
+            }
+        }
+
+        internal static void Exec(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                cmd.ExecuteNonQuery();
+                cmd.Connection.Close();
+            }
+        }
+
+        static MySqlCommand Command(string sql, object[] args)
+        {
+            MySqlCommand cmd = new MySqlCommand(sql, new MyDBC().Mysqlconn);
+            for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+            if (cmd.Connection.State != System.Data.ConnectionState.Open) cmd.Connection.Open();
+            return cmd;
+        }
+
+        /// <summary>Answers frmLogin with a password, as typed on its keypad.</summary>
+        internal static Action<Form> Login(string password)
+        {
+            return f => { ((frmLogin)f).txtpw.Text = password; TestProgram.Click(f, "btnEn"); };
+        }
+
+        /// <summary>Clicks the button of that text on a message box (frmShowMess or MessageBox).</summary>
+        internal static Action<Form> Press(string text)
+        {
+            return f => TestProgram.All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text && b.Visible).PerformClick();
+        }
+
+        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens a dialog.</summary>
+        internal static void InManage(string button, Action<Form> use)
+        {
+            Form master = TestProgram.Master;
+            EnsureManager();
+            CNN.HomeForm.Show();
+            With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
+            frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
+            try { With(() => TestProgram.Click(manage, button), f => { try { TestProgram.Pump(); use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            finally { manage.Close(); }
+        }
+
+        /// <summary>
+        /// Runs act and answers the modal dialogs it opens, in turn. Each call has a timer of its own, since
+        /// Mono does not fire a timer again while its Tick runs, and an answer may open dialogs of its own.
+        /// </summary>
+        internal static void With(Action act, params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> next = new Queue<Action<Form>>(answers);
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                if (next.Count == 0) return;
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible && !seen.Contains(o));
+                if (f == null) return;
+                seen.Add(f);
+                try { next.Dequeue()(f); }
+                catch (Exception e) { if (error == null) error = e; if (!f.IsDisposed) f.Close(); }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            if (error != null) throw new Exception("answering a dialog", error);
+            Assert.True(next.Count == 0, next.Count + " dialog(s) never came up");
+        }
+
+        static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
+
+        [Fact]
+        public void E1_AddEditDeleteMenuCategory()
+        {
+            string name = "G6Cat" + Stamp;
+            long id = 0;
+            InManage("btMenuSet", f =>
+            {
+                TestProgram.Click(f, "btNewCata");
+                Assert.Equal(CNN.funcLang("New Catagory"), Find<GroupBox>(f, "gbCataEdit").Text);
+                Find<TextBox>(f, "txtEnglish").Text = name;
+                TestProgram.Click(f, "btSave");
+                id = Scalar("select MenuCatagoryID from menucatagory where EnName=@n", "@n", name);
+                Assert.True(id > 0);
+
+                RadioButton rb = TestProgram.All(f).OfType<RadioButton>().First(r => id.ToString().Equals(r.Tag));
+                rb.Checked = true;
+                Find<TextBox>(f, "txtEnglish").Text = name + "E";
+                TestProgram.Click(f, "btSave");
+                Assert.Equal(name + "E", Text("select EnName from menucatagory where MenuCatagoryID=@i", "@i", id));
+
+                With(() => TestProgram.Click(f, "btDeleCata"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
+            });
+            Assert.True(id > 0);
+        }
+    }
+}
