@@ -109,6 +109,29 @@ namespace NorraRo.Tests
             Assert.True(next.Count == 0, next.Count + " dialog(s) never came up");
         }
 
+        /// <summary>New category on frmMenuSet (New, name, Save), then selected; returns its id.</summary>
+        static long NewCategory(Form f, string name)
+        {
+            TestProgram.Click(f, "btNewCata");
+            Assert.Equal(CNN.funcLang("New Catagory"), Find<GroupBox>(f, "gbCataEdit").Text);
+            Find<TextBox>(f, "txtEnglish").Text = name;
+            TestProgram.Click(f, "btSave");
+            long id = Scalar("select MenuCatagoryID from menucatagory where EnName=@n", "@n", name);
+            Assert.True(id > 0);
+            TestProgram.All(f).OfType<RadioButton>().First(r => id.ToString().Equals(r.Tag)).Checked = true;
+            return id;
+        }
+
+        static void DeleteCategory(Form f, long id)
+        {
+            // Off the category and back onto it, as a user brings up the category editor again.
+            RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Name.StartsWith("Ca") && id.ToString().Equals(r.Tag));
+            cat.Checked = false;
+            cat.Checked = true;
+            With(() => TestProgram.Click(f, "btDeleCata"), Press("Yes"));
+            Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
+        }
+
         static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
 
         [Fact]
@@ -118,23 +141,44 @@ namespace NorraRo.Tests
             long id = 0;
             InManage("btMenuSet", f =>
             {
-                TestProgram.Click(f, "btNewCata");
-                Assert.Equal(CNN.funcLang("New Catagory"), Find<GroupBox>(f, "gbCataEdit").Text);
-                Find<TextBox>(f, "txtEnglish").Text = name;
-                TestProgram.Click(f, "btSave");
-                id = Scalar("select MenuCatagoryID from menucatagory where EnName=@n", "@n", name);
-                Assert.True(id > 0);
-
-                RadioButton rb = TestProgram.All(f).OfType<RadioButton>().First(r => id.ToString().Equals(r.Tag));
-                rb.Checked = true;
+                id = NewCategory(f, name);
                 Find<TextBox>(f, "txtEnglish").Text = name + "E";
                 TestProgram.Click(f, "btSave");
                 Assert.Equal(name + "E", Text("select EnName from menucatagory where MenuCatagoryID=@i", "@i", id));
 
-                With(() => TestProgram.Click(f, "btDeleCata"), Press("Yes"));
-                Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
+                DeleteCategory(f, id);
             });
             Assert.True(id > 0);
+        }
+
+        [Fact]
+        public void E2_AddEditDeleteMenuItem()
+        {
+            string name = "G6Dish" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6DishCat" + Stamp);
+                TestProgram.Click(f, "bn0"); // the first, blank dish cell of the new category
+                Assert.Equal(CNN.funcLang("New Menu"), Find<GroupBox>(f, "gbMenuEdit").Text);
+                Find<TextBox>(f, "txtEnMenu").Text = name;
+                Find<TextBox>(f, "txtEatInPrice").Text = "7.5";
+                Find<TextBox>(f, "txtTakeOutPrice").Text = "8";
+                TestProgram.Click(f, "beMenuSave");
+                string dish = Text("select SubmenuID from submenu where EnDishName=@n and MenuCatagoryID=@c", "@n", name, "@c", cat);
+                Assert.NotNull(dish);
+                Assert.Equal("7.5", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+
+                TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
+                Assert.Equal(name, Find<TextBox>(f, "txtEnMenu").Text);
+                Find<TextBox>(f, "txtEatInPrice").Text = "9.25";
+                TestProgram.Click(f, "beMenuSave");
+                Assert.Equal("9.25", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+
+                TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
+                With(() => TestProgram.Click(f, "btMenuDele"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from submenu where SubmenuID=@d", "@d", dish));
+                DeleteCategory(f, cat);
+            });
         }
     }
 }
