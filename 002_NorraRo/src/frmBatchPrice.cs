@@ -41,6 +41,7 @@ namespace NorraRo
         private void btSave_Click(object sender, EventArgs e)
         {
             dgPrice.EndEdit();
+            BindingContext[priceTable].EndCurrentEdit();
             DataTable changed = priceTable.GetChanges(DataRowState.Modified);
             if (changed == null) return;
             MyDBC mydbc = new MyDBC();

@@ -122,13 +122,29 @@ namespace NorraRo.Tests
             return id;
         }
 
+        /// <summary>New dish in the selected (empty) category: its first blank cell, name, price, Save.</summary>
+        static string NewDish(Form f, long cat, string name, string price)
+        {
+            TestProgram.Click(f, "bn0");
+            Assert.Equal(CNN.funcLang("New Menu"), Find<GroupBox>(f, "gbMenuEdit").Text);
+            Find<TextBox>(f, "txtEnMenu").Text = name;
+            Find<TextBox>(f, "txtEatInPrice").Text = price;
+            Find<TextBox>(f, "txtTakeOutPrice").Text = price;
+            TestProgram.Click(f, "beMenuSave");
+            string dish = Text("select SubmenuID from submenu where EnDishName=@n and MenuCatagoryID=@c", "@n", name, "@c", cat);
+            Assert.NotNull(dish);
+            return dish;
+        }
+
+        /// <summary>Deletes the category and its dishes (both questions answered Yes).</summary>
         static void DeleteCategory(Form f, long id)
         {
             // Off the category and back onto it, as a user brings up the category editor again.
             RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Name.StartsWith("Ca") && id.ToString().Equals(r.Tag));
             cat.Checked = false;
             cat.Checked = true;
-            With(() => TestProgram.Click(f, "btDeleCata"), Press("Yes"));
+            bool dishes = CNN.menudatatable.Select("MenuCatagoryID=" + id).Length > 0;
+            With(() => TestProgram.Click(f, "btDeleCata"), dishes ? new[] { Press("Yes"), Press("Yes") } : new[] { Press("Yes") });
             Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
         }
 
@@ -158,14 +174,7 @@ namespace NorraRo.Tests
             InManage("btMenuSet", f =>
             {
                 long cat = NewCategory(f, "G6DishCat" + Stamp);
-                TestProgram.Click(f, "bn0"); // the first, blank dish cell of the new category
-                Assert.Equal(CNN.funcLang("New Menu"), Find<GroupBox>(f, "gbMenuEdit").Text);
-                Find<TextBox>(f, "txtEnMenu").Text = name;
-                Find<TextBox>(f, "txtEatInPrice").Text = "7.5";
-                Find<TextBox>(f, "txtTakeOutPrice").Text = "8";
-                TestProgram.Click(f, "beMenuSave");
-                string dish = Text("select SubmenuID from submenu where EnDishName=@n and MenuCatagoryID=@c", "@n", name, "@c", cat);
-                Assert.NotNull(dish);
+                string dish = NewDish(f, cat, name, "7.5");
                 Assert.Equal("7.5", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
 
                 TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
@@ -177,6 +186,27 @@ namespace NorraRo.Tests
                 TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
                 With(() => TestProgram.Click(f, "btMenuDele"), Press("Yes"));
                 Assert.Equal(0, Scalar("select count(*) from submenu where SubmenuID=@d", "@d", dish));
+                DeleteCategory(f, cat);
+            });
+        }
+    
+        [Fact]
+        public void E3_BatchPrice()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6BatCat" + Stamp);
+                string dish = NewDish(f, cat, "G6BatDish" + Stamp, "5");
+                With(() => TestProgram.Click(f, "btBatPrice"), b =>
+                {
+                    DataGridView grid = Find<DataGridView>(b, "dgPrice");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => dish.Equals(r.Cells["submenuid"].Value));
+                    row.Cells["Price1"].Value = 12.5;
+                    TestProgram.Click(b, "btSave");
+                    b.Close();
+                });
+                Assert.Equal("12.5", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+                Assert.Equal("5", Text("select Price2+0 from submenu where SubmenuID=@d", "@d", dish));
                 DeleteCategory(f, cat);
             });
         }
