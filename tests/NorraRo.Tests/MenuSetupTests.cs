@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -122,10 +123,11 @@ namespace NorraRo.Tests
             return id;
         }
 
-        /// <summary>New dish in the selected (empty) category: its first blank cell, name, price, Save.</summary>
+        /// <summary>New dish in the selected category: its first blank cell, name, price, Save.</summary>
         static string NewDish(Form f, long cat, string name, string price)
         {
-            TestProgram.Click(f, "bn0");
+            TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("bn") && b.Name.Length > 2 && char.IsDigit(b.Name[2]) && "".Equals(b.Tag))
+                .OrderBy(b => b.TabIndex).First().PerformClick();
             Assert.Equal(CNN.funcLang("New Menu"), Find<GroupBox>(f, "gbMenuEdit").Text);
             Find<TextBox>(f, "txtEnMenu").Text = name;
             Find<TextBox>(f, "txtEatInPrice").Text = price;
@@ -209,6 +211,57 @@ namespace NorraRo.Tests
                 Assert.Equal("5", Text("select Price2+0 from submenu where SubmenuID=@d", "@d", dish));
                 DeleteCategory(f, cat);
             });
+        }
+    
+        [Fact]
+        public void E4_ComboDish()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6ComboCat" + Stamp);
+                string main = NewDish(f, cat, "G6ComboMain" + Stamp, "10");
+                string sub = NewDish(f, cat, "G6ComboSub" + Stamp, "0");
+                TestProgram.Click(f, "btComboDish");
+                Form c = Application.OpenForms.OfType<frmComboDish>().Single();
+                try
+                {
+                    TestProgram.Pump();
+                    ComboBox cbo = Find<ComboBox>(c, "cboCategory");
+                    cbo.SelectedIndex = ((DataTable)cbo.DataSource).Rows.IndexOf(((DataTable)cbo.DataSource).Rows.Find(cat));
+                    DataGrid dg = Find<DataGrid>(c, "dg");
+                    DataView dv = (DataView)dg.DataSource;
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, main), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = true;
+                    Find<RadioButton>(c, "rbnMain").Checked = true;
+                    TextBox no = Find<TextBox>(c, "txtNo");
+                    no.Focus();
+                    no.Text = "2";
+                    Find<Button>(c, "btnSave").Focus(); // leaving the count validates it
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal("2", Text("select itemcount from comboinfo where menuid=@m and categoryid=@c", "@m", main, "@c", cat));
+                    Assert.Equal("1,0,1", Text("select concat(isComboDish+0,',',issubitem+0,',',hide+0) from submenu where submenuid=@m", "@m", main));
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, sub), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = true;
+                    Find<RadioButton>(c, "rbnSub").Checked = true;
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal("1,1,0", Text("select concat(isComboDish+0,',',issubitem+0,',',hide+0) from submenu where submenuid=@m", "@m", sub));
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, main), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = false;
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal(0, Scalar("select count(*) from comboinfo where menuid=@m", "@m", main));
+                }
+                finally { if (!c.IsDisposed) TestProgram.Click(c, "btnClose"); }
+                DeleteCategory(f, cat);
+            });
+        }
+
+        static int Row(DataView dv, string dish)
+        {
+            for (int i = 0; i < dv.Count; i++) if (dish.Equals(dv[i]["submenuid"])) return i;
+            throw new ArgumentException(dish + " not in the grid");
         }
     }
 }
