@@ -138,13 +138,18 @@ namespace NorraRo.Tests
             return dish;
         }
 
-        /// <summary>Deletes the category and its dishes (both questions answered Yes).</summary>
-        static void DeleteCategory(Form f, long id)
+        /// <summary>Off the category and back onto it, as a user brings up its editor again.</summary>
+        static void CategoryEdit(Form f, long id)
         {
-            // Off the category and back onto it, as a user brings up the category editor again.
             RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Name.StartsWith("Ca") && id.ToString().Equals(r.Tag));
             cat.Checked = false;
             cat.Checked = true;
+        }
+
+        /// <summary>Deletes the category and its dishes (both questions answered Yes).</summary>
+        static void DeleteCategory(Form f, long id)
+        {
+            CategoryEdit(f, id);
             bool dishes = CNN.menudatatable.Select("MenuCatagoryID=" + id).Length > 0;
             With(() => TestProgram.Click(f, "btDeleCata"), dishes ? new[] { Press("Yes"), Press("Yes") } : new[] { Press("Yes") });
             Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
@@ -254,6 +259,39 @@ namespace NorraRo.Tests
                     Assert.Equal(0, Scalar("select count(*) from comboinfo where menuid=@m", "@m", main));
                 }
                 finally { if (!c.IsDisposed) TestProgram.Click(c, "btnClose"); }
+                DeleteCategory(f, cat);
+            });
+        }
+
+        [Fact]
+        public void E5_RouteDishesOfACategoryToAPrinter()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6PrtCat" + Stamp);
+                string dish = NewDish(f, cat, "G6PrtDish" + Stamp, "3");
+                try
+                {
+                    CategoryEdit(f, cat);
+                    TestProgram.Click(f, "btCataPrinter");
+                    TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick(); // ticks the dish
+                    Find<CheckBox>(f, "ChAddPrinter0").Checked = true;
+                    TestProgram.Click(f, "btPrtSave");
+                    Assert.Equal(1, Scalar("select count(*) from printset where dishid=@d and printerid=0", "@d", dish));
+                    TestProgram.Click(f, "btCataPrinter");
+                    Assert.EndsWith("(1)", Find<Label>(f, "lbPrinter0").Text); // the count, from the local menu copy
+                    TestProgram.Click(f, "btPrtClose");
+                }
+                finally
+                {
+                    Exec("delete from printset where dishid=@d", "@d", dish);
+                    using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("delete from printset where dishid=@d", new MyDBLite().Sqliteconn))
+                    {
+                        cmd.Parameters.AddWithValue("@d", dish);
+                        cmd.ExecuteNonQuery();
+                        cmd.Connection.Close();
+                    }
+                }
                 DeleteCategory(f, cat);
             });
         }
