@@ -296,6 +296,56 @@ namespace NorraRo.Tests
             });
         }
 
+        [Fact]
+        public void E6_SpecialAndQuickSpecial()
+        {
+            string spcat = "G6SpCat" + Stamp, sp = "G6Sp" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                With(() => TestProgram.Click(f, "btSpecial"),
+                    c =>
+                    {
+                        Find<TextBox>(c, "txtEnName").Text = spcat;
+                        TestProgram.Click(c, "btAdd");
+                        Pick(c, "lstCata", spcat);
+                        TestProgram.Click(c, "btOK");
+                    },
+                    items =>
+                    {
+                        With(() => TestProgram.Click(items, "btNew"), e =>
+                        {
+                            Find<TextBox>(e, "txtenname").Text = sp;
+                            Find<TextBox>(e, "txtp1").Text = "0.5";
+                            TestProgram.Click(e, "bnAdd");
+                        });
+                        TestProgram.Click(items, "btCancel");
+                    });
+                long spcatId = Scalar("select spcatid from spcat where enname=@n", "@n", spcat);
+                long spId = Scalar("select S_ID from special where enContent=@n and Catagory=@c", "@n", sp, "@c", spcatId);
+                Assert.True(spId > 0);
+
+                long cat = NewCategory(f, "G6QspCat" + Stamp);
+                TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("Sp") && "".Equals(b.Tag)).OrderBy(b => b.TabIndex).First().PerformClick();
+                With(() => TestProgram.Click(f, "btSeleSpCata"), c => { Pick(c, "lstCata", spcat); TestProgram.Click(c, "btOK"); });
+                With(() => TestProgram.Click(f, "btSeleSpecial"), i => { Pick(i, "lstSpecial", sp); TestProgram.Click(i, "btOK"); });
+                With(() => TestProgram.Click(f, "btgetMethod"), m => TestProgram.All(m).OfType<Button>().First(b => 1.Equals(b.Tag)).PerformClick());
+                TestProgram.Click(f, "btQspSave");
+                long qsp = Scalar("select ID from quickspecial where menucatid=@c and specialid=@s and methodid=1", "@c", cat, "@s", spId);
+                Assert.True(qsp >= 0);
+
+                TestProgram.All(f).OfType<Button>().First(b => qsp.ToString().Equals(b.Tag)).PerformClick();
+                TestProgram.Click(f, "btDelQSP");
+                Assert.Equal(0, Scalar("select count(*) from quickspecial where ID=@q", "@q", qsp));
+                DeleteCategory(f, cat);
+            });
+        }
+
+        static void Pick(Form f, string list, string text)
+        {
+            ListBox lst = Find<ListBox>(f, list);
+            lst.SelectedIndex = lst.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Contains(text));
+        }
+
         static int Row(DataView dv, string dish)
         {
             for (int i = 0; i < dv.Count; i++) if (dish.Equals(dv[i]["submenuid"])) return i;
