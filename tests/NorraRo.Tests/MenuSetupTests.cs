@@ -302,41 +302,90 @@ namespace NorraRo.Tests
             string spcat = "G6SpCat" + Stamp, sp = "G6Sp" + Stamp;
             InManage("btMenuSet", f =>
             {
-                With(() => TestProgram.Click(f, "btSpecial"),
-                    c =>
-                    {
-                        Find<TextBox>(c, "txtEnName").Text = spcat;
-                        TestProgram.Click(c, "btAdd");
-                        Pick(c, "lstCata", spcat);
-                        TestProgram.Click(c, "btOK");
-                    },
-                    items =>
-                    {
+                long spcatId = NewSpecials(f, spcat, sp);
+                long spId = Scalar("select S_ID from special where enContent=@n and Catagory=@c", "@n", sp, "@c", spcatId);
+                try
+                {
+                    long cat = NewCategory(f, "G6QspCat" + Stamp);
+                    TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("Sp") && "".Equals(b.Tag)).OrderBy(b => b.TabIndex).First().PerformClick();
+                    With(() => TestProgram.Click(f, "btSeleSpCata"), c => { Pick(c, "lstCata", spcat); TestProgram.Click(c, "btOK"); });
+                    With(() => TestProgram.Click(f, "btSeleSpecial"), i => { Pick(i, "lstSpecial", sp); TestProgram.Click(i, "btOK"); });
+                    With(() => TestProgram.Click(f, "btgetMethod"), m => TestProgram.All(m).OfType<Button>().First(b => 1.Equals(b.Tag)).PerformClick());
+                    TestProgram.Click(f, "btQspSave");
+                    long qsp = Scalar("select ID from quickspecial where menucatid=@c and specialid=@s and methodid=1", "@c", cat, "@s", spId);
+                    Assert.True(qsp >= 0);
+
+                    TestProgram.All(f).OfType<Button>().First(b => qsp.ToString().Equals(b.Tag)).PerformClick();
+                    TestProgram.Click(f, "btDelQSP");
+                    Assert.Equal(0, Scalar("select count(*) from quickspecial where ID=@q", "@q", qsp));
+                    DeleteCategory(f, cat);
+                }
+                finally { DropSpecials(spcatId); }
+            });
+        }
+
+        /// <summary>
+        /// frmMenuSet "Special": a new special category (frmSpCatagory), then new specials in it
+        /// (frmSpItemSet, frmSpecialEdit); returns the category id.
+        /// </summary>
+        static long NewSpecials(Form f, string spcat, params string[] names)
+        {
+            With(() => TestProgram.Click(f, "btSpecial"),
+                c =>
+                {
+                    Find<TextBox>(c, "txtEnName").Text = spcat;
+                    TestProgram.Click(c, "btAdd");
+                    Pick(c, "lstCata", spcat);
+                    TestProgram.Click(c, "btOK");
+                },
+                items =>
+                {
+                    foreach (string sp in names)
                         With(() => TestProgram.Click(items, "btNew"), e =>
                         {
                             Find<TextBox>(e, "txtenname").Text = sp;
                             Find<TextBox>(e, "txtp1").Text = "0.5";
                             TestProgram.Click(e, "bnAdd");
                         });
-                        TestProgram.Click(items, "btCancel");
-                    });
-                long spcatId = Scalar("select spcatid from spcat where enname=@n", "@n", spcat);
-                long spId = Scalar("select S_ID from special where enContent=@n and Catagory=@c", "@n", sp, "@c", spcatId);
-                Assert.True(spId > 0);
+                    TestProgram.Click(items, "btCancel");
+                });
+            long id = Scalar("select spcatid from spcat where enname=@n", "@n", spcat);
+            Assert.Equal(names.Length, Scalar("select count(*) from special where Catagory=@c", "@c", id));
+            return id;
+        }
 
-                long cat = NewCategory(f, "G6QspCat" + Stamp);
-                TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("Sp") && "".Equals(b.Tag)).OrderBy(b => b.TabIndex).First().PerformClick();
-                With(() => TestProgram.Click(f, "btSeleSpCata"), c => { Pick(c, "lstCata", spcat); TestProgram.Click(c, "btOK"); });
-                With(() => TestProgram.Click(f, "btSeleSpecial"), i => { Pick(i, "lstSpecial", sp); TestProgram.Click(i, "btOK"); });
-                With(() => TestProgram.Click(f, "btgetMethod"), m => TestProgram.All(m).OfType<Button>().First(b => 1.Equals(b.Tag)).PerformClick());
-                TestProgram.Click(f, "btQspSave");
-                long qsp = Scalar("select ID from quickspecial where menucatid=@c and specialid=@s and methodid=1", "@c", cat, "@s", spId);
-                Assert.True(qsp >= 0);
+        /// <summary>The screens delete no special category: the test's own go by hand.</summary>
+        static void DropSpecials(long spcatId)
+        {
+            Exec("delete from special where Catagory=@c", "@c", spcatId);
+            Exec("delete from spcat where spcatid=@c", "@c", spcatId);
+        }
 
-                TestProgram.All(f).OfType<Button>().First(b => qsp.ToString().Equals(b.Tag)).PerformClick();
-                TestProgram.Click(f, "btDelQSP");
-                Assert.Equal(0, Scalar("select count(*) from quickspecial where ID=@q", "@q", qsp));
-                DeleteCategory(f, cat);
+        [Fact]
+        public void E7_DisplayOrderOfSpecials()
+        {
+            string a = "G6SeqA" + Stamp, b = "G6SeqB" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long spcat = NewSpecials(f, "G6SeqCat" + Stamp, a, b);
+                long idA = Scalar("select S_ID from special where enContent=@n", "@n", a), idB = Scalar("select S_ID from special where enContent=@n", "@n", b);
+                try
+                {
+                    TestProgram.Click(f, "btSequence");
+                    Form seq = Application.OpenForms.OfType<frmSequence>().Single();
+                    TestProgram.Click(seq, "btSpecialSeq");
+                    Form sps = Application.OpenForms.OfType<frmSpecialSeq>().Single();
+                    TestProgram.Pump();
+                    Find<RadioButton>(sps, spcat.ToString()).Checked = true;
+                    foreach (long id in new[] { idB, idA }) // B first, then A
+                        TestProgram.All(sps).OfType<RadioButton>().First(r => r.Parent.Name == "plcategory" && id.ToString() == Convert.ToString(r.Tag)).PerformClick();
+                    With(() => TestProgram.Click(sps, "btnSave"), Press("OK"));
+                    Assert.Equal(1, Scalar("select showseq from special where S_ID=@i", "@i", idB));
+                    Assert.Equal(2, Scalar("select showseq from special where S_ID=@i", "@i", idA));
+                    TestProgram.Click(sps, "btnCancel");
+                    TestProgram.Click(seq, "Button1");
+                }
+                finally { DropSpecials(spcat); }
             });
         }
 
