@@ -389,6 +389,44 @@ namespace NorraRo.Tests
             });
         }
 
+        [Fact]
+        public void E8_CategoryColourAndMenuRows()
+        {
+            string colours = Setting("MenuCatagoryColor");
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6ColCat" + Stamp);
+                try
+                {
+                    With(() => TestProgram.Click(f, "btCataColor"), c => TestProgram.Click(c, "btColor3"));
+                    Assert.Contains(cat + CNN.DishColor[1], Setting("MenuCatagoryColor").Split('|'));
+                    string[] rgb = CNN.DishColorArr[1].Split(',');
+                    Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
+                }
+                finally { CNN.SaveConfig("MenuCatagoryColor", colours); }
+
+                int rows = CNN.btRowNum;
+                TestProgram.Click(f, "btRowCol");
+                TestProgram.Click(f, "btRowAdd");
+                Assert.Equal((rows + 1).ToString(), Setting("MenuRowNum"));
+                TestProgram.Click(f, "btRowMin");
+                Assert.Equal(rows.ToString(), Setting("MenuRowNum"));
+                DeleteCategory(f, cat);
+            });
+        }
+
+        /// <summary>A setting as stored in this terminal's Config.db.</summary>
+        static string Setting(string key)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select configvalue from config where configkey=@k", new MyDBConfig().Sqliteconn))
+            {
+                cmd.Parameters.AddWithValue("@k", key);
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null ? null : o.ToString();
+            }
+        }
+
         static void Pick(Form f, string list, string text)
         {
             ListBox lst = Find<ListBox>(f, list);
