@@ -204,4 +204,4 @@ CREATE TABLE IF NOT EXISTS preprintdata (
   TimStamp timestamp NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
-INSERT OR IGNORE INTO description (ID) VALUES (1);
+INSERT OR IGNORE INTO description (ID, Dbversion) SELECT 0, datetime('now') WHERE NOT EXISTS (SELECT * FROM description);

@@ -716,7 +716,8 @@ CREATE TABLE IF NOT EXISTS tablesetting (
   PRIMARY KEY (TbID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
--- settings of the main database: one row, saved with "update description ... where ID != -1"
+-- settings of the main database: one row, ID 0 (frmRateSet saves "where ID = 0"), with the date of
+-- the database in Dbversion (CommonBase.MainLib.loadRATEinfo reads it as a date)
 CREATE TABLE IF NOT EXISTS description (
   ID int(10) NOT NULL,
   taxrate double(15,5) NOT NULL DEFAULT 0,
@@ -746,7 +747,7 @@ CREATE TABLE IF NOT EXISTS description (
   DistanceDcharge varchar(100) NOT NULL DEFAULT '',
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
-INSERT IGNORE INTO description (ID) VALUES (1);
+INSERT IGNORE INTO description (ID, Dbversion) SELECT 0, NOW() FROM DUAL WHERE NOT EXISTS (SELECT * FROM description);
 
 -- print layout lines (MainLib.loadPrintpre, getPreContent); the same table as Config.db's
 CREATE TABLE IF NOT EXISTS printerprev (

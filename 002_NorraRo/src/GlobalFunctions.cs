@@ -95,7 +95,7 @@ namespace NorraRo
 		//获取PATH
 		public static string GetPath(string Filename)
 		{
-			string path = Path.GetFullPath(Application.StartupPath);
+			string path = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory);
 			// Ensures exactly one separator before the file name.
 			if (!path.EndsWith(@"\")) {
 				path += @"\";

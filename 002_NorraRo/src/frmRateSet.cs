@@ -2777,6 +2777,10 @@ namespace NorraRo
                 {
                     dt_appsetting.Columns.Add("DenyChangeDineInType");
                 }
+                if (dt_appsetting.Columns["IncomeReportIncludeDLCharge"] == null)
+                {
+                    dt_appsetting.Columns.Add("IncomeReportIncludeDLCharge");
+                }
                 if (dt_appsetting.Columns["EnableNewOrderButton"] == null)
                 {
                     dt_appsetting.Columns.Add("EnableNewOrderButton");

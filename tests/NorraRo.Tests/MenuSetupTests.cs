@@ -89,6 +89,7 @@ namespace NorraRo.Tests
         /// </summary>
         internal static void With(Action act, params Action<Form>[] answers)
         {
+            Watch();
             Queue<Action<Form>> next = new Queue<Action<Form>>(answers);
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Exception error = null;
@@ -107,6 +108,9 @@ namespace NorraRo.Tests
             try { act(); }
             finally { timer.Dispose(); }
             if (error != null) throw new Exception("answering a dialog", error);
+            string unanswered = stray;
+            stray = null;
+            Assert.True(unanswered == null, "unanswered dialog: " + unanswered);
             Assert.True(next.Count == 0, next.Count + " dialog(s) never came up");
         }
 
@@ -153,6 +157,32 @@ namespace NorraRo.Tests
             bool dishes = CNN.menudatatable.Select("MenuCatagoryID=" + id).Length > 0;
             With(() => TestProgram.Click(f, "btDeleCata"), dishes ? new[] { Press("Yes"), Press("Yes") } : new[] { Press("Yes") });
             Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
+        }
+
+        static Timer watchdog;
+        static readonly Dictionary<Form, DateTime> shownAt = new Dictionary<Form, DateTime>();
+        static string stray;
+
+        /// <summary>Closes a dialog no answer came for within 15 s (and With then fails), so a test never hangs.</summary>
+        static void Watch()
+        {
+            if (watchdog != null) return;
+            watchdog = new Timer();
+            watchdog.Interval = 500;
+            watchdog.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.Modal && o.Visible).ToArray())
+                {
+                    DateTime at;
+                    if (!shownAt.TryGetValue(f, out at)) shownAt[f] = DateTime.Now;
+                    else if ((DateTime.Now - at).TotalSeconds > 15)
+                    {
+                        stray = f.GetType().Name + " " + f.Text;
+                        f.Close();
+                    }
+                }
+            };
+            watchdog.Start();
         }
 
         static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
@@ -413,6 +443,21 @@ namespace NorraRo.Tests
                 Assert.Equal(rows.ToString(), Setting("MenuRowNum"));
                 DeleteCategory(f, cat);
             });
+        }
+
+        [Fact]
+        public void E9_SystemSettingsSaveTheReceiptMessage()
+        {
+            string note = "G6 thank you " + Stamp;
+            string before = Text("select specialtext2 from description order by ID limit 1");
+            try
+            {
+                InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = note; TestProgram.Click(f, "bnOk"); });
+                Assert.Equal(note, Text("select specialtext2 from description order by ID limit 1"));
+                Assert.Equal(note, CNN.specialtext2);
+            }
+            finally { InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = before; TestProgram.Click(f, "bnOk"); }); }
+            Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
         }
 
         /// <summary>A setting as stored in this terminal's Config.db.</summary>
