@@ -204,6 +204,6 @@ CREATE TABLE IF NOT EXISTS preprintdata (
   TimStamp timestamp NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
-INSERT OR IGNORE INTO description (ID) VALUES (1);
+INSERT OR IGNORE INTO description (ID, Dbversion) SELECT 0, datetime('now') WHERE NOT EXISTS (SELECT * FROM description);
 -- The menu's one section: the order screen lays its dish buttons out for at least one section.
 INSERT OR IGNORE INTO sections (roomid, CnName, enname) VALUES (1, 'Main', 'Main');

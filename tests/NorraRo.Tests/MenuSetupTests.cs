@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    [Collection("Program")]
+    public class MenuSetupTests
+    {
+        static readonly string Stamp = DateTime.Now.ToString("HHmmssfff");
+        const string ManagerPass = "g6mgr4417";
+
+        /// <summary>A manager of this test class, made once, with its own password.</summary>
+        internal static void EnsureManager()
+        {
+            if (Scalar("select count(*) from employee where password=@p and enddate is null", "@p", ManagerPass) == 0)
+                Exec("insert into employee (staffid, fname, role, password) select max(staffid)+1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
+            CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
+        }
+
+        internal static long Scalar(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null || o is DBNull ? -1 : Convert.ToInt64(o);
+            }
+        }
+
+        internal static string Text(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null || o is DBNull ? null : o.ToString();
+            }
+        }
+
+        internal static void Exec(string sql, params object[] args)
+        {
+            using (MySqlCommand cmd = Command(sql, args))
+            {
+                cmd.ExecuteNonQuery();
+                cmd.Connection.Close();
+            }
+        }
+
+        static MySqlCommand Command(string sql, object[] args)
+        {
+            MySqlCommand cmd = new MySqlCommand(sql, new MyDBC().Mysqlconn);
+            for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+            if (cmd.Connection.State != System.Data.ConnectionState.Open) cmd.Connection.Open();
+            return cmd;
+        }
+
+        /// <summary>Answers frmLogin with a password, as typed on its keypad.</summary>
+        internal static Action<Form> Login(string password)
+        {
+            return f => { ((frmLogin)f).txtpw.Text = password; TestProgram.Click(f, "btnEn"); };
+        }
+
+        /// <summary>Clicks the button of that text on a message box (frmShowMess or MessageBox).</summary>
+        internal static Action<Form> Press(string text)
+        {
+            return f => TestProgram.All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text && b.Visible).PerformClick();
+        }
+
+        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens a dialog.</summary>
+        internal static void InManage(string button, Action<Form> use)
+        {
+            Form master = TestProgram.Master;
+            EnsureManager();
+            CNN.HomeForm.Show();
+            With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
+            frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
+            try { With(() => TestProgram.Click(manage, button), f => { try { TestProgram.Pump(); use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            finally { manage.Close(); }
+        }
+
+        /// <summary>
+        /// Runs act and answers the modal dialogs it opens, in turn. Each call has a timer of its own, since
+        /// Mono does not fire a timer again while its Tick runs, and an answer may open dialogs of its own.
+        /// </summary>
+        internal static void With(Action act, params Action<Form>[] answers)
+        {
+            Watch();
+            Queue<Action<Form>> next = new Queue<Action<Form>>(answers);
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                if (next.Count == 0) return;
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible && !seen.Contains(o));
+                if (f == null) return;
+                seen.Add(f);
+                try { next.Dequeue()(f); }
+                catch (Exception e) { if (error == null) error = e; if (!f.IsDisposed) f.Close(); }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            if (error != null) throw new Exception("answering a dialog", error);
+            string unanswered = stray;
+            stray = null;
+            Assert.True(unanswered == null, "unanswered dialog: " + unanswered);
+            Assert.True(next.Count == 0, next.Count + " dialog(s) never came up");
+        }
+
+        /// <summary>New category on frmMenuSet (New, name, Save), then selected; returns its id.</summary>
+        static long NewCategory(Form f, string name)
+        {
+            TestProgram.Click(f, "btNewCata");
+            Assert.Equal(CNN.funcLang("New Catagory"), Find<GroupBox>(f, "gbCataEdit").Text);
+            Find<TextBox>(f, "txtEnglish").Text = name;
+            TestProgram.Click(f, "btSave");
+            long id = Scalar("select MenuCatagoryID from menucatagory where EnName=@n", "@n", name);
+            Assert.True(id > 0);
+            TestProgram.All(f).OfType<RadioButton>().First(r => id.ToString().Equals(r.Tag)).Checked = true;
+            return id;
+        }
+
+        /// <summary>New dish in the selected category: its first blank cell, name, price, Save.</summary>
+        static string NewDish(Form f, long cat, string name, string price)
+        {
+            TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("bn") && b.Name.Length > 2 && char.IsDigit(b.Name[2]) && "".Equals(b.Tag))
+                .OrderBy(b => b.TabIndex).First().PerformClick();
+            Assert.Equal(CNN.funcLang("New Menu"), Find<GroupBox>(f, "gbMenuEdit").Text);
+            Find<TextBox>(f, "txtEnMenu").Text = name;
+            Find<TextBox>(f, "txtEatInPrice").Text = price;
+            Find<TextBox>(f, "txtTakeOutPrice").Text = price;
+            TestProgram.Click(f, "beMenuSave");
+            string dish = Text("select SubmenuID from submenu where EnDishName=@n and MenuCatagoryID=@c", "@n", name, "@c", cat);
+            Assert.NotNull(dish);
+            return dish;
+        }
+
+        /// <summary>Off the category and back onto it, as a user brings up its editor again.</summary>
+        static void CategoryEdit(Form f, long id)
+        {
+            RadioButton cat = TestProgram.All(f).OfType<RadioButton>().First(r => r.Name.StartsWith("Ca") && id.ToString().Equals(r.Tag));
+            cat.Checked = false;
+            cat.Checked = true;
+        }
+
+        /// <summary>Deletes the category and its dishes (both questions answered Yes).</summary>
+        static void DeleteCategory(Form f, long id)
+        {
+            CategoryEdit(f, id);
+            bool dishes = CNN.menudatatable.Select("MenuCatagoryID=" + id).Length > 0;
+            With(() => TestProgram.Click(f, "btDeleCata"), dishes ? new[] { Press("Yes"), Press("Yes") } : new[] { Press("Yes") });
+            Assert.Equal(0, Scalar("select count(*) from menucatagory where MenuCatagoryID=@i", "@i", id));
+        }
+
+        static Timer watchdog;
+        static readonly Dictionary<Form, DateTime> shownAt = new Dictionary<Form, DateTime>();
+        static string stray;
+
+        /// <summary>Closes a dialog no answer came for within 15 s (and With then fails), so a test never hangs.</summary>
+        static void Watch()
+        {
+            if (watchdog != null) return;
+            watchdog = new Timer();
+            watchdog.Interval = 500;
+            watchdog.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.Modal && o.Visible).ToArray())
+                {
+                    DateTime at;
+                    if (!shownAt.TryGetValue(f, out at)) shownAt[f] = DateTime.Now;
+                    else if ((DateTime.Now - at).TotalSeconds > 15)
+                    {
+                        stray = f.GetType().Name + " " + f.Text;
+                        f.Close();
+                    }
+                }
+            };
+            watchdog.Start();
+        }
+
+        static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
+
+        [Fact]
+        public void E1_AddEditDeleteMenuCategory()
+        {
+            string name = "G6Cat" + Stamp;
+            long id = 0;
+            InManage("btMenuSet", f =>
+            {
+                id = NewCategory(f, name);
+                Find<TextBox>(f, "txtEnglish").Text = name + "E";
+                TestProgram.Click(f, "btSave");
+                Assert.Equal(name + "E", Text("select EnName from menucatagory where MenuCatagoryID=@i", "@i", id));
+
+                DeleteCategory(f, id);
+            });
+            Assert.True(id > 0);
+        }
+
+        [Fact]
+        public void E2_AddEditDeleteMenuItem()
+        {
+            string name = "G6Dish" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6DishCat" + Stamp);
+                string dish = NewDish(f, cat, name, "7.5");
+                Assert.Equal("7.5", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+
+                TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
+                Assert.Equal(name, Find<TextBox>(f, "txtEnMenu").Text);
+                Find<TextBox>(f, "txtEatInPrice").Text = "9.25";
+                TestProgram.Click(f, "beMenuSave");
+                Assert.Equal("9.25", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+
+                TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
+                With(() => TestProgram.Click(f, "btMenuDele"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from submenu where SubmenuID=@d", "@d", dish));
+                DeleteCategory(f, cat);
+            });
+        }
+    
+        [Fact]
+        public void E3_BatchPrice()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6BatCat" + Stamp);
+                string dish = NewDish(f, cat, "G6BatDish" + Stamp, "5");
+                With(() => TestProgram.Click(f, "btBatPrice"), b =>
+                {
+                    DataGridView grid = Find<DataGridView>(b, "dgPrice");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => dish.Equals(r.Cells["submenuid"].Value));
+                    row.Cells["Price1"].Value = 12.5;
+                    TestProgram.Click(b, "btSave");
+                    b.Close();
+                });
+                Assert.Equal("12.5", Text("select Price1+0 from submenu where SubmenuID=@d", "@d", dish));
+                Assert.Equal("5", Text("select Price2+0 from submenu where SubmenuID=@d", "@d", dish));
+                DeleteCategory(f, cat);
+            });
+        }
+    
+        [Fact]
+        public void E4_ComboDish()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6ComboCat" + Stamp);
+                string main = NewDish(f, cat, "G6ComboMain" + Stamp, "10");
+                string sub = NewDish(f, cat, "G6ComboSub" + Stamp, "0");
+                TestProgram.Click(f, "btComboDish");
+                Form c = Application.OpenForms.OfType<frmComboDish>().Single();
+                try
+                {
+                    TestProgram.Pump();
+                    ComboBox cbo = Find<ComboBox>(c, "cboCategory");
+                    cbo.SelectedIndex = ((DataTable)cbo.DataSource).Rows.IndexOf(((DataTable)cbo.DataSource).Rows.Find(cat));
+                    DataGrid dg = Find<DataGrid>(c, "dg");
+                    DataView dv = (DataView)dg.DataSource;
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, main), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = true;
+                    Find<RadioButton>(c, "rbnMain").Checked = true;
+                    TextBox no = Find<TextBox>(c, "txtNo");
+                    no.Focus();
+                    no.Text = "2";
+                    Find<Button>(c, "btnSave").Focus(); // leaving the count validates it
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal("2", Text("select itemcount from comboinfo where menuid=@m and categoryid=@c", "@m", main, "@c", cat));
+                    Assert.Equal("1,0,1", Text("select concat(isComboDish+0,',',issubitem+0,',',hide+0) from submenu where submenuid=@m", "@m", main));
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, sub), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = true;
+                    Find<RadioButton>(c, "rbnSub").Checked = true;
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal("1,1,0", Text("select concat(isComboDish+0,',',issubitem+0,',',hide+0) from submenu where submenuid=@m", "@m", sub));
+
+                    dg.CurrentCell = new DataGridCell(Row(dv, main), 0);
+                    Find<CheckBox>(c, "chkComboDish").Checked = false;
+                    TestProgram.Click(c, "btnSave");
+                    Assert.Equal(0, Scalar("select count(*) from comboinfo where menuid=@m", "@m", main));
+                }
+                finally { if (!c.IsDisposed) TestProgram.Click(c, "btnClose"); }
+                DeleteCategory(f, cat);
+            });
+        }
+
+        [Fact]
+        public void E5_RouteDishesOfACategoryToAPrinter()
+        {
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6PrtCat" + Stamp);
+                string dish = NewDish(f, cat, "G6PrtDish" + Stamp, "3");
+                try
+                {
+                    CategoryEdit(f, cat);
+                    TestProgram.Click(f, "btCataPrinter");
+                    TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick(); // ticks the dish
+                    Find<CheckBox>(f, "ChAddPrinter0").Checked = true;
+                    TestProgram.Click(f, "btPrtSave");
+                    Assert.Equal(1, Scalar("select count(*) from printset where dishid=@d and printerid=0", "@d", dish));
+                    TestProgram.Click(f, "btCataPrinter");
+                    Assert.EndsWith("(1)", Find<Label>(f, "lbPrinter0").Text); // the count, from the local menu copy
+                    TestProgram.Click(f, "btPrtClose");
+                }
+                finally
+                {
+                    Exec("delete from printset where dishid=@d", "@d", dish);
+                    using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("delete from printset where dishid=@d", new MyDBLite().Sqliteconn))
+                    {
+                        cmd.Parameters.AddWithValue("@d", dish);
+                        cmd.ExecuteNonQuery();
+                        cmd.Connection.Close();
+                    }
+                }
+                DeleteCategory(f, cat);
+            });
+        }
+
+        [Fact]
+        public void E6_SpecialAndQuickSpecial()
+        {
+            string spcat = "G6SpCat" + Stamp, sp = "G6Sp" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long spcatId = NewSpecials(f, spcat, sp);
+                long spId = Scalar("select S_ID from special where enContent=@n and Catagory=@c", "@n", sp, "@c", spcatId);
+                try
+                {
+                    long cat = NewCategory(f, "G6QspCat" + Stamp);
+                    TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("Sp") && "".Equals(b.Tag)).OrderBy(b => b.TabIndex).First().PerformClick();
+                    With(() => TestProgram.Click(f, "btSeleSpCata"), c => { Pick(c, "lstCata", spcat); TestProgram.Click(c, "btOK"); });
+                    With(() => TestProgram.Click(f, "btSeleSpecial"), i => { Pick(i, "lstSpecial", sp); TestProgram.Click(i, "btOK"); });
+                    With(() => TestProgram.Click(f, "btgetMethod"), m => TestProgram.All(m).OfType<Button>().First(b => 1.Equals(b.Tag)).PerformClick());
+                    TestProgram.Click(f, "btQspSave");
+                    long qsp = Scalar("select ID from quickspecial where menucatid=@c and specialid=@s and methodid=1", "@c", cat, "@s", spId);
+                    Assert.True(qsp >= 0);
+
+                    TestProgram.All(f).OfType<Button>().First(b => qsp.ToString().Equals(b.Tag)).PerformClick();
+                    TestProgram.Click(f, "btDelQSP");
+                    Assert.Equal(0, Scalar("select count(*) from quickspecial where ID=@q", "@q", qsp));
+                    DeleteCategory(f, cat);
+                }
+                finally { DropSpecials(spcatId); }
+            });
+        }
+
+        /// <summary>
+        /// frmMenuSet "Special": a new special category (frmSpCatagory), then new specials in it
+        /// (frmSpItemSet, frmSpecialEdit); returns the category id.
+        /// </summary>
+        static long NewSpecials(Form f, string spcat, params string[] names)
+        {
+            With(() => TestProgram.Click(f, "btSpecial"),
+                c =>
+                {
+                    Find<TextBox>(c, "txtEnName").Text = spcat;
+                    TestProgram.Click(c, "btAdd");
+                    Pick(c, "lstCata", spcat);
+                    TestProgram.Click(c, "btOK");
+                },
+                items =>
+                {
+                    foreach (string sp in names)
+                        With(() => TestProgram.Click(items, "btNew"), e =>
+                        {
+                            Find<TextBox>(e, "txtenname").Text = sp;
+                            Find<TextBox>(e, "txtp1").Text = "0.5";
+                            TestProgram.Click(e, "bnAdd");
+                        });
+                    TestProgram.Click(items, "btCancel");
+                });
+            long id = Scalar("select spcatid from spcat where enname=@n", "@n", spcat);
+            Assert.Equal(names.Length, Scalar("select count(*) from special where Catagory=@c", "@c", id));
+            return id;
+        }
+
+        /// <summary>The screens delete no special category: the test's own go by hand.</summary>
+        static void DropSpecials(long spcatId)
+        {
+            Exec("delete from special where Catagory=@c", "@c", spcatId);
+            Exec("delete from spcat where spcatid=@c", "@c", spcatId);
+        }
+
+        [Fact]
+        public void E7_DisplayOrderOfSpecials()
+        {
+            string a = "G6SeqA" + Stamp, b = "G6SeqB" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long spcat = NewSpecials(f, "G6SeqCat" + Stamp, a, b);
+                long idA = Scalar("select S_ID from special where enContent=@n", "@n", a), idB = Scalar("select S_ID from special where enContent=@n", "@n", b);
+                try
+                {
+                    TestProgram.Click(f, "btSequence");
+                    Form seq = Application.OpenForms.OfType<frmSequence>().Single();
+                    TestProgram.Click(seq, "btSpecialSeq");
+                    Form sps = Application.OpenForms.OfType<frmSpecialSeq>().Single();
+                    TestProgram.Pump();
+                    Find<RadioButton>(sps, spcat.ToString()).Checked = true;
+                    foreach (long id in new[] { idB, idA }) // B first, then A
+                        TestProgram.All(sps).OfType<RadioButton>().First(r => r.Parent.Name == "plcategory" && id.ToString() == Convert.ToString(r.Tag)).PerformClick();
+                    With(() => TestProgram.Click(sps, "btnSave"), Press("OK"));
+                    Assert.Equal(1, Scalar("select showseq from special where S_ID=@i", "@i", idB));
+                    Assert.Equal(2, Scalar("select showseq from special where S_ID=@i", "@i", idA));
+                    TestProgram.Click(sps, "btnCancel");
+                    TestProgram.Click(seq, "Button1");
+                }
+                finally { DropSpecials(spcat); }
+            });
+        }
+
+        [Fact]
+        public void E8_CategoryColourAndMenuRows()
+        {
+            string colours = Setting("MenuCatagoryColor");
+            InManage("btMenuSet", f =>
+            {
+                long cat = NewCategory(f, "G6ColCat" + Stamp);
+                try
+                {
+                    With(() => TestProgram.Click(f, "btCataColor"), c => TestProgram.Click(c, "btColor3"));
+                    Assert.Contains(cat + CNN.DishColor[1], Setting("MenuCatagoryColor").Split('|'));
+                    string[] rgb = CNN.DishColorArr[1].Split(',');
+                    Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
+                }
+                finally { CNN.SaveConfig("MenuCatagoryColor", colours); }
+
+                int rows = CNN.btRowNum;
+                TestProgram.Click(f, "btRowCol");
+                TestProgram.Click(f, "btRowAdd");
+                Assert.Equal((rows + 1).ToString(), Setting("MenuRowNum"));
+                TestProgram.Click(f, "btRowMin");
+                Assert.Equal(rows.ToString(), Setting("MenuRowNum"));
+                DeleteCategory(f, cat);
+            });
+        }
+
+        [Fact]
+        public void E9_SystemSettingsSaveTheReceiptMessage()
+        {
+            string note = "G6 thank you " + Stamp;
+            string before = Text("select specialtext2 from description order by ID limit 1");
+            try
+            {
+                InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = note; TestProgram.Click(f, "bnOk"); });
+                Assert.Equal(note, Text("select specialtext2 from description order by ID limit 1"));
+                Assert.Equal(note, CNN.specialtext2);
+            }
+            finally { InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = before; TestProgram.Click(f, "bnOk"); }); }
+            Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
+        }
+
+        /// <summary>A setting as stored in this terminal's Config.db.</summary>
+        static string Setting(string key)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select configvalue from config where configkey=@k", new MyDBConfig().Sqliteconn))
+            {
+                cmd.Parameters.AddWithValue("@k", key);
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o == null ? null : o.ToString();
+            }
+        }
+
+        static void Pick(Form f, string list, string text)
+        {
+            ListBox lst = Find<ListBox>(f, list);
+            lst.SelectedIndex = lst.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Contains(text));
+        }
+
+        static int Row(DataView dv, string dish)
+        {
+            for (int i = 0; i < dv.Count; i++) if (dish.Equals(dv[i]["submenuid"])) return i;
+            throw new ArgumentException(dish + " not in the grid");
+        }
+    }
+}
