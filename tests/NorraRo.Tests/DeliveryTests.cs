@@ -232,7 +232,7 @@ namespace NorraRo.Tests
             Form assign = Application.OpenForms.OfType<frmDeliveryAssign>().Last();
             Tap(TestProgram.Find<RadioButton>(assign, driver.ToString()));
             Control list = TestProgram.Find<Control>(assign, "PalOrderList");
-            while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").Enabled)
+            while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").CanSelect)
                 TestProgram.Click(assign, "bnNextPage");
             TestProgram.Click(list, orderId.ToString());
             Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
@@ -240,6 +240,32 @@ namespace NorraRo.Tests
             TestProgram.Click(assign, "btClose");
             open.Close();
             Setting("AppEdition", edition);
+        }
+    
+        [Fact]
+        public void G7_DriverCheckOut_TheLegacyScreenGivesTheOrderToTheDriver()
+        {
+            frmSetOrder order = NewDeliveryOrder();
+            string phone = NewPhone();
+            DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            string orderId = Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            int driver = NewEmployee(2, "d" + phone);
+            TestProgram.Answer(dlman => dlman.BeginInvoke((Action)(() => TestProgram.Click(dlman, driver.ToString()))), waimai =>
+            {
+                TestProgram.All(waimai).OfType<CheckBox>().First(c => c.Text == "Show All").Checked = true;
+                Control list = TestProgram.Find<Control>(waimai, "PalOrder");
+                while (!TestProgram.All(list).Any(c => c.Name == orderId) && TestProgram.Find<Button>(waimai, "bnNextPage").CanSelect)
+                    TestProgram.Click(waimai, "bnNextPage");
+                TestProgram.Click(list, orderId);
+                TestProgram.Click(list, orderId);
+                waimai.Close();
+            });
+            // As the legacy home's Delivery Assign opens it.
+            frmSetdlman dl = new frmSetdlman();
+            dl.ShowDialog();
+            dl.Dispose();
+            Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
         }
     }
 }
