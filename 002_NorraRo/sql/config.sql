@@ -95,7 +95,8 @@ INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (10, 'Language', '0'),
   (11, 'DefaultLoadPage', '3'),
   (12, 'MenuRowNum', '11'),
-  (13, 'MenuColNum', '4');
+  (13, 'MenuColNum', '4'),
+  (14, 'EnglishFontSizeInPackage', '10');
 
 -- Keys the program writes with CNN.SaveConfig, which only updates rows: empty, as if absent.
 INSERT OR IGNORE INTO config (id, configkey, configvalue, isbool) VALUES

@@ -164,7 +164,6 @@ namespace NorraRo
 				}
 			}
 			custominfoflag = true;
-            PageValue.Margins.Left=0;
 
             if (CNN.config("OtherChargeText").Length > 0)
             {

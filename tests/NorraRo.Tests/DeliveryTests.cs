@@ -88,7 +88,7 @@ namespace NorraRo.Tests
             return id;
         }
 
-        static string NewPhone()
+        internal static string NewPhone()
         {
             return "555" + (DateTime.Now.Ticks / 10000 % 10000000).ToString("0000000");
         }
@@ -105,7 +105,7 @@ namespace NorraRo.Tests
         }
 
         /// <summary>Home, then the Delivery order-type button: the order page of a new delivery order.</summary>
-        static frmSetOrder NewDeliveryOrder()
+        internal static frmSetOrder NewDeliveryOrder()
         {
             Form master = TestProgram.Master;
             CNN.HomeForm.Show();

@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NorraRo.Tests
+{
+    [Collection("Program")]
+    public class PrintingTests
+    {
+        /// <summary>Printer 0 (the receipt and package printer) and two kitchen printers 1 and 2, each on a
+        /// port that is a file, as the printer settings screen would set them; ESC/POS mode.</summary>
+        static string[] FilePrinters()
+        {
+            Form master = TestProgram.Master;
+            string[] ports = new string[3];
+            for (int i = 0; i < 3; i++)
+            {
+                ports[i] = Path.Combine(Path.GetTempPath(), "g7-printer" + i + "-" + Guid.NewGuid().ToString("N") + ".prn");
+                if (i > 0) CNN.printertb.Rows.Add(CNN.printertb.NewRow());
+                DataRow p = CNN.printertb.Rows[i];
+                p["Pname"] = "Kitchen" + i;
+                p["Language"] = 0;
+                p["PrinterPort"] = ports[i];
+            }
+            return ports;
+        }
+
+        /// <summary>What each printer got; the printers are put back as they were.</summary>
+        static string[] Printed(string[] ports)
+        {
+            while (CNN.printertb.Rows.Count > 1) CNN.printertb.Rows.RemoveAt(1);
+            CNN.printertb.Rows[0]["PrinterPort"] = "";
+            string[] got = ports.Select(p => File.Exists(p) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(p)) : "").ToArray();
+            foreach (string p in ports) File.Delete(p);
+            return got;
+        }
+
+        [Fact]
+        public void H1_SendAll_PrintsEachDishAtItsKitchenStationAndThePackageTicket()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "DeliveryPackagePrintCount", "IsPrintPackage" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            DeliveryTests.Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7B', 907, 'G7 Soup', 'G7 Soup', 4, 4)");
+            DeliveryTests.Lite("delete from printset where DishID in ('G7A', 'G7B')");
+            DeliveryTests.Lite("insert into printset (DishID, printerid) values ('G7A', 1), ('G7B', 2)");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7B";
+            TestProgram.Click(order, "btnQuick");
+            TestProgram.Click(order, "bnsendall");
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            string[] got = Printed(ports);
+            Assert.Contains("G7 Dish", got[1]);
+            Assert.DoesNotContain("G7 Soup", got[1]);
+            Assert.Contains("G7 Soup", got[2]);
+            Assert.DoesNotContain("G7 Dish", got[2]);
+            Assert.Contains("\x1dVB", got[1]);
+            Assert.Contains(phone, got[0]);
+        }
+    }
+}
