@@ -39,6 +39,11 @@ namespace NorraRo.Tests
             return got;
         }
 
+        static int Count(string text, string what)
+        {
+            return (text.Length - text.Replace(what, "").Length) / what.Length;
+        }
+
         [Fact]
         public void H1_SendAll_PrintsEachDishAtItsKitchenStationAndThePackageTicket()
         {
@@ -62,6 +67,24 @@ namespace NorraRo.Tests
             Assert.DoesNotContain("G7 Dish", got[2]);
             Assert.Contains("\x1dVB", got[1]);
             Assert.Contains(phone, got[0]);
+        }
+    
+        [Fact]
+        public void H2_OrderRePrint_PrintsTheSentOrderToTheKitchenAgain()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "NotNewOrderAfterSendAll", "RePrintNoNeedConfirm" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            DeliveryTests.Lite("delete from printset where DishID = 'G7A'");
+            DeliveryTests.Lite("insert into printset (DishID, printerid) values ('G7A', 1)");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            TestProgram.Click(order, "bnsendall");
+            TestProgram.Click(order, "bnReall");
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            order.NewOrder();
+            string[] got = Printed(ports);
+            Assert.Equal(2, Count(got[1], "G7 Dish"));
         }
     }
 }
