@@ -12,7 +12,7 @@ namespace NorraRo.Tests
     [Collection("Program")]
     public class DeliveryTests
     {
-        static DataTable Rows(string sql, params object[] args)
+        internal static DataTable Rows(string sql, params object[] args)
         {
             MyDBC db = new MyDBC();
             MySqlCommand cmd = new MySqlCommand(sql, db.Mysqlconn);
