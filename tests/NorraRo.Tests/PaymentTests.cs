@@ -276,6 +276,7 @@ namespace NorraRo.Tests
         /// <summary>A setting as the settings screen leaves it in CNN.DTconfig, put back after the test.</summary>
         void Config(string key, string value)
         {
+            CNN.config(key);  // loads the settings, which another test may have left cleared to be read again
             System.Data.DataRow[] rows = CNN.DTconfig.Select("configkey = '" + key + "'");
             System.Data.DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
             object old = row["configvalue"];
