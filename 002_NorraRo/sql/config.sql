@@ -180,3 +180,6 @@ INSERT INTO Printers (Pname, Lname, Language, eatincopies, carryoutcopies, kitch
 -- check prints no dish lines.
 INSERT OR IGNORE INTO printerprev (id, pagename, linename, content, isenable) VALUES
   (1, 'common', 'PrintCheckLanguage', '0', 1);
+-- and of the package receipt: without it a receipt prints no dish lines.
+INSERT OR IGNORE INTO printerprev (id, pagename, linename, content, isenable) VALUES
+  (3, 'common', 'PackagePrintLanguage', '0', 1);

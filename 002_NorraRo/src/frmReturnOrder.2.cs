@@ -187,7 +187,7 @@ namespace NorraRo
             this.rd11.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd11.Location = new System.Drawing.Point(109, 282);
-            this.rd11.Name = "rd11";
+            this.rd11.Name = "Section11";
             this.rd11.Size = new System.Drawing.Size(100, 50);
             this.rd11.TabIndex = 14;
             this.rd11.Tag = "12";
@@ -202,7 +202,7 @@ namespace NorraRo
             this.rd10.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd10.Location = new System.Drawing.Point(3, 282);
-            this.rd10.Name = "rd10";
+            this.rd10.Name = "Section10";
             this.rd10.Size = new System.Drawing.Size(100, 50);
             this.rd10.TabIndex = 13;
             this.rd10.Tag = "11";
@@ -217,7 +217,7 @@ namespace NorraRo
             this.rd9.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd9.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd9.Location = new System.Drawing.Point(109, 224);
-            this.rd9.Name = "rd9";
+            this.rd9.Name = "Section9";
             this.rd9.Size = new System.Drawing.Size(100, 50);
             this.rd9.TabIndex = 12;
             this.rd9.Tag = "10";
@@ -232,7 +232,7 @@ namespace NorraRo
             this.rd8.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd8.Location = new System.Drawing.Point(3, 224);
-            this.rd8.Name = "rd8";
+            this.rd8.Name = "Section8";
             this.rd8.Size = new System.Drawing.Size(100, 50);
             this.rd8.TabIndex = 11;
             this.rd8.Tag = "9";
@@ -247,7 +247,7 @@ namespace NorraRo
             this.rd7.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd7.Location = new System.Drawing.Point(109, 171);
-            this.rd7.Name = "rd7";
+            this.rd7.Name = "Section7";
             this.rd7.Size = new System.Drawing.Size(100, 50);
             this.rd7.TabIndex = 10;
             this.rd7.Tag = "8";
@@ -262,7 +262,7 @@ namespace NorraRo
             this.rd6.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd6.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd6.Location = new System.Drawing.Point(3, 171);
-            this.rd6.Name = "rd6";
+            this.rd6.Name = "Section6";
             this.rd6.Size = new System.Drawing.Size(100, 50);
             this.rd6.TabIndex = 9;
             this.rd6.Tag = "7";
@@ -277,7 +277,7 @@ namespace NorraRo
             this.rd5.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd5.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd5.Location = new System.Drawing.Point(109, 115);
-            this.rd5.Name = "rd5";
+            this.rd5.Name = "Section5";
             this.rd5.Size = new System.Drawing.Size(100, 50);
             this.rd5.TabIndex = 8;
             this.rd5.Tag = "6";
@@ -292,7 +292,7 @@ namespace NorraRo
             this.rd4.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd4.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd4.Location = new System.Drawing.Point(3, 115);
-            this.rd4.Name = "rd4";
+            this.rd4.Name = "Section4";
             this.rd4.Size = new System.Drawing.Size(100, 50);
             this.rd4.TabIndex = 7;
             this.rd4.Tag = "5";
@@ -307,7 +307,7 @@ namespace NorraRo
             this.rd3.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd3.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd3.Location = new System.Drawing.Point(109, 59);
-            this.rd3.Name = "rd3";
+            this.rd3.Name = "Section3";
             this.rd3.Size = new System.Drawing.Size(100, 50);
             this.rd3.TabIndex = 6;
             this.rd3.Tag = "4";
@@ -322,7 +322,7 @@ namespace NorraRo
             this.rd2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd2.Location = new System.Drawing.Point(3, 59);
-            this.rd2.Name = "rd2";
+            this.rd2.Name = "Section2";
             this.rd2.Size = new System.Drawing.Size(100, 50);
             this.rd2.TabIndex = 5;
             this.rd2.Tag = "3";
@@ -337,7 +337,7 @@ namespace NorraRo
             this.rd1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd1.Location = new System.Drawing.Point(109, 3);
-            this.rd1.Name = "rd1";
+            this.rd1.Name = "Section1";
             this.rd1.Size = new System.Drawing.Size(100, 50);
             this.rd1.TabIndex = 4;
             this.rd1.Tag = "2";
@@ -352,7 +352,7 @@ namespace NorraRo
             this.rd0.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
             this.rd0.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.rd0.Location = new System.Drawing.Point(3, 3);
-            this.rd0.Name = "rd0";
+            this.rd0.Name = "Section0";
             this.rd0.Size = new System.Drawing.Size(100, 50);
             this.rd0.TabIndex = 3;
             this.rd0.Tag = "1";

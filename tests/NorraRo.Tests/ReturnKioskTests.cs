@@ -18,6 +18,8 @@ namespace NorraRo.Tests
         const string Phone = "5550193001";
         const int CashierID = 93031;
         const string Cashier = "g3-93031";
+        const int ManagerID = 93032;
+        const string Manager = "g3-93032";
         static int catID;
         static readonly System.Collections.Generic.List<Exception> faults = new System.Collections.Generic.List<Exception>();
 
@@ -49,6 +51,7 @@ namespace NorraRo.Tests
             CNN.InitDatabaseLite();
             CNN.LoadMenu();
             Sql("replace into employee (staffid, fname, lname, role, password) values (@p0, 'G3', 'Cashier', 3, @p1)", CashierID, Cashier);
+            Sql("replace into employee (staffid, fname, lname, role, password) values (@p0, 'G3', 'Manager', 0, @p1)", ManagerID, Manager);
             CNN.emdatatable.Clear();
         }
 
@@ -228,6 +231,43 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void A22_ReturnItemsRefundsThemInCash()
+        {
+            string receipt = System.IO.Path.GetFullPath("g3-kitchen.prn");
+            Action restore = KitchenPrinterFile(receipt) + Config("EnableReturnOrder", "1");
+            try
+            {
+                int[] before = OrdersWith(Dish1);
+                CNN.HomeForm.Show();
+                TestProgram.Click(CNN.HomeForm, "btManageOrder");
+                Form list = Opened("frmOpenOrder");
+                TestProgram.Answer(Login(Manager));
+                TestProgram.Click(list, "btReturnOrder");
+                Form returns = Opened("frmReturnOrder");
+                ClickDish(returns, Dish1);
+                ClickDish(returns, Dish2);
+                TestProgram.Click(returns, "bnReturnOrder");
+                int order = OrdersWith(Dish1).Except(before).Single();
+                DataRow o = Sql("select Subtotal, paystatus from orders where OrderID = @p0", order).Rows[0];
+                Assert.Equal(-12.5, Convert.ToDouble(o["Subtotal"]), 2);
+                Assert.Equal(1, Convert.ToInt32(o["paystatus"]));
+                Assert.Equal(-12.5, Convert.ToDouble(Sql("select sum(amount) from invoice where paymenttype = 5 and OpTag = 1 and OrderID = @p0", order).Rows[0][0]), 2);
+                Assert.Contains("G3 Noodle", Printed(receipt));
+                Assert.Contains("G3 Tea", Printed(receipt));
+                TestProgram.Answer(Login(Manager));
+                TestProgram.Click(returns, "btExit");
+                Assert.Same(CNN.HomeForm, TestProgram.Master.ActiveMdiChild);
+                returns.Dispose();
+                list.Dispose();
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        [Fact]
         public void B8_PayAnOrderByScanningItsReceiptBarcode()
         {
             Action restore = Config("IsBarCode", "1");
@@ -297,7 +337,9 @@ namespace NorraRo.Tests
         static Form Opened(string name)
         {
             TestProgram.Pump();
-            return Application.OpenForms.Cast<Form>().Last(f => f.Name == name && f.Visible);
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Name == name && f.Visible);
+            Assert.True(form != null, name + " is not open. " + string.Join("\n", faults));
+            return form;
         }
 
         /// <summary>Waits for the order list, pages through it to the order's button and clicks it.</summary>
