@@ -110,6 +110,39 @@ namespace NorraRo.Tests
             Assert.Equal("7", ReportTests.Scalar("select PointAdd from vippaymentthreshold where `MinValue` = @0 and `MaxValue` = @1", n, n + 50));
         }
 
+        [Fact]
+        public void RedeemVipPoints_PaysADishOfTheOrderWithPoints()
+        {
+            string card = (DateTime.Now.Ticks % 1000000000).ToString();
+            ReportTests.Exec("replace into vippaymenttypesetup (PType, PTypeEnabled) values (1, 0), (2, 1)");
+            ReportTests.Exec("replace into vipcardpointsetup (PRate, PointCent) values (9, 1)");
+            int customer = (int)ReportTests.Exec("insert into customer (phone1, Name) values (@0, 'G5 VIP')", card);
+            ReportTests.Exec("insert into vipcard (CardNo, CustomerID, RateEnName, IssueTime, expiretime) values (@0, @1, 'G5 Gold', now(), now() + interval 1 year)", card, customer);
+            ReportTests.Exec("insert into vipcardpoint (CardNo, PRate, Point) values (@0, 9, 50)", card);
+            new VIPCardService(true).SaveAllVIPCard(); // the card list the VIP screens reload after a card change
+            int order = ReportTests.PaidOrder(Convert.ToDateTime(ReportTests.Scalar("select now()")), 931, 3, 20, 0, 5, 0);
+            ReportTests.Exec("update orders set paystatus = 0, paidamount = 0 where OrderID = @0", order);
+            // The order page's VIP Card button (frmSetOrder.bnUseVIPCard_Click) with the order's 21.60 to pay.
+            frmUseVIPCardX vip = new frmUseVIPCardX(21.6, order, 0);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
+                f.BeginInvoke((Action)(() => TestProgram.Click(f, "btOK")));
+            }, f => f.BeginInvoke((Action)(() =>
+            {
+                TestProgram.Click(f, "button2");
+                TestProgram.Find<TextBox>(f, "TB_DisNum").Text = "10";
+                TestProgram.Click(f, "bnOK");
+            })), f =>
+            {
+                TestProgram.Find<ListBox>(f, "listDish").SelectedIndex = 0;
+                TestProgram.Click(f, "btOK");
+            });
+            vip.ShowDialog();
+            Assert.True(vip.exitstatus);
+            Assert.Equal(new object[] { 10.0, 10, 11, 51 }, new object[] { vip.getamount, vip.DelPoint, vip.AddPoint, vip.TotalValue });
+        }
+
         /// <summary>Clicks these buttons of the dialog one after another (each may open its own dialog), then closes it.</summary>
         static Action<Form> Then(params string[] buttons)
         {
