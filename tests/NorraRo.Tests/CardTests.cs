@@ -119,7 +119,9 @@ namespace NorraRo.Tests
             int customer = (int)ReportTests.Exec("insert into customer (phone1, Name) values (@0, 'G5 VIP')", card);
             ReportTests.Exec("insert into vipcard (CardNo, CustomerID, RateEnName, IssueTime, expiretime) values (@0, @1, 'G5 Gold', now(), now() + interval 1 year)", card, customer);
             ReportTests.Exec("insert into vipcardpoint (CardNo, PRate, Point) values (@0, 9, 50)", card);
-            new VIPCardService(true).SaveAllVIPCard(); // the card list the VIP screens reload after a card change
+            VIPCardService service = new VIPCardService(true); // the VIP screens reload the cards and points after a change
+            service.SaveAllVIPCard();
+            service.LoadVIPPoint();
             int order = ReportTests.PaidOrder(Convert.ToDateTime(ReportTests.Scalar("select now()")), 931, 3, 20, 0, 5, 0);
             ReportTests.Exec("update orders set paystatus = 0, paidamount = 0 where OrderID = @0", order);
             // The order page's VIP Card button (frmSetOrder.bnUseVIPCard_Click) with the order's 21.60 to pay.
