@@ -17,6 +17,24 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void GiftCardBalance_ShowsWhenTheCardIsEnteredToPay()
+        {
+            string card = GiftCard(42.5), message = null;
+            ReportTests.Setting("GiftCardVersion", "5");
+            // The order page's Gift Card payment (frmSetOrder.makepayment) with 30.00 to pay.
+            frmShowPayWin pay = new frmShowPayWin(30);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card;
+                message = TestProgram.Find<Label>(f, "LblMessage").Text;
+                TestProgram.Click(f, "btnCancel");
+            });
+            try { pay.ShowDialog(); }
+            finally { ReportTests.Setting("GiftCardVersion", ""); }
+            Assert.Equal("balance of Card:$42.50", message);
+        }
+
+        [Fact]
         public void AddValue_RaisesTheGiftCardBalance()
         {
             string card = GiftCard(20);
@@ -165,7 +183,7 @@ namespace NorraRo.Tests
         /// <summary>A gift card of its own with this balance.</summary>
         static string GiftCard(double balance)
         {
-            string card = "G5" + DateTime.Now.Ticks;
+            string card = "G5" + DateTime.Now.Ticks.ToString().Substring(6);
             ReportTests.Exec("insert into giftcard (CardID, Balance, AmountTotal) values (@0, @1, @1)", card, balance);
             return card;
         }
