@@ -32,8 +32,7 @@ namespace NorraRo.Tests
         /// <summary>What each printer got; the printers are put back as they were.</summary>
         static string[] Printed(string[] ports)
         {
-            while (CNN.printertb.Rows.Count > 1) CNN.printertb.Rows.RemoveAt(1);
-            CNN.printertb.Rows[0]["PrinterPort"] = "";
+            CNN.printertb.RejectChanges();
             string[] got = ports.Select(p => File.Exists(p) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(p)) : "").ToArray();
             foreach (string p in ports) File.Delete(p);
             return got;
