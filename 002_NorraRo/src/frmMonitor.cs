@@ -504,9 +504,9 @@ namespace NorraRo
       palSys.Top = palOp.Top - palSys.Height;
       palSys.Left = PalOrderList.Left + PalOrderList.Width - palSys.Width - 15;
       simpleSound = new SoundPlayer("msg.wav");
-      int appIndx = Application.ExecutablePath.LastIndexOf("\\");
+      int appIndx = Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
       string appPath = Application.ExecutablePath.Substring(0, appIndx);
-      string imagePath = appPath + "\\style\\";
+      string imagePath = appPath + "/style/";
       pbYes.Image = Image.FromFile(imagePath + "pbYes.gif");
       // Setting Checked fires rdACTIVE_CheckedChanged, which runs init with the ACTIVE filter.
       rdACTIVE.Checked = true;

@@ -85,5 +85,35 @@ namespace NorraRo.Tests
             string[] got = Printed(ports);
             Assert.Equal(2, Count(got[1], "G7 Dish"));
         }
+    
+        [Fact]
+        public void H7_KitchenMonitor_StepsTheDishThroughCookingToFinishAndFinishesTheOrder()
+        {
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            // As the start-up opens it for DefaultLoadPage 4.
+            frmMonitor monitor = new frmMonitor();
+            monitor.MdiParent = TestProgram.Master;
+            monitor.Show();
+            TestProgram.Pump();
+            while (!TestProgram.All(monitor).OfType<ListBox>().Any(c => c.Name == orderId) && TestProgram.Find<Button>(monitor, "bnNextPage").CanSelect)
+                TestProgram.Click(monitor, "bnNextPage");
+            ListBox dishes = TestProgram.All(monitor).OfType<ListBox>().First(c => c.Name == orderId);
+            Action tap = () => dishes.SelectedIndex = dishes.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("!!@@"));
+            tap += () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dishes, new object[] { EventArgs.Empty });
+            tap();
+            Assert.Equal("1", DeliveryTests.Rows("select CookStatus from orderdetails where OrderID=@p0", orderId).Rows[0][0].ToString());
+            tap();
+            Assert.Equal("2", DeliveryTests.Rows("select CookStatus from orderdetails where OrderID=@p0", orderId).Rows[0][0].ToString());
+            TestProgram.Click(monitor, orderId);
+            Form card = Application.OpenForms.OfType<frmMonitorOrder>().Last();
+            TestProgram.Click(card, "btFinish");
+            Assert.Equal("1", DeliveryTests.Rows("select CookStatus from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
+            card.Close();
+            monitor.Close();
+        }
     }
 }
