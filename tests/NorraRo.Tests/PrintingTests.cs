@@ -115,5 +115,26 @@ namespace NorraRo.Tests
             card.Close();
             monitor.Close();
         }
+    
+        [Fact]
+        public void H9_PoleDisplay_ShowsTheDishPriceAndTotalOnItsPort()
+        {
+            DebugHook.On();
+            string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N") + ".txt");
+            string old = DeliveryTests.Setting("customerdisplayport", port);
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            string shown = "";
+            for (int i = 0; i < 40 && !shown.Contains("$10.00"); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                try { shown = File.ReadAllText(port); } catch (IOException) { }
+            }
+            DeliveryTests.Setting("customerdisplayport", old);
+            order.NewOrder();
+            File.Delete(port);
+            Assert.Contains("$10.00", shown);
+            Assert.StartsWith("\x1b@", shown);
+        }
     }
 }
