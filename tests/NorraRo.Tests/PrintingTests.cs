@@ -119,7 +119,6 @@ namespace NorraRo.Tests
         [Fact]
         public void H9_PoleDisplay_ShowsTheDishPriceAndTotalOnItsPort()
         {
-            DebugHook.On();
             string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N") + ".txt");
             string old = DeliveryTests.Setting("customerdisplayport", port);
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
@@ -135,6 +134,36 @@ namespace NorraRo.Tests
             File.Delete(port);
             Assert.Contains("$10.00", shown);
             Assert.StartsWith("\x1b@", shown);
+        }
+    
+        [Fact]
+        public void H5_ScheduledOrder_IsPrintedToTheKitchenByThePrinterWatcherWhenDue()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "PrinterStation" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            DeliveryTests.Lite("delete from printset where DishID = 'G7A'");
+            DeliveryTests.Lite("insert into printset (DishID, printerid) values ('G7A', 1)");
+            // The schedule button is for printer-station hosts; the order page sets it up when it loads.
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<DateTimePicker>(f, "dtpTime").Value = DateTime.Now.AddMinutes(-1);
+                TestProgram.Click(f, "btSchedule");
+            });
+            TestProgram.Click(order, "BtSchedulePrint");
+            string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            string notYet = File.Exists(ports[1]) ? File.ReadAllText(ports[1]) : "";
+            // The host's printer watcher, started for PrinterStation, checks every minute.
+            typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty });
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            string[] got = Printed(ports);
+            Assert.DoesNotContain("G7 Dish", notYet);
+            Assert.Contains("G7 Dish", got[1]);
+            Assert.Equal("1", DeliveryTests.Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
         }
     }
 }
