@@ -32,8 +32,7 @@ namespace NorraRo.Tests
         /// <summary>What each printer got; the printers are put back as they were.</summary>
         static string[] Printed(string[] ports)
         {
-            while (CNN.printertb.Rows.Count > 1) CNN.printertb.Rows.RemoveAt(1);
-            CNN.printertb.Rows[0]["PrinterPort"] = "";
+            CNN.printertb.RejectChanges();
             string[] got = ports.Select(p => File.Exists(p) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(p)) : "").ToArray();
             foreach (string p in ports) File.Delete(p);
             return got;
@@ -85,6 +84,86 @@ namespace NorraRo.Tests
             order.NewOrder();
             string[] got = Printed(ports);
             Assert.Equal(2, Count(got[1], "G7 Dish"));
+        }
+    
+        [Fact]
+        public void H7_KitchenMonitor_StepsTheDishThroughCookingToFinishAndFinishesTheOrder()
+        {
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            // As the start-up opens it for DefaultLoadPage 4.
+            frmMonitor monitor = new frmMonitor();
+            monitor.MdiParent = TestProgram.Master;
+            monitor.Show();
+            TestProgram.Pump();
+            while (!TestProgram.All(monitor).OfType<ListBox>().Any(c => c.Name == orderId) && TestProgram.Find<Button>(monitor, "bnNextPage").CanSelect)
+                TestProgram.Click(monitor, "bnNextPage");
+            ListBox dishes = TestProgram.All(monitor).OfType<ListBox>().First(c => c.Name == orderId);
+            Action tap = () => dishes.SelectedIndex = dishes.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("!!@@"));
+            tap += () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dishes, new object[] { EventArgs.Empty });
+            tap();
+            Assert.Equal("1", DeliveryTests.Rows("select CookStatus from orderdetails where OrderID=@p0", orderId).Rows[0][0].ToString());
+            tap();
+            Assert.Equal("2", DeliveryTests.Rows("select CookStatus from orderdetails where OrderID=@p0", orderId).Rows[0][0].ToString());
+            TestProgram.Click(monitor, orderId);
+            Form card = Application.OpenForms.OfType<frmMonitorOrder>().Last();
+            TestProgram.Click(card, "btFinish");
+            Assert.Equal("1", DeliveryTests.Rows("select CookStatus from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
+            card.Close();
+            monitor.Close();
+        }
+    
+        [Fact]
+        public void H9_PoleDisplay_ShowsTheDishPriceAndTotalOnItsPort()
+        {
+            string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N") + ".txt");
+            string old = DeliveryTests.Setting("customerdisplayport", port);
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            string shown = "";
+            for (int i = 0; i < 40 && !shown.Contains("$10.00"); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                try { shown = File.ReadAllText(port); } catch (IOException) { }
+            }
+            DeliveryTests.Setting("customerdisplayport", old);
+            order.NewOrder();
+            File.Delete(port);
+            Assert.Contains("$10.00", shown);
+            Assert.StartsWith("\x1b@", shown);
+        }
+    
+        [Fact]
+        public void H5_ScheduledOrder_IsPrintedToTheKitchenByThePrinterWatcherWhenDue()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "PrinterStation" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            DeliveryTests.Lite("delete from printset where DishID = 'G7A'");
+            DeliveryTests.Lite("insert into printset (DishID, printerid) values ('G7A', 1)");
+            // The schedule button is for printer-station hosts; the order page sets it up when it loads.
+            CNN.OrderForm.ReLoad = true;
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<DateTimePicker>(f, "dtpTime").Value = DateTime.Now.AddMinutes(-1);
+                TestProgram.Click(f, "btSchedule");
+            });
+            TestProgram.Click(order, "BtSchedulePrint");
+            string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            string notYet = File.Exists(ports[1]) ? File.ReadAllText(ports[1]) : "";
+            // The host's printer watcher, started for PrinterStation, checks every minute.
+            typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty });
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            string[] got = Printed(ports);
+            Assert.DoesNotContain("G7 Dish", notYet);
+            Assert.Contains("G7 Dish", got[1]);
+            Assert.Equal("1", DeliveryTests.Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
         }
     }
 }
