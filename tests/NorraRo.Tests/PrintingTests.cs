@@ -165,5 +165,26 @@ namespace NorraRo.Tests
             Assert.Contains("G7 Dish", got[1]);
             Assert.Equal("1", DeliveryTests.Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
         }
+    
+        [Fact]
+        public void H4_SendAll_PrintsOneEplLabelPerItem()
+        {
+            string port = Path.Combine(Path.GetTempPath(), "g7-label-" + Guid.NewGuid().ToString("N") + ".prn");
+            string[] old = { DeliveryTests.Setting("IsPrintLabel", "1"), DeliveryTests.Setting("LabelPrinterPort", port) };
+            // The labels read the server's copy of the menu.
+            DeliveryTests.Rows("insert ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
+            TestProgram.Click(order, "btnQuick");
+            TestProgram.Click(order, "bnsendall");
+            DeliveryTests.Setting("IsPrintLabel", old[0]);
+            DeliveryTests.Setting("LabelPrinterPort", old[1]);
+            string labels = File.Exists(port) ? File.ReadAllText(port) : "";
+            File.Delete(port);
+            Assert.Equal(2, Count(labels, "EPL2"));
+            Assert.Contains("\"G7 Dish\"", labels);
+            Assert.Contains("(2/2)", labels.Replace("\r", ""));
+        }
     }
 }
