@@ -186,5 +186,36 @@ namespace NorraRo.Tests
             Assert.Contains("\"G7 Dish\"", labels);
             Assert.Contains("(2/2)", labels.Replace("\r", ""));
         }
+    
+        [Fact]
+        public void H8_OrderReadyBoard_ListsTheOrderTheKitchenFinished()
+        {
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            DataRow o = DeliveryTests.Rows("select o.OrderID, o.TodaysID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0];
+            string[] board = null;
+            TestProgram.Answer(f =>
+            {
+                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            new frmOrderReady().ShowDialog();
+            Assert.DoesNotContain("#" + o["TodaysID"], board);
+            // The kitchen monitor's order card sets it finished.
+            frmMonitorOrder card = new frmMonitorOrder(Convert.ToInt32(o["OrderID"]));
+            card.Show();
+            TestProgram.Click(card, "btFinish");
+            card.Close();
+            TestProgram.Answer(f =>
+            {
+                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            // As the legacy home's Order Ready button opens it.
+            new frmOrderReady().ShowDialog();
+            Assert.Contains("#" + o["TodaysID"], board);
+        }
     }
 }
