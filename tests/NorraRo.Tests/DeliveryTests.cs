@@ -50,13 +50,19 @@ namespace NorraRo.Tests
             return old;
         }
 
-        /// <summary>One dish (code G7A, 10.00) in the menu, then the order page of a new delivery order
-        /// for a new customer, with the dish keyed in by its code. Returns the customer's phone.</summary>
-        internal static void DeliveryOrderWithDish(frmSetOrder order, string phone, string zip)
+        /// <summary>One dish in the menu: code G7A, 10.00.</summary>
+        internal static void MenuDish()
         {
             Lite("insert or ignore into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) values (907, 1, 'G7 Cat', 'G7 Cat')");
             Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
             CNN.LoadMenu();
+        }
+
+        /// <summary>The dish in the menu, then the order page of a new delivery order
+        /// for a new customer, with the dish keyed in by its code. Returns the customer's phone.</summary>
+        internal static void DeliveryOrderWithDish(frmSetOrder order, string phone, string zip)
+        {
+            MenuDish();
             EnterCustomer(order, phone, zip);
             TestProgram.Click(order, "btQinput");
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
@@ -266,6 +272,27 @@ namespace NorraRo.Tests
             dl.ShowDialog();
             dl.Dispose();
             Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
+        }
+    
+        [Fact]
+        public void G9_NetOrder_FromTheOnlineServerIsPrintedToTheKitchen()
+        {
+            string[] ports = PrintingTests.FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "NetOrderDb" };
+            string[] old = keys.Select(k => Setting(k, "1")).ToArray();
+            Lite("delete from printset where DishID = 'G7A'");
+            Lite("insert into printset (DishID, printerid) values ('G7A', 1)");
+            MenuDish();
+            // The online-order server is outside: it writes the order into the database as below.
+            string host = "Net" + NewPhone() + ":web";
+            Rows("insert into orders (orderdate, OrderType, TodaysID, WaiterID, customerid, CustName, Subtotal, host, finished) values (now(), 0, 0, -1, 0, 'Web Guest', 10, @p0, 0)", host);
+            string orderId = Rows("select OrderID from orders where host = @p0", host).Rows[0][0].ToString();
+            Rows("insert into orderdetails (indexs, DishID, OrderID, quantity, Fee, dishprice, printtime) values (0, 'G7A', @p0, 1, 10, 10, now() - interval 1 minute)", orderId);
+            typeof(frmMaster).GetMethod("printerwatcher_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty });
+            for (int i = 0; i < keys.Length; i++) Setting(keys[i], old[i]);
+            string[] got = PrintingTests.Printed(ports);
+            Assert.Contains("G7 Dish", got[1]);
+            Assert.Equal("1", Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
         }
     }
 }

@@ -13,7 +13,7 @@ namespace NorraRo.Tests
     {
         /// <summary>Printer 0 (the receipt and package printer) and two kitchen printers 1 and 2, each on a
         /// port that is a file, as the printer settings screen would set them; ESC/POS mode.</summary>
-        static string[] FilePrinters()
+        internal static string[] FilePrinters()
         {
             Form master = TestProgram.Master;
             string[] ports = new string[3];
@@ -30,7 +30,7 @@ namespace NorraRo.Tests
         }
 
         /// <summary>What each printer got; the printers are put back as they were.</summary>
-        static string[] Printed(string[] ports)
+        internal static string[] Printed(string[] ports)
         {
             CNN.printertb.RejectChanges();
             string[] got = ports.Select(p => File.Exists(p) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(p)) : "").ToArray();

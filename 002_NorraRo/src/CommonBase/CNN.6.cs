@@ -947,11 +947,18 @@ namespace CommonBase
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
                 // No winspool here: the raw bytes go to the CUPS queue of that name.
-                Process lp = Process.Start(new ProcessStartInfo("lp", "-d \"" + szPrinterName + "\" -o raw") { UseShellExecute = false, RedirectStandardInput = true });
-                lp.StandardInput.BaseStream.Write(pBytes, 0, dwCount);
-                lp.StandardInput.Close();
-                lp.WaitForExit();
-                return lp.ExitCode == 0;
+                try
+                {
+                    Process lp = Process.Start(new ProcessStartInfo("lp", "-d \"" + szPrinterName + "\" -o raw") { UseShellExecute = false, RedirectStandardInput = true });
+                    lp.StandardInput.BaseStream.Write(pBytes, 0, dwCount);
+                    lp.StandardInput.Close();
+                    lp.WaitForExit();
+                    return lp.ExitCode == 0;
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return false; // no print spooler here, as OpenPrinter failing below
+                }
             }
 
             // Open the printer.
