@@ -96,7 +96,8 @@ INSERT OR IGNORE INTO config (id, configkey, configvalue) VALUES
   (11, 'DefaultLoadPage', '3'),
   (12, 'MenuRowNum', '11'),
   (13, 'MenuColNum', '4'),
-  (14, 'EnglishFontSizeInPackage', '10');
+  (14, 'EnglishFontSizeInPackage', '10'),
+  (15, 'CashierID', '0');
 
 -- Keys the program writes with CNN.SaveConfig, which only updates rows: empty, as if absent.
 INSERT OR IGNORE INTO config (id, configkey, configvalue, isbool) VALUES

@@ -217,5 +217,28 @@ namespace NorraRo.Tests
             new frmOrderReady().ShowDialog();
             Assert.Contains("#" + o["TodaysID"], board);
         }
+
+        [Fact]
+        public void H3_CashPayWithReceipt_PrintsTheReceipt()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "NotNewOrderAfterSendAll" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            TestProgram.Click(order, "btnPay");
+            TestProgram.Find<RadioButton>(order, "rdCash").Checked = true;
+            TestProgram.Find<CheckBox>(order, "chkReceipt").Checked = true;
+            TestProgram.Click(order, "bnC20");
+            TestProgram.Click(order, "bnconfirm");
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            order.NewOrder();
+            string[] got = Printed(ports);
+            DataTable inv = DeliveryTests.Rows("select i.amount from invoice i join orders o on o.OrderID=i.OrderID join customer c on c.customerid=o.customerid where c.phone1=@p0", phone);
+            Assert.Equal(1, inv.Rows.Count);
+            Assert.Contains("Paid by Cash10.00", got[0]);
+        }
     }
 }
