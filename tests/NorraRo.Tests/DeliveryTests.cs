@@ -59,7 +59,7 @@ namespace NorraRo.Tests
         }
 
         /// <summary>The dish in the menu, then the order page of a new delivery order
-        /// for a new customer, with the dish keyed in by its code. Returns the customer's phone.</summary>
+        /// for the customer of that phone, with the dish keyed in by its code.</summary>
         internal static void DeliveryOrderWithDish(frmSetOrder order, string phone, string zip)
         {
             MenuDish();
