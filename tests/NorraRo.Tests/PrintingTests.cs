@@ -13,7 +13,7 @@ namespace NorraRo.Tests
     {
         /// <summary>Printer 0 (the receipt and package printer) and two kitchen printers 1 and 2, each on a
         /// port that is a file, as the printer settings screen would set them; ESC/POS mode.</summary>
-        static string[] FilePrinters()
+        internal static string[] FilePrinters()
         {
             Form master = TestProgram.Master;
             string[] ports = new string[3];
@@ -30,7 +30,7 @@ namespace NorraRo.Tests
         }
 
         /// <summary>What each printer got; the printers are put back as they were.</summary>
-        static string[] Printed(string[] ports)
+        internal static string[] Printed(string[] ports)
         {
             CNN.printertb.RejectChanges();
             string[] got = ports.Select(p => File.Exists(p) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(p)) : "").ToArray();
@@ -164,6 +164,81 @@ namespace NorraRo.Tests
             Assert.DoesNotContain("G7 Dish", notYet);
             Assert.Contains("G7 Dish", got[1]);
             Assert.Equal("1", DeliveryTests.Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
+        }
+    
+        [Fact]
+        public void H4_SendAll_PrintsOneEplLabelPerItem()
+        {
+            string port = Path.Combine(Path.GetTempPath(), "g7-label-" + Guid.NewGuid().ToString("N") + ".prn");
+            string[] old = { DeliveryTests.Setting("IsPrintLabel", "1"), DeliveryTests.Setting("LabelPrinterPort", port) };
+            // The labels read the server's copy of the menu.
+            DeliveryTests.Rows("insert ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
+            TestProgram.Click(order, "btnQuick");
+            TestProgram.Click(order, "bnsendall");
+            DeliveryTests.Setting("IsPrintLabel", old[0]);
+            DeliveryTests.Setting("LabelPrinterPort", old[1]);
+            string labels = File.Exists(port) ? File.ReadAllText(port) : "";
+            File.Delete(port);
+            Assert.Equal(2, Count(labels, "EPL2"));
+            Assert.Contains("\"G7 Dish\"", labels);
+            Assert.Contains("(2/2)", labels.Replace("\r", ""));
+        }
+    
+        [Fact]
+        public void H8_OrderReadyBoard_ListsTheOrderTheKitchenFinished()
+        {
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            DataRow o = DeliveryTests.Rows("select o.OrderID, o.TodaysID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0];
+            string[] board = null;
+            TestProgram.Answer(f =>
+            {
+                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            new frmOrderReady().ShowDialog();
+            Assert.DoesNotContain("#" + o["TodaysID"], board);
+            // The kitchen monitor's order card sets it finished.
+            frmMonitorOrder card = new frmMonitorOrder(Convert.ToInt32(o["OrderID"]));
+            card.Show();
+            TestProgram.Click(card, "btFinish");
+            card.Close();
+            TestProgram.Answer(f =>
+            {
+                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
+                TestProgram.Click(f, "btClose");
+            });
+            // As the legacy home's Order Ready button opens it.
+            new frmOrderReady().ShowDialog();
+            Assert.Contains("#" + o["TodaysID"], board);
+        }
+
+        [Fact]
+        public void H3_CashPayWithReceipt_PrintsTheReceipt()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "NotNewOrderAfterSendAll" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, "1")).ToArray();
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            TestProgram.Click(order, "bnsendall");
+            TestProgram.Click(order, "btnPay");
+            TestProgram.Find<RadioButton>(order, "rdCash").Checked = true;
+            TestProgram.Find<CheckBox>(order, "chkReceipt").Checked = true;
+            TestProgram.Click(order, "bnC20");
+            TestProgram.Click(order, "bnconfirm");
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            order.NewOrder();
+            string[] got = Printed(ports);
+            DataTable inv = DeliveryTests.Rows("select i.amount from invoice i join orders o on o.OrderID=i.OrderID join customer c on c.customerid=o.customerid where c.phone1=@p0", phone);
+            Assert.Equal(1, inv.Rows.Count);
+            Assert.Contains("Paid by Cash10.00", got[0]);
         }
     }
 }
