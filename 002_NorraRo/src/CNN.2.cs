@@ -361,6 +361,7 @@ namespace NorraRo
             CNN.flagSettingTime = doubConfig("flagSettingTime");
             CNN.tableColorFlag = boolConfig("tableColorFlag");
             CNN.blnShowSpecialSeq = boolConfig("ShowSpecialSeq");
+            CNN.sSortSpecialBy = config("sortBy");
             CNN.NotPrintNameOfRestaurant = boolConfig("NotPrintNameOfRestaurant");
             CNN.printerstation = boolConfig("PrinterStation");
             CNN.IfNeedPasswordInOutOrder = boolConfig("IfNeedPasswordInOutOrder");

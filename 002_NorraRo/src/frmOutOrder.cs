@@ -1204,7 +1204,7 @@ namespace NorraRo
         /// Clears the edit flag and the pending incoming number so the next screen does not reuse
         /// them.
         /// </summary>
-        private void bnClose_Click(object sender, EventArgs e)
+        protected virtual void bnClose_Click(object sender, EventArgs e)
         {
             CommonBase.CNN.EditCustname = false;
             CommonBase.CNN.autoInPhoneNum = "";

@@ -233,7 +233,7 @@ namespace NorraRo
         /// Leaving needs a waiter login. If the login returns WaiterID -1, the form stays open and
         /// the guest cannot leave the kiosk screen.
         /// </summary>
-        private void bnClose_Click(object sender, EventArgs e)
+        protected override void bnClose_Click(object sender, EventArgs e)
         {
             frmLogin frm = new frmLogin();
             frm.showLoginForm();            

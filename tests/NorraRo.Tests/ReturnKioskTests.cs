@@ -267,6 +267,35 @@ namespace NorraRo.Tests
             }
         }
 
+        /// <summary>
+        /// The guest types a name and phone on the self-service screen and orders on the order
+        /// screen it opens; leaving the self-service screen takes a staff login. (Sending prints
+        /// through a Windows printer driver only, which this machine has not.)
+        /// </summary>
+        [Fact]
+        public void A25_GuestEntersOwnNameAndOrdersAtTheSelfServiceScreen()
+        {
+            frmSelfWaitOrder entry = new frmSelfWaitOrder();
+            entry.MdiParent = TestProgram.Master;
+            entry.Show();
+            TestProgram.Pump();
+            TestProgram.Find<TextBox>(entry, "txtPhone").Text = "5550193002";
+            TestProgram.Find<TextBox>(entry, "txtName").Text = "G3 Self";
+            TestProgram.Click(entry, "bnOrder");
+            SetOrder order = Application.OpenForms.OfType<frmSelfSetOrder>().Last();
+            TestProgram.Pump();
+            ClickDish(order, Dish1);
+            ClickDish(order, Dish2);
+            Assert.Equal(12.5, Convert.ToDouble(TestProgram.Find<Label>(order, "lblSubtotal").Text), 2);
+            order.Dispose();
+            bool asked = false;
+            TestProgram.Answer(f => { asked = true; Login(Cashier)(f); });
+            TestProgram.Click(entry, "bnClose");
+            Assert.True(asked);
+            Assert.True(entry.IsDisposed || !entry.Visible);
+            Assert.Empty(faults);
+        }
+
         [Fact]
         public void B8_PayAnOrderByScanningItsReceiptBarcode()
         {
@@ -358,13 +387,15 @@ namespace NorraRo.Tests
 
         static void ClickDish(Control form, string dish)
         {
-            Button b = TestProgram.All(form).OfType<Button>().FirstOrDefault(c => dish.Equals(c.Tag) && c.Visible);
+            // The dish buttons carry the dish in their Tag, on the legacy order screen in their Name.
+            Func<Button, bool> isDish = c => (dish.Equals(c.Tag) || c.Name == dish) && c.Visible;
+            Button b = TestProgram.All(form).OfType<Button>().FirstOrDefault(isDish);
             if (b == null)
             {
                 RadioButton cat = TestProgram.All(form).OfType<RadioButton>().First(c => c.Text.Contains("G3 Kiosk Menu") && c.Visible);
                 cat.Checked = true;
                 TestProgram.Pump();
-                b = TestProgram.All(form).OfType<Button>().First(c => dish.Equals(c.Tag) && c.Visible);
+                b = TestProgram.All(form).OfType<Button>().First(isDish);
             }
             b.PerformClick();
             TestProgram.Pump();
