@@ -232,6 +232,16 @@ namespace NorraRo
 			DataRow aRow;
 			bool CashPaid;
 
+			// In union mode the first order clicked is the one kept and the second the one merged
+			// into it; unchecking Union Order then merges them.
+			if (this.chkUnionOrder.Checked)
+			{
+				if (Counter == 0) OrderID1 = OrderID; else if (Counter == 1) OrderID2 = OrderID;
+				if (Counter < 2) Counter++;
+				chkUnionOrder.Text = "Union Order " + OrderID1 + (Counter == 2 ? " + " + OrderID2 : "");
+				return;
+			}
+
 			try
 			{
 				// Rows.Find needs a primary key on orderTable. A missing key or a missing row
@@ -595,8 +605,7 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// The merge runs only when Counter is 2. Nothing in this handler raises Counter, so it
-        /// must be set to 2 elsewhere before this handler fires.
+        /// The merge runs only when Counter is 2, that is when modify has taken both orders.
         /// </summary>
         private void chkUnionOrder_CheckedChanged(object sender, EventArgs e)
         {

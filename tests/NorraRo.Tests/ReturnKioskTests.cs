@@ -268,6 +268,33 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
+        /// The legacy edit-order list (frmEditOrder, opened as the old home menu's Get Order does):
+        /// with Union Order on, the order kept and then the one merged into it are picked, and
+        /// Union Order is switched off to merge them.
+        /// </summary>
+        [Fact]
+        public void A21_MergeTwoOrders()
+        {
+            int kept = UnpaidOrder(), merged = UnpaidOrder();
+            TestProgram.Answer(f =>
+            {
+                CheckBox union = TestProgram.Find<CheckBox>(f, "chkUnionOrder");
+                union.Checked = true;
+                PickOrder((Form)f, kept);
+                PickOrder((Form)f, merged);
+                union.Checked = false;
+                f.Close();
+            });
+            frmEditOrder edit = new frmEditOrder();
+            edit.ShowDialog();
+            edit.Dispose();
+            Assert.Equal(0, Sql("select * from orders where OrderID = @p0", merged).Rows.Count);
+            Assert.Equal(6, Sql("select * from orderdetails where OrderID = @p0", kept).Rows.Count);
+            Assert.Equal(45, Convert.ToDouble(Sql("select Subtotal from orders where OrderID = @p0", kept).Rows[0][0]), 2);
+            Assert.Empty(faults);
+        }
+
+        /// <summary>
         /// The guest types a name and phone on the self-service screen and orders on the order
         /// screen it opens; leaving the self-service screen takes a staff login. (Sending prints
         /// through a Windows printer driver only, which this machine has not.)
