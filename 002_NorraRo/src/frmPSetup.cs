@@ -452,7 +452,7 @@ namespace NorraRo
       }
     }
 
-    private void bnclose_Click(object sender, EventArgs e) => this.Dispose();
+    private void bnclose_Click(object sender, EventArgs e) => this.Close();
 
     /// <summary>
     /// Removing the grid row deletes it from printertb; it is kept only when Save or the Yes choice

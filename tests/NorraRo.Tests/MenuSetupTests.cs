@@ -79,7 +79,7 @@ namespace NorraRo.Tests
             CNN.HomeForm.Show();
             With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
             frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
-            try { With(() => TestProgram.Click(manage, button), f => { try { TestProgram.Pump(); use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            try { With(() => TestProgram.Click(manage, button), f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
             finally { manage.Close(); }
         }
 
@@ -101,7 +101,7 @@ namespace NorraRo.Tests
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible && !seen.Contains(o));
                 if (f == null) return;
                 seen.Add(f);
-                try { next.Dequeue()(f); }
+                try { TestProgram.Pump(); next.Dequeue()(f); }
                 catch (Exception e) { if (error == null) error = e; if (!f.IsDisposed) f.Close(); }
             };
             timer.Start();
@@ -433,7 +433,7 @@ namespace NorraRo.Tests
                     string[] rgb = CNN.DishColorArr[1].Split(',');
                     Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
                 }
-                finally { CNN.SaveConfig("MenuCatagoryColor", colours); }
+                finally { RestoreConfig("MenuCatagoryColor", colours); }
 
                 int rows = CNN.btRowNum;
                 TestProgram.Click(f, "btRowCol");
@@ -458,6 +458,65 @@ namespace NorraRo.Tests
             }
             finally { InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = before; TestProgram.Click(f, "bnOk"); }); }
             Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
+        }
+
+        [Fact]
+        public void E10_PrinterSetupAndPrintingControl()
+        {
+            string dineIn = Setting("DineInPrintingControl"), carryOut = Setting("CarryOutPrintingControl");
+            InManage("btRateSet", r =>
+            {
+                Button setup = Find<Button>(r, "button2");
+                ((TabControl)setup.Parent.Parent).SelectedTab = (TabPage)setup.Parent;
+                With(() => TestProgram.Click(r, "button2"), p =>
+                {
+                    DataGridViewCell copies = Find<DataGridView>(p, "dgPrintSetup").Rows[0].Cells["kitchencopies"];
+                    string before = copies.Value.ToString();
+                    try
+                    {
+                        copies.Value = "3";
+                        TestProgram.Click(p, "bnsave");
+                        Assert.Equal("3", Printer0("kitchencopies"));
+                        With(() => TestProgram.Click(p, "btnPControl"), c =>
+                        {
+                            Find<RadioButton>(c, "diKitchen").Checked = true;
+                            Find<RadioButton>(c, "coPackage").Checked = true;
+                            TestProgram.Click(c, "btnSave");
+                            TestProgram.Click(c, "btnClose");
+                        });
+                        Assert.Equal("0", Setting("DineInPrintingControl"));
+                        Assert.Equal("1", Setting("CarryOutPrintingControl"));
+                    }
+                    finally
+                    {
+                        RestoreConfig("DineInPrintingControl", dineIn);
+                        RestoreConfig("CarryOutPrintingControl", carryOut);
+                        copies.Value = before;
+                        TestProgram.Click(p, "bnsave");
+                    }
+                    TestProgram.Click(p, "bnclose");
+                });
+                TestProgram.Click(r, "bnclose");
+            });
+            Assert.Equal(dineIn, Setting("DineInPrintingControl"));
+        }
+
+        static string Printer0(string column)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from Printers limit 1", new MyDBConfig().Sqliteconn))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o.ToString();
+            }
+        }
+
+        /// <summary>Puts a setting back in Config.db and in the program's copy of it.</summary>
+        static void RestoreConfig(string key, string value)
+        {
+            CNN.SaveConfig(key, value);
+            foreach (DataRow row in CNN.DTconfig.Select("configkey='" + key + "'")) row["configvalue"] = value;
+            CNN.DTconfig.AcceptChanges();
         }
 
         /// <summary>A setting as stored in this terminal's Config.db.</summary>
