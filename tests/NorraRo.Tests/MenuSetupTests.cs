@@ -463,18 +463,18 @@ namespace NorraRo.Tests
         [Fact]
         public void E10_PrinterSetupAndPrintingControl()
         {
-            string dineIn = Setting("DineInPrintingControl"), carryOut = Setting("CarryOutPrintingControl");
+            string dineIn = Setting("DineInPrintingControl"), carryOut = Setting("CarryOutPrintingControl"), copies0 = Printer0("kitchencopies");
             InManage("btRateSet", r =>
             {
                 Button setup = Find<Button>(r, "button2");
                 ((TabControl)setup.Parent.Parent).SelectedTab = (TabPage)setup.Parent;
                 With(() => TestProgram.Click(r, "button2"), p =>
                 {
-                    DataGridViewCell copies = Find<DataGridView>(p, "dgPrintSetup").Rows[0].Cells["kitchencopies"];
-                    string before = copies.Value.ToString();
+                    Func<DataGridViewCell> copies = () => Find<DataGridView>(p, "dgPrintSetup").Rows[0].Cells["kitchencopies"];
+                    string before = copies().Value.ToString();
                     try
                     {
-                        copies.Value = "3";
+                        copies().Value = "3";
                         TestProgram.Click(p, "bnsave");
                         Assert.Equal("3", Printer0("kitchencopies"));
                         With(() => TestProgram.Click(p, "btnPControl"), c =>
@@ -491,7 +491,7 @@ namespace NorraRo.Tests
                     {
                         RestoreConfig("DineInPrintingControl", dineIn);
                         RestoreConfig("CarryOutPrintingControl", carryOut);
-                        copies.Value = before;
+                        copies().Value = before;
                         TestProgram.Click(p, "bnsave");
                     }
                     TestProgram.Click(p, "bnclose");
@@ -499,6 +499,7 @@ namespace NorraRo.Tests
                 TestProgram.Click(r, "bnclose");
             });
             Assert.Equal(dineIn, Setting("DineInPrintingControl"));
+            Assert.Equal(copies0, Printer0("kitchencopies"));
         }
 
         static string Printer0(string column)
