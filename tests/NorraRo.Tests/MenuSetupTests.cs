@@ -502,6 +502,38 @@ namespace NorraRo.Tests
             Assert.Equal(copies0, Printer0("kitchencopies"));
         }
 
+        [Fact]
+        public void E11_EnableAnOrderType()
+        {
+            string before = OrderType(4, "isenable");
+            Action<string> enable = v => InManage("btOrderTypeSet", f =>
+            {
+                DataGrid dg = Find<DataGrid>(f, "dgmm");
+                dg.CurrentCell = new DataGridCell(4, 3); // Buffet, Enable
+                Find<TextBox>(f, "txtTmp").Text = v;     // as typed on the screen keyboard
+                TestProgram.Click(f, "bnsave");
+                TestProgram.Click(f, "btCancel");
+            });
+            try
+            {
+                enable(before == "1" ? "0" : "1");
+                Assert.Equal(before == "1" ? "0" : "1", OrderType(4, "isenable"));
+            }
+            finally { enable(before); }
+            Assert.Equal(before, OrderType(4, "isenable"));
+        }
+
+        static string OrderType(int id, string column)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from ordertype where id=@i", new MyDBConfig().Sqliteconn))
+            {
+                cmd.Parameters.AddWithValue("@i", id);
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o.ToString();
+            }
+        }
+
         static string Printer0(string column)
         {
             using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from Printers limit 1", new MyDBConfig().Sqliteconn))
