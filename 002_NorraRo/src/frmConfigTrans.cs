@@ -528,8 +528,8 @@ namespace NorraRo
 
 		private void bnClose_Click(object sender, System.EventArgs e)
 		{
-			// Disposing closes the form; the button also carries DialogResult.Cancel.
-			Dispose();
+			// The button also carries DialogResult.Cancel.
+			Close();
 		}
 
 		/// <summary>
@@ -551,8 +551,7 @@ namespace NorraRo
 				//备份原数据库
 				string dir;		
 				// The backup goes next to the executable, where Config.db is expected to be.
-				int pos1 = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
-				dir= System.Windows.Forms.Application.ExecutablePath.Substring(0, pos1);
+				dir= AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
 				string dbBack = dir+"\\Config.db";
 				// The timestamp has 14 digits down to the second, for example Config plus 14
 				// digits plus "bak.db". A second download within the same second overwrites that

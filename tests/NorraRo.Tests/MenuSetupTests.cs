@@ -523,6 +523,42 @@ namespace NorraRo.Tests
             Assert.Equal(before, OrderType(4, "isenable"));
         }
 
+        [Fact]
+        public void E13_UploadThenDownloadTerminalSettings()
+        {
+            string key = "DineInPrintingControl", value = Setting(key);
+            string[] backups = System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db");
+            try
+            {
+                InManage("btConfigTrans", f =>
+                {
+                    TestProgram.Click(f, "btnUpload"); // the manager logged in for System Management stays logged in
+                    Assert.Equal(value, LogText("select configvalue from config where configkey=@k", "@k", key));
+                    CNN.SaveConfig(key, value == "1" ? "0" : "1"); // the terminal's setting changes afterwards
+                    With(() => TestProgram.Click(f, "btnDownload"), Press("Yes"));
+                    Assert.Equal(value, Setting(key));
+                    TestProgram.Click(f, "bnClose");
+                });
+            }
+            finally
+            {
+                RestoreConfig(key, value);
+                foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db").Except(backups))
+                    System.IO.File.Delete(file);
+            }
+        }
+
+        /// <summary>A value from the log database jalnotolog, where terminal settings are uploaded.</summary>
+        static string LogText(string sql, params object[] args)
+        {
+            MySqlCommand cmd = new MySqlCommand(sql, new MyLog().Mysqlconn);
+            for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+            if (cmd.Connection.State != ConnectionState.Open) cmd.Connection.Open();
+            object o = cmd.ExecuteScalar();
+            cmd.Connection.Close();
+            return o == null || o is DBNull ? null : o.ToString();
+        }
+
         static string OrderType(int id, string column)
         {
             using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from ordertype where id=@i", new MyDBConfig().Sqliteconn))
