@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -546,6 +547,36 @@ namespace NorraRo.Tests
                 foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db").Except(backups))
                     System.IO.File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void E14_BackOfficeDeletesAnOrderWithItsLines()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G6ManOrder" + Stamp;
+            DateTime day = new DateTime(2001, 2, 3); // a day of its own, so the list is short
+            Exec("insert into orders (OrderType, CustName, orderdate, TimStamp) values (3, @n, @d, @d)", "@n", name, "@d", day.AddHours(12));
+            long id = Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
+            // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase and a click on the corner label open frmManOrder.
+            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
+                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
+            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            try
+            {
+                Find<DateTimePicker>(m, "dtStart").Value = day;
+                Find<DateTimePicker>(m, "dtEnd").Value = day;
+                TestProgram.Click(m, "btSearch");
+                CheckedListBox orders = Find<CheckedListBox>(m, "clbOrders");
+                orders.SetItemChecked(orders.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith(id + " ")), true);
+                With(() => TestProgram.Click(m, "btDelete"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from orders where OrderID=@i", "@i", id));
+                Assert.Equal(0, Scalar("select count(*) from orderdetails where OrderID=@i", "@i", id));
+            }
+            finally { m.Close(); }
         }
 
         /// <summary>A value from the log database jalnotolog, where terminal settings are uploaded.</summary>
