@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -79,7 +80,7 @@ namespace NorraRo.Tests
             CNN.HomeForm.Show();
             With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
             frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
-            try { With(() => TestProgram.Click(manage, button), f => { try { TestProgram.Pump(); use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            try { With(() => TestProgram.Click(manage, button), f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
             finally { manage.Close(); }
         }
 
@@ -101,7 +102,7 @@ namespace NorraRo.Tests
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible && !seen.Contains(o));
                 if (f == null) return;
                 seen.Add(f);
-                try { next.Dequeue()(f); }
+                try { TestProgram.Pump(); next.Dequeue()(f); }
                 catch (Exception e) { if (error == null) error = e; if (!f.IsDisposed) f.Close(); }
             };
             timer.Start();
@@ -433,7 +434,7 @@ namespace NorraRo.Tests
                     string[] rgb = CNN.DishColorArr[1].Split(',');
                     Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
                 }
-                finally { CNN.SaveConfig("MenuCatagoryColor", colours); }
+                finally { RestoreConfig("MenuCatagoryColor", colours); }
 
                 int rows = CNN.btRowNum;
                 TestProgram.Click(f, "btRowCol");
@@ -458,6 +459,164 @@ namespace NorraRo.Tests
             }
             finally { InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = before; TestProgram.Click(f, "bnOk"); }); }
             Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
+        }
+
+        [Fact]
+        public void E10_PrinterSetupAndPrintingControl()
+        {
+            string dineIn = Setting("DineInPrintingControl"), carryOut = Setting("CarryOutPrintingControl"), copies0 = Printer0("kitchencopies");
+            InManage("btRateSet", r =>
+            {
+                Button setup = Find<Button>(r, "button2");
+                ((TabControl)setup.Parent.Parent).SelectedTab = (TabPage)setup.Parent;
+                With(() => TestProgram.Click(r, "button2"), p =>
+                {
+                    Func<DataGridViewCell> copies = () => Find<DataGridView>(p, "dgPrintSetup").Rows[0].Cells["kitchencopies"];
+                    string before = copies().Value.ToString();
+                    try
+                    {
+                        copies().Value = "3";
+                        TestProgram.Click(p, "bnsave");
+                        Assert.Equal("3", Printer0("kitchencopies"));
+                        With(() => TestProgram.Click(p, "btnPControl"), c =>
+                        {
+                            Find<RadioButton>(c, "diKitchen").Checked = true;
+                            Find<RadioButton>(c, "coPackage").Checked = true;
+                            TestProgram.Click(c, "btnSave");
+                            TestProgram.Click(c, "btnClose");
+                        });
+                        Assert.Equal("0", Setting("DineInPrintingControl"));
+                        Assert.Equal("1", Setting("CarryOutPrintingControl"));
+                    }
+                    finally
+                    {
+                        RestoreConfig("DineInPrintingControl", dineIn);
+                        RestoreConfig("CarryOutPrintingControl", carryOut);
+                        copies().Value = before;
+                        TestProgram.Click(p, "bnsave");
+                    }
+                    TestProgram.Click(p, "bnclose");
+                });
+                TestProgram.Click(r, "bnclose");
+            });
+            Assert.Equal(dineIn, Setting("DineInPrintingControl"));
+            Assert.Equal(copies0, Printer0("kitchencopies"));
+        }
+
+        [Fact]
+        public void E11_EnableAnOrderType()
+        {
+            string before = OrderType(4, "isenable");
+            Action<string> enable = v => InManage("btOrderTypeSet", f =>
+            {
+                DataGrid dg = Find<DataGrid>(f, "dgmm");
+                dg.CurrentCell = new DataGridCell(4, 3); // Buffet, Enable
+                Find<TextBox>(f, "txtTmp").Text = v;     // as typed on the screen keyboard
+                TestProgram.Click(f, "bnsave");
+                TestProgram.Click(f, "btCancel");
+            });
+            try
+            {
+                enable(before == "1" ? "0" : "1");
+                Assert.Equal(before == "1" ? "0" : "1", OrderType(4, "isenable"));
+            }
+            finally { enable(before); }
+            Assert.Equal(before, OrderType(4, "isenable"));
+        }
+
+        [Fact]
+        public void E13_UploadThenDownloadTerminalSettings()
+        {
+            string key = "DineInPrintingControl", value = Setting(key);
+            string[] backups = System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db");
+            try
+            {
+                InManage("btConfigTrans", f =>
+                {
+                    TestProgram.Click(f, "btnUpload"); // the manager logged in for System Management stays logged in
+                    Assert.Equal(value, LogText("select configvalue from config where configkey=@k", "@k", key));
+                    CNN.SaveConfig(key, value == "1" ? "0" : "1"); // the terminal's setting changes afterwards
+                    With(() => TestProgram.Click(f, "btnDownload"), Press("Yes"));
+                    Assert.Equal(value, Setting(key));
+                    TestProgram.Click(f, "bnClose");
+                });
+            }
+            finally
+            {
+                RestoreConfig(key, value);
+                foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db").Except(backups))
+                    System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void E14_BackOfficeDeletesAnOrderWithItsLines()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G6ManOrder" + Stamp;
+            DateTime day = new DateTime(2001, 2, 3); // a day of its own, so the list is short
+            Exec("insert into orders (OrderType, CustName, orderdate, TimStamp) values (3, @n, @d, @d)", "@n", name, "@d", day.AddHours(12));
+            long id = Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
+            // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase and a click on the corner label open frmManOrder.
+            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
+                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
+            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            try
+            {
+                Find<DateTimePicker>(m, "dtStart").Value = day;
+                Find<DateTimePicker>(m, "dtEnd").Value = day;
+                TestProgram.Click(m, "btSearch");
+                CheckedListBox orders = Find<CheckedListBox>(m, "clbOrders");
+                orders.SetItemChecked(orders.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith(id + " ")), true);
+                With(() => TestProgram.Click(m, "btDelete"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from orders where OrderID=@i", "@i", id));
+                Assert.Equal(0, Scalar("select count(*) from orderdetails where OrderID=@i", "@i", id));
+            }
+            finally { m.Close(); }
+        }
+
+        /// <summary>A value from the log database jalnotolog, where terminal settings are uploaded.</summary>
+        static string LogText(string sql, params object[] args)
+        {
+            MySqlCommand cmd = new MySqlCommand(sql, new MyLog().Mysqlconn);
+            for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+            if (cmd.Connection.State != ConnectionState.Open) cmd.Connection.Open();
+            object o = cmd.ExecuteScalar();
+            cmd.Connection.Close();
+            return o == null || o is DBNull ? null : o.ToString();
+        }
+
+        static string OrderType(int id, string column)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from ordertype where id=@i", new MyDBConfig().Sqliteconn))
+            {
+                cmd.Parameters.AddWithValue("@i", id);
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o.ToString();
+            }
+        }
+
+        static string Printer0(string column)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from Printers limit 1", new MyDBConfig().Sqliteconn))
+            {
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o.ToString();
+            }
+        }
+
+        /// <summary>Puts a setting back in Config.db and in the program's copy of it.</summary>
+        static void RestoreConfig(string key, string value)
+        {
+            CNN.SaveConfig(key, value);
+            foreach (DataRow row in CNN.DTconfig.Select("configkey='" + key + "'")) row["configvalue"] = value;
+            CNN.DTconfig.AcceptChanges();
         }
 
         /// <summary>A setting as stored in this terminal's Config.db.</summary>
