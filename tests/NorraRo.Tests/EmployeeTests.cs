@@ -71,5 +71,19 @@ namespace NorraRo.Tests
                 Assert.Null(CNN.emdatatable.Rows.Find((int)id)); // a retired employee no longer logs in
             });
         }
+    
+        [Fact]
+        public void F7_PickAnEmployeeForTheirReport()
+        {
+            string name = "G6Pick" + Stamp;
+            Exec("insert into employee (staffid, fname, lname, role, password) select max(staffid)+1, @n, 'G6', 2, @p from employee", "@n", name, "@p", "g6p" + Stamp);
+            long id = Scalar("select staffid from employee where fname=@n", "@n", name);
+            string shown = null;
+            InManage("btEmpReport",
+                sel => TestProgram.Click(sel, id.ToString()),
+                report => shown = string.Join("|", Find<ListBox>(report, "ListBox1").Items.Cast<object>()));
+            Assert.Contains("Employee Name: " + CNN.getstaffname((int)id), shown);
+            Assert.Contains(name, shown);
+        }
     }
 }

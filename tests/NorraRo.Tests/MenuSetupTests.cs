@@ -72,15 +72,16 @@ namespace NorraRo.Tests
             return f => TestProgram.All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text && b.Visible).PerformClick();
         }
 
-        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens a dialog.</summary>
-        internal static void InManage(string button, Action<Form> use)
+        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens dialogs, used in turn.</summary>
+        internal static void InManage(string button, params Action<Form>[] uses)
         {
             Form master = TestProgram.Master;
             EnsureManager();
             CNN.HomeForm.Show();
             With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
             frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
-            try { With(() => TestProgram.Click(manage, button), f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            Action<Form>[] answers = uses.Select(use => (Action<Form>)(f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } })).ToArray();
+            try { With(() => TestProgram.Click(manage, button), answers); }
             finally { manage.Close(); }
         }
 
