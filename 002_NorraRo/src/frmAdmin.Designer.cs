@@ -570,7 +570,7 @@ namespace NorraRo
                         }  
                     }else
                     {                        
-                        DataRow[] ccrows = Global.cardTable.Select("CardID= " + tbEditCardID.Text);
+                        DataRow[] ccrows = Global.cardTable.Select("CardID= '" + tbEditCardID.Text + "'");
                         if (ccrows.Length > 0)
                         {
                             if (Convert.ToInt32(ccrows[0]["staffID"]) != iCurSelEmpID)

@@ -61,7 +61,7 @@ namespace NorraRo
         private void btRateSet_Click(object sender, EventArgs e) { ShowDlg(new frmRateSet()); }
         private void btConfigTrans_Click(object sender, EventArgs e) { ShowDlg(new frmConfigTrans()); }
         private void btEmpSelect_Click(object sender, EventArgs e) { ShowDlg(new frmEmpSelect()); }
-        private void btAdminSel_Click(object sender, EventArgs e) { ShowDlg(new frmAdminSel()); }
+        private void btAdminSel_Click(object sender, EventArgs e) { Global.LoadEmployeesData(); ShowDlg(new frmAdminSel()); }
         private void btIssueVIPCard_Click(object sender, EventArgs e) { ShowDlg(new frmIssueVIPCard()); }
         private void btAddValue_Click(object sender, EventArgs e) { ShowDlg(new frmAddValue1()); }
         private void btDeActivate_Click(object sender, EventArgs e) { ShowDlg(new frmDeActivate()); }

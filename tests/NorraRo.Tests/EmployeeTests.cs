@@ -85,5 +85,68 @@ namespace NorraRo.Tests
             Assert.Contains("Employee Name: " + CNN.getstaffname((int)id), shown);
             Assert.Contains(name, shown);
         }
+    
+        /// <summary>An employee of the test's own, made in setup; returns the staff ID.</summary>
+        static int NewEmployee(string name, int role)
+        {
+            Exec("insert into employee (staffid, fname, lname, role, password) select max(staffid)+1, @n, 'G6', @r, @p from employee", "@n", name, "@r", role, "@p", name);
+            return (int)Scalar("select staffid from employee where fname=@n", "@n", name);
+        }
+
+        [Fact]
+        public void F4_RegisterUpdateAndDeleteASwipeCard()
+        {
+            int id = NewEmployee("G6Card" + Stamp, 1);
+            string card = "6" + Stamp.Substring(1); // the screen takes card numbers that fit an int
+            InManage("btAdminSel", sel => With(() => TestProgram.Click(sel, "btAdmin"), admin =>
+            {
+                TestProgram.Click(admin, "btnRegisterNew");
+                Find<ComboBox>(admin, "cbAllEmployeeList").SelectedValue = id;
+                Find<TextBox>(admin, "txbCardID").Text = card;
+                Find<TextBox>(admin, "txbWage").Text = "12.5";
+                TestProgram.Click(admin, "btnDoRegister");
+                Assert.Equal("Card registered successfully!", Find<Label>(admin, "lbMessage").Text);
+                Assert.Equal("12.5", Text("select wage+0 from employeecard where cardID=@c and staffID=@i and ischeckedin=0", "@c", card, "@i", id));
+
+                Find<ComboBox>(admin, "cbEmployees").SelectedValue = id;
+                Find<TextBox>(admin, "tbWage").Text = "14";
+                TestProgram.Click(admin, "btnUpdate");
+                Assert.Equal("14", Text("select wage+0 from employeecard where cardID=@c", "@c", card));
+
+                Find<ComboBox>(admin, "cbEmployees").SelectedValue = id;
+                With(() => TestProgram.Click(admin, "btnDelete"), Press("Yes"));
+                Assert.Equal(0, Scalar("select count(*) from employeecard where cardID=@c", "@c", card));
+                TestProgram.Click(admin, "btnClose");
+            }));
+        }
+
+        [Fact]
+        public void F5_ClockInThenOut()
+        {
+            Form master = TestProgram.Master;
+            int id = NewEmployee("G6Clock" + Stamp, 1);
+            string card = "7" + Stamp.Substring(1);
+            Exec("insert into employeecard (cardID, staffID, lastactionid, wage) values (@c, @i, -1, 10)", "@c", card, "@i", id);
+            string timecard = CNN.config("UseTimecard");
+            SetConfig("UseTimecard", "1");
+            try
+            {
+                CNN.HomeForm.Show();
+                CNN.HomeForm.Activate(); // the home menu redraws its buttons on activation
+                TestProgram.Pump();
+                With(() => TestProgram.Click(CNN.HomeForm, "btTimeCard"), clock =>
+                {
+                    foreach (string step in new[] { "in", "out" })
+                    {
+                        foreach (char digit in card) TestProgram.Click(clock, "btn" + digit); // the keypad
+                        TestProgram.Click(clock, "btnOK");
+                    }
+                    TestProgram.Click(clock, "btnClose");
+                });
+            }
+            finally { SetConfig("UseTimecard", timecard); }
+            Assert.Equal(1, Scalar("select count(*) from employeelog where cardID=@c and intime is not null and outtime is not null", "@c", card));
+            Assert.Equal(0, Scalar("select ischeckedin from employeecard where cardID=@c", "@c", card));
+        }
     }
 }

@@ -435,7 +435,7 @@ namespace NorraRo.Tests
                     string[] rgb = CNN.DishColorArr[1].Split(',');
                     Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
                 }
-                finally { RestoreConfig("MenuCatagoryColor", colours); }
+                finally { SetConfig("MenuCatagoryColor", colours); }
 
                 int rows = CNN.btRowNum;
                 TestProgram.Click(f, "btRowCol");
@@ -491,8 +491,8 @@ namespace NorraRo.Tests
                     }
                     finally
                     {
-                        RestoreConfig("DineInPrintingControl", dineIn);
-                        RestoreConfig("CarryOutPrintingControl", carryOut);
+                        SetConfig("DineInPrintingControl", dineIn);
+                        SetConfig("CarryOutPrintingControl", carryOut);
                         copies().Value = before;
                         TestProgram.Click(p, "bnsave");
                     }
@@ -544,7 +544,7 @@ namespace NorraRo.Tests
             }
             finally
             {
-                RestoreConfig(key, value);
+                SetConfig(key, value);
                 foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db").Except(backups))
                     System.IO.File.Delete(file);
             }
@@ -612,8 +612,8 @@ namespace NorraRo.Tests
             }
         }
 
-        /// <summary>Puts a setting back in Config.db and in the program's copy of it.</summary>
-        static void RestoreConfig(string key, string value)
+        /// <summary>Sets (or puts back) a setting in Config.db and in the program's copy of it.</summary>
+        internal static void SetConfig(string key, string value)
         {
             CNN.SaveConfig(key, value);
             foreach (DataRow row in CNN.DTconfig.Select("configkey='" + key + "'")) row["configvalue"] = value;
