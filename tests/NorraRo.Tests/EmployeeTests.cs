@@ -120,6 +120,16 @@ namespace NorraRo.Tests
             }));
         }
 
+        /// <summary>The home menu reads its settings when it loads: a new one, as frmMaster.initapplication makes it.</summary>
+        static void NewHome()
+        {
+            CNN.HomeForm.Close();
+            CNN.HomeForm = new frmMainMenu();
+            CNN.HomeForm.MdiParent = TestProgram.Master;
+            CNN.HomeForm.Show();
+            TestProgram.Pump();
+        }
+
         [Fact]
         public void F5_ClockInThenOut()
         {
@@ -131,9 +141,7 @@ namespace NorraRo.Tests
             SetConfig("UseTimecard", "1");
             try
             {
-                CNN.HomeForm.Show();
-                CNN.HomeForm.Activate(); // the home menu redraws its buttons on activation
-                TestProgram.Pump();
+                NewHome();
                 With(() => TestProgram.Click(CNN.HomeForm, "btTimeCard"), clock =>
                 {
                     foreach (string step in new[] { "in", "out" })
@@ -144,7 +152,7 @@ namespace NorraRo.Tests
                     TestProgram.Click(clock, "btnClose");
                 });
             }
-            finally { SetConfig("UseTimecard", timecard); }
+            finally { SetConfig("UseTimecard", timecard); NewHome(); }
             Assert.Equal(1, Scalar("select count(*) from employeelog where cardID=@c and intime is not null and outtime is not null", "@c", card));
             Assert.Equal(0, Scalar("select ischeckedin from employeecard where cardID=@c", "@c", card));
         }
