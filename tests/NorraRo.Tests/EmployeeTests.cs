@@ -31,6 +31,13 @@ namespace NorraRo.Tests
             return Scalar("select staffid from employee where fname=@n", "@n", name);
         }
 
+        /// <summary>An employee of the test's own, made in setup; returns the staff ID.</summary>
+        static int NewEmployee(string name, int role)
+        {
+            Exec("insert into employee (staffid, fname, lname, role, password) select coalesce(max(staffid), 0) + 1, @n, 'G6', @r, @p from employee", "@n", name, "@r", role, "@p", name);
+            return (int)Scalar("select staffid from employee where fname=@n", "@n", name);
+        }
+
         [Fact]
         public void F1_AddAWaiterWhoCanThenLogIn()
         {
@@ -70,27 +77,6 @@ namespace NorraRo.Tests
                 Assert.Equal("555-0106", Text("select phone from employee where staffid=@i and enddate is not null", "@i", id));
                 Assert.Null(CNN.emdatatable.Rows.Find((int)id)); // a retired employee no longer logs in
             });
-        }
-    
-        [Fact]
-        public void F7_PickAnEmployeeForTheirReport()
-        {
-            string name = "G6Pick" + Stamp;
-            Exec("insert into employee (staffid, fname, lname, role, password) select max(staffid)+1, @n, 'G6', 2, @p from employee", "@n", name, "@p", "g6p" + Stamp);
-            long id = Scalar("select staffid from employee where fname=@n", "@n", name);
-            string shown = null;
-            InManage("btEmpReport",
-                sel => TestProgram.Click(sel, id.ToString()),
-                report => shown = string.Join("|", Find<ListBox>(report, "ListBox1").Items.Cast<object>()));
-            Assert.Contains("Employee Name: " + CNN.getstaffname((int)id), shown);
-            Assert.Contains(name, shown);
-        }
-    
-        /// <summary>An employee of the test's own, made in setup; returns the staff ID.</summary>
-        static int NewEmployee(string name, int role)
-        {
-            Exec("insert into employee (staffid, fname, lname, role, password) select max(staffid)+1, @n, 'G6', @r, @p from employee", "@n", name, "@r", role, "@p", name);
-            return (int)Scalar("select staffid from employee where fname=@n", "@n", name);
         }
 
         [Fact]
@@ -144,7 +130,7 @@ namespace NorraRo.Tests
                 NewHome();
                 With(() => TestProgram.Click(CNN.HomeForm, "btTimeCard"), clock =>
                 {
-                    foreach (string step in new[] { "in", "out" })
+                    for (int step = 0; step < 2; step++) // in, then out
                     {
                         foreach (char digit in card) TestProgram.Click(clock, "btn" + digit); // the keypad
                         TestProgram.Click(clock, "btnOK");
@@ -155,6 +141,19 @@ namespace NorraRo.Tests
             finally { SetConfig("UseTimecard", timecard); NewHome(); }
             Assert.Equal(1, Scalar("select count(*) from employeelog where cardID=@c and intime is not null and outtime is not null", "@c", card));
             Assert.Equal(0, Scalar("select ischeckedin from employeecard where cardID=@c", "@c", card));
+        }
+
+        [Fact]
+        public void F7_PickAnEmployeeForTheirReport()
+        {
+            string name = "G6Pick" + Stamp;
+            int id = NewEmployee(name, 2); // a driver
+            string shown = null;
+            InManage("btEmpReport",
+                sel => TestProgram.Click(sel, id.ToString()),
+                report => shown = string.Join("|", Find<ListBox>(report, "ListBox1").Items.Cast<object>()));
+            Assert.Contains("Employee Name: " + CNN.getstaffname(id), shown);
+            Assert.Contains(name, shown);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace NorraRo.Tests
         internal static void EnsureManager()
         {
             if (Scalar("select count(*) from employee where password=@p and enddate is null", "@p", ManagerPass) == 0)
-                Exec("insert into employee (staffid, fname, role, password) select max(staffid)+1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
+                Exec("insert into employee (staffid, fname, role, password) select coalesce(max(staffid), 0) + 1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
             CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
         }
 
@@ -228,7 +228,7 @@ namespace NorraRo.Tests
                 DeleteCategory(f, cat);
             });
         }
-    
+
         [Fact]
         public void E3_BatchPrice()
         {
@@ -249,7 +249,7 @@ namespace NorraRo.Tests
                 DeleteCategory(f, cat);
             });
         }
-    
+
         [Fact]
         public void E4_ComboDish()
         {
