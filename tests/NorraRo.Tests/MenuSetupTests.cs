@@ -19,7 +19,7 @@ namespace NorraRo.Tests
         internal static void EnsureManager()
         {
             if (Scalar("select count(*) from employee where password=@p and enddate is null", "@p", ManagerPass) == 0)
-                Exec("insert into employee (staffid, fname, role, password) select max(staffid)+1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
+                Exec("insert into employee (staffid, fname, role, password) select coalesce(max(staffid), 0) + 1, 'G6 Manager', 0, @p from employee", "@p", ManagerPass);
             CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
         }
 
@@ -72,15 +72,16 @@ namespace NorraRo.Tests
             return f => TestProgram.All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text && b.Visible).PerformClick();
         }
 
-        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens a dialog.</summary>
-        internal static void InManage(string button, Action<Form> use)
+        /// <summary>Home -> System Management (manager login) -> frmManage2, then its button opens dialogs, used in turn.</summary>
+        internal static void InManage(string button, params Action<Form>[] uses)
         {
             Form master = TestProgram.Master;
             EnsureManager();
             CNN.HomeForm.Show();
             With(() => TestProgram.Click(CNN.HomeForm, "bnManage"), Login(ManagerPass));
             frmManage2 manage = Application.OpenForms.OfType<frmManage2>().Last();
-            try { With(() => TestProgram.Click(manage, button), f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } }); }
+            Action<Form>[] answers = uses.Select(use => (Action<Form>)(f => { try { use(f); } finally { if (!f.IsDisposed) f.Close(); } })).ToArray();
+            try { With(() => TestProgram.Click(manage, button), answers); }
             finally { manage.Close(); }
         }
 
@@ -227,7 +228,7 @@ namespace NorraRo.Tests
                 DeleteCategory(f, cat);
             });
         }
-    
+
         [Fact]
         public void E3_BatchPrice()
         {
@@ -248,7 +249,7 @@ namespace NorraRo.Tests
                 DeleteCategory(f, cat);
             });
         }
-    
+
         [Fact]
         public void E4_ComboDish()
         {
@@ -434,7 +435,7 @@ namespace NorraRo.Tests
                     string[] rgb = CNN.DishColorArr[1].Split(',');
                     Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
                 }
-                finally { RestoreConfig("MenuCatagoryColor", colours); }
+                finally { SetConfig("MenuCatagoryColor", colours); }
 
                 int rows = CNN.btRowNum;
                 TestProgram.Click(f, "btRowCol");
@@ -490,8 +491,8 @@ namespace NorraRo.Tests
                     }
                     finally
                     {
-                        RestoreConfig("DineInPrintingControl", dineIn);
-                        RestoreConfig("CarryOutPrintingControl", carryOut);
+                        SetConfig("DineInPrintingControl", dineIn);
+                        SetConfig("CarryOutPrintingControl", carryOut);
                         copies().Value = before;
                         TestProgram.Click(p, "bnsave");
                     }
@@ -543,7 +544,7 @@ namespace NorraRo.Tests
             }
             finally
             {
-                RestoreConfig(key, value);
+                SetConfig(key, value);
                 foreach (string file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db").Except(backups))
                     System.IO.File.Delete(file);
             }
@@ -611,8 +612,8 @@ namespace NorraRo.Tests
             }
         }
 
-        /// <summary>Puts a setting back in Config.db and in the program's copy of it.</summary>
-        static void RestoreConfig(string key, string value)
+        /// <summary>Sets (or puts back) a setting in Config.db and in the program's copy of it.</summary>
+        internal static void SetConfig(string key, string value)
         {
             CNN.SaveConfig(key, value);
             foreach (DataRow row in CNN.DTconfig.Select("configkey='" + key + "'")) row["configvalue"] = value;
