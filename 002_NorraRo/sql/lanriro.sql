@@ -683,6 +683,9 @@ CREATE TABLE IF NOT EXISTS sprequestinfo (
 
 CREATE TABLE IF NOT EXISTS menuitemspecial (
   id int(10) NOT NULL AUTO_INCREMENT,
+  MenuItemID varchar(50) NOT NULL DEFAULT '',
+  specialid int(10) NOT NULL DEFAULT 0,
+  methodid int(10) NOT NULL DEFAULT 0,
   PRIMARY KEY (id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

@@ -89,25 +89,6 @@ namespace NorraRo
         /// 客户的信息
         /// </summary>
         public static string RESTARAUNT,currentAreaCode;
-        /// <summary>
-        /// 附加信息中的Street
-        /// </summary>
-        public static string streetname;
-        /// <summary>
-        /// 附加信息中的City
-        /// </summary>
-        public static string cityname;
-        /// <summary>
-        /// 附加信息中的State
-        /// </summary>
-        public static string statename;
-        /// <summary>
-        /// 附加信息中的zipcode
-        /// </summary>
-        public static string zipcode;
-        public static string address;
-        public static string faxinfo;
-        public static string    resname; public static string   resname2; public static string   email;
         public static Image LogoImage;
 
 

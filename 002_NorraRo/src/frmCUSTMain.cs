@@ -24,6 +24,8 @@ namespace NorraRo
             DataColumn isclicked = new DataColumn("clicked", System.Type.GetType("System.Boolean"));
             isclicked.DefaultValue = false;
             Temp.OrderDetailTemp.Columns.Add(isclicked);
+            // The kiosk's special requests of each dish, as the older start loaded them.
+            CommonBase.MainLib.loadMenuItemSpecial(ref conn);
             conn.Close();
 
             frmCategory frm = new frmCategory();

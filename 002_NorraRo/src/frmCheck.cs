@@ -342,10 +342,9 @@ namespace NorraRo
 
 		private void btnCheckout_Click(object sender, System.EventArgs e)
 		{
-			// This screen is closed and disposed before the next dialog opens modally, so only one
-			// ordering screen is live at a time.
+			// This screen is closed before the next dialog opens modally, so only one ordering
+			// screen is live at a time; its opener disposes it.
 			this.Close();
-			base.Dispose();
 			frmPaymentType frm = new frmPaymentType();
 			frm.ShowDialog();
 			frm.Dispose();

@@ -1482,10 +1482,9 @@ namespace NorraRo
         public override void OnButtonBackClick()
         {
 
-            // The form is closed and disposed before the submenu is shown modally, so the submenu
-            // does not return to this form.
+            // The form is closed before the submenu is shown modally, so the submenu does not
+            // return to this form; its opener disposes it.
             this.Close();
-            this.Dispose();
             frmSubmMenu frspc = new frmSubmMenu();
             frspc.ShowDialog();
             frspc.Dispose();

@@ -268,6 +268,43 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
+        /// The self-checkout kiosk (CUST edition): Start, a category, a dish, back to the
+        /// categories, Check, Checkout, Cash saves the order. Its ticket prints through a Windows
+        /// printer driver only, which this machine has not; the card path needs the PIN pad.
+        /// </summary>
+        [Fact]
+        public void A24_SelfCheckoutKioskSavesTheOrderPaidInCash()
+        {
+            int[] before = OrdersWith(Dish1);
+            frmCUSTMain start = new frmCUSTMain();
+            start.MdiParent = TestProgram.Master;
+            start.Show();
+            TestProgram.Answer(
+                f => Later(f, catID.ToString()),
+                f => Later(f, Dish1),
+                f => Later(f, "btnBack"),
+                f => Later(f, "btnBack"),
+                f => Later(f, "btnCheck"),
+                f => Later(f, "btnCheckout"),
+                f => { Later(f, "btnCash"); f.BeginInvoke((Action)f.Close); });
+            TestProgram.Click(start, "btStart");
+            int order = OrdersWith(Dish1).Except(before).Single();
+            Assert.Equal(10, Convert.ToDouble(Sql("select sum(dishprice * quantity) from orderdetails where OrderID = @p0", order).Rows[0][0]), 2);
+            Assert.All(faults, e => Assert.IsType<System.Drawing.Printing.InvalidPrinterException>(e));
+            start.Dispose();
+        }
+
+        /// <summary>Clicks the control after the dialog's answer returns, so the screen it opens can be answered too.</summary>
+        static void Later(Form f, string name)
+        {
+            f.BeginInvoke((Action)delegate
+            {
+                Control c = TestProgram.Find<Control>(f, name);
+                if (c is RadioButton) ((RadioButton)c).PerformClick(); else ((Button)c).PerformClick();
+            });
+        }
+
+        /// <summary>
         /// The legacy edit-order list (frmEditOrder, opened as the old home menu's Get Order does):
         /// with Union Order on, the order kept and then the one merged into it are picked, and
         /// Union Order is switched off to merge them.
