@@ -5,7 +5,7 @@ using Xunit;
 
 namespace NorraRo.Tests
 {
-    /// <summary>Gift and VIP cards, from System Management (frmManage2) after a manager login.</summary>
+    /// <summary>Gift and VIP cards: the card screens of System Management (frmManage2) and the card dialogs of the pay screens.</summary>
     [Collection("Program")]
     public class CardTests
     {
@@ -132,7 +132,6 @@ namespace NorraRo.Tests
         public void RedeemVipPoints_PaysADishOfTheOrderWithPoints()
         {
             string card = (DateTime.Now.Ticks % 1000000000).ToString();
-            ReportTests.Exec("replace into vippaymenttypesetup (PType, PTypeEnabled) values (1, 0), (2, 1)");
             ReportTests.Exec("replace into vipcardpointsetup (PRate, PointCent) values (9, 1)");
             int customer = (int)ReportTests.Exec("insert into customer (phone1, Name) values (@0, 'G5 VIP')", card);
             ReportTests.Exec("insert into vipcard (CardNo, CustomerID, RateEnName, IssueTime, expiretime) values (@0, @1, 'G5 Gold', now(), now() + interval 1 year)", card, customer);
@@ -140,6 +139,8 @@ namespace NorraRo.Tests
             VIPCardService service = new VIPCardService(true); // the VIP screens reload the cards and points after a change
             service.SaveAllVIPCard();
             service.LoadVIPPoint();
+            bool points = VIPCardService.IsPoint;
+            VIPCardService.IsPoint = true; // VIP payment by points switched on
             int order = ReportTests.PaidOrder(Convert.ToDateTime(ReportTests.Scalar("select now()")), 931, 3, 20, 0, 5, 0);
             ReportTests.Exec("update orders set paystatus = 0, paidamount = 0 where OrderID = @0", order);
             // The order page's VIP Card button (frmSetOrder.bnUseVIPCard_Click) with the order's 21.60 to pay.
@@ -158,7 +159,8 @@ namespace NorraRo.Tests
                 TestProgram.Find<ListBox>(f, "listDish").SelectedIndex = 0;
                 TestProgram.Click(f, "btOK");
             });
-            vip.ShowDialog();
+            try { vip.ShowDialog(); }
+            finally { VIPCardService.IsPoint = points; }
             Assert.True(vip.exitstatus);
             Assert.Equal(new object[] { 10.0, 10, 11, 51 }, new object[] { vip.getamount, vip.DelPoint, vip.AddPoint, vip.TotalValue });
         }
