@@ -136,6 +136,7 @@ namespace POSLink
             r.HostCode = Serial().Substring(0, 4) + refNum.ToString("D6");
             r.HostResponse = "00";
             r.ApprovedAmount = req.Amount;
+            r.CardType = "OTHER";  // no card is read here, so its brand is not known
             r.AuthCode = ((uint)(req.InvNum + "|" + req.Amount + "|" + refNum).GetHashCode() % 900000 + 100000).ToString();
             if (amountOk && req.TenderType == 2) { debitCount++; debitCents += cents; }
             else if (amountOk) { creditCount++; creditCents += cents; }

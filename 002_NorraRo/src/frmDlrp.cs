@@ -234,7 +234,7 @@ namespace NorraRo
 				",timstamp,orders.dcharge,name,street,city,zip " + 
 				"FROM orders INNER JOIN customer " +
 				"ON orders.customerid=customer.customerid " +
-				"WHERE OrderType=0 and (not paystatus) and WaiterID<>0 and " +
+				"WHERE OrderType=0 and (not paystatus) and WaiterID>0 and " +
 				"((not (orderid in (select orderid from invoice))) or " + 
 				"(paidamount < subtotal + tax + gratuity + orders.dcharge - discount) );";
    

@@ -44,7 +44,7 @@ namespace NorraRo.Tests
             string discrepancy = lines.Single(l => l.StartsWith(">>DISCREPANCY:")).Split('$')[1];
             DateTime today = Convert.ToDateTime(Scalar("select now()"));
             if (today.Hour < CNN.iStartHour) today = today.AddDays(-1);
-            Assert.Equal("123.45 " + discrepancy, Scalar("select concat(format(CashDrawAmount, 2), ' ', format(Discrepancy, 2)) from closereport where ReportDate = @0", today.Date));
+            Assert.Equal("123.45 " + discrepancy, Scalar("select concat(cast(CashDrawAmount as decimal(12,2)), ' ', cast(Discrepancy as decimal(12,2))) from closereport where ReportDate = @0", today.Date));
         }
 
         [Fact]
@@ -234,6 +234,7 @@ namespace NorraRo.Tests
         /// <summary>A setting as the settings screen keeps it for the running program.</summary>
         internal static void Setting(string key, string value)
         {
+            CNN.config(key);  // loads the settings, which another test may have left cleared to be read again
             System.Data.DataRow[] rows = CNN.DTconfig.Select("configkey = '" + key + "'");
             System.Data.DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
             row["configkey"] = key;
