@@ -139,8 +139,8 @@ namespace NorraRo.Tests
         [Fact]
         public void TimeCardReport_AddsUpTheHoursAndPaysThem()
         {
-            DateTime day = new DateTime(1990, 1, 1).AddDays(random.Next(10000));
-            string card = "G5C" + day.ToString("yyMMdd"), slip = System.IO.Path.GetTempFileName();
+            DateTime day = FreeDay();
+            string card = "G5C" + DateTime.Now.Ticks.ToString().Substring(6), slip = System.IO.Path.GetTempFileName();
             Exec("delete from employeecard where staffID = @0", Waiter);
             Exec("insert into employeecard (cardID, staffID, wage) values (@0, @1, 12)", card, Waiter);
             Exec("insert into employeelog (cardID, intime, outtime) values (@0, @1, @2), (@0, @3, @4)", card, day.AddHours(9), day.AddHours(13.5), day.AddHours(14), day.AddHours(16));
@@ -247,11 +247,20 @@ namespace NorraRo.Tests
         /// </summary>
         static DateTime TwoPaidOrders()
         {
-            DateTime day = new DateTime(1990, 1, 1).AddDays(random.Next(10000));
+            DateTime day = FreeDay();
             Exec("replace into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values (@0, 1, @1, @1, 10, 10)", "G5" + day.ToString("yyMMdd"), DishName(day));
             CNN.menudatatableNoSp.Clear();
             PaidOrder(day.AddHours(12), 901, 3, 10, 0.8, 5, 0);
             PaidOrder(day.AddHours(13), 902, 1, 20, 1.6, 1, 3);
+            return day;
+        }
+
+        /// <summary>A past day with no orders yet.</summary>
+        static DateTime FreeDay()
+        {
+            DateTime day;
+            do day = new DateTime(1990, 1, 1).AddDays(random.Next(10000));
+            while (Scalar("select count(*) from orders where TimStamp >= @0 and TimStamp < @1", day, day.AddDays(1)) != "0");
             return day;
         }
 
