@@ -57,6 +57,7 @@ namespace NorraRo.Tests
         void Config(string key, string value)
         {
             TestProgram.Master.ToString();
+            CNN.config(key);  // loads the settings, which another test may have left cleared to be read again
             DataRow[] rows = CNN.DTconfig.Select("configkey='" + key + "'");
             DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.Rows.Add();
             changed.Add(new object[] { row, rows.Length > 0 ? row["configvalue"] : null });
