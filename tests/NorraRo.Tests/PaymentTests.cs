@@ -228,11 +228,13 @@ namespace NorraRo.Tests
             open.Close();
         }
 
-        [Fact(Skip = "passes alone; since the two CNN halves share the shop fields the drawer port it sets is not the one read: open")]
+        [Fact]
         public void OpenCashDrawer_KicksTheDrawerAndLogsWhoOpenedIt()
         {
             string password = Manager();
-            string drawer = Printer();
+            // A drawer on the parallel port, which ComHandler writes here as a file of that name.
+            string drawer = "LPT1";
+            undo.Push(() => File.Delete(drawer));
             Config("CashdrawerCommandString", "27,112,0,25,250");
             // What the start makes of these two settings (CNN.getsettinginfo).
             System.Reflection.FieldInfo codes = typeof(CNN).GetField("cashdrawercodes", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);

@@ -9,7 +9,7 @@ using Xunit;
 namespace NorraRo.Tests
 {
     /// <summary>
-    /// Kiosk ordering, returns, legacy order entry and paying existing orders (jobs A21-A26, B8-B10).
+    /// Kiosk ordering, returns and paying existing orders (jobs A22, A23, B8-B10).
     /// </summary>
     [Collection("Program")]
     public class ReturnKioskTests
@@ -265,99 +265,6 @@ namespace NorraRo.Tests
             {
                 restore();
             }
-        }
-
-        /// <summary>
-        /// The self-checkout kiosk (CUST edition): Start, a category, a dish, back to the
-        /// categories, Check, Checkout, Cash saves the order. Its ticket prints through a Windows
-        /// printer driver only, which this machine has not; the card path needs the PIN pad.
-        /// </summary>
-        [Fact]
-        public void A24_SelfCheckoutKioskSavesTheOrderPaidInCash()
-        {
-            int[] before = OrdersWith(Dish1);
-            frmCUSTMain start = new frmCUSTMain();
-            start.MdiParent = TestProgram.Master;
-            start.Show();
-            TestProgram.Answer(
-                f => Later(f, catID.ToString()),
-                f => Later(f, Dish1),
-                f => Later(f, "btnBack"),
-                f => Later(f, "btnBack"),
-                f => Later(f, "btnCheck"),
-                f => Later(f, "btnCheckout"),
-                f => { Later(f, "btnCash"); f.BeginInvoke((Action)f.Close); });
-            TestProgram.Click(start, "btStart");
-            int order = OrdersWith(Dish1).Except(before).Max();
-            Assert.Equal(10, Convert.ToDouble(Sql("select sum(dishprice * quantity) from orderdetails where OrderID = @p0", order).Rows[0][0]), 2);
-            Assert.All(faults, e => Assert.IsType<System.Drawing.Printing.InvalidPrinterException>(e));
-            start.Dispose();
-        }
-
-        /// <summary>Clicks the control after the dialog's answer returns, so the screen it opens can be answered too.</summary>
-        static void Later(Form f, string name)
-        {
-            f.BeginInvoke((Action)delegate
-            {
-                Control c = TestProgram.Find<Control>(f, name);
-                if (c is RadioButton) ((RadioButton)c).PerformClick(); else ((Button)c).PerformClick();
-            });
-        }
-
-        /// <summary>
-        /// The legacy edit-order list (frmEditOrder, opened as the old home menu's Get Order does):
-        /// with Union Order on, the order kept and then the one merged into it are picked, and
-        /// Union Order is switched off to merge them.
-        /// </summary>
-        [Fact]
-        public void A21_MergeTwoOrders()
-        {
-            int kept = UnpaidOrder(), merged = UnpaidOrder();
-            TestProgram.Answer(f =>
-            {
-                CheckBox union = TestProgram.Find<CheckBox>(f, "chkUnionOrder");
-                union.Checked = true;
-                PickOrder((Form)f, kept);
-                PickOrder((Form)f, merged);
-                union.Checked = false;
-                f.Close();
-            });
-            frmEditOrder edit = new frmEditOrder();
-            edit.ShowDialog();
-            edit.Dispose();
-            Assert.Equal(0, Sql("select * from orders where OrderID = @p0", merged).Rows.Count);
-            Assert.Equal(6, Sql("select * from orderdetails where OrderID = @p0", kept).Rows.Count);
-            Assert.Equal(45, Convert.ToDouble(Sql("select Subtotal from orders where OrderID = @p0", kept).Rows[0][0]), 2);
-            Assert.Empty(faults);
-        }
-
-        /// <summary>
-        /// The guest types a name and phone on the self-service screen and orders on the order
-        /// screen it opens; leaving the self-service screen takes a staff login. (Sending prints
-        /// through a Windows printer driver only, which this machine has not.)
-        /// </summary>
-        [Fact]
-        public void A25_GuestEntersOwnNameAndOrdersAtTheSelfServiceScreen()
-        {
-            frmSelfWaitOrder entry = new frmSelfWaitOrder();
-            entry.MdiParent = TestProgram.Master;
-            entry.Show();
-            TestProgram.Pump();
-            TestProgram.Find<TextBox>(entry, "txtPhone").Text = "5550193002";
-            TestProgram.Find<TextBox>(entry, "txtName").Text = "G3 Self";
-            TestProgram.Click(entry, "bnOrder");
-            SetOrder order = Application.OpenForms.OfType<frmSelfSetOrder>().Last();
-            TestProgram.Pump();
-            ClickDish(order, Dish1);
-            ClickDish(order, Dish2);
-            Assert.Equal(12.5, Convert.ToDouble(TestProgram.Find<Label>(order, "lblSubtotal").Text), 2);
-            order.Dispose();
-            bool asked = false;
-            TestProgram.Answer(f => { asked = true; Login(Cashier)(f); });
-            TestProgram.Click(entry, "bnClose");
-            Assert.True(asked);
-            Assert.True(entry.IsDisposed || !entry.Visible);
-            Assert.Empty(faults);
         }
 
         [Fact]

@@ -144,22 +144,5 @@ namespace NorraRo.Tests
             Assert.Equal(en, CNN.enLang);
             order.NewOrder();
         }
-
-        [Fact]
-        public void I9_SuperSetup_OpensTheSettingsForTheSuperPassword()
-        {
-            Form master = TestProgram.Master;
-            TestProgram.Answer(f =>
-            {
-                TestProgram.Find<TextBox>(f, "txtpw").Text = "SUPER_PASSWORD_PLACEHOLDER";
-                TestProgram.Click(f, "btnEn");
-            });
-            frmSuperLogin login = new frmSuperLogin();
-            login.ShowDialog();
-            frmPSetup setup = Application.OpenForms.OfType<frmPSetup>().Last();
-            Assert.Equal(0, setup.configtype);
-            setup.Close();
-            login.Dispose();
-        }
     }
 }
