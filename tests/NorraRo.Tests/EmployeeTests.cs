@@ -11,6 +11,11 @@ namespace NorraRo.Tests
     {
         static readonly string Stamp = DateTime.Now.ToString("HHmmssfff");
 
+        public EmployeeTests()
+        {
+            _ = TestProgram.Master;  // the settings name the database the rows below go to
+        }
+
         static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
 
         /// <summary>Employee Setting -> New -> frmNewEm: a waiter of that name and password; returns its staff ID.</summary>
