@@ -754,6 +754,8 @@ CREATE TABLE IF NOT EXISTS description (
 INSERT IGNORE INTO description (ID, Dbversion) SELECT 0, NOW() FROM DUAL WHERE NOT EXISTS (SELECT * FROM description);
 -- The menu's one section: the order screen lays its dish buttons out for at least one section.
 INSERT IGNORE INTO sections (roomid, CnName, enname) VALUES (1, 'Main', 'Main');
+-- Category 0 holds the program's own dishes (split package, open food); the screens list ids > 0.
+INSERT IGNORE INTO menucatagory (MenuCatagoryID, section) VALUES (0, 0);
 
 -- print layout lines (MainLib.loadPrintpre, getPreContent); the same table as Config.db's
 CREATE TABLE IF NOT EXISTS printerprev (

@@ -217,7 +217,7 @@ namespace NorraRo
             if (CNN.boolConfig("SubOrderOldStyle") || CNN.boolConfig("SubOrderOldStyleNum/Count"))
             {
                 DataTable TempTable = new DataTable();
-                strSql = " select OrderID , TimStamp, orderdate from  orders  where " + strOdtypeSql + "  TimStamp>=" + CNN.GetDateStrNoTime(CNN.dtStartDate) + " and TimStamp<=" + CNN.GetDateStrNoTime(CNN.dtEndDate) + "  order by OrderID";
+                strSql = " select OrderID , TimStamp, orderdate from  orders  where " + strOdtypeSql + "  TimStamp>=" + CNN.GetDateStrNoTime(CNN.dtStartDate) + " and TimStamp<" + CNN.GetDateStrNoTime(CNN.dtEndDate.AddDays(1)) + "  order by OrderID";
                 MYSQLDB.TableFill(MYSQLDB.Mysqlconn, strSql, ref TempTable);
                 int iTodaysID = 0;
                 string strsplitFromOrderID = "";
@@ -262,7 +262,7 @@ namespace NorraRo
             }
             else
             {
-                strSql = "insert into TempOrdersID(OrderID ,TimStamp,  orderdate) select OrderID , TimStamp, orderdate from  orders  where " + strOdtypeSql + " TimStamp>=" + CNN.GetDateStr(CNN.dtStartDate) + " and TimStamp<=" + CNN.GetDateStrNoTime(CNN.dtEndDate) + " order by OrderID";
+                strSql = "insert into TempOrdersID(OrderID ,TimStamp,  orderdate) select OrderID , TimStamp, orderdate from  orders  where " + strOdtypeSql + " TimStamp>=" + CNN.GetDateStr(CNN.dtStartDate) + " and TimStamp<" + CNN.GetDateStrNoTime(CNN.dtEndDate.AddDays(1)) + " order by OrderID";
                 MYSQLDB.UpdateDB(MYSQLDB.Mysqlconn, strSql);
                 //IT SHOULD BE TEMPORARY TABLE , BUT SOMETIME IT LOST THE CONNECTION , SO WE FALSE DO IT.
                 strSql = "DROP TABLE IF EXISTS TempTodaysID";

@@ -175,8 +175,27 @@ namespace NorraRo
             }
         }
 
+        /// <summary>
+        /// Begins the work thread that moves old paid orders to the history tables (on the host
+        /// only); timer1 marks lbMini when it is done.
+        /// </summary>
         public void AutoPostHistory()
         {
+            if (CNN.isHost && CNN.AutoPostHistory)
+            {
+                CNN.AutoPostWorking = true;
+                timer1.Enabled = true;
+                new System.Threading.Thread(new System.Threading.ThreadStart(GlobalFunctions.AutoPostHistory)).Start();
+            }
+        }
+
+        /// <summary>
+        /// The timers that print the queue (preprintdata) run where UsePrintQueue and
+        /// PrinterStation fill it.
+        /// </summary>
+        private void StartPrintQueue()
+        {
+            wwwPOSPrt.Enabled = PrintQuete.Enabled = CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation");
         }
         /// <summary>
         /// The order matters here. Settings are loaded, the instance check and clock check run, and
@@ -250,7 +269,9 @@ namespace NorraRo
                     printerwatcher.Interval = 30000; //30秒
                 }
                 printerwatcher.Enabled = CNN.boolConfig("PrinterStation");
+                StartPrintQueue();
             }
+            AutoPostHistory();
 
             string wsport = CNN.config("customerdisplayport");
             if (wsport.Length > 0)

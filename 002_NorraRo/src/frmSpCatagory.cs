@@ -57,7 +57,7 @@ namespace NorraRo
             if (txtEnName.Text.Trim() == "" && txtCnName.Text.Trim() == "") return;
             MyDBC mydbc = new MyDBC();
             int id = 0;
-            mydbc.readfill(mydbc.Mysqlconn, ref id, "select max(spcatid)+1 from spcat");
+            mydbc.readfill(mydbc.Mysqlconn, ref id, "select ifnull(max(spcatid), 0)+1 from spcat");
             MySqlCommand cmd = new MySqlCommand("insert into spcat (spcatid,enname,cnname,disabled,Showseq) values (@id,@en,@cn,0,99)", mydbc.Mysqlconn);
             cmd.Parameters.AddWithValue("@id", id);
             cmd.Parameters.AddWithValue("@en", txtEnName.Text.Trim());

@@ -62,7 +62,7 @@ namespace NorraRo
             {
                 int id = 0;
                 MyDBC mydbc = new MyDBC();
-                mydbc.readfill(mydbc.Mysqlconn, ref id, "select max(S_ID)+1 from special");
+                mydbc.readfill(mydbc.Mysqlconn, ref id, "select ifnull(max(S_ID), 0)+1 from special");
                 mydbc.Mysqlconn.Close();
                 mydbc.Mysqlconn.Dispose();
                 saveSpecial("insert into special (Catagory,S_ID,Content,enContent,p1,p2,p3,p4,p5,p6,p7,p8,NotPrintTo,disabled,showseq) values (@cat,@id,@cn,@en,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@np,0,99)", fm1, id);

@@ -137,10 +137,10 @@ namespace NorraRo
 		{
 			try
 			{
-				// Saves, then reloads; a failure in either step shows the same message and is not
-				// rethrown.
-				CommonBase.CNN.saveSpMethodSetting();
-				CommonBase.CNN.LoadSpecialMethod();
+				// Saves to Config.db, then reloads from it; a failure in either step shows the same
+				// message and is not rethrown.
+				CNN.saveSpecialMethod();
+				MainLibLite.loadspMethodTB();
 			}
 			catch(Exception)
 			{
