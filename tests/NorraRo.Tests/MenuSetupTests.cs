@@ -116,11 +116,13 @@ namespace NorraRo.Tests
             Assert.True(next.Count == 0, next.Count + " dialog(s) never came up");
         }
 
-        /// <summary>New category on frmMenuSet (New, name, Save), then selected; returns its id.</summary>
+        /// <summary>
+        /// New category on frmMenuSet (New, name, Save), then selected; returns its id. On an empty
+        /// menu the screen opens on a new category already, and New changes nothing.
+        /// </summary>
         static long NewCategory(Form f, string name)
         {
             TestProgram.Click(f, "btNewCata");
-            Assert.Equal(CNN.funcLang("New Catagory"), Find<GroupBox>(f, "gbCataEdit").Text);
             Find<TextBox>(f, "txtEnglish").Text = name;
             TestProgram.Click(f, "btSave");
             long id = Scalar("select MenuCatagoryID from menucatagory where EnName=@n", "@n", name);
@@ -382,7 +384,8 @@ namespace NorraRo.Tests
                     TestProgram.Click(items, "btCancel");
                 });
             long id = Scalar("select spcatid from spcat where enname=@n", "@n", spcat);
-            Assert.Equal(names.Length, Scalar("select count(*) from special where Catagory=@c", "@c", id));
+            Assert.True(id > 0); // 0 is a dish's "no special category"
+            Assert.Equal(names.Length, Scalar("select count(*) from special where Catagory=@c and S_ID > 0", "@c", id));
             return id;
         }
 
@@ -448,18 +451,58 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E9_SystemSettingsSaveTheReceiptMessage()
+        public void E9_SystemSettingsSaveTheReceiptMessageAndFlags()
         {
             string note = "G6 thank you " + Stamp;
             string before = Text("select specialtext2 from description order by ID limit 1");
+            bool exitAdmin = CNN.boolConfig("ExitNeedAdminPassword");
             try
             {
-                InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = note; TestProgram.Click(f, "bnOk"); });
+                InManage("btRateSet", f =>
+                {
+                    Find<TextBox>(f, "txtspmsg2").Text = note;
+                    Find<CheckBox>(f, "ExitNeedAdminPassword").Checked = !exitAdmin;
+                    TestProgram.Click(f, "bnOk");
+                });
                 Assert.Equal(note, Text("select specialtext2 from description order by ID limit 1"));
                 Assert.Equal(note, CNN.specialtext2);
+                // The flag is read from Config.db (CNN.config), now and after a restart.
+                Assert.Equal(!exitAdmin, CNN.boolConfig("ExitNeedAdminPassword"));
+                Assert.Equal((!exitAdmin).ToString().ToLower(), Setting("ExitNeedAdminPassword"));
             }
-            finally { InManage("btRateSet", f => { Find<TextBox>(f, "txtspmsg2").Text = before; TestProgram.Click(f, "bnOk"); }); }
+            finally
+            {
+                InManage("btRateSet", f =>
+                {
+                    Find<TextBox>(f, "txtspmsg2").Text = before;
+                    Find<CheckBox>(f, "ExitNeedAdminPassword").Checked = exitAdmin;
+                    TestProgram.Click(f, "bnOk");
+                });
+            }
             Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
+            Assert.Equal(exitAdmin, CNN.boolConfig("ExitNeedAdminPassword"));
+        }
+
+        [Fact]
+        public void E12_SpecialMethodNamesSaveToConfigDb()
+        {
+            string name = "G6Only" + Stamp.Substring(0, 6), before = SpecialMethod(7);
+            Action<string> rename = v => InManage("btSpecialMethod", f =>
+            {
+                DataView dv = (DataView)Find<DataGrid>(f, "dgmm").DataSource;
+                DataRowView row = dv.Cast<DataRowView>().First(r => Convert.ToInt32(r["MethodID"]) == 7);
+                row["EnName"] = v; // as typed in the grid's English column
+                row.EndEdit();
+                TestProgram.Click(f, "bnsave");
+            });
+            try
+            {
+                rename(name);
+                Assert.Equal(name, SpecialMethod(7));
+                Assert.Equal(name, CNN.spMethodTB.Rows.Find(7)["EnName"]);
+            }
+            finally { rename(before); }
+            Assert.Equal(before, SpecialMethod(7));
         }
 
         [Fact]
@@ -551,13 +594,15 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E14_BackOfficeDeletesAnOrderWithItsLines()
+        public void E14_BackOfficeRenumbersOneDayAndDeletesAnOrderWithItsLines()
         {
             frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G6ManOrder" + Stamp;
             DateTime day = new DateTime(2001, 2, 3); // a day of its own, so the list is short
-            Exec("insert into orders (OrderType, CustName, orderdate, TimStamp) values (3, @n, @d, @d)", "@n", name, "@d", day.AddHours(12));
-            long id = Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            Exec("delete from orders where TimStamp >= @d and TimStamp < @e", "@d", day, "@e", day.AddDays(1)); // what an earlier run left
+            foreach (int todays in new[] { 7, 9 })
+                Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID) values (3, @n, @d, @t, @i)", "@n", name + todays, "@d", day, "@t", day.AddHours(10 + todays), "@i", todays);
+            long id = Scalar("select OrderID from orders where CustName=@n", "@n", name + 7), id2 = Scalar("select OrderID from orders where CustName=@n", "@n", name + 9);
             Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
             // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase and a click on the corner label open frmManOrder.
             MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -571,10 +616,14 @@ namespace NorraRo.Tests
                 Find<DateTimePicker>(m, "dtStart").Value = day;
                 Find<DateTimePicker>(m, "dtEnd").Value = day;
                 TestProgram.Click(m, "btSearch");
+                TestProgram.Click(m, "btOptimize"); // the day listed is the day renumbered
+                Assert.Equal(1, Scalar("select TodaysID from orders where OrderID=@i", "@i", id));
+                Assert.Equal(2, Scalar("select TodaysID from orders where OrderID=@i", "@i", id2));
                 CheckedListBox orders = Find<CheckedListBox>(m, "clbOrders");
-                orders.SetItemChecked(orders.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith(id + " ")), true);
+                foreach (long o in new[] { id, id2 })
+                    orders.SetItemChecked(orders.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith(o + " ")), true);
                 With(() => TestProgram.Click(m, "btDelete"), Press("Yes"));
-                Assert.Equal(0, Scalar("select count(*) from orders where OrderID=@i", "@i", id));
+                Assert.Equal(0, Scalar("select count(*) from orders where OrderID in (@i, @j)", "@i", id, "@j", id2));
                 Assert.Equal(0, Scalar("select count(*) from orderdetails where OrderID=@i", "@i", id));
             }
             finally { m.Close(); }
@@ -594,6 +643,17 @@ namespace NorraRo.Tests
         static string OrderType(int id, string column)
         {
             using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select " + column + " from ordertype where id=@i", new MyDBConfig().Sqliteconn))
+            {
+                cmd.Parameters.AddWithValue("@i", id);
+                object o = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+                return o.ToString();
+            }
+        }
+
+        static string SpecialMethod(int id)
+        {
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select EnName from SpecialMethod where MethodID=@i", new MyDBConfig().Sqliteconn))
             {
                 cmd.Parameters.AddWithValue("@i", id);
                 object o = cmd.ExecuteScalar();

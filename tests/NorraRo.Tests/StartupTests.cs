@@ -1,4 +1,7 @@
+using System;
+using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,6 +10,8 @@ namespace NorraRo.Tests
     [Collection("Program")]
     public class StartupTests
     {
+        static readonly string Stamp = DateTime.Now.ToString("HHmmssfff");
+
         [Fact]
         public void BehindTheLicenceCheck_TheHomeScreenOpensWithItsButtons()
         {
@@ -20,6 +25,98 @@ namespace NorraRo.Tests
             Assert.Contains("System Management", shown);
             Assert.Contains("Exit", shown);
             Assert.True(CNN.menudatatable.Columns.Count > 0);
+        }
+
+        /// <summary>
+        /// With AutoPostHistory, the start on the host (frmMaster_Load calls frmMaster.AutoPostHistory,
+        /// as the test does here, behind the licence check) moves paid orders older than AutoPostMonth
+        /// months to the history tables.
+        /// </summary>
+        [Fact]
+        public void OnTheHost_TheStartPostsOldPaidOrdersToHistory()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G6Post" + Stamp;
+            DateTime day = new DateTime(1989, 6, 15), now = DateTime.Now; // a month older than any other test's orders
+            MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 1)", "@n", name, "@d", day);
+            long id = MenuSetupTests.Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            MenuSetupTests.Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
+            bool post = CNN.AutoPostHistory;
+            int months = CNN.AutoPostMonth;
+            CNN.AutoPostHistory = true;
+            CNN.AutoPostMonth = (now.Year - day.Year) * 12 + now.Month - 7; // orders before 1989-07-01
+            try
+            {
+                master.AutoPostHistory();
+                for (DateTime until = DateTime.Now.AddSeconds(60); CNN.AutoPostWorking && DateTime.Now < until; ) TestProgram.Pump();
+            }
+            finally
+            {
+                CNN.AutoPostHistory = post;
+                CNN.AutoPostMonth = months;
+            }
+            Assert.False(CNN.AutoPostWorking);
+            Assert.Equal(0, MenuSetupTests.Scalar("select count(*) from orders where OrderID=@i", "@i", id));
+            Assert.Equal(name, MenuSetupTests.Text("select CustName from ordershistory where OrderID=@i", "@i", id));
+            Assert.Equal(1, MenuSetupTests.Scalar("select count(*) from orderdetailshistory where OrderID=@i", "@i", id));
+        }
+
+        /// <summary>
+        /// With UsePrintQueue on the printer station, tickets wait in preprintdata; the start on the
+        /// host (frmMaster_Load calls StartPrintQueue, as the test does here) sets the timers that print them.
+        /// </summary>
+        [Fact]
+        public void OnThePrinterStation_TheStartPrintsTheQueue()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "g6-queue.prn"), line = "G6 queued " + Stamp;
+            System.IO.File.Delete(file);
+            object port = CNN.printertb.Rows[0]["PrinterPort"];
+            CNN.printertb.Rows[0]["PrinterPort"] = file; // an ESC printer on a file
+            Action undo = Settings("UsePrintQueue", "1", "PrinterStation", "1", "ESCModePrinter", "1");
+            Func<string, Timer> timer = n => (Timer)typeof(frmMaster).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(master);
+            try
+            {
+                DataTable ticket = Common.PrintModule.getTbPrint();
+                Common.PrintModule.AddData(ref ticket, line, "Arial", 10, 0);
+                CNN.PrintDateToDBLite(ticket, "G6" + Stamp, 0, DateTime.Now); // where a one-printer host queues its tickets
+                typeof(frmMaster).GetMethod("StartPrintQueue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(master, null);
+                for (DateTime until = DateTime.Now.AddSeconds(30); !System.IO.File.Exists(file) && DateTime.Now < until; ) { TestProgram.Pump(); System.Threading.Thread.Sleep(100); }
+                Assert.True(System.IO.File.Exists(file), "the queued ticket was not printed");
+                Assert.Contains(line, System.IO.File.ReadAllText(file));
+            }
+            finally
+            {
+                timer("wwwPOSPrt").Enabled = timer("PrintQuete").Enabled = false;
+                undo();
+                CNN.printertb.Rows[0]["PrinterPort"] = port;
+            }
+        }
+
+        /// <summary>Sets settings in the loaded settings only (adding missing keys); the returned action puts them back.</summary>
+        static Action Settings(params string[] kv)
+        {
+            Action undo = delegate { };
+            for (int i = 0; i < kv.Length; i += 2)
+            {
+                DataRow row = CNN.DTconfig.Select("configkey='" + kv[i] + "'").FirstOrDefault();
+                if (row == null)
+                {
+                    row = CNN.DTconfig.NewRow();
+                    row["configkey"] = kv[i];
+                    CNN.DTconfig.Rows.Add(row);
+                    DataRow added = row;
+                    undo += delegate { CNN.DTconfig.Rows.Remove(added); };
+                }
+                else
+                {
+                    DataRow kept = row;
+                    object old = row["configvalue"];
+                    undo += delegate { kept["configvalue"] = old; };
+                }
+                row["configvalue"] = kv[i + 1];
+            }
+            return undo;
         }
     }
 }
