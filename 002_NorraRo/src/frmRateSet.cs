@@ -3138,82 +3138,86 @@ namespace NorraRo
             CNN.EmpReportTipForServerPcent = EmpReportTipForServerPcent.Text;
             CNN.SaveAllEditCustName = this.SaveAllEditCustName.Checked;
 
+            ConfigKeyWriter _configOperation = new ConfigKeyWriter();
             // Booleans are lowercased so that string comparisons against "true" on load match.
-            SetConfigValue("IsTaxAfterDiscount", CNN.IsTaxAfterDiscount.ToString().ToLower());
-            SetConfigValue("PayForZero", CNN.PayForZero.ToString().ToLower());
-            SetConfigValue("MustCheckInToPay", CNN.MustCheckInToPay.ToString().ToLower());
-            SetConfigValue("DeliveryKeyinAutoSetZipCode", CNN.DeliveryKeyinAutoSetZipCode.ToString().ToLower());
-            SetConfigValue("showrecieptafterconfirm", CNN.showrecieptafterconfirm.ToString().ToLower());
-            SetConfigValue("AlsoPrintAlone", CNN.AlsoPrintAlone.ToString().ToLower());
-            SetConfigValue("PrintListOnSendAll", CNN.PrintListOnSendAll.ToString().ToLower());
-            SetConfigValue("PrtUnPaid ", CNN.PrtUnPaid.ToString().ToLower());
-            SetConfigValue("PrintVoidInformationToKitchen", CNN.PrintVoidInformationToKitchen.ToString().ToLower());
-            SetConfigValue("PrintCustomerInformationToKitchen", CNN.PrintCustomerInformationToKitchen.ToString().ToLower());
-            SetConfigValue("kitchenprice", CNN.KitchenPrice.ToString().ToLower());
-            SetConfigValue("PrintCheckAfterDineInSend", CNN.PrintCheckAfterDineInSend.ToString().ToLower());
-            SetConfigValue("PrintCheckReturnToMain", CNN.PrintCheckReturnToMain.ToString().ToLower());
-            SetConfigValue("ShowPaidInPackager", CNN.ShowPaidInPackager.ToString().ToLower());
-            SetConfigValue("NotPrintNameOfRestaurant", CNN.NotPrintNameOfRestaurant.ToString().ToLower());
-            SetConfigValue("IsDirectPayWithoutPrintingPackage", CNN.IsDirectPayWithoutPrintingPackage.ToString().ToLower());
-            SetConfigValue("TipByAmountOrPercentage", CNN.TipByAmountOrPercentage.ToString().ToLower());
-            SetConfigValue("DineInPartyAutoTip", CNN.DineInPartyAutoTip.ToString().ToLower());
-            SetConfigValue("IfBarCode", CNN.IsBarCode.ToString().ToLower());
-            SetConfigValue("PrintCheckNeedPassword", CNN.PrintCheckNeedPassword.ToString().ToLower());
-            SetConfigValue("PasswordForEachPay", CNN.PasswordForEachPay.ToString().ToLower());
-            SetConfigValue("IsWaiterTempCashier", CNN.IsWaiterTempCashier.ToString().ToLower());
-            SetConfigValue("EatInNeedPassword", CNN.EatInNeedPassword.ToString().ToLower());
-            SetConfigValue("ChangeOrderNeedAdmin", CNN.ChangeOrderNeedAdmin.ToString().ToLower());
-            SetConfigValue("CashierEditOrder", CNN.CashierEditOrder.ToString().ToLower());
-            SetConfigValue("IncomeReportPrintCurrentTime", CNN.IncomeReportPrintCurrentTime.ToString().ToLower());
-            SetConfigValue("NotPrtRestNameAddr", CNN.NotPrtRestNameAddr.ToString().ToLower());
-            SetConfigValue("PrtOtherReport", CNN.PrtOtherReport.ToString().ToLower());
-            SetConfigValue("ShowPaidInOrderList", CNN.ShowPaidInOrderList.ToString().ToLower());
-            SetConfigValue("DeliveryFeeMustNotZero", CNN.DeliveryFeeMustNotZero.ToString().ToLower());
-            SetConfigValue("ExitNeedAdminPassword", CNN.ExitNeedAdminPassword.ToString().ToLower());
-            SetConfigValue("DisableCoupon", CNN.DisableCoupon.ToString().ToLower());
-            SetConfigValue("IsDirectSplitByDish", CNN.IsDirectSplitByDish.ToString().ToLower());
-            SetConfigValue("NotShowOrderTypeInOrderList",CNN.NotShowOrderTypeInOrderList.ToString().ToLower());
-            SetConfigValue("ShowVoidOrderInPayMenu", CNN.ShowVoidOrderInPayMenu.ToString().ToLower());
-            SetConfigValue("ShowVoidMenuInitPay", CNN.ShowVoidMenuInitPay.ToString().ToLower());
-            SetConfigValue("ManCashier", CNN.ManCashier.ToString().ToLower());
-            SetConfigValue("ShowWaiterInManageOrder",CNN.ShowWaiterInManageOrder.ToString().ToLower());
-            SetConfigValue("VIPPointSetting", CNN.VIPPointSetting.ToString());
-            SetConfigValue("KitchenPrintCount ", CNN.KitchenPrintCount.ToString());
-            SetConfigValue("PackagePrintCount ", CNN.PackagePrintCount.ToString());
-            SetConfigValue("DeliveryPackagePrintCount ", CNN.DeliveryPackagePrintCount.ToString());
-            SetConfigValue("PackagePrintLanguage", CNN.PackagePrintLanguage.ToString());
-            SetConfigValue("WaitPackagePrintCount", CNN.WaitPackagePrintCount.ToString());
-            SetConfigValue("DefaultDeliveryFee", CNN.DefaultDeliveryFee.ToString());
-            SetConfigValue("GiftCardVersion", CNN.GiftCardVersion.ToString());
-            SetConfigValue("CouponVersion", CNN.CouponVersion.ToString());
-            SetConfigValue("SignatureBottom", CNN.SignatureBottom.ToString());
-            SetConfigValue("SpecialStyle", CNN.SpecialStyle.ToString());            
-            SetConfigValue("PasswordForGiftCard", CNN.PasswordForGiftCard.ToString());
-            SetConfigValue("EmpReportTipForServer", CNN.EmpReportTipForServer.ToString().ToLower());
-            SetConfigValue("EmpReportTipForServerPcent", CNN.EmpReportTipForServerPcent.ToString().ToLower());
-            SetConfigValue("SaveAllEditCustName",CNN.SaveAllEditCustName.ToString());
+            _configOperation.SetValue("IsTaxAfterDiscount", CNN.IsTaxAfterDiscount.ToString().ToLower());
+            _configOperation.SetValue("PayForZero", CNN.PayForZero.ToString().ToLower());
+            _configOperation.SetValue("MustCheckInToPay", CNN.MustCheckInToPay.ToString().ToLower());
+            _configOperation.SetValue("DeliveryKeyinAutoSetZipCode", CNN.DeliveryKeyinAutoSetZipCode.ToString().ToLower());
+            _configOperation.SetValue("showrecieptafterconfirm", CNN.showrecieptafterconfirm.ToString().ToLower());
+            _configOperation.SetValue("AlsoPrintAlone", CNN.AlsoPrintAlone.ToString().ToLower());
+            _configOperation.SetValue("PrintListOnSendAll", CNN.PrintListOnSendAll.ToString().ToLower());
+            _configOperation.SetValue("PrtUnPaid ", CNN.PrtUnPaid.ToString().ToLower());
+            _configOperation.SetValue("PrintVoidInformationToKitchen", CNN.PrintVoidInformationToKitchen.ToString().ToLower());
+            _configOperation.SetValue("PrintCustomerInformationToKitchen", CNN.PrintCustomerInformationToKitchen.ToString().ToLower());
+            _configOperation.SetValue("kitchenprice", CNN.KitchenPrice.ToString().ToLower());
+            _configOperation.SetValue("PrintCheckAfterDineInSend", CNN.PrintCheckAfterDineInSend.ToString().ToLower());
+            _configOperation.SetValue("PrintCheckReturnToMain", CNN.PrintCheckReturnToMain.ToString().ToLower());
+            _configOperation.SetValue("ShowPaidInPackager", CNN.ShowPaidInPackager.ToString().ToLower());
+            _configOperation.SetValue("NotPrintNameOfRestaurant", CNN.NotPrintNameOfRestaurant.ToString().ToLower());
+            _configOperation.SetValue("IsDirectPayWithoutPrintingPackage", CNN.IsDirectPayWithoutPrintingPackage.ToString().ToLower());
+            _configOperation.SetValue("TipByAmountOrPercentage", CNN.TipByAmountOrPercentage.ToString().ToLower());
+            _configOperation.SetValue("DineInPartyAutoTip", CNN.DineInPartyAutoTip.ToString().ToLower());
+            _configOperation.SetValue("IfBarCode", CNN.IsBarCode.ToString().ToLower());
+            _configOperation.SetValue("PrintCheckNeedPassword", CNN.PrintCheckNeedPassword.ToString().ToLower());
+            _configOperation.SetValue("PasswordForEachPay", CNN.PasswordForEachPay.ToString().ToLower());
+            _configOperation.SetValue("IsWaiterTempCashier", CNN.IsWaiterTempCashier.ToString().ToLower());
+            _configOperation.SetValue("EatInNeedPassword", CNN.EatInNeedPassword.ToString().ToLower());
+            _configOperation.SetValue("ChangeOrderNeedAdmin", CNN.ChangeOrderNeedAdmin.ToString().ToLower());
+            _configOperation.SetValue("CashierEditOrder", CNN.CashierEditOrder.ToString().ToLower());
+            _configOperation.SetValue("IncomeReportPrintCurrentTime", CNN.IncomeReportPrintCurrentTime.ToString().ToLower());
+            _configOperation.SetValue("NotPrtRestNameAddr", CNN.NotPrtRestNameAddr.ToString().ToLower());
+            _configOperation.SetValue("PrtOtherReport", CNN.PrtOtherReport.ToString().ToLower());
+            _configOperation.SetValue("ShowPaidInOrderList", CNN.ShowPaidInOrderList.ToString().ToLower());
+            _configOperation.SetValue("DeliveryFeeMustNotZero", CNN.DeliveryFeeMustNotZero.ToString().ToLower());
+            _configOperation.SetValue("ExitNeedAdminPassword", CNN.ExitNeedAdminPassword.ToString().ToLower());
+            _configOperation.SetValue("DisableCoupon", CNN.DisableCoupon.ToString().ToLower());
+            _configOperation.SetValue("IsDirectSplitByDish", CNN.IsDirectSplitByDish.ToString().ToLower());
+            _configOperation.SetValue("NotShowOrderTypeInOrderList",CNN.NotShowOrderTypeInOrderList.ToString().ToLower());
+            _configOperation.SetValue("ShowVoidOrderInPayMenu", CNN.ShowVoidOrderInPayMenu.ToString().ToLower());
+            _configOperation.SetValue("ShowVoidMenuInitPay", CNN.ShowVoidMenuInitPay.ToString().ToLower());
+            _configOperation.SetValue("ManCashier", CNN.ManCashier.ToString().ToLower());
+            _configOperation.SetValue("ShowWaiterInManageOrder",CNN.ShowWaiterInManageOrder.ToString().ToLower());
+            _configOperation.SetValue("VIPPointSetting", CNN.VIPPointSetting.ToString());
+            _configOperation.SetValue("KitchenPrintCount ", CNN.KitchenPrintCount.ToString());
+            _configOperation.SetValue("PackagePrintCount ", CNN.PackagePrintCount.ToString());
+            _configOperation.SetValue("DeliveryPackagePrintCount ", CNN.DeliveryPackagePrintCount.ToString());
+            _configOperation.SetValue("PackagePrintLanguage", CNN.PackagePrintLanguage.ToString());
+            _configOperation.SetValue("WaitPackagePrintCount", CNN.WaitPackagePrintCount.ToString());
+            _configOperation.SetValue("DefaultDeliveryFee", CNN.DefaultDeliveryFee.ToString());
+            _configOperation.SetValue("GiftCardVersion", CNN.GiftCardVersion.ToString());
+            _configOperation.SetValue("CouponVersion", CNN.CouponVersion.ToString());
+            _configOperation.SetValue("SignatureBottom", CNN.SignatureBottom.ToString());
+            _configOperation.SetValue("SpecialStyle", CNN.SpecialStyle.ToString());            
+            _configOperation.SetValue("PasswordForGiftCard", CNN.PasswordForGiftCard.ToString());
+            _configOperation.SetValue("EmpReportTipForServer", CNN.EmpReportTipForServer.ToString().ToLower());
+            _configOperation.SetValue("EmpReportTipForServerPcent", CNN.EmpReportTipForServerPcent.ToString().ToLower());
+            _configOperation.SetValue("SaveAllEditCustName",CNN.SaveAllEditCustName.ToString());
             // Saved as "R,G,B", for example "255,255,224". The load code splits on commas and
             // needs exactly three parts.
             CNN.DineTableOrderColor= this.useColor.BackColor.R.ToString() +","+this.useColor.BackColor.G.ToString()+","+this.useColor.BackColor.B.ToString();
-            SetConfigValue("DineTableOrderColor", CNN.DineTableOrderColor);
+            _configOperation.SetValue("DineTableOrderColor", CNN.DineTableOrderColor);
             CNN.SaveConfig();
         }
 
         /// <summary>
-        /// Sets a key in the loaded settings (CNN.DTconfig), where CNN.config reads it, adding the
-        /// key when Config.db has none; SaveConfigKey then writes them to Config.db.
+        /// Sets keys in the loaded settings (CNN.DTconfig), where CNN.config reads them, adding a
+        /// key Config.db has none of; SaveConfigKey then writes them to Config.db.
         /// </summary>
-        private void SetConfigValue(string key, string value)
+        private class ConfigKeyWriter
         {
-            DataRow[] rows = CNN.DTconfig.Select("configkey='" + key.Trim() + "'");
-            DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.NewRow();
-            if (rows.Length == 0)
+            public void SetValue(string key, string value)
             {
-                row["configkey"] = key.Trim();
-                row["configtype"] = 0;
-                CNN.DTconfig.Rows.Add(row);
+                DataRow[] rows = CNN.DTconfig.Select("configkey='" + key.Trim() + "'");
+                DataRow row = rows.Length > 0 ? rows[0] : CNN.DTconfig.NewRow();
+                if (rows.Length == 0)
+                {
+                    row["configkey"] = key.Trim();
+                    row["configtype"] = 0;
+                    CNN.DTconfig.Rows.Add(row);
+                }
+                row["configvalue"] = value;
             }
-            row["configvalue"] = value;
         }
 
         private void btnSetupPinpad_Click(object sender, System.EventArgs e)
