@@ -51,7 +51,7 @@ namespace NorraRo
 		{
             CNN.pauseBarCodeScan = false;
             CNN.isLogin = false;
-            Dispose();
+            Close();
             CNN.ClearMemory();
 		}
 

@@ -93,7 +93,6 @@ namespace NorraRo
 		private  void btClose_Click(object sender, EventArgs e)
 		{
 			this.Close();
-			base.Dispose();
 			CNN.ClearMemory();
 		}
 

@@ -85,8 +85,8 @@ namespace NorraRo.Tests
             DateTime day = TwoPaidOrders();
             string[] lines = null;
             Form manage = Manage();
-            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); f.Close(); });
-            TestProgram.Click(manage, "btEmpReport");
+            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); TestProgram.Click(f, "btClose"); });
+            Open(manage, "btEmpReport");
             manage.Close();
             AssertLine(lines, "Employee Name: G5 Waiter");
             AssertLine(lines, "Total Amount:", "$35.40");
@@ -304,11 +304,35 @@ namespace NorraRo.Tests
             {
                 run(f);
                 lines = Lines(f);
-                f.Close();
+                TestProgram.Click(f, "btClose");
             });
-            TestProgram.Click(manage, button);
+            Open(manage, button);
             manage.Close();
             return lines;
+        }
+
+        /// <summary>
+        /// Clicks the button that opens a screen modally. Under Mono a screen that disposes itself in its own
+        /// Close never gives its ShowDialog back: after 20 s that wait is ended and the test fails.
+        /// </summary>
+        internal static void Open(Form from, string button)
+        {
+            bool hung = false;
+            Timer watch = new Timer();
+            watch.Interval = 20000;
+            watch.Tick += delegate
+            {
+                watch.Stop();
+                hung = true;
+                // A quit message to a window still there ends the innermost modal loop, here the one left waiting.
+                Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { from.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
+            };
+            watch.Start();
+            try { TestProgram.Click(from, button); }
+            finally { watch.Dispose(); }
+            Assert.False(hung, button + " opened a screen whose Close left the program waiting");
         }
 
         static string[] Lines(Form report)
