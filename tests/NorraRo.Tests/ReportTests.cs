@@ -119,11 +119,12 @@ namespace NorraRo.Tests
         {
             DateTime day = TwoPaidOrders();
             int locked = PaidOrder(day.AddHours(14), 903, 2, 7, 0.56, 5, 0);
-            Exec("update orders set paystatus = 0, paidamount = 0, locked = 1 where OrderID = @0", locked);
+            Exec("update orders set paystatus = 0, paidamount = 0, locked = 1, TimStamp = TimStamp where OrderID = @0", locked);
             string[] lines = Report("btOrderReport", f => Period(f, day));
             AssertLine(lines, "#901", "10.80", "10.80", "Cash", "PickUp");
             AssertLine(lines, "#902", "21.60", "21.60", "Visa", "Dine In");
-            Assert.Equal("1 7.56", Scalar("select concat(paystatus, ' ', round(paidamount, 2)) from orders where OrderID = @0", locked));
+            AssertLine(lines, "#903", "7.56", "7.56"); // settled, it stays on its day
+            Assert.Equal("1 7.56 " + day.AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), Scalar("select concat(paystatus, ' ', round(paidamount, 2), ' ', TimStamp) from orders where OrderID = @0", locked));
         }
 
         [Fact]
