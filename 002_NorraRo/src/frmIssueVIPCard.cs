@@ -264,9 +264,9 @@ namespace NorraRo
 		}
 
 		/// <summary>
-		/// Treats row 0's CustomerID as a phone number and replaces it with the matching customer
-		/// id, or 0 if there is no match. Then it reloads the table from vipcard. Only row 0 is
-		/// converted, and an empty table throws at Rows[0].
+		/// In each new row, and each row whose CustomerID was edited, treats CustomerID as a phone
+		/// number and replaces it with the matching customer id, or 0 if there is no match. Then
+		/// it saves the table to vipcard and reloads the cards the pay screens look up.
 		/// </summary>
 		private void SaveChanges()
 		{			
@@ -276,26 +276,32 @@ namespace NorraRo
 			int customerID;
 			if (cn.State != ConnectionState.Open)
 				cn.Open();
-			object result;
-			using (IDbCommand cmd = cn.CreateCommand())
+			foreach (DataRow row in CommonBase.CNN.VIPCardTable.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent))
 			{
-				cmd.CommandText = strSQL;
-				IDbDataParameter phoneParam = cmd.CreateParameter();
-				phoneParam.ParameterName = "@phone";
-				phoneParam.Value = CommonBase.CNN.VIPCardTable.Rows[0]["CustomerID"];
-				cmd.Parameters.Add(phoneParam);
-				result = cmd.ExecuteScalar();
-			}
-			if(result != null)			
-				customerID = Convert.ToInt32(result);
-			else
-				customerID = 0;
+				if (row.RowState == DataRowState.Modified && row["CustomerID"].Equals(row["CustomerID", DataRowVersion.Original]))
+					continue;
+				object result;
+				using (IDbCommand cmd = cn.CreateCommand())
+				{
+					cmd.CommandText = strSQL;
+					IDbDataParameter phoneParam = cmd.CreateParameter();
+					phoneParam.ParameterName = "@phone";
+					phoneParam.Value = row["CustomerID"];
+					cmd.Parameters.Add(phoneParam);
+					result = cmd.ExecuteScalar();
+				}
+				if(result != null)			
+					customerID = Convert.ToInt32(result);
+				else
+					customerID = 0;
 							
-			CommonBase.CNN.VIPCardTable.Rows[0]["CustomerID"] = customerID;		
+				row["CustomerID"] = customerID;		
+			}
 		
 			strSQL = "select * from vipcard";			
 			CommonBase.GlobalLib.dbfill( cn,  strSQL,  CommonBase.CNN.VIPCardTable);				
 			cn.Close();		
+			new VIPCardService(true).SaveAllVIPCard();
 		}		
 
 		/// <summary>
@@ -330,6 +336,8 @@ namespace NorraRo
 					// Rows.Add throws if the row breaks a table constraint. The error is shown and
 					// no card is added.
 					CommonBase.CNN.VIPCardTable.Rows.Add(dr);			
+					// The pay screens find a card through its point row, of the point type its card type numbers.
+					new VIPCardService(true).AddCardPType(dr["CardNo"].ToString(), Convert.ToInt32(dr["Rate"]));
 				} 
 				catch (Exception ex) 
 				{

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -96,20 +97,56 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void IssueVipCard_SavesTheCardWithItsType()
+        public void IssueVipCards_ToTwoCustomersEachKeepsItsOwnAndPaysAtOnce()
         {
             ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (9, 'G5 Gold', 'G5 Gold', 10)");
-            string card = (DateTime.Now.Ticks % 1000000000).ToString();
+            ReportTests.Exec("replace into vipcardpointsetup (PRate, PointCent) values (9, 1)");
+            long n = DateTime.Now.Ticks % 100000000;
+            string[] cards = { (n * 10).ToString(), (n * 10 + 1).ToString() }, phones = { (100000000 + n).ToString(), (900000000 + n).ToString() };
+            long[] customers = phones.Select(p => ReportTests.Exec("insert into customer (phone1, Name) values (@0, 'G5 VIP')", p)).ToArray();
             Form manage = ReportTests.Manage();
-            TestProgram.Answer(Then("IssueNewCard", "SaveVip"), ReportTests.Login, f =>
+            // Issue New Card, the customer's phone typed into its row, Save; once for each card.
+            TestProgram.Answer(f => f.BeginInvoke((Action)(() =>
             {
-                TestProgram.Find<TextBox>(f, "BoxCardNumber").Text = card;
-                TestProgram.Find<ComboBox>(f, "BoxCardType").Text = "G5 Gold";
-                TestProgram.Click(f, "BnOK");
-            });
+                for (int i = 0; i < 2; i++)
+                {
+                    TestProgram.Click(f, "IssueNewCard");
+                    // The phone typed into the card's CustomerTele cell, and the row left.
+                    DataRowView row = ((DataView)TestProgram.Find<DataGrid>(f, "VIPmenu").DataSource).Cast<DataRowView>().Single(r => r["CardNo"].ToString() == cards[i]);
+                    row["CustomerID"] = phones[i];
+                    row.EndEdit();
+                    if (i == 1) row.DataView.Cast<DataRowView>().Single(r => r["CardNo"].ToString() == cards[0])["Percentage"] = 15; // and the first card's discount changed
+                    TestProgram.Click(f, "SaveVip");
+                }
+                f.Close();
+            })), ReportTests.Login, f => NewCard(f, cards[0]), ReportTests.Login, f => NewCard(f, cards[1]));
             TestProgram.Click(manage, "btIssueVIPCard");
             manage.Close();
-            Assert.Equal("G5 Gold 10 9501 0", ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void) from vipcard where CardNo = @0", card));
+            Assert.Equal("G5 Gold 15 9501 0 " + customers[0], ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void, CustomerID) from vipcard where CardNo = @0", cards[0]));
+            Assert.Equal(customers[1].ToString(), ReportTests.Scalar("select CustomerID from vipcard where CardNo = @0", cards[1]));
+
+            // The order page's VIP Card button takes the new card at once.
+            bool discount = VIPCardService.IsDiscount, points = VIPCardService.IsPoint;
+            VIPCardService.IsDiscount = true;
+            VIPCardService.IsPoint = false;
+            frmUseVIPCardX vip = new frmUseVIPCardX(20, -1, 0);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtCardNo").Text = cards[1];
+                TestProgram.Click(f, "btOK");
+                if (f.Visible) f.Close();
+            });
+            try { vip.ShowDialog(); }
+            finally { VIPCardService.IsDiscount = discount; VIPCardService.IsPoint = points; }
+            Assert.True(vip.exitstatus, "card not found");
+            Assert.Equal(2.0, vip.getamount);
+        }
+
+        static void NewCard(Form f, string card)
+        {
+            TestProgram.Find<TextBox>(f, "BoxCardNumber").Text = card;
+            TestProgram.Find<ComboBox>(f, "BoxCardType").Text = "G5 Gold";
+            TestProgram.Click(f, "BnOK");
         }
 
         [Fact]
