@@ -17,6 +17,7 @@ namespace NorraRo
         private double disamount;
         double totalamount;
         int delPoint = 0;
+        DataTable dishes;
 
         #region Property
         /// <summary>
@@ -45,8 +46,9 @@ namespace NorraRo
         /// exceed. dis_amount seeds the keypad and is also the value getamount returns if the
         /// dialog is cancelled.
         /// </summary>
-        public frmSetPoint3(string cardno, double total, double tamount, int order_id, double dis_amount)
+        public frmSetPoint3(string cardno, double total, double tamount, int order_id, double dis_amount, DataTable dishes = null)
         {
+            this.dishes = dishes;
             InitializeComponent();
             this.cardno = cardno;
             this.total = total;
@@ -394,7 +396,7 @@ namespace NorraRo
 
         private void button2_Click(object sender, EventArgs e)
         {
-            frmVIPDish f1 = new frmVIPDish(cardno, total, totalamount, OrderID);
+            frmVIPDish f1 = new frmVIPDish(cardno, total, totalamount, OrderID, dishes);
             f1.Parent = this.Parent;
             f1.ShowDialog();
             // Whatever amount the VIP dish picker returns replaces the discount shown in txtInput,

@@ -22,13 +22,16 @@ namespace NorraRo
         private double disamount;
         private double total;
         private int OrderID;
+        private DataTable dishes;
 
-        public frmUseVIPCardX(double total, int OrderID, double discount)
+        /// <summary>dishes: the order page's dishes, saved or not, handed on to the VIP dish picker.</summary>
+        public frmUseVIPCardX(double total, int OrderID, double discount, DataTable dishes = null)
         {
             InitializeComponent();
             this.total = total;
             this.OrderID = OrderID;
             this.disamount = discount;
+            this.dishes = dishes;
         }
 
         public bool exitstatus
@@ -68,7 +71,7 @@ namespace NorraRo
                 discount = Math.Round(total * vipCardSvc.GetVipCardDisc(card) / 100.0 + 0.0001, 2);
             if (VIPCardService.IsPoint)
             {
-                frmSetPoint3 frm = new frmSetPoint3(card, balance, total, OrderID, discount);
+                frmSetPoint3 frm = new frmSetPoint3(card, balance, total, OrderID, discount, dishes);
                 frm.ShowDialog();
                 bool confirmed = frm.exitstatus;
                 discount = frm.getamount;

@@ -18,9 +18,12 @@ namespace NorraRo
         private double totalamount;
         private int OrderID;
         private DataTable dishTable = new DataTable();
+        private DataTable dishes;
 
-        public frmVIPDish(string cardno, double total, double totalamount, int OrderID)
+        /// <summary>dishes: the order's dishes as its page has them (an unsaved order has no rows in orderdetails yet).</summary>
+        public frmVIPDish(string cardno, double total, double totalamount, int OrderID, DataTable dishes = null)
         {
+            this.dishes = dishes;
             InitializeComponent();
             this.cardno = cardno;
             this.total = total;
@@ -36,12 +39,17 @@ namespace NorraRo
         private void frmVIPDish_Load(object sender, EventArgs e)
         {
             this.Text = "VIP Card #" + cardno + "  " + CNN.funcLang("Point") + ": " + total;
-            MyDBC MyDB = new MyDBC();
-            MySqlDataAdapter da = new MySqlDataAdapter("select DishID, dishprice from orderdetails where OrderID = @oid and deleted = 0 order by indexs", MyDB.Mysqlconn);
-            da.SelectCommand.Parameters.AddWithValue("@oid", OrderID);
-            da.Fill(dishTable);
-            MyDB.Mysqlconn.Close();
-            MyDB.Mysqlconn.Dispose();
+            if (dishes != null)
+                dishTable = new DataView(dishes, "deleted = 0", "indexs", DataViewRowState.CurrentRows).ToTable();
+            else
+            {
+                MyDBC MyDB = new MyDBC();
+                MySqlDataAdapter da = new MySqlDataAdapter("select DishID, dishprice from orderdetails where OrderID = @oid and deleted = 0 order by indexs", MyDB.Mysqlconn);
+                da.SelectCommand.Parameters.AddWithValue("@oid", OrderID);
+                da.Fill(dishTable);
+                MyDB.Mysqlconn.Close();
+                MyDB.Mysqlconn.Dispose();
+            }
             foreach (DataRow row in dishTable.Rows)
             {
                 string name = "";

@@ -178,10 +178,14 @@ namespace NorraRo.Tests
             service.LoadVIPPoint();
             bool points = VIPCardService.IsPoint;
             VIPCardService.IsPoint = true; // VIP payment by points switched on
-            int order = ReportTests.PaidOrder(Convert.ToDateTime(ReportTests.Scalar("select now()")), 931, 3, 20, 0, 5, 0);
-            ReportTests.Exec("update orders set paystatus = 0, paidamount = 0 where OrderID = @0", order);
+            // An order not yet saved (OrderID -1): its dishes are those the order page holds (frmSetOrder.17.cs:475).
+            DataTable dishes = new DataTable();
+            CNN.GetOrderDetailInfo(-1, ref dishes);
+            DataRow dish = dishes.NewRow();
+            dish["indexs"] = 1; dish["OrderID"] = -1; dish["DishID"] = "G5VIPDISH"; dish["quantity"] = 2; dish["dishprice"] = 10; dish["deleted"] = false;
+            dishes.Rows.Add(dish);
             // The order page's VIP Card button (frmSetOrder.bnUseVIPCard_Click) with the order's 21.60 to pay.
-            frmUseVIPCardX vip = new frmUseVIPCardX(21.6, order, 0);
+            frmUseVIPCardX vip = new frmUseVIPCardX(21.6, -1, 0, dishes);
             TestProgram.Answer(f =>
             {
                 TestProgram.Find<TextBox>(f, "txtCardNo").Text = card;
