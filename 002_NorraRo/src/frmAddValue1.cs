@@ -1151,7 +1151,7 @@ namespace NorraRo
         private void btnCancel_Click(object sender, EventArgs e)
         {
             CommonBase.CNN.clang = tempclang;
-            this.Dispose();
+            this.Close();
         }
 
         private void txtCardNo_GotFocus(object sender, EventArgs e)

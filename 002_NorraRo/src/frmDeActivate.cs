@@ -96,7 +96,7 @@ namespace NorraRo
 
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void btnIssue_Click(object sender, System.EventArgs e)

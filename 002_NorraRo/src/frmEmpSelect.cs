@@ -174,7 +174,7 @@ namespace NorraRo
 
 		private void bnClose_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
 		private void btNewEmp_Click(object sender, System.EventArgs e)

@@ -397,8 +397,6 @@ namespace NorraRo
         private void btnClose_Click(object sender, System.EventArgs e)
         {
             this.Close();
-            // Dispose follows Close, so the form instance cannot be shown again.
-            this.Dispose();
         }
 
         private void btnDelete_Click(object sender, System.EventArgs e)

@@ -197,12 +197,12 @@ namespace NorraRo
         private void btByDish_Click(object sender, EventArgs e)
         {
             // The split screen is shown modeless inside the root MDI form, so this form is
-            // disposed right after instead of waiting for it.
+            // closed right after instead of waiting for it; its opener disposes it.
             frmSplitOrders fso = new frmSplitOrders(OrderID);
             fso.MdiParent = CNN.rootForm;
             fso.Show();
             if (ComeFromSetOrder) CNN.splitTagInOrder = true;  //指正從下單界面通過分單方法中按鈕進入分單程序
-            this.Dispose();
+            this.Close();
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace NorraRo
             //關閉 直接返回
             CNN.SplitOrderFinish = true;
             CNN.CloseSplitOrderFromtable = true;  
-            this.Dispose();
+            this.Close();
         }
 
         private void frmSplitOrderMethod_Load(object sender, EventArgs e)
@@ -266,7 +266,7 @@ namespace NorraRo
             fsba.MdiParent = CNN.rootForm;
             fsba.Show();
             if (ComeFromSetOrder) CNN.splitTagInOrder = true;
-            this.Dispose();
+            this.Close();
         }
         #endregion
     }

@@ -47,9 +47,9 @@ namespace NorraRo.Tests
                 TestProgram.Find<TextBox>(f, "txtAmount").Text = "15";
                 TestProgram.Click(f, "btnIssue");
                 message = TestProgram.Find<Label>(f, "lblBalance").Text;
-                f.Close();
+                TestProgram.Click(f, "btnCancel");
             });
-            TestProgram.Click(manage, "btAddValue");
+            ReportTests.Open(manage, "btAddValue");
             manage.Close();
             Assert.Equal("Your card's Add value work is finished ", message);
             Assert.Equal("35.00", ReportTests.Scalar("select format(Balance, 2) from giftcard where CardID = @0", card));
@@ -68,10 +68,10 @@ namespace NorraRo.Tests
                 {
                     TestProgram.Click(f, "btnIssue");
                     message = TestProgram.Find<Label>(f, "lblMess").Text;
-                    f.Close();
+                    TestProgram.Click(f, "btnCancel");
                 }));
             }, box => box.DialogResult = DialogResult.Yes);
-            TestProgram.Click(manage, "btDeActivate");
+            ReportTests.Open(manage, "btDeActivate");
             manage.Close();
             Assert.Contains("(No.:" + card + ")  is deactivated", message);
             Assert.Equal("0", ReportTests.Scalar("select count(*) from giftcard where CardID = @0", card));

@@ -211,6 +211,31 @@ namespace NorraRo.Tests
             Assert.Equal("10.80", Scalar("select group_concat(round(amount, 2)) from invoice where OrderID = @0", orders[1]));
         }
 
+        /// <summary>
+        /// The other screens System Management and the order page open modally close with their own Close, and
+        /// the program goes on.
+        /// </summary>
+        [Fact]
+        public void ModalScreens_CloseWithTheirOwnCloseButton()
+        {
+            Form manage = Manage();
+            TestProgram.Answer(f => TestProgram.Click(f, "bnClose"));
+            Open(manage, "btEmpSelect");
+            TestProgram.Answer(f => TestProgram.Click(f, "btnClose"));
+            Open(manage, "btSpRequestInfo");
+            manage.Close();
+            // The order page's Split with no split yet (frmSetOrder.23.cs:801): the choice of split, closed.
+            int order = PaidOrder(Convert.ToDateTime(Scalar("select now()")), 941, 0, 10, 0.8, 5, 0);
+            TestProgram.Answer(f => TestProgram.Click(f, "btClose"));
+            Open("Split", () =>
+            {
+                frmSplitOrderMethod split = new frmSplitOrderMethod(order);
+                split.ComeFromSetOrder = true;
+                split.ShowDialog();
+                split.Dispose();
+            });
+        }
+
         [Fact]
         public void KitchenTotals_CountTheDishesOfTodaysSentOrders()
         {
@@ -318,6 +343,11 @@ namespace NorraRo.Tests
         /// </summary>
         internal static void Open(Form from, string button)
         {
+            Open(button, () => TestProgram.Click(from, button));
+        }
+
+        internal static void Open(string what, Action open)
+        {
             bool hung = false;
             Timer watch = new Timer();
             watch.Interval = 20000;
@@ -328,12 +358,12 @@ namespace NorraRo.Tests
                 // A quit message to a window still there ends the innermost modal loop, here the one left waiting.
                 Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
                 typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
-                    .Invoke(null, new object[] { from.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
+                    .Invoke(null, new object[] { TestProgram.Master.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
             };
             watch.Start();
-            try { TestProgram.Click(from, button); }
+            try { open(); }
             finally { watch.Dispose(); }
-            Assert.False(hung, button + " opened a screen whose Close left the program waiting");
+            Assert.False(hung, what + " opened a screen whose Close left the program waiting");
         }
 
         static string[] Lines(Form report)
