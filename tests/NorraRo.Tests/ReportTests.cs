@@ -85,8 +85,8 @@ namespace NorraRo.Tests
             DateTime day = TwoPaidOrders();
             string[] lines = null;
             Form manage = Manage();
-            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); f.Close(); });
-            TestProgram.Click(manage, "btEmpReport");
+            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); TestProgram.Click(f, "btClose"); });
+            Open(manage, "btEmpReport");
             manage.Close();
             AssertLine(lines, "Employee Name: G5 Waiter");
             AssertLine(lines, "Total Amount:", "$35.40");
@@ -119,11 +119,12 @@ namespace NorraRo.Tests
         {
             DateTime day = TwoPaidOrders();
             int locked = PaidOrder(day.AddHours(14), 903, 2, 7, 0.56, 5, 0);
-            Exec("update orders set paystatus = 0, paidamount = 0, locked = 1 where OrderID = @0", locked);
+            Exec("update orders set paystatus = 0, paidamount = 0, locked = 1, TimStamp = TimStamp where OrderID = @0", locked);
             string[] lines = Report("btOrderReport", f => Period(f, day));
             AssertLine(lines, "#901", "10.80", "10.80", "Cash", "PickUp");
             AssertLine(lines, "#902", "21.60", "21.60", "Visa", "Dine In");
-            Assert.Equal("1 7.56", Scalar("select concat(paystatus, ' ', round(paidamount, 2)) from orders where OrderID = @0", locked));
+            AssertLine(lines, "#903", "7.56", "7.56"); // settled, it stays on its day
+            Assert.Equal("1 7.56 " + day.AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), Scalar("select concat(paystatus, ' ', round(paidamount, 2), ' ', TimStamp) from orders where OrderID = @0", locked));
         }
 
         [Fact]
@@ -208,6 +209,31 @@ namespace NorraRo.Tests
             Assert.Equal("21.60 3.00", Scalar("select group_concat(round(amount, 2) order by InvoiceID separator ' ') from invoice where OrderID = @0", orders[0]));
             Assert.Equal(Driver.ToString(), Scalar("select cashierWaiterID from invoice where OrderID = @0 and amount = 3", orders[0]));
             Assert.Equal("10.80", Scalar("select group_concat(round(amount, 2)) from invoice where OrderID = @0", orders[1]));
+        }
+
+        /// <summary>
+        /// The other screens System Management and the order page open modally close with their own Close, and
+        /// the program goes on.
+        /// </summary>
+        [Fact]
+        public void ModalScreens_CloseWithTheirOwnCloseButton()
+        {
+            Form manage = Manage();
+            TestProgram.Answer(f => TestProgram.Click(f, "bnClose"));
+            Open(manage, "btEmpSelect");
+            TestProgram.Answer(f => TestProgram.Click(f, "btnClose"));
+            Open(manage, "btSpRequestInfo");
+            manage.Close();
+            // The order page's Split with no split yet (frmSetOrder.23.cs:801): the choice of split, closed.
+            int order = PaidOrder(Convert.ToDateTime(Scalar("select now()")), 941, 0, 10, 0.8, 5, 0);
+            TestProgram.Answer(f => TestProgram.Click(f, "btClose"));
+            Open("Split", () =>
+            {
+                frmSplitOrderMethod split = new frmSplitOrderMethod(order);
+                split.ComeFromSetOrder = true;
+                split.ShowDialog();
+                split.Dispose();
+            });
         }
 
         [Fact]
@@ -304,11 +330,40 @@ namespace NorraRo.Tests
             {
                 run(f);
                 lines = Lines(f);
-                f.Close();
+                TestProgram.Click(f, "btClose");
             });
-            TestProgram.Click(manage, button);
+            Open(manage, button);
             manage.Close();
             return lines;
+        }
+
+        /// <summary>
+        /// Clicks the button that opens a screen modally. Under Mono a screen that disposes itself in its own
+        /// Close never gives its ShowDialog back: after 20 s that wait is ended and the test fails.
+        /// </summary>
+        internal static void Open(Form from, string button)
+        {
+            Open(button, () => TestProgram.Click(from, button));
+        }
+
+        internal static void Open(string what, Action open)
+        {
+            bool hung = false;
+            Timer watch = new Timer();
+            watch.Interval = 20000;
+            watch.Tick += delegate
+            {
+                watch.Stop();
+                hung = true;
+                // A quit message to a window still there ends the innermost modal loop, here the one left waiting.
+                Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { TestProgram.Master.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
+            };
+            watch.Start();
+            try { open(); }
+            finally { watch.Dispose(); }
+            Assert.False(hung, what + " opened a screen whose Close left the program waiting");
         }
 
         static string[] Lines(Form report)
