@@ -307,8 +307,6 @@ namespace NorraRo
             CNN.loadMENUtable();
             
             this.Close();
-            
-            this.Dispose();
 
         }
 

@@ -996,6 +996,7 @@ namespace NorraRo
 							// lock is released when that dialog closes.
 							frmSplitOrderMethod frmOrderMethod = new frmSplitOrderMethod(OrderID);
 							frmOrderMethod.ShowDialog();
+							frmOrderMethod.Dispose();
 							this.UnLockOrder(OrderID);
 						}
 					}

@@ -589,6 +589,7 @@ namespace NorraRo
                             // dialog, and the lock is released afterwards.
                             frmSplitOrderMethod fsom = new frmSplitOrderMethod(OrderID);
                             fsom.ShowDialog();
+                            fsom.Dispose();
                             UnLockOrder(OrderID);
                         }
                     }

@@ -223,6 +223,8 @@ namespace NorraRo.Tests
             Open(manage, "btEmpSelect");
             TestProgram.Answer(f => TestProgram.Click(f, "btnClose"));
             Open(manage, "btSpRequestInfo");
+            TestProgram.Answer(f => TestProgram.Click(f, "btExit"));
+            Open(manage, "btMenuSet");
             manage.Close();
             // The order page's Split with no split yet (frmSetOrder.23.cs:801): the choice of split, closed.
             int order = PaidOrder(Convert.ToDateTime(Scalar("select now()")), 941, 0, 10, 0.8, 5, 0);
