@@ -663,9 +663,12 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// An empty customerdisplayport setting turns the display off. Each write goes out on a new
-        /// thread so the caller never blocks on the serial port.
+        /// An empty customerdisplayport setting turns the display off. Each write goes out on a
+        /// background thread so the caller never blocks on the serial port, after the one before it,
+        /// so the display has one writer at a time and gets the writes in the order they were made.
         /// </summary>
+        static System.Threading.Tasks.Task displayWrites = System.Threading.Tasks.Task.FromResult(0);
+        static readonly object displayLock = new object();
         public static void setcustomerdisplay(string str)
         {
             string ledstr;
@@ -677,8 +680,7 @@ namespace NorraRo
             pData.port = ledstr;
             pData.data = str;
 
-            Thread thd = new Thread(new ParameterizedThreadStart(putPortStr));
-            thd.Start(pData);
+            lock (displayLock) displayWrites = displayWrites.ContinueWith(t => putPortStr(pData));
         }
 
         public static void customerdisplay(double price, string strTotal, string Atype)
@@ -691,9 +693,7 @@ namespace NorraRo
             led_Data.price = price;
             led_Data.total = strTotal;
             led_Data.type = Atype;
-            Thread thd = new Thread(new ParameterizedThreadStart(DisplayLED));
-
-            thd.Start(led_Data);
+            lock (displayLock) displayWrites = displayWrites.ContinueWith(t => DisplayLED(led_Data));
         }
 
         public static void putPortStr(object pData)

@@ -45,6 +45,7 @@ namespace NorraRo
             this.btPv = new System.Windows.Forms.Button();
             this.btNx = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
+            this.btSameOrder = new System.Windows.Forms.Button();
             this.btnMap = new System.Windows.Forms.Button();
             this.bnClose = new System.Windows.Forms.Button();
             this.Panel1 = new System.Windows.Forms.Panel();
@@ -61,6 +62,7 @@ namespace NorraRo
             this.Gbox.Controls.Add(this.bnClose);
             this.Gbox.Controls.Add(this.btnMap);
             this.Gbox.Controls.Add(this.btnSave);
+            this.Gbox.Controls.Add(this.btSameOrder);
             this.Gbox.Controls.Add(this.btNx);
             this.Gbox.Controls.Add(this.btPv);
             this.Gbox.Controls.Add(this.lbtotal);
@@ -344,6 +346,19 @@ namespace NorraRo
             this.btnSave.UseVisualStyleBackColor = false;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
+            // btSameOrder
+            // 
+            this.btSameOrder.BackColor = System.Drawing.Color.BurlyWood;
+            this.btSameOrder.Enabled = false;
+            this.btSameOrder.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.btSameOrder.Location = new System.Drawing.Point(776, 396);
+            this.btSameOrder.Name = "btSameOrder";
+            this.btSameOrder.Size = new System.Drawing.Size(119, 64);
+            this.btSameOrder.TabIndex = 30;
+            this.btSameOrder.Text = "Same Order";
+            this.btSameOrder.UseVisualStyleBackColor = false;
+            this.btSameOrder.Click += new System.EventHandler(this.btSameOrder_Click);
+            // 
             // btnMap
             // 
             this.btnMap.BackColor = System.Drawing.Color.BurlyWood;
@@ -436,6 +451,7 @@ namespace NorraRo
         internal System.Windows.Forms.Button btPv;
         internal System.Windows.Forms.Button btNx;
         internal System.Windows.Forms.Button btnSave;
+        internal System.Windows.Forms.Button btSameOrder;
         internal System.Windows.Forms.Button btnMap;
         internal System.Windows.Forms.Button bnClose;
         internal System.Windows.Forms.Panel Panel1;

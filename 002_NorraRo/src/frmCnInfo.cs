@@ -9,8 +9,8 @@ namespace NorraRo
     /// Customer screen of phone and delivery orders, and base of frmOutOrder. Typing a 7 or 10
     /// digit phone loads the newest customer with that phone and his earlier orders; Prev/Next
     /// page through those orders. Save writes the customer and confirms (changeStatu); Close
-    /// leaves with the fields as typed. As a dialog, the earlier order on show when confirming
-    /// is the one to repeat (getSameOrder, sameoid).
+    /// leaves with the fields as typed. Same Order saves as Save does and asks for the earlier
+    /// order on show to be repeated (getSameOrder, sameoid).
     /// </summary>
     public partial class frmCnInfo : Form
     {
@@ -97,6 +97,7 @@ namespace NorraRo
             Label8.Text = CNN.funcLang("Notes");
             btnC.Text = CNN.funcLang("Clear");
             btnSave.Text = CNN.funcLang("Save");
+            btSameOrder.Text = CNN.funcLang("Same Order");
             btPv.Text = CNN.funcLang("Prev Order");
             btNx.Text = CNN.funcLang("Next Order");
             btnMap.Text = CNN.funcLang("Map");
@@ -211,12 +212,12 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// Called when an earlier order is shown or none is. Here showing an order makes it the
-        /// one to repeat; a screen with its own repeat button overrides this.
+        /// Called when an earlier order is shown or none is: Same Order can repeat only a shown
+        /// one. A screen with its own repeat button overrides this.
         /// </summary>
         protected virtual void activeselect(bool b)
         {
-            getSameOrder = b;
+            btSameOrder.Enabled = b;
         }
 
         private void btPv_Click(object sender, EventArgs e)
@@ -263,6 +264,7 @@ namespace NorraRo
                     cphone, cname, caddr, ccity, czip, cnote, cnote2).ExecuteNonQuery();
                 cid = Convert.ToInt32(command(con, "select LAST_INSERT_ID()").ExecuteScalar());
                 isNewCustomer = true;
+                dcharge = Convert.ToDouble(command(con, "select ifnull(max(charge), 0) from zipmap where zipcode = @p0", czip).ExecuteScalar());
             }
             if (cnotesID.Length > 0)
                 command(con, "update customer set notesID = @p0 where customerid = @p1", cnotesID, cid).ExecuteNonQuery();
@@ -302,6 +304,12 @@ namespace NorraRo
                 updatecustomerdb();
             changeStatu = true;
             Close();
+        }
+
+        private void btSameOrder_Click(object sender, EventArgs e)
+        {
+            getSameOrder = true;
+            btnSave_Click(sender, e);
         }
 
         protected virtual void Button2_Click_1(object sender, EventArgs e)

@@ -586,6 +586,7 @@ namespace NorraRo
                 chOtherCharge.Checked = false;
             }
             isAnyCombo = false;
+            vipPoint = new VIPCardService.VipPoint("", 0, 0, 0, 0, false);
             DirectPay = false;
             EditDirectPay = false;
             DiscountPerncent = 0;
@@ -846,6 +847,7 @@ namespace NorraRo
                 chOtherCharge.Checked = false;
             }
             isAnyCombo = false;
+            vipPoint = new VIPCardService.VipPoint("", 0, 0, 0, 0, false);
             DirectPay = false;
             EditDirectPay = false;
             DiscountPerncent = 0;

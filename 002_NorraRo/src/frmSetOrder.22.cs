@@ -206,7 +206,6 @@ namespace NorraRo
                 // current order type appears inside that setting's text.
                 if (CNN.config("OrderTypeNoPrintPackage").Trim().Length == 0 || CNN.config("OrderTypeNoPrintPackage").IndexOf(OrderType.ToString()) == -1)
                 this.PrintOrderPackage(false);
-                SetOrderFinish();
             }
 
             //最终修改菜单订单状态    
@@ -235,6 +234,7 @@ namespace NorraRo
             MyDBC.Mysqlconn.Close();
             MyDBC.Mysqlconn.Dispose();
             MyDBC = null;
+            SetOrderFinish();
 
 
             // After sending, the order type view, flags and list are refreshed, and multi-select

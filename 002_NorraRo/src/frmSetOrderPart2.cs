@@ -1147,7 +1147,7 @@ namespace NorraRo
             bnCustomer.TabIndex = 3;
             bnCustomer.Text = "Customer";
             bnCustomer.UseVisualStyleBackColor = false;
-            bnCustomer.Click += new System.EventHandler(bnCustomer_Click);
+            bnCustomer.Click += new System.EventHandler(bnCustomer_Click2);
             //
             // btMap
             //

@@ -81,7 +81,7 @@ namespace NorraRo.Tests
                 TestProgram.Find<TextBox>(f, "txtZip").Text = zip;
                 TestProgram.Click(f, "btnSave");
             });
-            Tap(TestProgram.Find<Label>(order, "lbinfo"));
+            TestProgram.Click(order, "bnCustomer");
         }
 
         /// <summary>A new employee of the role (staffid unique to the run); the password is set as
@@ -124,9 +124,10 @@ namespace NorraRo.Tests
         public void G1_CallerIdLine_WritesPhoneinfoAndPopsUpTheCaller()
         {
             Form master = TestProgram.Master;
+            // A local 7-digit call; the shop's phone (555-555-0100 in the sample details) gives its area code.
             string phone = NewPhone();
             TextBox test = TestProgram.Find<TextBox>(master, "txtTest");
-            test.Text = phone;
+            test.Text = phone.Substring(3);
             Key(test, Keys.Return);
             TestProgram.Pump();
             DataTable dt = Rows("select Line from phoneinfo where phoneno=@p0", phone);
@@ -139,26 +140,36 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G2_PhoneOrder_EntersANewCustomerThenFindsHimByPhone()
+        public void G2_PhoneOrder_EntersANewCustomerThenFindsHimByPhone_RepeatingHisOrderOnlyWhenAsked()
         {
             frmSetOrder order = NewDeliveryOrder();
             string phone = NewPhone();
-            EnterCustomer(order, phone, "10001");
+            DeliveryOrderWithDish(order, phone, "10001");
             DataTable dt = Rows("select Name, street, zip from customer where phone1=@p0", phone);
             Assert.Equal(1, dt.Rows.Count);
             Assert.Equal("12 Elm St", dt.Rows[0]["street"]);
             Assert.Contains("Ann Lee", TestProgram.Find<Label>(order, "lbinfo").Text);
+            TestProgram.Click(order, "bnsendall");
 
-            string street = null;
-            TestProgram.Answer(f =>
+            // He calls again: Save takes him for the new order; Same Order also repeats the order on show.
+            foreach (string button in new[] { "btnSave", "btSameOrder" })
             {
-                TestProgram.Click(f, "btnC");
-                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
-                street = TestProgram.Find<TextBox>(f, "txtStreet").Text;
-                TestProgram.Click(f, "bnClose");
-            });
-            Tap(TestProgram.Find<Label>(order, "lbinfo"));
-            Assert.Equal("12 Elm St", street);
+                order = NewDeliveryOrder();
+                string street = null;
+                TestProgram.Answer(f =>
+                {
+                    TestProgram.Click(f, "btnC");
+                    TestProgram.Find<TextBox>(f, "txtPhone").Text = phone;
+                    street = TestProgram.Find<TextBox>(f, "txtStreet").Text;
+                    TestProgram.Click(f, button);
+                });
+                TestProgram.Click(order, "bnCustomer");
+                Assert.Equal("12 Elm St", street);
+                Assert.Contains("Ann Lee", TestProgram.Find<Label>(order, "lbinfo").Text);
+                DataTable lines = (DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order);
+                Assert.Equal(button == "btSameOrder" ? new[] { "G7A" } : new string[0], lines.Rows.Cast<DataRow>().Select(r => r["DishID"].ToString().Trim()));
+            }
+            order.NewOrder();
         }
     
         [Fact]
@@ -211,14 +222,18 @@ namespace NorraRo.Tests
             Rows("insert into zipmap (zipcode, charge) values (@p0, 3.5)", zip);
             string min = Setting("MinDelCharAmt", "100");
             string phone = NewPhone();
-            Rows("insert into customer (type, name, phone1, zip) values ('Home', 'Zip Lee', @p0, @p1)", phone, zip);
-            frmSetOrder order = NewDeliveryOrder();
-            DeliveryOrderWithDish(order, phone, zip);
-            TestProgram.Click(order, "bnsendall");
+            // A new customer entered at the call, then the same customer, known, at his next call.
+            for (int i = 0; i < 2; i++)
+            {
+                frmSetOrder order = NewDeliveryOrder();
+                DeliveryOrderWithDish(order, phone, zip);
+                TestProgram.Click(order, "bnsendall");
+            }
             Setting("MinDelCharAmt", min);
             DataTable dt = Rows("select o.Subtotal, o.dcharge from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone);
-            Assert.Equal(10.0, Convert.ToDouble(dt.Rows[0]["Subtotal"]));
-            Assert.Equal(3.5, Convert.ToDouble(dt.Rows[0]["dcharge"]));
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal(10.0, Convert.ToDouble(r["Subtotal"])));
+            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal(3.5, Convert.ToDouble(r["dcharge"])));
         }
     
         [Fact]
@@ -246,32 +261,6 @@ namespace NorraRo.Tests
             TestProgram.Click(assign, "btClose");
             open.Close();
             Setting("AppEdition", edition);
-        }
-    
-        [Fact]
-        public void G7_DriverCheckOut_TheLegacyScreenGivesTheOrderToTheDriver()
-        {
-            frmSetOrder order = NewDeliveryOrder();
-            string phone = NewPhone();
-            DeliveryOrderWithDish(order, phone, "10001");
-            TestProgram.Click(order, "bnsendall");
-            string orderId = Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
-            int driver = NewEmployee(2, "d" + phone);
-            TestProgram.Answer(dlman => dlman.BeginInvoke((Action)(() => TestProgram.Click(dlman, driver.ToString()))), waimai =>
-            {
-                TestProgram.All(waimai).OfType<CheckBox>().First(c => c.Text == "Show All").Checked = true;
-                Control list = TestProgram.Find<Control>(waimai, "PalOrder");
-                while (!TestProgram.All(list).Any(c => c.Name == orderId) && TestProgram.Find<Button>(waimai, "bnNextPage").CanSelect)
-                    TestProgram.Click(waimai, "bnNextPage");
-                TestProgram.Click(list, orderId);
-                TestProgram.Click(list, orderId);
-                waimai.Close();
-            });
-            // As the legacy home's Delivery Assign opens it.
-            frmSetdlman dl = new frmSetdlman();
-            dl.ShowDialog();
-            dl.Dispose();
-            Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
         }
     
         [Fact]

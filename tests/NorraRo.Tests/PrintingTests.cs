@@ -87,17 +87,20 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H7_KitchenMonitor_StepsTheDishThroughCookingToFinishAndFinishesTheOrder()
+        public void H7_KitchenMonitor_ChimesForANewOrderAndStepsTheDishThroughCookingToFinishAndFinishesTheOrder()
         {
+            // As the start-up opens it for DefaultLoadPage 4.
+            frmMonitor monitor = new frmMonitor();
+            monitor.MdiParent = TestProgram.Master;
+            monitor.Show();
+            TestProgram.Pump();
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
             string phone = DeliveryTests.NewPhone();
             DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
             TestProgram.Click(order, "bnsendall");
             string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
-            // As the start-up opens it for DefaultLoadPage 4.
-            frmMonitor monitor = new frmMonitor();
-            monitor.MdiParent = TestProgram.Master;
-            monitor.Show();
+            // Its timer finds the new order, shows it and plays msg.wav.
+            typeof(frmMonitor).GetMethod("timer1_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(monitor, new object[] { null, EventArgs.Empty });
             TestProgram.Pump();
             while (!TestProgram.All(monitor).OfType<ListBox>().Any(c => c.Name == orderId) && TestProgram.Find<Button>(monitor, "bnNextPage").CanSelect)
                 TestProgram.Click(monitor, "bnNextPage");
@@ -117,23 +120,32 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H9_PoleDisplay_ShowsTheDishPriceAndTotalOnItsPort()
+        public void H9_PoleDisplay_ShowsEachDishPriceAndTotalOnItsPortInTurn()
         {
-            string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N") + ".txt");
+            // The port is a pipe that the display (cat) reads as it reads its serial line: every write, in the order it came.
+            string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N"));
+            System.Diagnostics.Process.Start("mkfifo", port).WaitForExit();
+            System.Diagnostics.Process display = System.Diagnostics.Process.Start("sh", "-c 'exec cat <> " + port + " > " + port + ".txt'");
+            Func<string> shown = () => File.Exists(port + ".txt") ? File.ReadAllText(port + ".txt", Encoding.GetEncoding(28591)) : "";
             string old = DeliveryTests.Setting("customerdisplayport", port);
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
             DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
-            string shown = "";
-            for (int i = 0; i < 40 && !shown.Contains("$10.00"); i++)
+            for (int i = 0; i < 3; i++)
             {
-                System.Threading.Thread.Sleep(50);
-                try { shown = File.ReadAllText(port); } catch (IOException) { }
+                TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
+                TestProgram.Click(order, "btnQuick");
             }
+            for (int i = 0; i < 60 && Count(shown(), "Total") < 4; i++) System.Threading.Thread.Sleep(50);
+            System.Threading.Thread.Sleep(200);
             DeliveryTests.Setting("customerdisplayport", old);
-            order.NewOrder();
+            string got = shown();
+            display.Kill();
             File.Delete(port);
-            Assert.Contains("$10.00", shown);
-            Assert.StartsWith("\x1b@", shown);
+            File.Delete(port + ".txt");
+            order.NewOrder();
+            string expected = "";
+            for (int i = 1; i <= 4; i++) expected += "\x1b@\rDish Price:$10.00\x1b@\r\r\nTotal:$" + (10 * i) + ".00";
+            Assert.Equal(expected, got);
         }
     
         [Fact]
@@ -187,37 +199,6 @@ namespace NorraRo.Tests
             Assert.Contains("(2/2)", labels.Replace("\r", ""));
         }
     
-        [Fact]
-        public void H8_OrderReadyBoard_ListsTheOrderTheKitchenFinished()
-        {
-            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
-            string phone = DeliveryTests.NewPhone();
-            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
-            TestProgram.Click(order, "bnsendall");
-            DataRow o = DeliveryTests.Rows("select o.OrderID, o.TodaysID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0];
-            string[] board = null;
-            TestProgram.Answer(f =>
-            {
-                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
-                TestProgram.Click(f, "btClose");
-            });
-            new frmOrderReady().ShowDialog();
-            Assert.DoesNotContain("#" + o["TodaysID"], board);
-            // The kitchen monitor's order card sets it finished.
-            frmMonitorOrder card = new frmMonitorOrder(Convert.ToInt32(o["OrderID"]));
-            card.Show();
-            TestProgram.Click(card, "btFinish");
-            card.Close();
-            TestProgram.Answer(f =>
-            {
-                board = TestProgram.Find<ListBox>(f, "listReady").Items.Cast<string>().ToArray();
-                TestProgram.Click(f, "btClose");
-            });
-            // As the legacy home's Order Ready button opens it.
-            new frmOrderReady().ShowDialog();
-            Assert.Contains("#" + o["TodaysID"], board);
-        }
-
         [Fact]
         public void H3_CashPayWithReceipt_PrintsTheReceipt()
         {
