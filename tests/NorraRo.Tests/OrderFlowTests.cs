@@ -250,7 +250,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void SendSelect_SendsOnlyTheChosenDish()
+        public void SendSelect_SendsOnlyTheChosenDish_AndTheLastOneFinishesTheOrder()
         {
             Action restore = KitchenTickets();
             try
@@ -265,6 +265,10 @@ namespace NorraRo.Tests
                 string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
                 Assert.Contains("G2 Dish 1", text);
                 Assert.DoesNotContain("G2 Dish 2", text);
+                Assert.Equal(0, Convert.ToInt32(Query("SELECT finished FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+                TestProgram.Click(f, "1");
+                TestProgram.Click(f, "btSendSelect");
+                Assert.Equal(1, Convert.ToInt32(Query("SELECT finished FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
             }
             finally
             {
@@ -431,7 +435,7 @@ namespace NorraRo.Tests
         }
     
 
-        [Fact(Skip = "passes alone; after the other classes merged in, the second send prints the old dishes too: open")]
+        [Fact]
         public void SendAll_OfASentOrderReprintsIt_OnlyItsNewDishesWhenSoSet()
         {
             Action restore = KitchenTickets();
@@ -447,7 +451,9 @@ namespace NorraRo.Tests
                     AddDishes(CNN.OrderForm, Dishes[1]);
                     File.Delete(Ticket);
                     TestProgram.Click(CNN.OrderForm, "bnsendall");
+                    // The kitchen ticket, up to its cut; the order list printed after it on the same printer lists every dish.
                     string text = File.ReadAllText(Ticket, Encoding.GetEncoding(28591));
+                    text = text.Substring(0, text.IndexOf("\x1dV"));
                     Assert.Contains("G2 Dish 2", text);
                     Assert.Equal(!onlyNew, text.Contains("G2 Dish 1"));
                     Assert.All(Query("SELECT finished FROM orderdetails WHERE OrderID=@o", "@o", id).Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r[0])));

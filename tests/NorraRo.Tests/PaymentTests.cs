@@ -157,6 +157,17 @@ namespace NorraRo.Tests
             string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
             Assert.Equal("18", Scalar("select sum(amount) from invoice where OpTag=1 and OrderID=@id", orderId));
             Assert.Equal("118", Scalar("select Point from vipcardpoint where CardNo=@id", card));
+
+            // The next customer pays cash without a card: the page has let the card go.
+            Scalar("update vipcardpoint set Point=5 where CardNo=@id", card);
+            NewOrder(7);
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdCash");
+            TestProgram.Find<TextBox>(order, "txtinput").Text = "10";
+            TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
+            TestProgram.Click(order, "bnconfirm");
+            Assert.DoesNotContain("Points", message);
+            Assert.Equal("5", Scalar("select Point from vipcardpoint where CardNo=@id", card));
         }
 
         [Fact]
