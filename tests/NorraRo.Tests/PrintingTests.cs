@@ -99,8 +99,13 @@ namespace NorraRo.Tests
             DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
             TestProgram.Click(order, "bnsendall");
             string orderId = DeliveryTests.Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
-            // Its timer finds the new order, shows it and plays msg.wav.
+            // Its timer finds the new order, shows it and plays msg.wav on a pool thread. Under Mono a sound that
+            // cannot be loaded ends the program there; the test host's legacy exception policy hides that, so the
+            // test waits for the sound to be loaded.
             typeof(frmMonitor).GetMethod("timer1_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(monitor, new object[] { null, EventArgs.Empty });
+            System.Media.SoundPlayer chime = (System.Media.SoundPlayer)typeof(frmMonitor).GetField("simpleSound", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(monitor);
+            for (int i = 0; i < 40 && !chime.IsLoadCompleted; i++) System.Threading.Thread.Sleep(50);
+            Assert.True(chime.IsLoadCompleted, "the new-order sound " + chime.SoundLocation + " was not played");
             TestProgram.Pump();
             while (!TestProgram.All(monitor).OfType<ListBox>().Any(c => c.Name == orderId) && TestProgram.Find<Button>(monitor, "bnNextPage").CanSelect)
                 TestProgram.Click(monitor, "bnNextPage");
