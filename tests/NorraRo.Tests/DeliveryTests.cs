@@ -50,11 +50,12 @@ namespace NorraRo.Tests
             return old;
         }
 
-        /// <summary>One dish in the menu: code G7A, 10.00.</summary>
+        /// <summary>One dish in the menu and in the server's copy of it: code G7A, 10.00.</summary>
         internal static void MenuDish()
         {
             Lite("insert or ignore into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) values (907, 1, 'G7 Cat', 'G7 Cat')");
             Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
+            Rows("insert ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
             CNN.LoadMenu();
         }
 
@@ -218,6 +219,7 @@ namespace NorraRo.Tests
         [Fact]
         public void G5_DeliveryCharge_ComesFromTheCustomersZip()
         {
+            Form master = TestProgram.Master;
             string zip = "9" + NewPhone().Substring(6);
             Rows("insert into zipmap (zipcode, charge) values (@p0, 3.5)", zip);
             string min = Setting("MinDelCharAmt", "100");

@@ -188,8 +188,6 @@ namespace NorraRo.Tests
         {
             string port = Path.Combine(Path.GetTempPath(), "g7-label-" + Guid.NewGuid().ToString("N") + ".prn");
             string[] old = { DeliveryTests.Setting("IsPrintLabel", "1"), DeliveryTests.Setting("LabelPrinterPort", port) };
-            // The labels read the server's copy of the menu.
-            DeliveryTests.Rows("insert ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7A', 907, 'G7 Dish', 'G7 Dish', 10, 10)");
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
             DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
             TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
