@@ -722,7 +722,7 @@ namespace NorraRo
             }
             else
             {
-                frmUseVIPCardX frmUseVIPCard = new frmUseVIPCardX(PayableSum, this.OrderID, this.Discount);
+                frmUseVIPCardX frmUseVIPCard = new frmUseVIPCardX(PayableSum, this.OrderID, this.Discount, OrderDetailDataTable);
                 frmUseVIPCard.ShowDialog();
                 SetVIPInfo(frmUseVIPCard);
 

@@ -801,6 +801,7 @@ namespace NorraRo
                 frmSplitOrderMethod frmmethod = new frmSplitOrderMethod(OrderID);
                 frmmethod.ComeFromSetOrder = true;
                 frmmethod.ShowDialog();
+                frmmethod.Dispose();
             }
         }
         private void btSubOrderTag_Click(object sender, EventArgs e)

@@ -146,9 +146,13 @@ namespace NorraRo.Tests
             frmSetOrder order = CNN.OrderForm;
             TestProgram.Click(order, "btnPay");
             string message = null;
+            object[] listed = null;
+            // VIP Dish lists the dish of the order on the page, not yet saved; then the discount is typed.
             TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtCardNo").Text = card; Later(f, "btOK"); },
-                f => { TestProgram.Find<TextBox>(f, "TB_DisNum").Text = "0"; TestProgram.Find<TextBox>(f, "txtInput").Text = "2"; TestProgram.Click(f, "bnOK"); });
+                f => f.BeginInvoke((Action)(() => { TestProgram.Click(f, "button2"); TestProgram.Find<TextBox>(f, "TB_DisNum").Text = "0"; TestProgram.Find<TextBox>(f, "txtInput").Text = "2"; TestProgram.Click(f, "bnOK"); })),
+                f => { listed = new object[TestProgram.Find<ListBox>(f, "listDish").Items.Count]; TestProgram.Find<ListBox>(f, "listDish").Items.CopyTo(listed, 0); TestProgram.Click(f, "btCancel"); });
             TestProgram.Click(order, "bnUseVIPCard");
+            Assert.Contains(dish, Assert.Single(listed).ToString());
             Assert.Equal("18.00", TestProgram.Find<TextBox>(order, "txtUnPaid").Text);
             Choose(order, "rdCash");
             TestProgram.Answer(f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
