@@ -197,7 +197,9 @@ namespace NorraRo.Tests
             else TestProgram.Click(CNN.HomeForm, "btManageOrder");
             frmOpenOrder o = Application.OpenForms.OfType<frmOpenOrder>().Last();
             TestProgram.Find<RadioButton>(o, mode).PerformClick();
-            for (int i = 0; i < 200 && TestProgram.All(o).All(c => c.Name != id.ToString()); i++)
+            // The order's button is in the list panel: the order type filter's buttons are named by type (0, 1, ...).
+            Panel list = TestProgram.Find<Panel>(o, "PalOrder");
+            for (int i = 0; i < 200 && TestProgram.All(list).All(c => c.Name != id.ToString()); i++)
             {
                 TestProgram.Pump();
                 if (TestProgram.Find<Button>(o, "bnNextPage").Visible) TestProgram.Click(o, "bnNextPage");
@@ -206,7 +208,7 @@ namespace NorraRo.Tests
             bool activated = false;
             EventHandler h = delegate { activated = true; };
             CNN.OrderForm.Activated += h;
-            TestProgram.Click(o, id.ToString());
+            TestProgram.Click(list, id.ToString());
             CNN.OrderForm.Activated -= h;
             // Mono raises no Activated for an MDI child shown again while it still holds the
             // frame's focus; Windows does, and the order page loads the recalled order on it.
