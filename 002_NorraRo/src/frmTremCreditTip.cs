@@ -43,6 +43,8 @@ namespace NorraRo
         public frmTremCreditTip()
         {
             InitializeComponent();
+            // The list and its caption are of this screen's own calendar's day (today until one is picked).
+            datestr = mc1.SelectionEnd;
         }
 
         /// <summary>
