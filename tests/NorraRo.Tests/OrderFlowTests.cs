@@ -117,18 +117,6 @@ namespace NorraRo.Tests
             TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtpw").Text = ManagerPass; TestProgram.Click(d, "btnEn"); });
         }
 
-        /// <summary>
-        /// A dialog that disposes itself in its own handler ends ShowDialog on Windows. Mono ends a
-        /// dialog only on its close: this does what that close does (enable the forms the dialog
-        /// disabled) and posts the quit message its modal loop waits for.
-        /// </summary>
-        static void EndDisposedDialog(Form d)
-        {
-            typeof(Form).GetMethod("OnFormClosed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(d, new object[] { new FormClosedEventArgs(CloseReason.None) });
-            Type x = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
-            x.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { CNN.rootForm.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero });
-        }
-
         /// <summary>A tap on a control that is not a button.</summary>
         static void Tap(Control c)
         {
@@ -396,7 +384,7 @@ namespace NorraRo.Tests
             {
                 List<int> before = OrdersWith(Dishes[0]);
                 frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
-                TestProgram.Answer(d => { TestProgram.Click(d, "btByDish"); EndDisposedDialog(d); });
+                TestProgram.Answer(d => { TestProgram.Click(d, "btByDish"); });
                 TestProgram.Click(f, "btExtMenu");
                 TestProgram.Click(f, "btSplitOrder");
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
@@ -425,7 +413,7 @@ namespace NorraRo.Tests
         {
             List<int> before = OrdersWith(Dishes[0]);
             frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
-            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtNum").Text = "7"; TestProgram.Click(d, "btByAmount"); EndDisposedDialog(d); });
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtNum").Text = "7"; TestProgram.Click(d, "btByAmount"); });
             TestProgram.Click(f, "btExtMenu");
             TestProgram.Click(f, "btSplitOrder");
             int id = OrdersWith(Dishes[0]).Except(before).Single();
