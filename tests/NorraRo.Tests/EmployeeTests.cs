@@ -66,8 +66,8 @@ namespace NorraRo.Tests
             InManage("btEmpSelect", list =>
             {
                 long id = NewWaiter(list, name, "g6r" + Stamp);
-                list.Activate(); // back on the list, which refreshes on activation
-                TestProgram.Pump();
+                list.Activate(); // back on the list, which refreshes on activation (the window manager's, so not at once)
+                for (DateTime until = DateTime.Now.AddSeconds(10); list.Controls.Find(id.ToString(), true).Length == 0 && DateTime.Now < until; ) { TestProgram.Pump(); System.Threading.Thread.Sleep(50); }
                 TestProgram.Click(list, id.ToString());
                 Form f = Application.OpenForms.OfType<frmEditEmp>().Last();
                 try
