@@ -3202,7 +3202,7 @@ namespace NorraRo
 
         /// <summary>
         /// Sets keys in the loaded settings (CNN.DTconfig), where CNN.config reads them, adding a
-        /// key Config.db has none of; SaveConfigKey then writes them to Config.db.
+        /// key Config.db has none of; CNN.SaveConfig() then writes them to Config.db.
         /// </summary>
         private class ConfigKeyWriter
         {
