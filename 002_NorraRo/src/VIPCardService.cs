@@ -284,7 +284,7 @@ namespace NorraRo
             tempRow["PRate"] = PRate;
             tempRow["Point"] = 0;
 
-            DataRow[] dtRows = VIPCardPTable.Select("CardNo ="+CardNo);
+            DataRow[] dtRows = VIPCardPTable.Select("CardNo ='"+CardNo+"'");
 
             try
             {                

@@ -404,10 +404,8 @@ namespace NorraRo
                 if (MessageBox.Show("Delete the Card? (Yes/No)", "Warning!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     DataRowView drv = dv[VIPmenu.CurrentRowIndex];
-                    // CardNo must convert to an int, or the delete stops here before anything is
-                    // removed.
-                    int CardNumber = Convert.ToInt32(drv["CardNo"]);
-                    CommonBase.CNN.VIPCardTable.Select("CardNo=" + CardNumber);
+                    string CardNumber = drv["CardNo"].ToString();
+                    CommonBase.CNN.VIPCardTable.Select("CardNo='" + CardNumber + "'");
                     drv.Delete();
                     SaveChanges();
                 }

@@ -3214,6 +3214,8 @@ namespace NorraRo
                 {
                     row["configkey"] = key.Trim();
                     row["configtype"] = 0;
+                    row["manage"] = 0;
+                    row["isbool"] = 0;
                     CNN.DTconfig.Rows.Add(row);
                 }
                 row["configvalue"] = value;

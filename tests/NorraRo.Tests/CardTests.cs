@@ -102,7 +102,10 @@ namespace NorraRo.Tests
             ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (9, 'G5 Gold', 'G5 Gold', 10)");
             ReportTests.Exec("replace into vipcardpointsetup (PRate, PointCent) values (9, 1)");
             long n = DateTime.Now.Ticks % 100000000;
-            string[] cards = { (n * 10).ToString(), (n * 10 + 1).ToString() }, phones = { (100000000 + n).ToString(), (900000000 + n).ToString() };
+            // Card numbers are text: a 16-digit card is issued before a short one, and a stored 16-digit card is deleted.
+            string[] cards = { "6011" + n.ToString("D12"), (n * 10 + 1).ToString() }, phones = { (100000000 + n).ToString(), (900000000 + n).ToString() };
+            string stored = "6012" + n.ToString("D12");
+            ReportTests.Exec("insert into vipcard (CardNo, RateEnName, expiretime) values (@0, 'G5 Gold', now() + interval 1 year)", stored);
             long[] customers = phones.Select(p => ReportTests.Exec("insert into customer (phone1, Name) values (@0, 'G5 VIP')", p)).ToArray();
             Form manage = ReportTests.Manage();
             // Issue New Card, the customer's phone typed into its row, Save; once for each card.
@@ -118,12 +121,16 @@ namespace NorraRo.Tests
                     if (i == 1) row.DataView.Cast<DataRowView>().Single(r => r["CardNo"].ToString() == cards[0])["Percentage"] = 15; // and the first card's discount changed
                     TestProgram.Click(f, "SaveVip");
                 }
-                f.Close();
-            })), ReportTests.Login, f => NewCard(f, cards[0]), ReportTests.Login, f => NewCard(f, cards[1]));
+                DataGrid grid = TestProgram.Find<DataGrid>(f, "VIPmenu");
+                grid.CurrentRowIndex = ((DataView)grid.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r["CardNo"].ToString() == stored);
+                try { TestProgram.Click(f, "BnDeleteCard"); }
+                finally { f.Close(); }
+            })), ReportTests.Login, f => NewCard(f, cards[0]), ReportTests.Login, f => NewCard(f, cards[1]), box => box.DialogResult = DialogResult.Yes);
             TestProgram.Click(manage, "btIssueVIPCard");
             manage.Close();
             Assert.Equal("G5 Gold 15 9501 0 " + customers[0], ReportTests.Scalar("select concat_ws(' ', RateEnName, Percentage, WaiterID, void, CustomerID) from vipcard where CardNo = @0", cards[0]));
             Assert.Equal(customers[1].ToString(), ReportTests.Scalar("select CustomerID from vipcard where CardNo = @0", cards[1]));
+            Assert.Equal("0", ReportTests.Scalar("select count(*) from vipcard where CardNo = @0", stored));
 
             // The order page's VIP Card button takes the new card at once.
             bool discount = VIPCardService.IsDiscount, points = VIPCardService.IsPoint;

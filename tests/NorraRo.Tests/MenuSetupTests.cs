@@ -469,6 +469,9 @@ namespace NorraRo.Tests
                 // The flag is read from Config.db (CNN.config), now and after a restart.
                 Assert.Equal(!exitAdmin, CNN.boolConfig("ExitNeedAdminPassword"));
                 Assert.Equal((!exitAdmin).ToString().ToLower(), Setting("ExitNeedAdminPassword"));
+                // Upload takes the settings Save added to Config.db to the server's config.
+                InManage("btConfigTrans", f => { TestProgram.Click(f, "btnUpload"); TestProgram.Click(f, "bnClose"); });
+                Assert.Equal(CNN.IsTaxAfterDiscount.ToString().ToLower(), LogText("select configvalue from config where configkey='IsTaxAfterDiscount'"));
             }
             finally
             {
