@@ -828,11 +828,12 @@ namespace NorraRo
             {
                 if ( !MultiSelect )
                 {
-                    beginIndex = currentOldDishIndex.ToString();
+                    beginIndex = (currentOldDishIndex + 1).ToString();
                 }
             }
-            // The upper limit is the first selected dish, otherwise the current dish when nothing
-            // is multi-selected. When there is neither, index "0" matches no dish.
+            // The upper limit is the first selected dish, otherwise the current dish (0-based
+            // currentOldDishIndex, so + 1 for indexs) when nothing is multi-selected. When there
+            // is neither, index "0" matches no dish.
             DataRow[] drs = OrderDetailDataTable.Select(" SplitID = 0 and indexs <=" + beginIndex);
 
             if (drs.Length > 0)

@@ -572,9 +572,9 @@ namespace NorraRo
             RadioButton bn = (RadioButton)getControl("Ca" + (CataPageSize - 1).ToString())[0];
             bn.BringToFront();
             bn.Text = "=>";
-            // The count passed in is the number of categories, and it is compared against the full
-            // button count times the page number.
-            if (catpagenum * CataPageSize < totalpages)
+            // The count passed in is the number of categories; each page shows the button count
+            // less the two arrows.
+            if (catpagenum * (CataPageSize - 2) < totalpages)
             {
                 bn.BackColor = Color.FromArgb(128, 255, 128);
                 bn.ForeColor = Color.FromArgb(0, 0, 0);

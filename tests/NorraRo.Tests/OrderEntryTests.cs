@@ -96,6 +96,19 @@ namespace NorraRo.Tests
             lite.Sqliteconn.Close();
         }
 
+        /// <summary>Deletes the rows whose key is in that range from MariaDB and the SQLite copy.</summary>
+        static void Drop(string table, string key, int from, int to)
+        {
+            string sql = "DELETE FROM " + table + " WHERE " + key + " BETWEEN @p0 AND @p1";
+            Exec(sql, from, to);
+            MyDBLite lite = new MyDBLite();
+            SQLiteCommand lc = new SQLiteCommand(sql, lite.Sqliteconn);
+            lc.Parameters.AddWithValue("@p0", from);
+            lc.Parameters.AddWithValue("@p1", to);
+            lc.ExecuteNonQuery();
+            lite.Sqliteconn.Close();
+        }
+
         static void Exec(string sql, params object[] args)
         {
             MyDBC my = new MyDBC();
@@ -343,6 +356,61 @@ namespace NorraRo.Tests
             int id = SaveOrder(o, "G1D1");
             Assert.Equal(new[] { "G1D1 2 0", "G1D1 1 1" }, Query("select DishID, quantity, deleted from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
                 .Select(r => r["DishID"] + " " + Convert.ToDouble(r["quantity"]) + " " + r["deleted"]).ToArray());
+        }
+
+        [Fact]
+        public void A6b_SplitTagOnASentOrder_TagsUpToTheTappedDish()
+        {
+            frmSetOrder o = AtTable("G1T3", "2");
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            AddDish(o, "GQA005");
+            TestProgram.Click(o, "bnsendall");
+            ClickTable("G1T3");
+            DishEdit(o, 1);
+            TestProgram.Click(o, "btSubOrderTag");
+            int id = SaveOrder(o, "GQA005");
+            Assert.Equal(new[] { "G1D1 1", "G1D2 1", "GQA005 0" }, Query("select DishID, SplitID from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
+                .Select(r => r["DishID"] + " " + r["SplitID"]).ToArray());
+        }
+
+        [Fact]
+        public void A6c_CategoryArrow_ReachesEveryCategoryOfALongSection()
+        {
+            // A section of its own (71100) with 40 categories (71101-71140), removed again after:
+            // 20 buttons a page, 18 of them categories, so page 2 ends at the 36th.
+            const int Section = Cat + 99;
+            TestProgram.Master.ToString();
+            try
+            {
+                Save("sections", "roomid", Section, "CnName", "G1 Long", "enname", "G1 Long", "enable", 1);
+                for (int n = 1; n <= 40; n++)
+                    Save("menucatagory", "MenuCatagoryID", Section + n, "section", Section, "EnName", "G1 Cat" + n, "CNCatagoryName", "G1 Cat" + n);
+                CNN.LoadMenu();
+                CNN.OrderForm.ReLoad = true;
+                frmSetOrder o = StartOrder(3);
+                Panel cata = TestProgram.Find<Panel>(o, "palCata");
+                TestProgram.All(o).OfType<RadioButton>().First(r => r.Text == "G1 Long").PerformClick();
+                HashSet<string> seen = new HashSet<string>();
+                // "=>" is pressed until it no longer turns the page.
+                while (seen.Count < 40)
+                {
+                    int before = seen.Count;
+                    List<RadioButton> page = TestProgram.All(cata).OfType<RadioButton>().ToList();
+                    seen.UnionWith(page.Where(r => r.Text.StartsWith("G1 Cat")).Select(r => r.Text));
+                    if (seen.Count == before) break;
+                    page.First(r => r.Text == "=>").PerformClick();
+                    TestProgram.Pump();
+                }
+                Assert.Equal(40, seen.Count);
+            }
+            finally
+            {
+                Drop("menucatagory", "MenuCatagoryID", Section + 1, Section + 40);
+                Drop("sections", "roomid", Section, Section);
+                CNN.LoadMenu();
+                CNN.OrderForm.ReLoad = true;
+            }
         }
 
         [Fact]
