@@ -1579,13 +1579,12 @@ namespace NorraRo
 			{
 				int[] results = new int[2];
 				results = LoginLib.WaiterLogin();
-				tmp = results[0];
 				if (results[1] == 0)
 				{
 					frmEmSelect frmDlg = new frmEmSelect(ListWaiterID);
 					frmDlg.voidtoSelectAll = true;
 					frmDlg.ShowDialog();
-					tmp = frmDlg.WaiterID;
+					ListWaiterID = frmDlg.WaiterID;
 					frmDlg.Dispose();
 				}
 			}

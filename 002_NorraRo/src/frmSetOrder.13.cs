@@ -625,7 +625,7 @@ namespace NorraRo
             if (OrderType == 1)
             {
                 // With this option, a dine-in order not owned by the logged-in waiter asks for a
-                // login. Cancelling it returns here and skips the rest of the reset.
+                // login. Cancelling it starts the new order without a waiter.
                 if (CNN.boolConfig("WaiterManagerOnwerOrderForDineInNewEditPay")
                     && (WaiterID != CNN.WaiterID || WaiterID == -1))
                 {
@@ -634,11 +634,13 @@ namespace NorraRo
                     loi = LoginLib.WaiterLogin();
 
                     if (loi[1] == -1 || loi[0] == -1)
-                        return;
-
+                    {
+                        WaiterID = -1;
+                        lbWaiter.Text = "";
+                    }
                     // With EditOrderNoChangeWaiter set and a waiter already assigned, the login is
                     // only checked and the waiter is not replaced.
-                    if (CNN.boolConfig("EditOrderNoChangeWaiter") && WaiterID != -1) 
+                    else if (CNN.boolConfig("EditOrderNoChangeWaiter") && WaiterID != -1) 
                     {
                     }
                     else

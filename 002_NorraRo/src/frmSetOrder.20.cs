@@ -178,10 +178,8 @@ namespace NorraRo
             {
                 bool isOK = false;
                 int[] waiterValue = new int[2];
-                // Returns [waiter id, status]. A status of 0 means the password was accepted. The
-                // ID is taken even if the login failed, though the picker only opens on success.
+                // Returns [waiter id, role]. Only a manager (role 0) opens the picker.
                 waiterValue = LoginLib.WaiterLogin();
-                WaiterID = waiterValue[0];
 
                 if (waiterValue[1] == 0) isOK = true;
                 // The second operand is always false inside this branch, so only a successful

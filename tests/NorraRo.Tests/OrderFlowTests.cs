@@ -267,7 +267,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void Waiter_ChosenOnTheOrderIsSavedWithIt()
+        public void Waiter_ChosenOnTheOrderIsSavedWithIt_AndACancelledManagerLoginKeepsIt()
         {
             Action restore = Config("AppEdition", "1");
             try
@@ -281,6 +281,96 @@ namespace NorraRo.Tests
                 TestProgram.Click(f, "btSaveOrder");
                 int id = OrdersWith(Dishes[0]).Except(before).Single();
                 Assert.Equal(WaiterID, Convert.ToInt32(Query("SELECT WaiterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+
+                // With ChangeWaiterNeedPassword, a wrong password and Cancel leave the recalled order its waiter.
+                restore += Config("ChangeWaiterNeedPassword", "1");
+                OpenOrder(id, "rdEditOrder");
+                TestProgram.Answer(d =>
+                {
+                    TestProgram.Find<TextBox>(d, "txtpw").Text = "g2-wrong";
+                    TestProgram.Click(d, "btnEn");
+                    if (d.Visible) TestProgram.Click(d, "bncancel");
+                });
+                TestProgram.Click(f, "bnWaiter");
+                Assert.Equal("G2 Waiter", TestProgram.Find<Label>(f, "lbWaiter").Text.Trim());
+                AddDishes(f, Dishes[1]);
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                Assert.Equal(WaiterID, Convert.ToInt32(Query("SELECT WaiterID FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        [Fact]
+        public void Waiter_AManagersPickFiltersTheOrderList()
+        {
+            Action restore = Config("AppEdition", "1", "ChangeWaiterNeedPassword", "1");
+            frmOpenOrder o = null;
+            try
+            {
+                int other = SavedOrder(Dishes[0]);
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(2, Dishes[0]);
+                ManagerLogin();
+                TestProgram.Answer(d => TestProgram.Click(d, WaiterID.ToString()));
+                TestProgram.Click(f, "bnWaiter");
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                int served = OrdersWith(Dishes[0]).Except(before).Single();
+
+                TestProgram.Click(f, "btOpenOrder");
+                o = Application.OpenForms.OfType<frmOpenOrder>().Last();
+                Panel list = TestProgram.Find<Panel>(o, "PalOrder");
+                for (int i = 0; i < 200 && list.Controls.Count == 0; i++) { TestProgram.Pump(); System.Threading.Thread.Sleep(20); }
+                ManagerLogin();
+                TestProgram.Answer(d => TestProgram.Click(d, WaiterID.ToString()));
+                TestProgram.Click(o, "btWaiter");
+                Assert.Contains("G2 Waiter", TestProgram.Find<Button>(o, "btWaiter").Text);
+                // The order ids the list shows, page by page.
+                List<string> listed = TestProgram.All(list).Select(c => c.Name).ToList();
+                while (TestProgram.Find<Button>(o, "bnNextPage").Visible)
+                {
+                    TestProgram.Click(o, "bnNextPage");
+                    listed.AddRange(TestProgram.All(list).Select(c => c.Name));
+                }
+                Assert.Contains(served.ToString(), listed);
+                Assert.DoesNotContain(other.ToString(), listed);
+            }
+            finally
+            {
+                if (o != null) TestProgram.Click(o, "btExit");
+                restore();
+            }
+        }
+
+        [Fact]
+        public void NewOrder_WithTheDineInWaiterLoginCancelled_LeavesTheOldOrderAsSaved()
+        {
+            Action restore = Config("DineInSkipTableSelect", "1");
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(1, Dishes[0], Dishes[1]);
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                int id = OrdersWith(Dishes[0]).Except(before).Single();
+                OpenOrder(id, "rdEditOrder");
+                Action setting = Config("WaiterManagerOnwerOrderForDineInNewEditPay", "1");
+                restore += setting;
+                bool asked = false;
+                TestProgram.Answer(d => { asked = d is frmLogin; TestProgram.Click(d, "bncancel"); });
+                TestProgram.Click(f, "btNewOrder");
+                setting();
+                Assert.True(asked);
+                AddDishes(f, Dishes[0]);
+                TestProgram.Click(f, "btExtMenu");
+                TestProgram.Click(f, "btSaveOrder");
+                Func<int, string[]> dishes = o => Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY DishID", "@o", o).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray();
+                Assert.Equal(new[] { Dishes[0], Dishes[1] }, dishes(id));
+                Assert.Equal(new[] { Dishes[0] }, dishes(OrdersWith(Dishes[0]).Except(before).Single(o => o != id)));
             }
             finally
             {
