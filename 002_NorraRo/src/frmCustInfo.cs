@@ -345,9 +345,9 @@ namespace NorraRo
                     cCustomerAddressType = "Home";
                 }
                 lblCustomerAddressType.Text = cCustomerAddressType;
-                // An already known name is kept; otherwise the newest row's name is used, then the
-                // newest non-empty name stored for that phone.
-                if (CustomerName == "") CustomerName = cmyDataRow["Name"].ToString();
+                // The newest row's name is used, then the newest non-empty name stored for that
+                // phone.
+                CustomerName = cmyDataRow["Name"].ToString();
                 if (CustomerName == "") CustomerName = getNameByPhone(phonenum);
                 txtName.Text = CustomerName;
                 largeryeso = true;

@@ -994,9 +994,9 @@ namespace NorraRo
         private void mc1_DateChanged(object sender, DateRangeEventArgs e)
         {
             initdatabase();
-            // Only the unassigned panel is redrawn here on the kept page number; the lower panel
-            // stays as it was until a staff button or page button redraws it.
+            // Both panels are redrawn on their kept page numbers.
             ShowButt(PageNum);
+            ShowButt2(PageNum2);
         }
     }
 }

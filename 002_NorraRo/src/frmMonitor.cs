@@ -829,9 +829,8 @@ namespace NorraRo
             }
             if (splitted)
             {
-                // A hidden split row does not use a tile, but the page range shrinks by one, so
-                // the page shows one row fewer rather than pulling in the next one.
-                pagemaxindex--;
+                // A hidden split row does not use a tile; the page keeps its range, so the next
+                // page still starts where this one ends.
                 continue;
             }
             #endregion

@@ -253,16 +253,27 @@ namespace NorraRo.Tests
             Form open = Application.OpenForms.OfType<frmOpenOrder>().Last();
             TestProgram.Click(open, "btDeliAssign");
             Form assign = Application.OpenForms.OfType<frmDeliveryAssign>().Last();
-            Tap(TestProgram.Find<RadioButton>(assign, driver.ToString()));
-            Control list = TestProgram.Find<Control>(assign, "PalOrderList");
-            while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").CanSelect)
-                TestProgram.Click(assign, "bnNextPage");
-            TestProgram.Click(list, orderId.ToString());
-            Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
-            Assert.NotNull(TestProgram.Find<Button>(TestProgram.Find<Control>(assign, "PalOrderList2"), orderId.ToString()));
-            TestProgram.Click(assign, "btClose");
-            open.Close();
-            Setting("AppEdition", edition);
+            try
+            {
+                Tap(TestProgram.Find<RadioButton>(assign, driver.ToString()));
+                Control list = TestProgram.Find<Control>(assign, "PalOrderList");
+                while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").CanSelect)
+                    TestProgram.Click(assign, "bnNextPage");
+                TestProgram.Click(list, orderId.ToString());
+                Assert.Equal(driver, Convert.ToInt32(Rows("select WaiterID from orders where OrderID=@p0", orderId).Rows[0][0]));
+                Control driverList = TestProgram.Find<Control>(assign, "PalOrderList2");
+                Assert.NotNull(TestProgram.Find<Button>(driverList, orderId.ToString()));
+                // Three days back, the driver's panel lists none of today's orders.
+                TestProgram.Find<MonthCalendar>(assign, "mc1").SetDate(DateTime.Today.AddDays(-3));
+                TestProgram.Pump();
+                Assert.DoesNotContain(TestProgram.All(driverList), c => c.Name == orderId.ToString());
+            }
+            finally
+            {
+                TestProgram.Click(assign, "btClose");
+                open.Close();
+                Setting("AppEdition", edition);
+            }
         }
     
         [Fact]

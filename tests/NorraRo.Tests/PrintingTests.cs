@@ -124,6 +124,72 @@ namespace NorraRo.Tests
             monitor.Close();
         }
     
+        /// <summary>A sent delivery order split by amount in two on its order page, and the part paid; gives the part.</summary>
+        static int SplitOrderWithPaidPart()
+        {
+            string keep = DeliveryTests.Setting("NotNewOrderAfterSendAll", "1");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            // A split needs two items.
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7A";
+            TestProgram.Click(order, "btnQuick");
+            TestProgram.Click(order, "bnsendall");
+            TestProgram.Answer(d => { TestProgram.Find<TextBox>(d, "txtNum").Text = "2"; TestProgram.Click(d, "btByAmount"); });
+            TestProgram.Click(order, "btExtMenu");
+            TestProgram.Click(order, "btSplitOrder");
+            Application.OpenForms.OfType<frmSplitByAmount>().Last().Close();
+            DeliveryTests.Setting("NotNewOrderAfterSendAll", keep);
+            order.NewOrder();
+            string part = DeliveryTests.Rows("select s.NewID from splitinfor s join orders o on o.OrderID=s.OrderID join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            // The guest pays the part at the counter, which marks it paid.
+            DeliveryTests.Rows("update orders set paystatus=1 where OrderID=@p0", part);
+            return Convert.ToInt32(part);
+        }
+
+        [Fact]
+        public void H7_KitchenMonitor_ListsEveryOrderOnSomePageWhenASplitPartIsHidden()
+        {
+            frmMonitor monitor = null;
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            try
+            {
+                DataRow[] rows;
+                int part;
+                do
+                {
+                    if (monitor != null) monitor.Close();
+                    part = SplitOrderWithPaidPart();
+                    // A later order, so the part is not the day's last.
+                    frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+                    DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+                    TestProgram.Click(order, "bnsendall");
+                    monitor = new frmMonitor();
+                    monitor.MdiParent = TestProgram.Master;
+                    monitor.Show();
+                    TestProgram.Pump();
+                    // Its 8-second refresh is held, so every page is drawn from the same load.
+                    ((Timer)typeof(frmMonitor).GetField("timer1", own).GetValue(monitor)).Enabled = false;
+                    rows = ((DataTable)typeof(frmMonitor).GetField("orderTable", own).GetValue(monitor)).Select("CookStatus=0", "orderid");
+                    // As the last tile of its page the hidden part would take only its own place: one more split then.
+                } while (Array.FindIndex(rows, r => Convert.ToInt32(r["OrderID"]) == part) % (CNN.MonitorCols * 2 - 1) == CNN.MonitorCols * 2 - 2);
+                Control tiles = TestProgram.Find<Control>(monitor, "PalOrderList");
+                var shown = new System.Collections.Generic.HashSet<string>(tiles.Controls.OfType<ListBox>().Select(c => c.Name));
+                while (TestProgram.Find<Button>(monitor, "bnNextPage").Enabled)
+                {
+                    TestProgram.Click(monitor, "bnNextPage");
+                    shown.UnionWith(tiles.Controls.OfType<ListBox>().Select(c => c.Name));
+                }
+                var hidden = DeliveryTests.Rows("select NewID from splitinfor where SplitMode=1").Rows.Cast<DataRow>().Select(r => r[0].ToString());
+                Assert.DoesNotContain(part.ToString(), shown);
+                Assert.Empty(rows.Select(r => r["OrderID"].ToString()).Except(hidden).Except(shown));
+            }
+            finally
+            {
+                if (monitor != null) monitor.Close();
+            }
+        }
+
         [Fact]
         public void H9_PoleDisplay_ShowsEachDishPriceAndTotalOnItsPortInTurn()
         {

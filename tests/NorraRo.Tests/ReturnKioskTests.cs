@@ -122,6 +122,50 @@ namespace NorraRo.Tests
             });
         }
 
+        /// <summary>
+        /// At the kiosk's first dish the guest types Bob's number a digit at a time: at seven
+        /// digits the customer form shows the newest partial match (Alice), at ten it shows Bob,
+        /// and Confirm keeps Bob's name.
+        /// </summary>
+        [Fact]
+        public void A23_KioskCustomerFormTakesTheNameOfTheFullNumber()
+        {
+            const string bob = "8640274890", alice = "8640274111";
+            Sql("delete from customer where phone1 in (@p0, @p1)", bob, alice);
+            Sql("insert into customer (type, name, phone1) values ('Home', 'G3 Bob', @p0)", bob);
+            Sql("insert into customer (type, name, phone1) values ('Home', 'G3 Alice', @p0)", alice);
+            string atSeven = null;
+            CNN.DefaultLoadPage = 5;
+            CNN.OrderType = 2;
+            Form kiosk = new frmCustOrder();
+            try
+            {
+                kiosk.MdiParent = TestProgram.Master;
+                kiosk.Show();
+                TestProgram.Pump();
+                TestProgram.Answer(d =>
+                {
+                    TextBox phone = TestProgram.Find<TextBox>(d, "txtPhone");
+                    foreach (char c in bob)
+                    {
+                        phone.Text += c;
+                        if (phone.Text.Length == 7) atSeven = TestProgram.Find<TextBox>(d, "txtName").Text;
+                    }
+                    TestProgram.Click(d, "bnConfirm");
+                });
+                ClickDish(kiosk, Dish1);
+                Assert.Equal("G3 Alice", atSeven);
+                Assert.StartsWith("G3 Bob", TestProgram.Find<Label>(kiosk, "lbinfo").Text);
+                Assert.Equal(new object[] { "G3 Bob" }, Sql("select name from customer where phone1 = @p0", bob).Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                kiosk.Dispose();
+                CNN.DefaultLoadPage = 3;
+            }
+        }
+
         [Fact]
         public void A23_QuickKioskCustomerOrdersDishesAndSendsThem()
         {
