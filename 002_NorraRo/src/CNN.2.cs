@@ -398,6 +398,7 @@ namespace NorraRo
             CNN.SessionLogin = boolConfig("SessionLogin");
             CNN.NeedPrintColor = boolConfig("NeedPrintColor");
             CNN.IsBackgroundPrint = boolConfig("IsBackgroundPrint");
+            CNN.IsBarCode = boolConfig("IsBarCode");
             CNN.MustCheckInToPay = boolConfig("MustCheckInToPay");
             CNN.NotPrintSpecial = boolConfig("NotPrintSpecial");
             CNN.PasswordForGiftCard = boolConfig("PasswordForGiftCard");

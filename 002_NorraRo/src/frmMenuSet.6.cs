@@ -723,8 +723,7 @@ namespace NorraRo
 							DataRow dr=CNN.menudatatable.Rows.Find(dishid);
 							if(dr!=null)
 							{
-								// An existing pair is skipped for the dish itself. Child rows
-								// below are inserted without that check.
+								// An existing pair is skipped, for the dish and for its child rows below.
 								DataRow[] ckRows=CNN.printsettable.Select("DishID='" + dishid  + "' and  printerid =" + i.ToString());
 								if(ckRows.Length==0)
 								{
@@ -740,9 +739,13 @@ namespace NorraRo
 							{
 								foreach(DataRow sameDTrow in sameDTrows)
 								{
-									sqlstr="insert  into printset  (dishid,printerid) values('" + sameDTrow["Submenuid"].ToString() +  "'," + i.ToString() +")"; 
-									mydbc.UpdateDB(mydbc.Mysqlconn,sqlstr);
-									if(!(CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu")))  mydblite.UpdateDB(mydblite.Sqliteconn,sqlstr);
+									DataRow[] ckRows=CNN.printsettable.Select("DishID='" + sameDTrow["Submenuid"].ToString()  + "' and  printerid =" + i.ToString());
+									if(ckRows.Length==0)
+									{
+										sqlstr="insert  into printset  (dishid,printerid) values('" + sameDTrow["Submenuid"].ToString() +  "'," + i.ToString() +")"; 
+										mydbc.UpdateDB(mydbc.Mysqlconn,sqlstr);
+										if(!(CNN.boolConfig("DirectAccessMysqlNotNeedSqliteMenu")))  mydblite.UpdateDB(mydblite.Sqliteconn,sqlstr);
+									}
 								}
 							}
 						}

@@ -459,7 +459,7 @@ namespace NorraRo
         //设置菜单按钮颜色
         private void btCataColor_Click(object sender, System.EventArgs e)
         {
-            string color = "";
+            string color = CNN.getCataColorTag(CurrentCataID.ToString());
 
             frmSetColor setcolorform = new frmSetColor();
             setcolorform.selectColor = color;
@@ -492,8 +492,8 @@ namespace NorraRo
                         // added.
                         catacolors = catacolors.Replace(catacolor, "");//去掉原来的记录值
 
-                        // An empty selection leaves the category with no entry, which deletes its
-                        // colour.
+                        // An empty selection (Clear) leaves the category with no entry, which
+                        // deletes its colour. Close keeps the colour the dialog opened with.
                         if (setcolorform.selectColor.Length > 0)//添加新纪录
                         {
                            catacolors=catacolors+"|"+ CurrentCataID + setcolorform.selectColor;

@@ -3158,7 +3158,7 @@ namespace NorraRo
             _configOperation.SetValue("IsDirectPayWithoutPrintingPackage", CNN.IsDirectPayWithoutPrintingPackage.ToString().ToLower());
             _configOperation.SetValue("TipByAmountOrPercentage", CNN.TipByAmountOrPercentage.ToString().ToLower());
             _configOperation.SetValue("DineInPartyAutoTip", CNN.DineInPartyAutoTip.ToString().ToLower());
-            _configOperation.SetValue("IfBarCode", CNN.IsBarCode.ToString().ToLower());
+            _configOperation.SetValue("IsBarCode", CNN.IsBarCode.ToString().ToLower());
             _configOperation.SetValue("PrintCheckNeedPassword", CNN.PrintCheckNeedPassword.ToString().ToLower());
             _configOperation.SetValue("PasswordForEachPay", CNN.PasswordForEachPay.ToString().ToLower());
             _configOperation.SetValue("IsWaiterTempCashier", CNN.IsWaiterTempCashier.ToString().ToLower());
@@ -3193,6 +3193,11 @@ namespace NorraRo
             _configOperation.SetValue("EmpReportTipForServer", CNN.EmpReportTipForServer.ToString().ToLower());
             _configOperation.SetValue("EmpReportTipForServerPcent", CNN.EmpReportTipForServerPcent.ToString().ToLower());
             _configOperation.SetValue("SaveAllEditCustName",CNN.SaveAllEditCustName.ToString());
+            // The rates as percentages, as the start reads them back (TAX..TAX3).
+            _configOperation.SetValue("TAX", (CNN.TAX * 100).ToString());
+            _configOperation.SetValue("TAX1", (CNN.TAX1 * 100).ToString());
+            _configOperation.SetValue("TAX2", (CNN.TAX2 * 100).ToString());
+            _configOperation.SetValue("TAX3", (CNN.TAX3 * 100).ToString());
             // Saved as "R,G,B", for example "255,255,224". The load code splits on commas and
             // needs exactly three parts.
             CNN.DineTableOrderColor= this.useColor.BackColor.R.ToString() +","+this.useColor.BackColor.G.ToString()+","+this.useColor.BackColor.B.ToString();

@@ -276,6 +276,9 @@ namespace NorraRo
         private void frmSpRequestInfo_Load(object sender, System.EventArgs e)
         {
             LoadSpCategory();
+            System.Data.IDbConnection dbConnection = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
+            CommonBase.MainLib.loadSpRequestInfo(ref dbConnection);
+            dbConnection.Close();
             dg.DataSource = CommonBase.CNN.spRequesetable;
             showDishName(_SubMenuId);
             showSpecialInfo(SubMenuId);
@@ -324,7 +327,7 @@ namespace NorraRo
             // spcattable row i.
             for (int i = 0; i <= CommonBase.CNN.spcattable.Rows.Count - 1; i++)
             {
-                cboCategory.Items.Add(CommonBase.CNN.spcattable.Rows[i]["CnName"].ToString());
+                cboCategory.Items.Add(CommonBase.CNN.spcattable.Rows[i]["enname"].ToString());
   
             }
             // Requires at least one category row, because setting index 0 on an empty combo

@@ -304,24 +304,36 @@ namespace NorraRo.Tests
             {
                 long cat = NewCategory(f, "G6PrtCat" + Stamp);
                 string dish = NewDish(f, cat, "G6PrtDish" + Stamp, "3");
+                // A sub-item of the dish, which Add routes with it.
+                TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick();
+                TestProgram.Click(f, "btNewSubMenu");
+                Find<TextBox>(f, "txtEnMenu").Text = "G6PrtSub" + Stamp;
+                TestProgram.Click(f, "beMenuSave");
+                string sub = Text("select SubmenuID from submenu where parentid=@d", "@d", dish);
+                Assert.NotNull(sub);
                 try
                 {
-                    CategoryEdit(f, cat);
-                    TestProgram.Click(f, "btCataPrinter");
-                    TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick(); // ticks the dish
-                    Find<CheckBox>(f, "ChAddPrinter0").Checked = true;
-                    TestProgram.Click(f, "btPrtSave");
-                    Assert.Equal(1, Scalar("select count(*) from printset where dishid=@d and printerid=0", "@d", dish));
+                    for (int i = 0; i < 2; i++) // Add done twice puts each pair in once, and the menu still loads
+                    {
+                        CategoryEdit(f, cat);
+                        TestProgram.Click(f, "btCataPrinter");
+                        TestProgram.All(f).OfType<Button>().First(b => dish.Equals(b.Tag)).PerformClick(); // ticks the dish
+                        Find<CheckBox>(f, "ChAddPrinter0").Checked = true;
+                        TestProgram.Click(f, "btPrtSave");
+                        Assert.Equal(1, Scalar("select count(*) from printset where dishid=@d and printerid=0", "@d", dish));
+                        Assert.Equal(1, Scalar("select count(*) from printset where dishid=@d and printerid=0", "@d", sub));
+                    }
                     TestProgram.Click(f, "btCataPrinter");
                     Assert.EndsWith("(1)", Find<Label>(f, "lbPrinter0").Text); // the count, from the local menu copy
                     TestProgram.Click(f, "btPrtClose");
                 }
                 finally
                 {
-                    Exec("delete from printset where dishid=@d", "@d", dish);
-                    using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("delete from printset where dishid=@d", new MyDBLite().Sqliteconn))
+                    Exec("delete from printset where dishid in (@d, @s)", "@d", dish, "@s", sub);
+                    using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("delete from printset where dishid in (@d, @s)", new MyDBLite().Sqliteconn))
                     {
                         cmd.Parameters.AddWithValue("@d", dish);
+                        cmd.Parameters.AddWithValue("@s", sub);
                         cmd.ExecuteNonQuery();
                         cmd.Connection.Close();
                     }
@@ -433,10 +445,13 @@ namespace NorraRo.Tests
                 long cat = NewCategory(f, "G6ColCat" + Stamp);
                 try
                 {
-                    With(() => TestProgram.Click(f, "btCataColor"), c => TestProgram.Click(c, "btColor3"));
-                    Assert.Contains(cat + CNN.DishColor[1], Setting("MenuCatagoryColor").Split('|'));
                     string[] rgb = CNN.DishColorArr[1].Split(',');
-                    Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
+                    foreach (string button in new[] { "btColor3", "btClose" }) // Close keeps the colour
+                    {
+                        With(() => TestProgram.Click(f, "btCataColor"), c => TestProgram.Click(c, button));
+                        Assert.Contains(cat + CNN.DishColor[1], Setting("MenuCatagoryColor").Split('|'));
+                        Assert.Equal(System.Drawing.Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])).ToArgb(), Find<Button>(f, "btCataColor").BackColor.ToArgb());
+                    }
                 }
                 finally { SetConfig("MenuCatagoryColor", colours); }
 
@@ -455,20 +470,23 @@ namespace NorraRo.Tests
         {
             string note = "G6 thank you " + Stamp;
             string before = Text("select specialtext2 from description order by ID limit 1");
-            bool exitAdmin = CNN.boolConfig("ExitNeedAdminPassword");
+            bool exitAdmin = CNN.boolConfig("ExitNeedAdminPassword"), barCode = CNN.boolConfig("IsBarCode");
             try
             {
                 InManage("btRateSet", f =>
                 {
                     Find<TextBox>(f, "txtspmsg2").Text = note;
                     Find<CheckBox>(f, "ExitNeedAdminPassword").Checked = !exitAdmin;
+                    Find<CheckBox>(f, "IsBarCode").Checked = !barCode; // Print Barcode
                     TestProgram.Click(f, "bnOk");
                 });
                 Assert.Equal(note, Text("select specialtext2 from description order by ID limit 1"));
                 Assert.Equal(note, CNN.specialtext2);
-                // The flag is read from Config.db (CNN.config), now and after a restart.
+                // The flags are read from Config.db (CNN.config), now and after a restart.
                 Assert.Equal(!exitAdmin, CNN.boolConfig("ExitNeedAdminPassword"));
                 Assert.Equal((!exitAdmin).ToString().ToLower(), Setting("ExitNeedAdminPassword"));
+                Assert.Equal(!barCode, CNN.boolConfig("IsBarCode"));
+                Assert.Equal((!barCode).ToString().ToLower(), Setting("IsBarCode"));
                 // Upload takes the settings Save added to Config.db to the server's config.
                 InManage("btConfigTrans", f => { TestProgram.Click(f, "btnUpload"); TestProgram.Click(f, "bnClose"); });
                 Assert.Equal(CNN.IsTaxAfterDiscount.ToString().ToLower(), LogText("select configvalue from config where configkey='IsTaxAfterDiscount'"));
@@ -479,11 +497,17 @@ namespace NorraRo.Tests
                 {
                     Find<TextBox>(f, "txtspmsg2").Text = before;
                     Find<CheckBox>(f, "ExitNeedAdminPassword").Checked = exitAdmin;
+                    // The start loads the box's flag from Config.db again.
+                    CNN.IsBarCode = false;
+                    CNN.getsettinginfo();
+                    Assert.Equal(!barCode, CNN.IsBarCode);
+                    Find<CheckBox>(f, "IsBarCode").Checked = barCode;
                     TestProgram.Click(f, "bnOk");
                 });
             }
             Assert.Equal(before, Text("select specialtext2 from description order by ID limit 1"));
             Assert.Equal(exitAdmin, CNN.boolConfig("ExitNeedAdminPassword"));
+            Assert.Equal(barCode, CNN.boolConfig("IsBarCode"));
         }
 
         [Fact]
@@ -630,6 +654,115 @@ namespace NorraRo.Tests
                 Assert.Equal(0, Scalar("select count(*) from orderdetails where OrderID=@i", "@i", id));
             }
             finally { m.Close(); }
+        }
+
+        [Fact]
+        public void E15_SpecialRequestInfoShowsARuleAndSavesAnyCategory()
+        {
+            string sauces = "G6Sauces" + Stamp, sides = "G6Sides" + Stamp;
+            long cat = 0;
+            string dish = null;
+            InManage("btMenuSet", f =>
+            {
+                With(() => TestProgram.Click(f, "btSpecial"), c =>
+                {
+                    foreach (string[] names in new[] { new[] { sauces, "醬汁" + Stamp }, new[] { sides, sides } })
+                    {
+                        Find<TextBox>(c, "txtEnName").Text = names[0];
+                        Find<TextBox>(c, "txtCnName").Text = names[1];
+                        TestProgram.Click(c, "btAdd");
+                    }
+                    TestProgram.Click(c, "btCancel");
+                });
+                cat = NewCategory(f, "G6ReqCat" + Stamp);
+                dish = NewDish(f, cat, "G6ReqDish" + Stamp, "8");
+            });
+            long saucesId = Scalar("select spcatid from spcat where enname=@n", "@n", sauces), sidesId = Scalar("select spcatid from spcat where enname=@n", "@n", sides);
+            try
+            {
+                Exec("insert into sprequestinfo (id, SubMenuID, CategoryID, NoOfFree, price) select coalesce(max(id), 0) + 1, @d, @c, 1, 2.5 from sprequestinfo", "@d", dish, "@c", sidesId);
+                InManage("btSpRequestInfo", r =>
+                {
+                    DataGrid dg = Find<DataGrid>(r, "dg");
+                    Action tap = () => // taps the rule's row, then its dish id
+                    {
+                        DataTable rules = (DataTable)dg.DataSource;
+                        int row = rules.Rows.IndexOf(rules.Select("SubMenuID='" + dish + "'").Single());
+                        dg.CurrentCell = new DataGridCell(row, 0);
+                        dg.CurrentCell = new DataGridCell(row, 1);
+                    };
+                    tap();
+                    Assert.Equal(dish, Find<TextBox>(r, "txtsubmenuid").Text);
+                    Assert.Equal(sides, Find<ComboBox>(r, "cboCategory").Text);
+                    Assert.Equal("1", Find<ComboBox>(r, "cboNumber").Text);
+                    Assert.Equal("2.50", Find<TextBox>(r, "txtPrice").Text);
+
+                    Find<ComboBox>(r, "cboCategory").SelectedIndex = CNN.spcattable.Rows.IndexOf(CNN.spcattable.Rows.Find(saucesId)); // Sauces / 醬汁
+                    Find<TextBox>(r, "txtPrice").Text = "1.50";
+                    TestProgram.Click(r, "btnSave");
+                    Assert.Equal(saucesId, Scalar("select CategoryID from sprequestinfo where SubMenuID=@d", "@d", dish));
+                    Assert.Equal("1.5", Text("select price+0 from sprequestinfo where SubMenuID=@d", "@d", dish));
+                    Find<TextBox>(r, "txtPrice").Text = "";
+                    tap(); // the list Save reloaded
+                    Assert.Equal("1.50", Find<TextBox>(r, "txtPrice").Text);
+                    TestProgram.Click(r, "btnClose");
+                });
+            }
+            finally
+            {
+                Exec("delete from sprequestinfo where SubMenuID=@d", "@d", dish);
+                DropSpecials(saucesId);
+                DropSpecials(sidesId);
+                InManage("btMenuSet", f => DeleteCategory(f, cat));
+            }
+        }
+
+        [Fact]
+        public void E16_TaxRateOfSystemSettingHoldsAfterTheNextStart()
+        {
+            string before = null;
+            long cat = 0;
+            string dish = null;
+            InManage("btMenuSet", f =>
+            {
+                cat = NewCategory(f, "G6TaxCat" + Stamp);
+                dish = NewDish(f, cat, "G6TaxDish" + Stamp, "10");
+            });
+            Action<string> rate = v => InManage("btRateSet", f =>
+            {
+                if (before == null) before = Find<TextBox>(f, "txtTaxrt").Text;
+                Find<TextBox>(f, "txtTaxrt").Text = v;
+                TestProgram.Click(f, "bnOk");
+            });
+            long order = -1;
+            try
+            {
+                rate("7.5");
+                // The start's own loading.
+                CNN.getsettinginfo();
+                typeof(CNN).Assembly.GetType("NorraRo.MainLib").GetMethod("loadRATEinfo", Type.EmptyTypes).Invoke(null, null);
+                CNN.LoadMenu();
+                // A new pick-up order of the 10.00 dish.
+                CNN.HomeForm.Show();
+                TestProgram.Click(CNN.HomeForm, "btodtype3");
+                frmSetOrder o = CNN.OrderForm;
+                TestProgram.Find<RadioButton>(o, "Section0").PerformClick();
+                TestProgram.All(TestProgram.Find<Panel>(o, "palCata")).OfType<RadioButton>().First(r => (r.Tag as string) == cat.ToString()).PerformClick();
+                TestProgram.All(TestProgram.Find<Panel>(o, "palMenu")).OfType<Button>().First(b => (b.Tag as string) == dish && b.Text != "").PerformClick();
+                TestProgram.Pump();
+                Assert.Equal("10.00", TestProgram.Find<Label>(o, "lblSubtotal").Text);
+                Assert.Equal("0.75", TestProgram.Find<Label>(o, "lblTax").Text);
+                TestProgram.Click(o, "btExtMenu");
+                TestProgram.Click(o, "btSaveOrder");
+                order = Scalar("select max(OrderID) from orderdetails where DishID=@d", "@d", dish);
+            }
+            finally
+            {
+                Exec("delete from orders where OrderID=@i", "@i", order);
+                Exec("delete from orderdetails where OrderID=@i", "@i", order);
+                if (before != null) rate(before);
+                InManage("btMenuSet", f => DeleteCategory(f, cat));
+            }
         }
 
         /// <summary>A value from the log database jalnotolog, where terminal settings are uploaded.</summary>
