@@ -266,7 +266,8 @@ if (!CNN.boolConfig("TimeCardPayment")){
 			EmployeeLib.LoadRegisteredEmployees(ref Global.selectedEmpList);
 			DisplayEmployeeList(Global.selectedEmpList);
 
-			// The value passed to the constructor is replaced here by the combo selection.
+			// The employee picked before (the index passed to the constructor) is selected here.
+			if (selIndex > -1) cbEmployees.SelectedIndex = selIndex;
 			selIndex = cbEmployees.SelectedIndex;
 			if (selIndex == -1)
 			{

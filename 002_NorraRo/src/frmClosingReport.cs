@@ -1362,13 +1362,12 @@ namespace NorraRo
                     ListBox1.Items.Add("Total Sales:");
                 }
 
-                // tssd is the card total; debit counts as card only when it has no custom name,
-                // and then Am Ex is dropped from the sum.
+                // tssd is the card total; debit counts as card only when it has no custom name.
                 double tssd ;
                 if(CNN.config("DefinePaymrntTypeDebitNewName").Length>0)
                 { tssd = PayData[1] + PayData[2] + PayData[3] + PayData[4]; }
                 else
-                { tssd = PayData[1] + PayData[2] + PayData[3] + PayData[7]; }              
+                { tssd = PayData[1] + PayData[2] + PayData[3] + PayData[4] + PayData[7]; }              
                 ReportPayment(PayData);
                 if (chShowCashDrawerHost.Checked)
                 {
@@ -1681,34 +1680,32 @@ namespace NorraRo
                     ListBox1.Items.Add("ID# Tables  Waiter OrderTime");
 
                     double DishTotal = 0;
-                    for (int z1 = 0; z1 < voidDtlDetail.Rows.Count; z1++)
+                    for (int z1 = 0; z1 < voidDtl.Rows.Count; z1++)
                     {
-                        // voidDtl has one row per order with a deleted line, so every voided dish
-                        // row finds its order's header here.
-                        DataRow[] drCurrentDetails = voidDtl.Select("orderid =" + voidDtlDetail.Rows[z1]["orderid"].ToString());
+                        DataRow[] drCurrentDetails = voidDtlDetail.Select("orderid =" + voidDtl.Rows[z1]["orderid"].ToString());
                         if (drCurrentDetails.Length > 0)
                         {
 
                             SpecialDetailTable = new DataTable();
-                            CNN.GetSpecialDetailInfo(System.Convert.ToInt32(voidDtlDetail.Rows[z1]["orderid"]), ref SpecialDetailTable);
-                            int todayid = System.Convert.ToInt32(voidDtlDetail.Rows[z1]["TodaysID"]);
-                            string timestam = voidDtlDetail.Rows[z1]["TimStamp"].ToString();
-                            string tables = voidDtlDetail.Rows[z1]["tables"].ToString();
+                            CNN.GetSpecialDetailInfo(System.Convert.ToInt32(voidDtl.Rows[z1]["orderid"]), ref SpecialDetailTable);
+                            int todayid = System.Convert.ToInt32(voidDtl.Rows[z1]["TodaysID"]);
+                            string timestam = voidDtl.Rows[z1]["TimStamp"].ToString();
+                            string tables = voidDtl.Rows[z1]["tables"].ToString();
                             DateTime order_time;
                             string waitername;
                             string operatee;
                             string stmp;
                             order_time = System.Convert.ToDateTime(timestam);
-                            waitername = CNN.getWaiterName(System.Convert.ToInt32(voidDtlDetail.Rows[z1]["WaiterID"])).Trim();
-                            operatee = voidDtlDetail.Rows[z1]["OperaterID"].ToString();
+                            waitername = CNN.getWaiterName(System.Convert.ToInt32(voidDtl.Rows[z1]["WaiterID"])).Trim();
+                            operatee = voidDtl.Rows[z1]["OperaterID"].ToString();
 
                             ListBox1.Items.Add("");
                             string sSubUserMark = "";
 
                             if (CNN.boolConfig("SubOrderOldStyle") || CNN.boolConfig("SubOrderOldStyleNum/Count"))
                             {
-                                string spl = CNN.SplitFromList(System.Convert.ToInt32(voidDtlDetail.Rows[z1]["OrderID"]));
-                                sSubUserMark = CNN.getSplitChr(System.Convert.ToInt32(voidDtlDetail.Rows[z1]["OrderID"]), spl);
+                                string spl = CNN.SplitFromList(System.Convert.ToInt32(voidDtl.Rows[z1]["OrderID"]));
+                                sSubUserMark = CNN.getSplitChr(System.Convert.ToInt32(voidDtl.Rows[z1]["OrderID"]), spl);
                             }
 
                             int splNum = 4;
@@ -1760,9 +1757,7 @@ namespace NorraRo
                                     int methodID = System.Convert.ToInt32(drs[z2]["methodid"]);
                                     string specialName = "";
                                     CNN.getspecialname(spId, ref specialName, CNN.enLang);
-                                    // subtotal is not reset inside the loop, so each modifier line
-                                    // shows and adds the running sum of the earlier modifiers.
-                                    subtotal = subtotal + System.Convert.ToDouble(drs[z2]["subfee"]) * System.Convert.ToDouble(drs[z2]["item"]);
+                                    subtotal = System.Convert.ToDouble(drs[z2]["subfee"]) * System.Convert.ToDouble(drs[z2]["item"]);
 
                                     ListBox1.Items.Add("    " + CNN.getSpecialMethod(methodID).Trim() + " " + specialName + " " + Common.Globals.rdm(subtotal));
                                     totals = totals + subtotal;
@@ -1987,7 +1982,7 @@ namespace NorraRo
             double  tssds = Paydata[1] + Paydata[2] + Paydata[3] + Paydata[4];
             if (CNN.config("DefinePaymrntTypeDebitNewName").Length == 0)
             {
-                tssds = Paydata[1] + Paydata[2] + Paydata[3] + Paydata[7];
+                tssds = Paydata[1] + Paydata[2] + Paydata[3] + Paydata[4] + Paydata[7];
             }
 
             double debitPayment = 0;

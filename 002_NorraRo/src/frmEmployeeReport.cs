@@ -338,6 +338,7 @@ namespace NorraRo
             }
 
             HouseAcctAmount = 0;
+            CheckAmount = 0;
             ListBox1.Items.Clear();
             
             PrintStyle.Clear();

@@ -468,9 +468,8 @@ namespace NorraRo
 						subtotals[pt] =subtotals[pt] +amount;
 						tiptotals[pt] =tiptotals[pt] +tips;
 						typetotals[j] =typetotals[j] +amount;
-						// Delivery charge is added to delitotals only on even-numbered rows of the
-						// view. It is not deduplicated by order ID.
-						if(i%2==0)
+						// Delivery charge is added to delitotals once per order, on its first row.
+						if(lastOrderId!=oderid)
 						{
 							delitotals[pt] =delitotals[pt] +deliveryCharge;	
 						}

@@ -18,6 +18,7 @@ namespace NorraRo
 		/// </summary>
 		protected void PrintSimpleVoidedinvoice_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
+			Font fnt = new Font("GulimChe", 10, CNN.font_Bold);
 			Font ifont = new Font("GulimChe", 14, CNN.font_Bold);
 			DataView view = mydatatable.DefaultView;
 			view.RowFilter = this.filter;
@@ -174,13 +175,10 @@ namespace NorraRo
 							double fee = Convert.ToDouble(drow1["fee"]);
 
 							(netaddition) = netaddition + dPrice + fee;
-							// The partial order sum is added after every line, so untotal takes 5
-							// + 8 = 13 for the order above, not 8. totalsn below grows the same
-							// way.
-							untotal = untotal + netaddition;
+							untotal = untotal + dPrice + fee;
 
 							desc = CNN.get_DishDesc(did);
-							totalsn = totalsn + netaddition;
+							totalsn = totalsn + dPrice + fee;
 
 							string cn1 = "";
 							string cn2 = "";
@@ -353,10 +351,9 @@ namespace NorraRo
 							double fee = Convert.ToDouble(drow1["fee"]);
 
 							(netaddition) = netaddition + dPrice + fee;
-							untotal = untotal + netaddition;
+							untotal = untotal + dPrice + fee;
 
-							// Like untotal, this adds the partial per-order sum after each line.
-							unpaidtotal = unpaidtotal + netaddition;
+							unpaidtotal = unpaidtotal + dPrice + fee;
 							desc = CNN.get_DishDesc(did);
 
 							string cn1 = "";

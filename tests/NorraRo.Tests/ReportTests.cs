@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -48,6 +49,38 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void ClosingReport_TotalsEveryCardAndShowsTheVoidedDishes()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            PaidOrder(day.AddHours(12), 902, 1, 20, 1.6, 1, 0);              // Visa 21.60
+            int amex = PaidOrder(day.AddHours(13), 903, 1, 30, 2.4, 3, 0);   // Am Ex 32.40
+            // A dish of 5.00 voided on the Am Ex order, with two modifiers of 0.50 and 0.25.
+            Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,Fee,dishprice,finished,deleted,printtime,taxable,freedish,IsPaid) values (2,@0,@1,1,0,5,1,1,@2,1,0,0)", "G5" + day.ToString("yyMMdd"), amex, day.AddHours(13));
+            Exec("insert into specialdetails (oid,DishIDindex,specialid,methodid,subfee,item,addid) values (@0,2,1,0,0.5,1,1), (@0,2,2,0,0.25,1,2)", amex);
+            Exception showVoid = null;
+            string[] lines;
+            Setting("ReportShowVoidButton", "1");
+            try
+            {
+                lines = Report("btClosingReport", f =>
+                {
+                    Period(f, day);
+                    showVoid = Record.Exception(() => TestProgram.Find<CheckBox>(f, "chShowVoid").Checked = true);
+                });
+            }
+            finally { Setting("ReportShowVoidButton", ""); }
+            AssertLine(lines, "Visa:", "21.60");
+            AssertLine(lines, "Am Ex:", "32.40");
+            Assert.Equal(new[] { "$54.00", "$54.00" }, lines.Where(l => l.StartsWith("Total Credit Payment:")).Select(l => l.Split(' ').Last()));
+            Assert.Null(showVoid);
+            string[] voided = lines.SkipWhile(l => !l.StartsWith("#903")).ToArray(); // the order, then its voided dish
+            AssertLine(voided.Take(2).ToArray(), "x " + DishName(day), "5.00");
+            AssertLine(lines, "Void Total:  $5.75");
+            AssertLine(lines, "Dishs Voided Total: $5.75");
+        }
+
+        [Fact]
         public void IncomeReport_ListsTheInvoicesByOrderTypeAndPaymentType()
         {
             DateTime day = TwoPaidOrders();
@@ -59,6 +92,44 @@ namespace NorraRo.Tests
             AssertLine(lines, "Visa:", "24.60", "Inc Tips:$3.00");
             AssertLine(lines, "Cash:", "10.80");
             AssertLine(lines, "Income(Include Tax):", "32.40");
+        }
+
+        [Fact]
+        public void IncomeReport_TakesEachDeliveryFeeOffOnceAndTotalsTheVoidedDishes()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            string dish = "G5" + day.ToString("yyMMdd");
+            for (int i = 0; i < 3; i++)
+            {
+                // A delivery order paid 13.80 in cash, of which 3.00 is its delivery fee.
+                int id = PaidOrder(day.AddHours(12 + i), 931 + i, 0, 13, 0.8, 5, 0);
+                Exec("update orders set dcharge = 3, WaiterID = @1, TimStamp = TimStamp where OrderID = @0", id, i == 1 ? Manager : Waiter);
+                // Voided dishes: 5.00 and 3.00 on the waiter's first order, 4.00 on the manager's.
+                foreach (double price in i == 0 ? new[] { 5.0, 3.0 } : i == 1 ? new[] { 4.0 } : new double[0])
+                    Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,Fee,dishprice,finished,deleted,printtime,taxable,freedish,IsPaid) values (@0,@1,@2,1,0,@3,1,1,@4,1,0,0)", 1 + (int)price, dish, id, price, day.AddHours(12 + i));
+            }
+            Font font = new Font("GulimChe", 10, CNN.font_Bold); // the page's own font
+            Bitmap page = new Bitmap(600, 2000);
+            Exception drawn = null;
+            string[] lines = Report("btIncomeReport", f =>
+            {
+                Period(f, day);
+                // Voided Invoices (Button7) hands this page to the printer; it is drawn here on a bitmap.
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
+                    drawn = Record.Exception(() => typeof(frmIncomeReport).GetMethod("PrintSimpleVoidedinvoice_PrintPage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
+                }
+            });
+            AssertLine(lines, "Total Delivery Charge:", "9.00");
+            AssertLine(lines, "Cash:", "41.40", "No Deli Fee:", "32.40");
+            Assert.Null(drawn?.InnerException ?? drawn);
+            Assert.True(PageHasLine(page, font, "Voided Total:    8.00"), "no Voided Total 8.00 on the page");
+            Assert.True(PageHasLine(page, font, "Waiter G5 VOIDED:    8.00"), "no waiter's VOIDED 8.00 on the page");
+            Assert.True(PageHasLine(page, font, "TOTAL PAID VOIDED:   12.00"), "no TOTAL PAID VOIDED 12.00 on the page");
         }
 
         [Fact]
@@ -83,15 +154,18 @@ namespace NorraRo.Tests
         public void EmployeeReport_ShowsTheWaitersSalesAndTips()
         {
             DateTime day = TwoPaidOrders();
-            string[] lines = null;
+            PaidOrder(day.AddHours(14), 903, 3, 20.5, 1.64, 7, 0); // paid by check, 22.14
+            string[] lines = null, again = null;
             Form manage = Manage();
-            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); TestProgram.Click(f, "btClose"); });
+            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); Period(f, day); again = Lines(f); TestProgram.Click(f, "btClose"); });
             Open(manage, "btEmpReport");
             manage.Close();
             AssertLine(lines, "Employee Name: G5 Waiter");
-            AssertLine(lines, "Total Amount:", "$35.40");
+            AssertLine(lines, "Total Amount:", "$57.54");
             AssertLine(lines, "Tips by credit card:", "$3.00");
             AssertLine(lines, "Total Cash Amount:", "$10.80");
+            AssertLine(lines, "Pay By Check:", "$22.14");
+            AssertLine(again, "Pay By Check:", "$22.14"); // the same period chosen again
         }
 
         [Fact]
@@ -142,10 +216,11 @@ namespace NorraRo.Tests
         {
             DateTime day = FreeDay();
             string card = "G5C" + DateTime.Now.Ticks.ToString().Substring(6), slip = System.IO.Path.GetTempFileName();
-            Exec("delete from employeecard where staffID = @0", Waiter);
-            Exec("insert into employeecard (cardID, staffID, wage) values (@0, @1, 12)", card, Waiter);
+            Exec("replace into employee (staffid, fname, lname, role, password) values (@0, 'G5', 'Driver', 2, 'g5d9503')", Driver);
+            Exec("delete from employeecard where staffID in (@0, @1)", Waiter, Driver);
+            Exec("insert into employeecard (cardID, staffID, wage) values (@0, @1, 12), (@2, @3, 10)", card, Waiter, "G5D" + card.Substring(3), Driver);
             Exec("insert into employeelog (cardID, intime, outtime) values (@0, @1, @2), (@0, @3, @4)", card, day.AddHours(9), day.AddHours(13.5), day.AddHours(14), day.AddHours(16));
-            string[] report = null, paid = null;
+            string[] report = null, paid = null, picked = null;
             string port = CNN.printertb.Rows[CNN.bagprinter]["PrinterPort"].ToString();
             Setting("TimeCardPayment", "1");
             Setting("ESCModePrinter", "1");
@@ -153,7 +228,7 @@ namespace NorraRo.Tests
             try
             {
                 Form manage = Manage();
-                TestProgram.Answer(f => f.BeginInvoke((Action)(() => { TestProgram.Click(f, "btAdminReport"); f.Close(); })), f =>
+                TestProgram.Answer(f => f.BeginInvoke((Action)(() => { TestProgram.Click(f, "btAdminReport"); TestProgram.Click(f, "btAdmin"); f.Close(); })), f =>
                 {
                     TestProgram.Find<ComboBox>(f, "cbEmployees").SelectedValue = Waiter;
                     TestProgram.Find<DateTimePicker>(f, "dtpFrom").Value = day;
@@ -162,6 +237,16 @@ namespace NorraRo.Tests
                     report = TestProgram.Find<ListBox>(f, "lbMessageBox").Items.Cast<object>().Select(o => o.ToString()).ToArray();
                     TestProgram.Click(f, "btPay");
                     paid = TestProgram.Find<ListBox>(f, "lbMessageBox").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    f.Close();
+                }, f => f.BeginInvoke((Action)(() =>
+                {
+                    // Employee Admin: the waiter, after G5 Driver in the list, picked for View Report
+                    TestProgram.Find<ComboBox>(f, "cbEmployees").SelectedValue = Waiter;
+                    TestProgram.Click(f, "btnViewReport");
+                    TestProgram.Click(f, "btnClose");
+                })), f =>
+                {
+                    picked = TestProgram.Find<ListBox>(f, "lbMessageBox").Items.Cast<object>().Select(o => o.ToString()).ToArray();
                     f.Close();
                 });
                 TestProgram.Click(manage, "btAdminSel");
@@ -180,6 +265,7 @@ namespace NorraRo.Tests
             Assert.Equal("2", Scalar("select sum(paystatus) from employeelog where cardID = @0", card));
             Assert.Contains("NAME: G5 Waiter", System.IO.File.ReadAllText(slip));
             System.IO.File.Delete(slip);
+            AssertLine(picked, "NAME: G5 Waiter");
         }
 
         [Fact]
@@ -276,8 +362,7 @@ namespace NorraRo.Tests
         static DateTime TwoPaidOrders()
         {
             DateTime day = FreeDay();
-            Exec("replace into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values (@0, 1, @1, @1, 10, 10)", "G5" + day.ToString("yyMMdd"), DishName(day));
-            CNN.menudatatableNoSp.Clear();
+            Dish(day);
             PaidOrder(day.AddHours(12), 901, 3, 10, 0.8, 5, 0);
             PaidOrder(day.AddHours(13), 902, 1, 20, 1.6, 1, 3);
             return day;
@@ -293,6 +378,13 @@ namespace NorraRo.Tests
         }
 
         static string DishName(DateTime day) { return "G5 Dish " + day.ToString("yyMMdd"); }
+
+        /// <summary>The day's dish on the menu, 10.00, that PaidOrder sells.</summary>
+        static void Dish(DateTime day)
+        {
+            Exec("replace into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values (@0, 1, @1, @1, 10, 10)", "G5" + day.ToString("yyMMdd"), DishName(day));
+            CNN.menudatatableNoSp.Clear();
+        }
 
         /// <summary>A paid order as CNN.CreateNewOrder, the order page and its cash/credit payment write it.</summary>
         internal static int PaidOrder(DateTime when, int todaysId, int orderType, double subtotal, double tax, int paymentType, double tip)
@@ -380,6 +472,42 @@ namespace NorraRo.Tests
             TestProgram.Find<MonthCalendar>(report, "obtime1").SetDate(day);
             TestProgram.Find<MonthCalendar>(report, "obtime2").SetDate(day);
             TestProgram.Click(report, report is frmClosingReport ? "button1" : "btConfirm");
+        }
+
+        /// <summary>
+        /// Whether a page drawn on a bitmap holds this line at its left edge, in that font: the line drawn alone
+        /// as CNN.writeLine2e draws it (text lands on whole pixels) is looked for row by row on the page.
+        /// </summary>
+        static bool PageHasLine(Bitmap page, Font font, string line)
+        {
+            using (Bitmap text = new Bitmap(page.Width, (int)font.GetHeight() + 4))
+            {
+                using (Graphics g = Graphics.FromImage(text))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString(line, font, Brushes.Black, 0, 0);
+                }
+                int[] p = Pixels(page), t = Pixels(text);
+                int w = page.Width, top = -1, bottom = -1;
+                for (int i = 0; i < t.Length; i++)
+                    if (t[i] != t[0]) { if (top < 0) top = i / w; bottom = i / w; }
+                for (int y = 0; y + bottom < page.Height; y++)
+                {
+                    int row = top;
+                    while (row <= bottom && Enumerable.Range(0, w).All(x => p[(y + row) * w + x] == t[row * w + x])) row++;
+                    if (row > bottom) return true;
+                }
+                return false;
+            }
+        }
+
+        static int[] Pixels(Bitmap b)
+        {
+            var data = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            int[] pixels = new int[b.Width * b.Height];
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            b.UnlockBits(data);
+            return pixels;
         }
 
         /// <summary>A line that holds these words in this order, whatever the spacing between them.</summary>

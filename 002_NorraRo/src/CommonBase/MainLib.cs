@@ -75,6 +75,7 @@ namespace CommonBase
                 string sql = "select * from SpRequestInfo";
                 CNN.spRequesetable = GlobalLib.TableFill(conn, sql, null);
                 CNN.spRequesetable.PrimaryKey = new DataColumn[] { CNN.spRequesetable.Columns["id"] };
+                CNN.spRequesetable.DefaultView.AllowNew = false;
             }
             catch
             {
