@@ -19,7 +19,7 @@ namespace NorraRo
         /// </summary>
         private string filter;
 
-        private Font fnt;
+        private Font fnt = new Font("GulimChe", 10, CNN.font_Bold);
 
         /// <summary>
         /// Paid orders for the period. Rows can repeat an OrderID.

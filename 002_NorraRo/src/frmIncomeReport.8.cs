@@ -18,7 +18,6 @@ namespace NorraRo
 		/// </summary>
 		protected void PrintSimpleVoidedinvoice_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-			Font fnt = new Font("GulimChe", 10, CNN.font_Bold);
 			Font ifont = new Font("GulimChe", 14, CNN.font_Bold);
 			DataView view = mydatatable.DefaultView;
 			view.RowFilter = this.filter;

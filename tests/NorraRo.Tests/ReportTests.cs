@@ -115,14 +115,16 @@ namespace NorraRo.Tests
             string[] lines = Report("btIncomeReport", f =>
             {
                 Period(f, day);
-                // Voided Invoices (Button7) hands this page to the printer; it is drawn here on a bitmap.
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(Color.White);
-                    Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
-                    drawn = Record.Exception(() => typeof(frmIncomeReport).GetMethod("PrintSimpleVoidedinvoice_PrintPage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
-                }
+                // Print Voided (btnPrtVoided) and Voided Invoices (Button7) hand these pages to the printer;
+                // they are drawn here on a bitmap, the Voided Invoices page last.
+                foreach (string handler in new[] { "PrintSimpleVoidedReportDoc_PrintPage", "PrintSimpleVoidedinvoice_PrintPage" })
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
+                        drawn = drawn ?? Record.Exception(() => typeof(frmIncomeReport).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
+                    }
             });
             AssertLine(lines, "Total Delivery Charge:", "9.00");
             AssertLine(lines, "Cash:", "41.40", "No Deli Fee:", "32.40");
