@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -70,17 +71,21 @@ namespace NorraRo.Tests
                 for (DateTime until = DateTime.Now.AddSeconds(10); list.Controls.Find(id.ToString(), true).Length == 0 && DateTime.Now < until; ) { TestProgram.Pump(); System.Threading.Thread.Sleep(50); }
                 TestProgram.Click(list, id.ToString());
                 Form f = Application.OpenForms.OfType<frmEditEmp>().Last();
+                DataRow retired;
                 try
                 {
                     TestProgram.Pump();
                     Assert.Equal(name, Find<TextBox>(f, "txfname").Text);
                     Find<TextBox>(f, "txPhone").Text = "555-0106";
                     Find<CheckBox>(f, "cha").Checked = false; // no longer active
-                    TestProgram.Click(f, "bnAccept");
+                    Find<Button>(f, "bnAccept").PerformClick();
+                    // read as Confirm leaves it: no pump before, so the list's activation (which loads every employee) can't come between
+                    retired = CNN.emdatatable.Rows.Find((int)id);
+                    TestProgram.Pump();
                 }
                 finally { TestProgram.Click(f, "bnClose"); }
                 Assert.Equal("555-0106", Text("select phone from employee where staffid=@i and enddate is not null", "@i", id));
-                Assert.Null(CNN.emdatatable.Rows.Find((int)id)); // a retired employee no longer logs in
+                Assert.Null(retired); // a retired employee no longer logs in
             });
         }
 
