@@ -81,7 +81,6 @@ namespace NorraRo.Tests
                     Find<Button>(f, "bnAccept").PerformClick();
                     // read as Confirm leaves it: no pump before, so the list's activation (which loads every employee) can't come between
                     retired = CNN.emdatatable.Rows.Find((int)id);
-                    TestProgram.Pump();
                 }
                 finally { TestProgram.Click(f, "bnClose"); }
                 Assert.Equal("555-0106", Text("select phone from employee where staffid=@i and enddate is not null", "@i", id));
