@@ -615,10 +615,13 @@ namespace NorraRo
 					+ " order by ordershistory.OrderID ";
 			}
 
-			orderTable=CommonBase.GlobalLib.TableFill(conn,sql,null);
+			// Filled and keyed as a local table first: the background first load and the timer's
+			// load can run at once, and the key must be set on the table this call filled.
+			System.Data.DataTable filled=CommonBase.GlobalLib.TableFill(conn,sql,null);
 			// OrderID is made the primary key so rows can be found by order number. Duplicate
 			// OrderIDs in the result would make this assignment throw.
-			orderTable.PrimaryKey = new DataColumn[1] {orderTable.Columns["OrderID"]};
+			filled.PrimaryKey = new DataColumn[1] {filled.Columns["OrderID"]};
+			orderTable=filled;
 
 			// The invoice query must use the same filter() as the orders query, so the button
 			// totals and void checks line up with the listed orders.
