@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Resources;  
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using POSLink;
 
 namespace NorraRo
@@ -245,7 +246,7 @@ namespace NorraRo
             else
             {
                 string tmpIpStr = GlobalFunctions.GetClientAllIp();
-                if (tmpIpStr.IndexOf(CNN.ServerName) != -1 || CNN.ServerName == GlobalFunctions.GetClientName()) CNN.isHost = true;
+                if (Regex.IsMatch(tmpIpStr, @"(?<![\d.])" + Regex.Escape(CNN.ServerName) + @"(?![\d.])") || CNN.ServerName == GlobalFunctions.GetClientName()) CNN.isHost = true;
             }
 
             GlobalFunctions.TodayIDInitData();
@@ -723,15 +724,15 @@ namespace NorraRo
             int icnt = CurDir.LastIndexOf(@"\");
             CurDir = CurDir.Substring(0, icnt); 
             String dllname = "vxncom.dll";
-            Execute( @"copy " + CurDir + @"\" + dllname +  @" c:\windows\" + dllname + @" /Y" ,1); 
+            Execute( @"copy """ + CurDir + @"\" + dllname +  @""" c:\windows\" + dllname + @" /Y" ,1); 
             dllname = "libeay32.dll";
-            Execute(@"copy " + CurDir + @"\" + dllname  + @" c:\windows\" + dllname + @" /Y",1 );
+            Execute(@"copy """ + CurDir + @"\" + dllname  + @""" c:\windows\" + dllname + @" /Y",1 );
             dllname = "ssleay32.dll";
-            Execute(@"copy " + CurDir + @"\" + dllname + @" c:\windows\" + dllname + @" /Y",1);
+            Execute(@"copy """ + CurDir + @"\" + dllname + @""" c:\windows\" + dllname + @" /Y",1);
             dllname = "msvcp60.dll";
-            Execute(@"copy " + CurDir + @"\" + dllname + @" c:\windows\" + dllname + @" /Y",1);
+            Execute(@"copy """ + CurDir + @"\" + dllname + @""" c:\windows\" + dllname + @" /Y",1);
             dllname = "msvcrt.dll";
-            Execute(@"copy " + CurDir + @"\" + dllname + @" c:\windows\" + dllname + @" /Y",1);
+            Execute(@"copy """ + CurDir + @"\" + dllname + @""" c:\windows\" + dllname + @" /Y",1);
             Execute( @"c:\windows\system32\regsvr32 c:\windows\vxncom.dll",1);
         }
         
@@ -759,6 +760,7 @@ namespace NorraRo
                     {
                         if (outtime == 0)
                         {
+                            output = process.StandardOutput.ReadToEnd();//读取进程的输出
                             process.WaitForExit();//这里无限等待进程结束
                         }
                         else
@@ -768,7 +770,7 @@ namespace NorraRo
                         }
                         // Output is read only after the wait. If the process is still running,
                         // ReadToEnd blocks until its output stream closes.
-                        output = process.StandardOutput.ReadToEnd();//读取进程的输出
+                        output += process.StandardOutput.ReadToEnd();//读取进程的输出
                     }
                 }
                 catch (Exception e)
