@@ -444,10 +444,10 @@ namespace NorraRo
             {                
                 // The invoice is removed only if no terminal record exists other than DateReady or
                 // PreAuthFail, so invoices with a real card transaction are kept. A failed count
-                // is taken as 0, which lets the delete go ahead.
+                // keeps the invoice as well.
                 mdbc.readfill(mdbc.Mysqlconn, ref intpc, "SELECT count(*) FROM  credittransinfomps  where  TranCode <> 'DateReady' and TranCode <> 'PreAuthFail' and InvoiceID = " + InvoiceID);
             }
-            catch { intpc = 0; }
+            catch { intpc = -1; }
             if (intpc == 0)
             {
                 string strSQL;
@@ -467,7 +467,7 @@ namespace NorraRo
             {
                 mdbc.readfill(mdbc.Mysqlconn, ref intpc, "SELECT count(*) FROM  credittransinfomps  where  TranCode <> 'DateReady' and TranCode <> 'PreAuthFail' and InvoiceID = " + InvoiceID);
             }
-            catch { intpc = 0; }
+            catch { intpc = -1; }
             if (intpc == 0)
             {
                 string strSQL;
