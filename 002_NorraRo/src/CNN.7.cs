@@ -297,6 +297,7 @@ namespace NorraRo
             int intRet = 3;
 
             if (tag == 2) strNum = GetCardNum(strCardNum);
+            if (strNum.Length < 4) return intRet;
             if (System.Convert.ToInt16(strNum.Substring(0, 1)) == 4)
             {
                 intRet = 1;
@@ -632,13 +633,17 @@ namespace NorraRo
             MyDBC Mydbc = new MyDBC();
             SureData sinfo = (SureData)sure_Data;
             int k = 0;
-            while (k < 10 && !(CheckInvoiceOpCode(sinfo.InvoiceID, sinfo.AuthCode, Mydbc)))
+            try
             {
-                k++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (k < 10 && !(CheckInvoiceOpCode(sinfo.InvoiceID, sinfo.AuthCode, Mydbc)))
+                {
+                    k++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
 
+                }
             }
+            catch { }
             
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -665,12 +670,16 @@ namespace NorraRo
             MyDBC Mydbc = new MyDBC();
             SureData sinfo = (SureData)sure_Data;
             int k = 0;
-            while (k < 10 && !(CheckAuthCode(sinfo.InvoiceID, sinfo.AuthCode, Mydbc)))
+            try
             {
-                k++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (k < 10 && !(CheckAuthCode(sinfo.InvoiceID, sinfo.AuthCode, Mydbc)))
+                {
+                    k++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
+                }
             }
+            catch { }
 
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -696,12 +705,16 @@ namespace NorraRo
             MyDBC Mydbc = new MyDBC();
             SureData sinfo = (SureData)sure_Data;
             int k = 0;
-            while (k < 10 && !(CheckNFC(sinfo.InvoiceID, Mydbc)))
+            try
             {
-                k++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (k < 10 && !(CheckNFC(sinfo.InvoiceID, Mydbc)))
+                {
+                    k++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
+                }
             }
+            catch { }
 
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -730,12 +743,16 @@ namespace NorraRo
             MyDBC Mydbc = new MyDBC();
             SureData sinfo = (SureData)sure_Data;
             int k = 0;
-            while (k < 10 && !(CheckCreditIPN(sinfo.InvoiceID, sinfo.CardNum, Mydbc)))
+            try
             {
-                k++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (k < 10 && !(CheckCreditIPN(sinfo.InvoiceID, sinfo.CardNum, Mydbc)))
+                {
+                    k++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
+                }
             }
+            catch { }
 
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -761,12 +778,16 @@ namespace NorraRo
             MyDBC Mydbc = new MyDBC();
             SureData sinfo = (SureData)sure_Data;
             int k = 0;
-            while (k < 10 && !(CheckCreditInfo(sinfo.CardNum, Mydbc)))
+            try
             {
-                k++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (k < 10 && !(CheckCreditInfo(sinfo.CardNum, Mydbc)))
+                {
+                    k++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
+                }
             }
+            catch { }
 
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -794,12 +815,16 @@ namespace NorraRo
             SureData sinfo = (SureData)sure_Data;
             int i = 0;
             MyDBC Mydbc = new MyDBC();
-            while (i < 10 && !(CheckInvoice(sinfo.InvoiceID, sinfo.OrderID, Mydbc)))
+            try
             {
-                i++;
-                Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
-                Thread.Sleep(300);
+                while (i < 10 && !(CheckInvoice(sinfo.InvoiceID, sinfo.OrderID, Mydbc)))
+                {
+                    i++;
+                    Mydbc.UpdateDB(Mydbc.Mysqlconn, sinfo.sql, null);
+                    Thread.Sleep(300);
+                }
             }
+            catch { }
 
             Mydbc.Mysqlconn.Close();
             Mydbc.Mysqlconn.Dispose();
@@ -847,7 +872,7 @@ namespace NorraRo
             double dLong1InRad = lng2 * Math.PI / 180;                               
             double dLongitude = dLat1InRad - dLong1InRad;                            
             double dLatitude = (lat1 - lat2) * Math.PI / 180;                        
-            double distance1 =  2 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin(dLongitude / 2), 2) + Math.Cos(dLat1InRad) * Math.Cos(dLong1InRad) * Math.Pow(Math.Sin(dLatitude / 2), 2))) * R;
+            double distance1 =  2 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin(dLatitude / 2), 2) + Math.Cos(lat1 * Math.PI / 180) * Math.Cos(lat2 * Math.PI / 180) * Math.Pow(Math.Sin(dLongitude / 2), 2))) * R;
             distance1 = Math.Round(distance1 * 10000) / 10000;
             return distance1;
         }
