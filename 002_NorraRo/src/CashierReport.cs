@@ -596,9 +596,9 @@ namespace NorraRo
 				CommonBase.CNN.writeLine2e(e.Graphics,"O#     Amount     PaymentType" ,printFont,1,yposition,ref xposition,false);
 
 
-				// Unlike GetReport's query, this one has no voidflag condition. Cashier ID quotes
+				// Like GetReport's query, this one skips voided invoices. Cashier ID quotes
 				// are doubled in the same way.
-				string mystr="select * from invoice inner join orders on invoice.OrderID= orders.OrderID where paytime>="+st+" and  paytime< "+et+ " and invoice.CashierID='"+catable.Rows[catl]["cashierid"].ToString().Replace("'", "''") + "' order by InvoiceID ";
+				string mystr="select * from invoice inner join orders on invoice.OrderID= orders.OrderID where paytime>="+st+" and  paytime< "+et+ " and voidflag<>1 and invoice.CashierID='"+catable.Rows[catl]["cashierid"].ToString().Replace("'", "''") + "' order by InvoiceID ";
 
                 if (CommonBase.CNN.AutoPostHistory || CommonBase.CNN.ReportIncludeHistory)
                 {
@@ -606,7 +606,7 @@ namespace NorraRo
                     {
                         mystr = "select * from invoicehistory inner join Ordershistory on invoicehistory.OrderID= Ordershistory.OrderID where   paytime>="
                                     + st + " and  paytime< " + et
-                                    + " and invoicehistory.CashierID='"
+                                    + " and voidflag<>1 and invoicehistory.CashierID='"
                                     + catable.Rows[catl]["cashierid"].ToString().Replace("'", "''") + "' order by InvoiceID ";
                     }
                 }
@@ -644,9 +644,18 @@ namespace NorraRo
 					tprice=Convert.ToDouble(mydr["Amount"]);
 					int mypt=Convert.ToInt32(mydr["PaymentType"]);
 					total +=tprice;
-                    // Every row's servicecharge is added here, whatever the phone options are. The
-                    // options only decide whether the sum is printed.
-                    phonesc += Convert.ToDouble(mydr["servicecharge"]);
+                    // Phone charges follow the same rules as GetReport: servicecharge when phone
+                    // service charges are enabled, otherwise dcharge for order types 2 and 3 under
+                    // the sample option.
+                    double servicecharge = Convert.ToDouble(mydr["servicecharge"]);
+                    if (CommonBase.CNN.EnablePhoneServiceCharges && servicecharge > 0)
+                    {
+                        phonesc += servicecharge;
+                    }
+                    else if ((Convert.ToInt32(mydr["OrderType"]) == 3 || Convert.ToInt32(mydr["OrderType"]) == 2) && CommonBase.CNN.SamplePhoneServiceCharges)
+                    {
+                        phonesc += Convert.ToDouble(mydr["dcharge"]);
+                    }
 					
 					// The print line shows TodaysID, amount and payment name, without paytime or
 					// invoice number.
@@ -807,8 +816,8 @@ namespace NorraRo
 				CommonBase.CNN.writeLine2e(e.Graphics," Credit Card Items: "+cacount , printFont,1,yposition,ref xposition,false);
 			}
 
-            // Printed only when an option is on and the sum is positive. The sum includes
-            // servicecharge from every fetched row.
+            // Printed only when an option is on and the sum is positive. The sum follows the
+            // same rules as GetReport.
             if (CommonBase.CNN.SamplePhoneServiceCharges || CommonBase.CNN.EnablePhoneServiceCharges)
             {
                 if (phonesc > 0)
