@@ -21,12 +21,13 @@ namespace NorraRo
         string CouponAmount;
 
         /// <summary>
-        /// CouponA becomes the amount that Coupon_Custom2 returns; it must parse as a number before
-        /// getCouponFee is called with a known type.
+        /// CouponA becomes the amount that Coupon_Custom2 returns until getCoupon loads a record; it
+        /// must parse as a number before getCouponFee is called with a known type.
         /// </summary>
         public ClCoupon(string CouponA)
         {
             this.CouponAmount = CouponA;
+            this._Coupon_Custom2 = CouponA;
         }
 
         private string _Coupon_ID;
@@ -86,9 +87,8 @@ namespace NorraRo
         private string _Coupon_Custom2;
         public string Coupon_Custom2
         {
-            // Reads the constructor argument, so whatever fillCoupon assigns here is stored but
-            // never returned.
-            get { return CouponAmount; }
+            // Starts as the constructor argument; fillCoupon replaces it with the loaded amount.
+            get { return _Coupon_Custom2; }
             set { _Coupon_Custom2 = value; }
         }
 
@@ -149,17 +149,14 @@ namespace NorraRo
         {
             if (checkCouponCode(strCouponCode))
             {
-
+                // The record is loaded only when the check above succeeds.
+                f_coupon = new dbCoupon(strCouponCode);
+                fillCoupon(f_coupon);
             }
             else
             {
                 message(MESSAGE_NO_EXISTED);
             }
-
-            // The record is loaded even when the check above failed; the message is the only sign
-            // of a missing code.
-            f_coupon = new dbCoupon(strCouponCode);
-            fillCoupon(f_coupon);
         }
 
         private void fillCoupon(dbCoupon vDBCoupon)
@@ -211,9 +208,8 @@ namespace NorraRo
             switch (Coupon_Custom1)
             {
                 case "off coupon":
-                    // Coupon_Custom2 always returns the amount passed to the constructor, not the
-                    // loaded record's value, so the discount comes from that string; Double.Parse
-                    // throws on null or non-numeric text.
+                    // Coupon_Custom2 returns the loaded record's amount, or the constructor amount
+                    // if none was loaded; Double.Parse throws on null or non-numeric text.
                     Couponamount = System.Double.Parse(Coupon_Custom2);
                     // The fixed amount is capped at the order total so the fee never exceeds it:
                     // amount 15 on a total of 10 gives 10, amount 5 on 10 gives 5.
