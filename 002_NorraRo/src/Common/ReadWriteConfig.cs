@@ -120,9 +120,8 @@ namespace Common
             try
             {
 
-                // "//add" matches every add element in the document, not just those under
-                // appSettings.
-                XmlNodeList elemList = node.SelectNodes(@"//add");
+                // "add" matches only the add elements directly under appSettings.
+                XmlNodeList elemList = node.SelectNodes(@"add");
                 if (elemList.Count > 0)
                 {
                     return elemList;
