@@ -158,6 +158,10 @@ namespace CommonBase
             foreach (DataRow dr_loopVariable in searchrows)
             {
                 dr = dr_loopVariable;
+                if (dr.RowState == DataRowState.Detached || dr.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
                 // The prinsetttable argument is not passed on; CNN.printsettable is used
                 // throughout the delete chain.
                 DoDeleteMenu(dr, connStr, CNN.printsettable, ref Menudatatable, ref specialdatable, ref menucattable, ref spcattable, ref quicksptable);
