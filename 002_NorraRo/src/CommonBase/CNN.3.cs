@@ -121,7 +121,7 @@ namespace CommonBase
 				{
 					TodaysID = Convert.ToInt32(dt.Rows[1]["todaysID"])-1;
 				}
-				int intStartNo = Convert.ToInt32(intStartNoEveryday);
+				int intStartNo = intStartNoEveryday > 0 ? Convert.ToInt32(intStartNoEveryday) : 1;
 
 				sql =" select todaysID from orders "+ strWhere + " and todaysID =" + intStartNo;
 				DataTable dt1 = GlobalLib.TableFill(conn, sql, null);
@@ -150,9 +150,11 @@ namespace CommonBase
 			}
 			bool newer=false;
 			bool pip_locked=false;
+			bool inserted=false;
 			try
 			{
 				GlobalLib.UpdateDBNew(conn, sql);
+				inserted=true;
 				if(!isHost)
 					System.Threading.Thread.Sleep(150);
 				if(parameters!="")
@@ -165,6 +167,8 @@ namespace CommonBase
 			}
 			catch(Exception Exc)
 			{			
+				if(inserted)
+					deleteorder(ref conn, OrderID);
 				CreateNewOrder_resItSelfCount++;
 				if(CreateNewOrder_resItSelfCount <10)
 				{
