@@ -1189,13 +1189,13 @@ namespace CommonBase
             GlobalLib.builtconstr(DBserver, ref connStr);
             string cliplocalAddr = GlobalFunctions.GetClientAllIp();
             if (DBserver == "") isHost = true;
-            else if (cliplocalAddr.IndexOf(DBserver) != -1 || DBserver == GlobalFunctions.GetClientName()) isHost = true;
+            else if (System.Text.RegularExpressions.Regex.IsMatch(cliplocalAddr, @"(?<![\d.])" + System.Text.RegularExpressions.Regex.Escape(DBserver) + @"(?![\d.])") || DBserver == GlobalFunctions.GetClientName()) isHost = true;
             // mmsetting and LoadSpecialMethod run only after isHost and connStr are set, so they
             // can rely on both values.
             mmsetting();
             LoadSpecialMethod();
-            PrintTips = System.Convert.ToBoolean(appreader.GetValue("PrintTips", typeof(Boolean)));
-            PrintSeparateMap = System.Convert.ToBoolean(appreader.GetValue("PrintSeparateMap", typeof(Boolean)));
+            try { PrintTips = System.Convert.ToBoolean(appreader.GetValue("PrintTips", typeof(Boolean))); } catch { }
+            try { PrintSeparateMap = System.Convert.ToBoolean(appreader.GetValue("PrintSeparateMap", typeof(Boolean))); } catch { }
 
             try
             {
@@ -1215,23 +1215,23 @@ namespace CommonBase
             }
 
             // The key names here end with a space, so the config must use the same trailing space.
-            KitchenPrintCount = System.Convert.ToInt32(appreader.GetValue("KitchenPrintCount ", typeof(int)));
-            PackagePrintCount = System.Convert.ToInt32(appreader.GetValue("PackagePrintCount ", typeof(int)));
-            DeliveryPackagePrintCount = System.Convert.ToInt32(appreader.GetValue("DeliveryPackagePrintCount ", typeof(int)));
-            NoSaleRequiredPassword = System.Convert.ToBoolean(appreader.GetValue("NoSaleRequiredPassword", typeof(Boolean)));
-            EnableQuickCasher = System.Convert.ToBoolean(appreader.GetValue("EnableQuickCasher", typeof(Boolean)));
-            DefaultDeliveryFee = System.Convert.ToDouble(appreader.GetValue("DefaultDeliveryFee", typeof(Double)));
-            PackagePrintLanguage = System.Convert.ToInt32(appreader.GetValue("PackagePrintLanguage", typeof(int)));
-            DefaultLanguage = System.Convert.ToInt32(appreader.GetValue("DefaultLanguage", typeof(int)));
-            EatInNeedPassword = System.Convert.ToBoolean(appreader.GetValue("EatInNeedPassword", typeof(Boolean)));
-            ChangeOrderNeedAdmin = System.Convert.ToBoolean(appreader.GetValue("ChangeOrderNeedAdmin", typeof(Boolean)));
+            try { KitchenPrintCount = System.Convert.ToInt32(appreader.GetValue("KitchenPrintCount ", typeof(int))); } catch { }
+            try { PackagePrintCount = System.Convert.ToInt32(appreader.GetValue("PackagePrintCount ", typeof(int))); } catch { }
+            try { DeliveryPackagePrintCount = System.Convert.ToInt32(appreader.GetValue("DeliveryPackagePrintCount ", typeof(int))); } catch { }
+            try { NoSaleRequiredPassword = System.Convert.ToBoolean(appreader.GetValue("NoSaleRequiredPassword", typeof(Boolean))); } catch { }
+            try { EnableQuickCasher = System.Convert.ToBoolean(appreader.GetValue("EnableQuickCasher", typeof(Boolean))); } catch { }
+            try { DefaultDeliveryFee = System.Convert.ToDouble(appreader.GetValue("DefaultDeliveryFee", typeof(Double))); } catch { }
+            try { PackagePrintLanguage = System.Convert.ToInt32(appreader.GetValue("PackagePrintLanguage", typeof(int))); } catch { }
+            try { DefaultLanguage = System.Convert.ToInt32(appreader.GetValue("DefaultLanguage", typeof(int))); } catch { }
+            try { EatInNeedPassword = System.Convert.ToBoolean(appreader.GetValue("EatInNeedPassword", typeof(Boolean))); } catch { }
+            try { ChangeOrderNeedAdmin = System.Convert.ToBoolean(appreader.GetValue("ChangeOrderNeedAdmin", typeof(Boolean))); } catch { }
             try
             { ExitNeedAdminPassword = System.Convert.ToBoolean(appreader.GetValue("ExitNeedAdminPassword", typeof(Boolean))); }
             catch { ExitNeedAdminPassword = false; }
             try
             { ExitNeedBossPassword = System.Convert.ToBoolean(appreader.GetValue("ExitNeedBossPassword", typeof(Boolean))); }
             catch { ExitNeedBossPassword = false; }
-            PrintCheckReturnToMain = System.Convert.ToBoolean(appreader.GetValue("PrintCheckReturnToMain", typeof(Boolean)));
+            try { PrintCheckReturnToMain = System.Convert.ToBoolean(appreader.GetValue("PrintCheckReturnToMain", typeof(Boolean))); } catch { }
             try
             {
                 IsWaiterTempCashier = System.Convert.ToBoolean(appreader.GetValue("IsWaiterTempCashier", typeof(Boolean)));
@@ -1297,21 +1297,21 @@ namespace CommonBase
             }
             catch (Exception ex)
             { StrScale = string.Empty; }
-            EnablePayment = System.Convert.ToBoolean(appreader.GetValue("EnablePayment", typeof(Boolean)));
-            PrintCheckAfterDineInSend = System.Convert.ToBoolean(appreader.GetValue("PrintCheckAfterDineInSend", typeof(Boolean)));
-            ShowPaidInPackager = System.Convert.ToBoolean(appreader.GetValue("ShowPaidInPackager", typeof(Boolean)));
+            try { EnablePayment = System.Convert.ToBoolean(appreader.GetValue("EnablePayment", typeof(Boolean))); } catch { }
+            try { PrintCheckAfterDineInSend = System.Convert.ToBoolean(appreader.GetValue("PrintCheckAfterDineInSend", typeof(Boolean))); } catch { }
+            try { ShowPaidInPackager = System.Convert.ToBoolean(appreader.GetValue("ShowPaidInPackager", typeof(Boolean))); } catch { }
             try
             { KitchenPrice = System.Convert.ToBoolean(appreader.GetValue("kitchenprice", typeof(Boolean))); }
             catch (Exception ex)
             { KitchenPrice = false; }
 
-            showrecieptafterconfirm = System.Convert.ToBoolean(appreader.GetValue("showrecieptafterconfirm", typeof(Boolean)));
+            try { showrecieptafterconfirm = System.Convert.ToBoolean(appreader.GetValue("showrecieptafterconfirm", typeof(Boolean))); } catch { }
 
-            fontsize = System.Convert.ToInt32(appreader.GetValue("fontsize", typeof(Int32)));
-            fontsizewith = System.Convert.ToInt32(appreader.GetValue("fontsizewith", typeof(Int32)));
+            try { fontsize = System.Convert.ToInt32(appreader.GetValue("fontsize", typeof(Int32))); } catch { }
+            try { fontsizewith = System.Convert.ToInt32(appreader.GetValue("fontsizewith", typeof(Int32))); } catch { }
 
-            sXChargeLocalTranxFolder = System.Convert.ToString(appreader.GetValue("xChargeLocalTranxFolder", typeof(String)));
-            sSignatureImageFolder = System.Convert.ToString(appreader.GetValue("signatureImageFolder", typeof(String)));
+            try { sXChargeLocalTranxFolder = System.Convert.ToString(appreader.GetValue("xChargeLocalTranxFolder", typeof(String))); } catch { }
+            try { sSignatureImageFolder = System.Convert.ToString(appreader.GetValue("signatureImageFolder", typeof(String))); } catch { }
             try
             {
                 DeliveryFeeMustNotZero = System.Convert.ToBoolean(appreader.GetValue("DeliveryFeeMustNotZero", typeof(Boolean)));
