@@ -899,6 +899,8 @@ namespace CommonBase
             }
 
 
+            GlobalLib.UpdateDB(conn, strsql, null);
+
             string strreset = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + " " + System.DateTime.Now.Hour + ":" + System.DateTime.Now.Minute + ":" + System.DateTime.Now.Second;
 
             strsql = "UPDATE buffetconfig SET  description = 'EndTime:" + strreset + "'  WHERE configkey = '" + (GlobalFunctions.GetClientName() ?? string.Empty).Replace("'", "''") + "'";
@@ -1044,6 +1046,8 @@ namespace CommonBase
 		#endregion
 
 		#region LoadSpecialMethod
+		private static bool specialMethodRecovering = false;
+
 		 public static void LoadSpecialMethod()
 		{
 		    try
@@ -1068,9 +1072,14 @@ namespace CommonBase
 			{
 				MessageBox.Show("SpecialMethod setting not found, Please check setting.xml");
                 // Writes the built-in method list as a new table, then reloads it. If the reload
-                // fails again, it calls back here, so a file that keeps failing repeats the cycle.
-                AddSpecialMethod();
+                // fails again, the built-in list is not written a second time.
 				mmflag=-1;
+				if (!specialMethodRecovering)
+				{
+					specialMethodRecovering = true;
+					AddSpecialMethod();
+					specialMethodRecovering = false;
+				}
 			}		
 			
 		} 
