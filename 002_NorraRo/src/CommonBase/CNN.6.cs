@@ -1068,15 +1068,17 @@ namespace CommonBase
                     {
                         if (outtime == 0)
                         {
+                            output = p.StandardOutput.ReadToEnd();     //read cmd output string
                             p.WaitForExit();        //wait proc complete;
                         }
                         else
                         {
                             p.WaitForExit(outtime);        //wait proc complete;
                         }
-                        // Output is read only after the wait. A command that fills the output pipe
-                        // blocks until the timeout ends. With outtime 0, it may never finish.
-                        output = p.StandardOutput.ReadToEnd();     //read cmd output string    
+                        // With a timeout, output is read only after the wait. A command that fills
+                        // the output pipe blocks until the timeout ends. With outtime 0, output is
+                        // read before the wait.
+                        output += p.StandardOutput.ReadToEnd();     //read cmd output string    
                         
                     }
                 }
@@ -1277,10 +1279,11 @@ namespace CommonBase
                 p.StartInfo.RedirectStandardError = true;
                 p.StartInfo.CreateNoWindow = true;
                 p.Start();
+                p.BeginOutputReadLine();
                 p.StandardInput.WriteLine(command);
                 p.StandardInput.WriteLine("exit");
-                // stdout is redirected but never read. A command that writes a lot of output can
-                // block before stderr reaches its end.
+                // stdout is redirected and drained in the background, so a command that writes a
+                // lot of output does not block before stderr reaches its end.
                 return p.StandardError.ReadToEnd();
             }
            
