@@ -255,7 +255,7 @@ namespace CommonBase
         public static string[] getGeoCoords(string location)
         {
             string[] coords = { "", "" };
-            string geocodingRequestURL = string.Format("http://maps.google.com/maps/api/geocode/xml?address={0}&sensor=false", location);
+            string geocodingRequestURL = string.Format("http://maps.google.com/maps/api/geocode/xml?address={0}&sensor=false", Uri.EscapeDataString(location));
             System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(geocodingRequestURL);
             System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse)httpWebRequest.GetResponse();
             System.IO.StreamReader reader = new System.IO.StreamReader(httpWebResponse.GetResponseStream());
@@ -450,16 +450,26 @@ namespace CommonBase
            
             SureData sureData = (SureData)sure_Data;
             int i = 0;
-            IDbConnection  conn = GlobalLib.InitDB(CNN.GetConnectionString());
-            // The check comes before each retry, so a row that is already present causes no extra
-            // writes.
-            while (i < 10 && !CheckCreditInfo(sureData.CardNum, conn))
+            IDbConnection  conn = null;
+            try
             {
+                conn = GlobalLib.InitDB(CNN.GetConnectionString());
+                // The check comes before each retry, so a row that is already present causes no extra
+                // writes.
+                while (i < 10 && !CheckCreditInfo(sureData.CardNum, conn))
+                {
 
-                i++; GlobalLib.UpdateDB(conn, sureData.sql,null) ; System.Threading.Thread.Sleep(300);
+                    i++; GlobalLib.UpdateDB(conn, sureData.sql,null) ; System.Threading.Thread.Sleep(300);
 
+                }
             }
-            conn.Close();
+            catch
+            {
+            }
+            finally
+            {
+                if (conn != null) { conn.Close(); }
+            }
         }
 
         public static bool CheckCreditInfo(string myCardNum, IDbConnection conn)
@@ -497,14 +507,24 @@ namespace CommonBase
             
             SureData sureData = (SureData)sure_Data;
             int i = 0;
-            IDbConnection conn = GlobalLib.InitDB(CNN.GetConnectionString());
-            while (i < 10 && !CheckInvoice(sureData.InvoiceID,sureData.OrderID,sureData.SubOrderID,conn))
+            IDbConnection conn = null;
+            try
             {
+                conn = GlobalLib.InitDB(CNN.GetConnectionString());
+                while (i < 10 && !CheckInvoice(sureData.InvoiceID,sureData.OrderID,sureData.SubOrderID,conn))
+                {
 
-                i++; GlobalLib.UpdateDB(conn, sureData.sql, null);  System.Threading.Thread.Sleep(300);
+                    i++; GlobalLib.UpdateDB(conn, sureData.sql, null);  System.Threading.Thread.Sleep(300);
 
+                }
             }
-            conn.Close();
+            catch
+            {
+            }
+            finally
+            {
+                if (conn != null) { conn.Close(); }
+            }
         }
         /// <summary>
         /// An empty SubOrderID leaves the sub-order out of the match, so any row with this invoice
