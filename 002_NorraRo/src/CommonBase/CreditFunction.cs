@@ -1733,9 +1733,14 @@ namespace CommonBase
                 else
                 {
                     totalstring += currentStr;
+                    DateTime deadline = DateTime.Now.AddSeconds(30);
                     do
                     {
                         currentStr = serialPort.ReadExisting();
+                        if (currentStr == System.String.Empty && DateTime.Now > deadline)
+                        {
+                            throw new TimeoutException();
+                        }
                     } while (currentStr == System.String.Empty);
 
                     totalstring += currentStr.Substring(0, 1);
@@ -3186,7 +3191,7 @@ namespace CommonBase
             vEntryString = vEntryString.Replace("％", "%");
             int _CR_pos = vEntryString.IndexOf("\r");
             int _LF_pos = vEntryString.IndexOf("\n");
-            _CR_pos = _CR_pos > _LF_pos ? _LF_pos : _CR_pos;
+            _CR_pos = (_CR_pos == -1 || (_LF_pos != -1 && _LF_pos < _CR_pos)) ? _LF_pos : _CR_pos;
             if (_CR_pos != -1)
             {
                 vEntryString = vEntryString.Substring(0, _CR_pos);
