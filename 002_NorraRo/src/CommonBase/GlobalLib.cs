@@ -375,13 +375,19 @@ namespace CommonBase
 			try
 			{
 				MySqlDataReader myReader = Command.ExecuteReader( );
-				while(myReader.Read()) 
+				try
 				{
-					mylist.Add(myReader.GetString(0));
+					while(myReader.Read()) 
+					{
+						mylist.Add(myReader.GetString(0));
+					}
 				}
-				if ( myReader != null ) 
+				finally
 				{
-					myReader.Close();
+					if ( myReader != null ) 
+					{
+						myReader.Close();
+					}
 				}
 			}
 			catch ( MySqlException edbSchemaErr ) 
