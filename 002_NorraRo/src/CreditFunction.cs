@@ -112,7 +112,7 @@ namespace NorraRo
 
             int pos = vEntryString.IndexOf("\r");
             int pos2 = vEntryString.IndexOf("\n");
-            pos = pos > pos2 ? pos2 : pos;
+            pos = (pos == -1 || (pos2 != -1 && pos2 < pos)) ? pos2 : pos;
 
             if (pos != -1)
             {
