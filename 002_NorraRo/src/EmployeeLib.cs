@@ -89,7 +89,8 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// Removes a card row and its log rows from the in-memory tables only; any exception is
+        /// Removes a card row and its log rows; the log rows are deleted from the database here and the
+        /// card row by the save at the end; any exception is
         /// caught and reported with a message box instead of being rethrown.
         /// </summary>
         public static void DeleteCard(DataRow dr)
@@ -109,6 +110,7 @@ namespace NorraRo
                 // instead of staying as rows marked Deleted.
                 Global.logTable.AcceptChanges();
 
+                DeleteCardLogsFromDatabase(dr["cardID"].ToString());
                 dr.Delete();
                 Global.employeeTable.AcceptChanges();
 
@@ -119,6 +121,26 @@ namespace NorraRo
             catch (Exception)
             {
                 MessageBox.Show("Delete failed.");
+            }
+        }
+
+        private static void DeleteCardLogsFromDatabase(string cardID)
+        {
+            MyDBC mconn = new MyDBC();
+            try
+            {
+                if (mconn.Mysqlconn.State != ConnectionState.Open)
+                    mconn.Mysqlconn.Open();
+                using (MySqlCommand cmd = new MySqlCommand("delete from EmployeeLog where cardID = @cardID", mconn.Mysqlconn))
+                {
+                    cmd.Parameters.AddWithValue("@cardID", cardID);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                mconn.Mysqlconn.Close();
+                mconn.Mysqlconn.Dispose();
             }
         }
 
