@@ -13,8 +13,10 @@ namespace NorraRo
 			InitializeComponent();
 			// Only the first instance is kept as the default. Forms made with new after that are
 			// not tracked.
-			if (defaultInstance == null)
+			if (defaultInstance == null) {
 				defaultInstance = this;
+				FormClosed += defaultInstance_FormClosed;
+			}
 		}
 		
 		#region Default Instance
@@ -25,8 +27,8 @@ namespace NorraRo
 			get {
 				if (defaultInstance == null) {
 					defaultInstance = new FrmClock();
-					// The reset handler is attached only to instances created here. A default set
-					// by the constructor is not cleared when it closes.
+					// The reset handler is attached here and in the constructor, so the default is
+					// cleared when it closes.
 					defaultInstance.FormClosed += defaultInstance_FormClosed;
 				}
 				
@@ -405,9 +407,9 @@ namespace NorraRo
                 // unchanged.
                 b = int.Parse(BoxMin.Text.Substring(0, 1));
 				b += 1;
-				// The tens digit cycles 0..6 and the ones digit cycles 0..9 independently, with no
+				// The tens digit cycles 0..5 and the ones digit cycles 0..9 independently, with no
 				// carry between them.
-				if (b > 6) {
+				if (b > 5) {
 					b = 0;
 				}
                 BoxMin.Text = Common.Globals.StringFormat(b, "0") + BoxMin.Text.Substring(1, 1);
@@ -422,7 +424,7 @@ namespace NorraRo
                 b = int.Parse(BoxMin.Text.Substring(0, 1));
 				b -= 1;
 				if (b < 0) {
-					b = 6;
+					b = 5;
 				}
                 BoxMin.Text = Common.Globals.StringFormat(b, "0") + BoxMin.Text.Substring(1, 1);
 			} catch (Exception ex) {
@@ -542,11 +544,11 @@ namespace NorraRo
 		private void BoxMin_TextChanged(object sender, System.EventArgs e)
 		{
 			try {
-				// This clamps to 0..60, not 0..59. The tens buttons allow a tens digit up to 6, so
-				// "59" with tens up gives "69", which is clamped here to "60".
+				// This clamps to 0..59. The tens buttons allow a tens digit up to 5, so
+				// only typed values reach the upper clamp.
 				int b = int.Parse(BoxMin.Text);
-				if (b > 60) {
-					b = 60;
+				if (b > 59) {
+					b = 59;
 				} else if (b < 0) {
 					b = 0;
 				}
@@ -560,8 +562,8 @@ namespace NorraRo
 		{
 			try {
 				int b = int.Parse(boxSec.Text);
-				if (b > 60) {
-					b = 60;
+				if (b > 59) {
+					b = 59;
 				} else if (b < 0) {
 					b = 0;
 				}
