@@ -240,9 +240,14 @@ namespace NorraRo
             PrintDocument pdocument = new PrintDocument();
 
             int printAreaWidth = CNN.intConfig("PrintAreaWidth");
-            // The page height is fixed at 125 hundredths of an inch, and the width comes from
-            // config in the same units.
+            // The page height is at least 125 hundredths of an inch and grows with the number of
+            // direction lines, and the width comes from config in the same units.
             int printerAreaHeight = 125;
+            using (System.Drawing.Font lineFont = new System.Drawing.Font("GulimChe", 12, FontStyle.Bold))
+            {
+                printerAreaHeight = Math.Max(printerAreaHeight,
+                    (int)Math.Ceiling((this.textBox1.Lines.Length + 1) * lineFont.GetHeight(100)));
+            }
 
             pdocument.DefaultPageSettings.PaperSize = new
                 System.Drawing.Printing.PaperSize("First custom size", printAreaWidth, printerAreaHeight);
