@@ -112,7 +112,7 @@ namespace NorraRo
             {
                 ch = (byte)(ch ^ rd[ij]);
             }
-            SenString = SenString.Substring(0, SenString.Length - 1) + ch.ToString();
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
             Mystream.Write(SenString);
         }
 
@@ -152,7 +152,7 @@ namespace NorraRo
             {
                 ch = (byte)(ch ^ rd[ij]);
             }
-            SenString = SenString.Substring(0, SenString.Length - 1) + ch.ToString();
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
             Mystream.Write(SenString);
         }
 
@@ -192,7 +192,7 @@ namespace NorraRo
             {
                 ch = (byte)(ch ^ rd[ij]);
             }
-            SenString = SenString.Substring(0, SenString.Length - 1) + ch.ToString();
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
             Mystream.Write(SenString);
         }
 
@@ -231,7 +231,7 @@ namespace NorraRo
             {
                 ch = (byte)(ch ^ rd[ij]);
             }
-            SenString = SenString.Substring(0, SenString.Length - 1) + ch.ToString();
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
             Mystream.Write(SenString);
         }
 
@@ -360,7 +360,7 @@ namespace NorraRo
             {
                 ch = (byte)(ch ^ rd[ij]);
             }
-            SenString = SenString.Substring(0, SenString.Length - 1) + ch.ToString();
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
             Mystream.Write(SenString);
         }
 
