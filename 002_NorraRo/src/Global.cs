@@ -62,7 +62,7 @@ namespace NorraRo
             bool returnCode = false;
             // An empty id is rejected before the lookup. Unlike CheckCardId, this does not load
             // the tables, so an unloaded card table makes every id invalid.
-            if (id.Length > 0)
+            if (id.Length > 0 && cardTable.PrimaryKey.Length > 0)
             {
                 System.Data.DataRow cur = cardTable.Rows.Find(id);
                 if ( cur != null )
@@ -124,7 +124,7 @@ namespace NorraRo
 				{
 					returnString = returnString + name + " cannot be empty." + Common.Globals.CRLF;
 				}
-				else
+				else if (input.Length > 0)
 				{
 					// A non-numeric or out-of-range input makes Convert.ToInt32 throw. That is
 					// reported as "must be a number" instead of escaping to the caller.
@@ -158,10 +158,14 @@ namespace NorraRo
 				{
 					returnString = returnString + name + " cannot be empty." + Common.Globals.CRLF;
 				}
-				else
+				else if (input.Length > 0)
 				{
-					int intTest = Convert.ToInt32(input);
-					if (intTest < minValue)
+					int intTest;
+					if (!int.TryParse(input, out intTest))
+					{
+						returnString = returnString + name + " must be a number." + Common.Globals.CRLF;
+					}
+					else if (intTest < minValue)
 					{
 						returnString = returnString + name + " must be a number greater than " + minValue + "." + Common.Globals.CRLF;
 					}
@@ -204,10 +208,14 @@ namespace NorraRo
 				{
 					returnString = returnString + name + " cannot be empty." + Common.Globals.CRLF;
 				}
-				else
+				else if (input.Length > 0)
 				{
-                    double doubleTest = double.Parse(input);
-					if (doubleTest < minValue)
+                    double doubleTest;
+					if (!double.TryParse(input, out doubleTest))
+					{
+						returnString = returnString + name + " must be a decimal." + Common.Globals.CRLF;
+					}
+					else if (doubleTest < minValue)
 					{
 						returnString = returnString + name + " must be a decimal greater than " + minValue + "." + Common.Globals.CRLF;
 					}
@@ -229,10 +237,14 @@ namespace NorraRo
 				{
 					returnString = returnString + name + " cannot be empty." + Common.Globals.CRLF;
 				}
-				else
+				else if (input.Length > 0)
 				{
-					double doubleTest = double.Parse(input);
-					if (doubleTest < minValue)
+					double doubleTest;
+					if (!double.TryParse(input, out doubleTest))
+					{
+						returnString = returnString + name + " must be a decimal." + Common.Globals.CRLF;
+					}
+					else if (doubleTest < minValue)
 					{
 						returnString = returnString + name + " must be a decimal greater than " + minValue + "." + Common.Globals.CRLF;
 					}
