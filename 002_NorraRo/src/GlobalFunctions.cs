@@ -740,7 +740,7 @@ namespace NorraRo
 			}
 	
 			s="ALTER TABLE  orderdetails   ADD COLUMN Discount double(15,5)   default '0'";
-			int i1=myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
+			int i1 = isFind ? 0 : myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
 
 			PamamNamelist = new ArrayList();
 			isFind = false;
@@ -968,7 +968,7 @@ namespace NorraRo
              }
 
              s = "ALTER TABLE   orderdetailshistory ADD COLUMN Discount double(15,5)   default '0'";
-             i1 = myDBC1.UpdateDB(myDBC1.Mysqlconn, s);
+             if (!isFind) i1 = myDBC1.UpdateDB(myDBC1.Mysqlconn, s);
 
              PamamNamelist = new ArrayList();
              isFind = false;
@@ -1342,7 +1342,7 @@ namespace NorraRo
 			  {
 				if (CNN.boolConfig("creditcardpayment"))
 				{
-					s=" insert into  credittransinfompshistory   SELECT  credittransinfomps.*  FROM  credittransinfomps,invoice,  orders    where   credittransinfomps.invoiceid = invoice.invoiceid and  invoice.orderid = orders.orderid  and   orders.Orderdate <  " + ss + " and   credittransinfomps.iscaptured =1 ";
+					s=" insert into  credittransinfompshistory   SELECT  credittransinfomps.*  FROM  credittransinfomps,invoice,  orders    where   credittransinfomps.invoiceid = invoice.invoiceid and  invoice.orderid = orders.orderid  and  orders.PayStatus = 1 and   orders.Orderdate <  " + ss + " and   credittransinfomps.iscaptured =1 ";
 					try
 					{
 						rec1=myDBC1.UpdateDB(myDBC1.Mysqlconn, s);
@@ -1352,7 +1352,7 @@ namespace NorraRo
 						rec1=0;
 					}
 					// Credit IDs are recorded before deletion; only captured records are moved.
-					s=" insert into tempcti   SELECT  credittransinfomps.invoiceid  FROM  credittransinfomps,invoice,  orders    where   credittransinfomps.invoiceid = invoice.invoiceid and  invoice.orderid = orders.orderid and    orders.Orderdate <  " + ss + " and   credittransinfomps.iscaptured =1 ";
+					s=" insert into tempcti   SELECT  credittransinfomps.invoiceid  FROM  credittransinfomps,invoice,  orders    where   credittransinfomps.invoiceid = invoice.invoiceid and  invoice.orderid = orders.orderid and  orders.PayStatus = 1 and    orders.Orderdate <  " + ss + " and   credittransinfomps.iscaptured =1 ";
 					myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
 					s="delete from  credittransinfomps where invoiceid in (select invoiceid from tempcti)";
 					if(rec1 > 0) myDBC1.UpdateDB(  myDBC1.Mysqlconn,s);
@@ -1360,10 +1360,10 @@ namespace NorraRo
 			
 				// Invoice and order IDs are saved in tempinv before invoices are deleted, because
 				// later steps select orders through this table.
-				s=" insert into tempinv   SELECT invoice.invoiceid ,invoice.orderid FROM invoice,  orders    where  invoice.orderid = orders.orderid and    orders.Orderdate <  " + ss ;
+				s=" insert into tempinv   SELECT invoice.invoiceid ,invoice.orderid FROM invoice,  orders    where  invoice.orderid = orders.orderid and  orders.PayStatus = 1 and    orders.Orderdate <  " + ss ;
 				myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
 			
-				s=" insert into invoicehistory   SELECT invoice.*  FROM invoice,  orders    where  invoice.orderid = orders.orderid and     orders.Orderdate <  " + ss +" ";
+				s=" insert into invoicehistory   SELECT invoice.*  FROM invoice,  orders    where  invoice.orderid = orders.orderid and  orders.PayStatus = 1 and     orders.Orderdate <  " + ss +" ";
 				try
 				{
 					rec1=myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
@@ -1377,10 +1377,10 @@ namespace NorraRo
 
 				// tempodr collects the order IDs so that special items and details can still be
 				// found after the orders themselves are deleted.
-				s=" insert into tempodr   SELECT   orderid  FROM    orders  where  Orderdate <  " + ss;
+				s=" insert into tempodr   SELECT   orderid  FROM    orders  where  PayStatus = 1 and  Orderdate <  " + ss;
 				myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
              
-				s=" insert into  ordershistory   SELECT *  FROM  orders    where     Orderdate <  " + ss;
+				s=" insert into  ordershistory   SELECT *  FROM  orders    where  PayStatus = 1 and   Orderdate <  " + ss;
 				try
 				{
 				   rec1=myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
@@ -1389,7 +1389,7 @@ namespace NorraRo
 				{
 					rec1=0;
 				}
-				s=" delete  FROM  orders    where    Orderdate <  " + ss;
+				s=" delete  FROM  orders    where  PayStatus = 1 and  Orderdate <  " + ss;
 				if (rec1 > 0) myDBC1.UpdateDB( myDBC1.Mysqlconn,s);
 			
 				s="delete from invoice  where invoiceid in (select invoiceid from tempinv)";
