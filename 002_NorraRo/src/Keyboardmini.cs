@@ -149,7 +149,7 @@ namespace NorraRo
 							if (!(InputControl.SelectionStart == InputControl.Text.Length))
 							{
 								text = InputControl.Text.Substring(0, InputControl.SelectionStart);
-								text2 = InputControl.Text.Substring(InputControl.SelectionStart);
+								text2 = InputControl.Text.Substring(InputControl.SelectionStart + InputControl.SelectionLength);
 								InputControl.Text = text + strButton + text2;
 								// Places the caret just after the inserted character. Otherwise
 								// setting Text would move the caret.
