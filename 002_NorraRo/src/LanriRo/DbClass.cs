@@ -740,11 +740,12 @@ namespace LanriRo
         {
             mylist.Clear();
             MySqlCommand cmd = new MySqlCommand(strSql, conn);
+            MySqlDataReader myReader = null;
             try
             {
                 // Only the first column of each row is read as a string; a NULL there throws
                 // outside the MySqlException handler.
-                MySqlDataReader myReader = cmd.ExecuteReader();
+                myReader = cmd.ExecuteReader();
                 while (myReader.Read())
                 {
                     mylist.Add(myReader.GetString(0));
@@ -752,8 +753,7 @@ namespace LanriRo
 
                 if (myReader != null)
                 {
-                    // If Read throws, the reader is never closed and blocks further commands on
-                    // this MySQL connection.
+                    // If Read throws, the reader is closed in the finally block instead.
                     myReader.Close();
                 }
 
@@ -766,15 +766,23 @@ namespace LanriRo
                 this.ErrMess = ex.Message + "[" + strSql + "]";
                 GlobalFunctions.TestLog(this.ErrMess);
             }
+            finally
+            {
+                if (myReader != null)
+                {
+                    myReader.Close();
+                }
+            }
         }
 
         public void GetStructionInfo(SQLiteConnection conn, string strSql, ArrayList mylist)
         {
             mylist.Clear();
             SQLiteCommand m_Command = new SQLiteCommand(strSql, conn);
+            SQLiteDataReader myReader = null;
             try
             {
-                SQLiteDataReader myReader = m_Command.ExecuteReader();
+                myReader = m_Command.ExecuteReader();
                 while (myReader.Read())
                 {
                     mylist.Add(myReader.GetString(0));
@@ -792,6 +800,13 @@ namespace LanriRo
             {
                 this.status = false;
                 this.ErrMess = ex.Message + "[" + strSql + "]";
+            }
+            finally
+            {
+                if (myReader != null)
+                {
+                    myReader.Close();
+                }
             }
         }
 
