@@ -1816,7 +1816,8 @@ namespace NorraRo
                         return DateTime.Now;
                     }
                     
-                    return CNN.ServerDateTime;
+                    CNN.hadServerDateTime = false;
+                    return GetServerDateTime();
                 }
 
             }
@@ -1836,8 +1837,8 @@ namespace NorraRo
                     // queries the server again.
                     today = DateTime.Parse(tt);
                     // The cached server time is stored three seconds ahead of the value read.
-                    // Later calls return this fixed instant unchanged, so outside the three-minute
-                    // window the returned time does not advance.
+                    // Outside the three-minute window, later calls read the server clock again, so
+                    // the returned time keeps advancing.
                     CNN.ServerDateTime = today.AddSeconds(3);
                     CNN.hadServerDateTime = true;
 
@@ -1932,9 +1933,10 @@ namespace NorraRo
                 // only the 10,000 highest "XXXSP" ids. This caps how many of those rows stay in
                 // memory.
                 strQuery = "select * from Submenu where submenuid not like 'XXXSP%' union (select * from Submenu where submenuid   like 'XXXSP%' order by submenuid desc limit 0,10000 ) order by submenuid ";
-                // A new DataTable replaces the old reference. The primary key is set again below
-                // because the fresh table has none.
-                CNN.menudatatable = new DataTable();
+                // On the first load a new DataTable replaces the old reference; later loads refill
+                // the table already in dsMenu. The primary key is set again below.
+                if (CNN.dsMenu.Tables.Count == 0)
+                    CNN.menudatatable = new DataTable();
                 MyDBc.TableFill(MyDBc.Mysqlconn, strQuery, ref CNN.menudatatable);
                 CNN.menudatatable.PrimaryKey = new DataColumn[] { CNN.menudatatable.Columns["SubmenuID"] };
 
@@ -2053,10 +2055,17 @@ namespace NorraRo
             fkc2.AcceptRejectRule = AcceptRejectRule.Cascade;
 
             // Constraints are added only when the table has none, so repeat loads do not try to
-            // add a second constraint with the same name.
+            // add a second constraint with the same name. Dishes whose category is hidden at this
+            // hour or weekday break the DishMenu link, so it is left off in that case.
             if (CNN.menudatatable.Constraints.Count == 0)
             {
-                CNN.menudatatable.Constraints.Add(fkc);
+                try
+                {
+                    CNN.menudatatable.Constraints.Add(fkc);
+                }
+                catch (ArgumentException)
+                {
+                }
             }
 
             if (CNN.printsettable.Constraints.Count == 0)
