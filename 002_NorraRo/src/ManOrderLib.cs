@@ -44,6 +44,8 @@ namespace NorraRo
                         // open elsewhere; it is unlocked again only after the delete batch has
                         // run.
                         GlobalFunctions.GetOrderInfoAndLock(iOrderID, owner, ref bIsLocked, ref bIsOrderNotFound);
+                        if (bIsLocked)
+                            continue;
                         if (bIsOrderNotFound)
                         {
                             MessageBox.Show("The order " + iOrderID.ToString() + "'s information is not found");
@@ -220,11 +222,17 @@ namespace NorraRo
                 strSql = " select OrderID , TimStamp, orderdate from  orders  where " + strOdtypeSql + "  TimStamp>=" + CNN.GetDateStrNoTime(CNN.dtStartDate) + " and TimStamp<" + CNN.GetDateStrNoTime(CNN.dtEndDate.AddDays(1)) + "  order by OrderID";
                 MYSQLDB.TableFill(MYSQLDB.Mysqlconn, strSql, ref TempTable);
                 int iTodaysID = 0;
+                object prevOrderDate = null;
                 string strsplitFromOrderID = "";
                 int itemp = 0;
                 for (itemp = 0; itemp < TempTable.Rows.Count; itemp ++ )
                 {
                     int iOrderID = Convert.ToInt32(TempTable.Rows[itemp]["OrderID"]);
+                    if (prevOrderDate == null || !prevOrderDate.Equals(TempTable.Rows[itemp]["orderdate"]))
+                    {
+                        iTodaysID = 0;
+                        prevOrderDate = TempTable.Rows[itemp]["orderdate"];
+                    }
                     strsplitFromOrderID = CNN.SplitFrom(iOrderID);
                     if (strsplitFromOrderID.Trim() != "")
                     {
