@@ -42,10 +42,10 @@ namespace NorraRo
     }
 
     /// <summary>
-    /// LayoutKind.Auto lets the runtime reorder fields, so this struct cannot be marshalled to
+    /// LayoutKind.Sequential keeps fields in declaration order, so this struct can be marshalled to
     /// native code.
     /// </summary>
-    [StructLayout(LayoutKind.Auto)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct ASTAT
     {
         public ADAPTER_STATUS adapt;
