@@ -12,11 +12,16 @@ namespace NorraRo
 	public class PrintDirect
 	{
 		/// <summary>
-		/// Every winspool import here declares its return as long, so the managed result is always
+		/// Every winspool method here returns long, so the managed result is always
 		/// a 64-bit value; callers compare it against zero rather than against a Win32 BOOL.
 		/// </summary>
 		[DllImport("winspool.drv",EntryPoint="OpenPrinter",CharSet=CharSet.Unicode,CallingConvention=CallingConvention.StdCall)]
-		public static extern long OpenPrinter(string pPrinterName,ref IntPtr phPrinter, int pDefault);
+		private static extern int OpenPrinterNative(string pPrinterName,ref IntPtr phPrinter, int pDefault);
+		
+		public static long OpenPrinter(string pPrinterName,ref IntPtr phPrinter, int pDefault)
+		{
+			return OpenPrinterNative(pPrinterName, ref phPrinter, pDefault);
+		}
 		
 		/// <summary>
 		/// Level selects the DOCINFO layout; the struct passed by reference has to match the level
@@ -36,7 +41,12 @@ namespace NorraRo
 		/// </summary>
 		[DllImport("winspool.drv",EntryPoint="WritePrinter",CharSet=CharSet.Ansi,ExactSpelling=true,
 			   CallingConvention=CallingConvention.StdCall)]
-		public static extern long WritePrinter(IntPtr hPrinter,string data, int buf,ref int pcWritten);
+		private static extern int WritePrinterNative(IntPtr hPrinter,string data, int buf,ref int pcWritten);
+		
+		public static long WritePrinter(IntPtr hPrinter,string data, int buf,ref int pcWritten)
+		{
+			return WritePrinterNative(hPrinter, data, buf, ref pcWritten);
+		}
 		
 		[DllImport("winspool.drv",EntryPoint="EndPagePrinter",CharSet=CharSet.Unicode,ExactSpelling=true,
 			   CallingConvention=CallingConvention.StdCall)]
