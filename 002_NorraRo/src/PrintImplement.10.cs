@@ -171,9 +171,9 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find needs a primary key on emdatatable; a waiter id that is not in the
-                // table gives a null row and the next line throws.
+                // table gives a null row and the name is left blank.
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                String EmployeeName = dr["fname"].ToString() + " " + dr["lname"].ToString();
+                String EmployeeName = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();
                 PrintModule.AddData(ref printtb, CNN.prtWaiterRole(WaiterID) + EmployeeName, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
             }
             if (OrderType == GlobalConstants.DINEIN_FLAG && !CNN.boolConfig("DineInSkipTableSelect")
