@@ -65,8 +65,8 @@ namespace NorraRo
             try
             {
                 int k;
-                // A single PrintDocument is reused for all printers, so each valid printer adds
-                // another Package_Printer handler to it.
+                // A single PrintDocument is reused for all printers, and each valid printer
+                // attaches the Package_Printer handler to it once.
                 PrintDocument pd = new PrintDocument();
                 for (int i = 0; i < CNN.printertb.Rows.Count; i++)
                 {
@@ -104,8 +104,9 @@ namespace NorraRo
                             CNN.setPrintStatus(printPort, 1);
                             pd.DocumentName = "PackageAddi" + i.ToString();
                             pd.PrintController = new StandardPrintController();
-                            // Handlers accumulate across loop iterations on the shared document,
-                            // so later printers raise PrintPage more than once per Print call.
+                            // The handler is detached before attaching, so the shared document
+                            // raises PrintPage once per Print call for every printer.
+                            pd.PrintPage -= new PrintPageEventHandler(this.Package_Printer);
                             pd.PrintPage += new PrintPageEventHandler(this.Package_Printer);
                             for (int j = 1; j <= k; j++)
                             {
@@ -155,8 +156,9 @@ namespace NorraRo
                         {
                             pd.DocumentName = "kitchenAddi" + i.ToString();
                             pd.PrintController = new StandardPrintController();
-                            // Handlers accumulate on the shared document in the same way as in
+                            // The handler is detached before attaching in the same way as in
                             // PrintAdditionalPackage.
+                            pd.PrintPage -= new PrintPageEventHandler(this.kitchenAddi_Printer);
                             pd.PrintPage += new PrintPageEventHandler(this.kitchenAddi_Printer);
                             for (int j = 1; j <= k; j++)
                             {
@@ -354,7 +356,27 @@ namespace NorraRo
                             }
                         }
                         if (printerid <= count && isnotskip)
-                            localprinterrow[printerid].Add(dr);//将打印机打印的菜及数量装载进对应的打印机ID的arraylist(以备打印本地厨房单)
+                        {
+                            // A printer row named "OrderType" is a redirect to the printer its
+                            // pname lists for this order type, as in prDoc.
+                            if (CNN.printertb.Rows[printerid]["lname"].ToString() == "OrderType")
+                            {
+                                string[] opt = CNN.printertb.Rows[printerid]["pname"].ToString().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                if (OrderType < opt.Length)
+                                {
+                                    try
+                                    {
+                                        localprinterrow[Convert.ToInt32(opt[OrderType])].Add(dr);
+                                    }
+                                    catch
+                                    {
+                                        GlobalFunctions.WriteDebugLog("OrderType Printer Error:" + opt[OrderType]);
+                                    }
+                                }
+                            }
+                            else
+                                localprinterrow[printerid].Add(dr);//将打印机打印的菜及数量装载进对应的打印机ID的arraylist(以备打印本地厨房单)
+                        }
                     }
                 }
                 // gblpackagerow is not reset here, so it must already exist from an earlier call
