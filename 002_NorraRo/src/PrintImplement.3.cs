@@ -126,10 +126,10 @@ namespace NorraRo
             }
             if (CNN.GetBoolean(CNN.getPreContent("TodaysIDinPackage")))
             {
-                // Because of how the ?: operator groups, the " #TodaysID" suffix is added only in
-                // the branch where s_LangSeq is not "0". Code "0" prints the English type alone.
-                ds = (s_LangSeq == "0") ? CNN.OrdertypesEn[OrderType] : ((s_LangSeq == "1" || s_LangSeq == "3") ? ordertp_cn :
-                    ordertp_cn + " " + ordertp_en) + " #" + TodaysID.ToString().Trim() + SplitChr;
+                // The " #TodaysID" suffix is added for every language code, including "0",
+                // which prints it after the English type.
+                ds = ((s_LangSeq == "0") ? CNN.OrdertypesEn[OrderType] : ((s_LangSeq == "1" || s_LangSeq == "3") ? ordertp_cn :
+                    ordertp_cn + " " + ordertp_en)) + " #" + TodaysID.ToString().Trim() + SplitChr;
                 // A dine-in order drops the daily number unless DineInTypeOrderNo is enabled.
                 if (OrderType == 1 && !CNN.GetBoolean(CNN.getPreContent("DineInTypeOrderNo")))
                 {
@@ -165,7 +165,7 @@ namespace NorraRo
             {
                 // WaiterID == -1 means no server, so no server line is printed.
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                string tmp = dr["fname"].ToString() + " " + dr["lname"].ToString();
+                string tmp = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();
                 PrintModule.AddData(ref prtable, CNN.prtWaiterRole(WaiterID) + tmp, CNN.getPreFontName("package", "waiter"),
                      CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
             }
