@@ -411,9 +411,9 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find needs the employee table's primary key to be the waiter id. An unknown
-                // id returns null and the next line throws.
+                // id returns null and the name is left blank.
                 DataRow emRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string ewafullname = emRow["fname"].ToString() + " " + emRow["lname"].ToString();
+                string ewafullname = emRow == null ? "" : emRow["fname"].ToString() + " " + emRow["lname"].ToString();
 
                 Common.PrintModule.AddData(ref PrtTb, CNN.prtWaiterRole(WaiterID) + ewafullname, CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
             }
@@ -1127,9 +1127,9 @@ namespace NorraRo
                 SumQntyStr = Common.Globals.rdm(total + taxtotal + dcharge - Discount -   couponAmount + Response + OtherCharge);
 
                 // For an unpaid order under UnpaidPackageCheckNotPrinrTip, the total leaves out
-                // the tip. The one exception is dine-in with DineInPackageChecktPrinrTip, which
-                // keeps it.
-                if ((CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && orderpaidamt < 0.001) && (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1)) SumQntyStr = Common.Globals.rdm(total + taxtotal + dcharge - Discount  - couponAmount + OtherCharge);
+                // the tip. The exceptions are dine-in with DineInPackageChecktPrinrTip and pick-up
+                // with PickUpPackageChecktPrinrTip, which keep it.
+                if ((CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && orderpaidamt < 0.001) && (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1) && (!CNN.boolConfig("PickUpPackageChecktPrinrTip") || OrderType != 3)) SumQntyStr = Common.Globals.rdm(total + taxtotal + dcharge - Discount  - couponAmount + OtherCharge);
 
                 TotalPrintSet("Total", SumQntyStr, e.Graphics, ref PrtTb, CNN.getPreFontName("package", "Total"), CNN.getPreFontSize("package", "Total"), CNN.getPreFontStyle("package", "Total"), CNN.getPreFontCenter("package", "Total"));
 
@@ -1154,9 +1154,10 @@ namespace NorraRo
             // character.
             if (CNN.boolConfig("DeliveryCreditCardToKitchen") && OrderType == 0 && cid > -1 && preAcctNo.Length > 1)
             {
-                StrOut = "CC Account: " + preAcctNo;
+                StrOut = "CC Account: " + (preAcctNo.Length > 4 ? "XXXXXXXXXXXX" + preAcctNo.Substring(preAcctNo.Length - 4) : preAcctNo);
                 Common.PrintModule.AddData(ref PrtTb, StrOut, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 StrOut = "Exp Date: " + preExpDate;
+                if (CNN.boolConfig("TerminalPayWithExpDate"))
                 Common.PrintModule.AddData(ref PrtTb, StrOut, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 Common.PrintModule.AddData(ref PrtTb, " ", FontName[1], 4);
             }
