@@ -21,7 +21,7 @@ namespace NorraRo
         /// </summary>
         private void Check_Printer(object sender, PrintPageEventArgs e)
         {
-            double b = 0;
+            double b = Math.Round((((double)total + dcharge) * tipRate), 2);
             bool customerpaid = false;
             System.Data.DataTable PrinterDt = Common.PrintModule.getTbPrint();
             string s = "";
@@ -62,6 +62,10 @@ namespace NorraRo
             {
                 otherpaydt = CNN.getOrderPaidDt(OrderID);
             }
+            // The guest totals below share the check total's terms, so the tip is left out of them
+            // when the check total leaves it out.
+            if (((CNN.boolConfig("PaidCheckTipOnlyPrintInPaymentType") && amountpaid > 0.009) || (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && amountpaid < 0.001)) && !(CNN.boolConfig("DineInPackageChecktPrinrTip") && OrderType == 1))
+                b = 0;
 
             string splitmode = CNN.SplitMode(OrderID);
             string splitfrom = CNN.SplitFrom(OrderID);
@@ -335,7 +339,7 @@ namespace NorraRo
                 {
                     int WaiterID_cashier = System.Convert.ToInt32(cashier);
                     DataRow row = CNN.emdatatable.Rows.Find(WaiterID_cashier);
-                    string empname = row["fname"].ToString() + " " + row["lname"].ToString();
+                    string empname = row == null ? "" : row["fname"].ToString() + " " + row["lname"].ToString();
                     Common.PrintModule.AddData(ref PrinterDt, "Cashier: " + empname, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                     waiterprint = false;
                 }
@@ -344,7 +348,7 @@ namespace NorraRo
             if (!(WaiterID == -1 || waiterprint==false))
             {
                 DataRow rowwaiter = CNN.emdatatable.Rows.Find(WaiterID);
-                string empnamewaiter = rowwaiter["fname"].ToString() + " " + rowwaiter["lname"].ToString();
+                string empnamewaiter = rowwaiter == null ? "" : rowwaiter["fname"].ToString() + " " + rowwaiter["lname"].ToString();
                 
                 Common.PrintModule.AddData(ref PrinterDt, CNN.prtWaiterRole(WaiterID) + empnamewaiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
@@ -529,8 +533,8 @@ namespace NorraRo
                                         // the order-level tax, not recomputed per dish.
                                         grouptax = groupamount / total * taxtotal;
                                         // Grand total used to scale the guest share. It uses the
-                                        // same terms as the check total further down, but b (tip)
-                                        // has not been assigned yet at this point in the method.
+                                        // same terms as the check total further down, including
+                                        // b (tip), which is set at the start of the method.
                                         tot = total + taxtotal + dcharge - Discount - couponAmount + b + OtherCharge;
                                         // The guest total is the same proportion applied to the
                                         // grand total. With 20/80 of a 90.00 grand total, it comes
@@ -856,8 +860,8 @@ namespace NorraRo
 
             // Tip amount is (subtotal + delivery charge) × tipRate, rounded to cents. For example,
             // total 40.00, dcharge 5.00 and tipRate 0.18 give 45 × 0.18 = 8.10. Tax, discount and
-            // coupon do not affect it. b is still 0 at every earlier use in this method, including
-            // the per-guest totals in the dish loop.
+            // coupon do not affect it. b already holds this value at every earlier use in this
+            // method, including the per-guest totals in the dish loop.
             b = Math.Round((((double)total + dcharge) * tipRate), 2);
             
             // The tip line appears only with a positive rate, and only in one of these cases: the
