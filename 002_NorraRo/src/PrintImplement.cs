@@ -747,11 +747,11 @@ namespace NorraRo
                 gblprinterrow[i] = new ArrayList();
                 localprinterrow[i] = new ArrayList();
             }
-            bool ValidToPrint=true;
-            // Only the last row's finished flag survives this loop. So kitchenPrintAllFinishDish
-            // depends on the last row alone.
+            bool ValidToPrint=false;
+            // This loop leaves ValidToPrint true when any row is still unfinished. So
+            // kitchenPrintAllFinishDish is set only when no row is new.
             foreach (DataRow rowo in printDetails)//所有已经订购的菜品
-                ValidToPrint = !CNN.GetBoolean(rowo["finished"]);
+                ValidToPrint = ValidToPrint || !CNN.GetBoolean(rowo["finished"]);
 
             kitchenPrintAllFinishDish = CNN.boolConfig("AllMenuInRePrintKitchenWhenNoNewDish") && !ValidToPrint;
 
