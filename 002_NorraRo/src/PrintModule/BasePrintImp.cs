@@ -72,6 +72,7 @@ namespace PrintModule
         public DataTable preData(ReportData pRD)
         {
             String strSql = "";
+            listParas.Clear();
             listParas.AddRange(pRD.PreParas.Split(','));
             strSql = pRD.PreSql.Replace("\r\n", " ");
             for (int i = 0; i < listParas.Count; i++)
@@ -102,9 +103,10 @@ namespace PrintModule
         public virtual void printReport(string pReportName, CommonBase.ClientSession pclientSession)
         {
             cnnSession = pclientSession;
-            currReportName = pReportName;
             if (!printingLock)
             {
+                printingLock = true;
+                currReportName = pReportName;
                 Thread thread = new Thread(new ThreadStart(printReportThread));
                 thread.Start();
             }
@@ -113,8 +115,11 @@ namespace PrintModule
         private void printReportThread()
         {
             printingLock = true;
+            try
+            {
             //2007-11-26 添加打印份数
             cnnSession.PrintingCopy = -1;
+            listDTTicket.Clear();
 
             ReportConfig RCFG = new ReportConfig(currReportName);
 
@@ -142,7 +147,15 @@ namespace PrintModule
                     }
                 }
             }
-            printingLock = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                printingLock = false;
+            }
         }
 
         public void printheader()
@@ -199,7 +212,7 @@ namespace PrintModule
                         case XmlNodeType.Text:
                             if (reader.Value.Length > 0)
                             {
-                                htMessage.Add("TEXT", reader.Value);
+                                htMessage["TEXT"] = reader.Value;
                             }
                             break;
                         case XmlNodeType.EndElement:
@@ -216,7 +229,10 @@ namespace PrintModule
                 reader.Close();
                 writer.Close();
 
-                outDevice.close();
+                if (outDevice != null)
+                {
+                    outDevice.close();
+                }
             }
             catch (IOException iOE)
             {
@@ -402,8 +418,16 @@ namespace PrintModule
                     }
                     break;
                 case 1:
+                    if ("display".Equals(qName))
+                    {
+                        m_iOutputType = 0;
+                    }
                     break;
                 case 3:
+                    if ("fiscalreceipt".Equals(qName))
+                    {
+                        m_iOutputType = 0;
+                    }
                     break;
             }
         }
