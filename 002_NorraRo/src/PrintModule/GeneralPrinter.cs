@@ -47,7 +47,7 @@ namespace PrintModule
 
         public override void reset()
         {
-            m_ticketcurrent = null;
+            m_ticketcurrent = new GeneralDevice();
         }
 
         public override void printImage(String imagePath)
@@ -95,10 +95,11 @@ namespace PrintModule
                 pd.Print();
                 pd.Dispose();
             }
-            catch (System.Exception) 
+            catch (System.Exception ex) 
             {
+                MessageBox.Show(ex.Message);
             }
-            m_ticketcurrent = null;
+            m_ticketcurrent = new GeneralDevice();
         }
 
    
