@@ -23,6 +23,7 @@ namespace PrintModule
         {
             // Starts at -1 so the first copy printed below is numbered 0 on the session.
             cnnSession.PrintingCopy = -1;
+            listDTTicket.Clear();
             ReportConfig reportConfig = new ReportConfig(pReportName);
             //Configuring ReportData
             ReportData reportData;
@@ -132,7 +133,10 @@ namespace PrintModule
                 writer.Close();
                 // Closes the device of the last printer element seen; if the markup held no
                 // printer element this is the device from an earlier run or unset.
-                outDevice.close();
+                if (outDevice != null)
+                {
+                    outDevice.close();
+                }
             }
             catch (IOException e)
             {
@@ -145,7 +149,7 @@ namespace PrintModule
         public override void startElement(String uri, String localName, String qName, Hashtable attributes, String pPrinterName)
         {
             // Elements act on the current output mode: drawer mode is the top level and switches
-            // into ticket, display or fiscal mode, and endElement brings ticket mode back to
+            // into ticket, display or fiscal mode, and endElement brings each mode back to
             // drawer mode.
             switch (m_iOutputType)
             {
@@ -270,6 +274,7 @@ namespace PrintModule
                     else if ("text".Equals(qName))
                     {
                         m_sText = "";
+                        htMessage.Clear();
                         // Unlike ticket text, display text must have both align and length
                         // attributes or this throws.
                         String align = attributes["align"].ToString();
@@ -331,6 +336,14 @@ namespace PrintModule
                         htMessage.Add("MESSAGETYPE", qName);
                         outDevice.send(htMessage, null);
                         htMessage.Clear();
+                    }
+                    break;
+                case TICKET_DISPLAY:
+                case TICKET_FISCALPRINTER:
+                    if ("display".Equals(qName) || "fiscalreceipt".Equals(qName))
+                    {
+                        htMessage.Clear();
+                        m_iOutputType = TICKET_DRAWER;
                     }
                     break;
             }
