@@ -77,7 +77,7 @@ namespace PrintModule
             // which leaves the other half on the left. For example, "AB" in a width of 6 gets 2
             // spaces on the right and then 2 on the left.
             if (line.Length > iSize)
-                return Utils.alignRight(sLine.Substring(0, (line.Length + iSize) / 2), iSize);
+                return Utils.alignRight(sLine.Substring(0, Math.Min(sLine.Length, (line.Length + iSize) / 2)), iSize);
             else
                 return Utils.alignRight(sLine + Utils.getWhiteString(( iSize - line.Length) / 2), iSize);
         }
