@@ -232,9 +232,9 @@ namespace NorraRo
             if (WaiterID != -1  )
             {
                 // Rows.Find needs a primary key on emdatatable. If no employee matches, toprowtemp
-                // is null and the next line throws.
+                // is null and the waiter name is left blank.
                 DataRow toprowtemp = CNN.emdatatable.Rows.Find(WaiterID);
-                string waitername = toprowtemp["fname"].ToString() + " " + toprowtemp["lname"].ToString();
+                string waitername = toprowtemp == null ? "" : toprowtemp["fname"].ToString() + " " + toprowtemp["lname"].ToString();
                 Common.PrintModule.AddData(ref tbOrderReceipt, CNN.prtWaiterRole(WaiterID)+waitername, CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
             }
 
@@ -672,9 +672,10 @@ namespace NorraRo
                 printChrContents = Common.Globals.rdm(total + taxtotal + dcharge - Discount - couponAmount + tips +OtherCharge);
 
                 // An unpaid order under the unpaid-tip rule prints its Total without the tip.
-                // Dine-in orders under the dine-in tip rule keep the tip.
+                // Dine-in and pick-up orders under their own tip rules keep the tip.
                 if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && printTotalAfterPay < 0.001 && 
-                    !(CNN.boolConfig("DineInPackageChecktPrinrTip") && OrderType == 1))
+                    !(CNN.boolConfig("DineInPackageChecktPrinrTip") && OrderType == 1) &&
+                    !(CNN.boolConfig("PickUpPackageChecktPrinrTip") && OrderType == 3))
                     printChrContents = Common.Globals.rdm(total + taxtotal + dcharge - Discount - couponAmount + OtherCharge);
                 TotalPrintSet("Total", printChrContents, ref tbOrderReceipt, CNN.getPreFontName("package", "Total"), CNN.getPreFontSize("package", "Total"), CNN.getPreFontStyle("package", "Total"), CNN.getPreFontCenter("package", "Total"));
                 if (CNN.boolConfig("PrintTipUnderTotal") && tips > 0.009) 
@@ -686,13 +687,14 @@ namespace NorraRo
                 Common.PrintModule.AddData(ref tbOrderReceipt, CNN.EscLine, CNN.getPreFontName("package", "line5"), CNN.getPreFontSize("package", "line5"), CNN.getPreFontStyle("package", "line5"), CNN.getPreFontCenter("package", "line5"));
             }
 
-            // This needs the stored account number to be longer than 1 character. The account and
-            // expiry are printed as they are stored.
+            // This needs the stored account number to be longer than 1 character. The account is
+            // masked to its last four digits, and the expiry prints only with TerminalPayWithExpDate.
             if (CNN.boolConfig("DeliveryCreditCardToKitchen") && OrderType == 0  && cid > -1 && preAcctNo.Length > 1  )
             {
-                printChrContents = "CC Account: " + preAcctNo;
+                printChrContents = "CC Account: " + (preAcctNo.Length > 4 ? "XXXXXXXXXXXX" + preAcctNo.Substring(preAcctNo.Length - 4) : preAcctNo);
                 Common.PrintModule.AddData(ref tbOrderReceipt, printChrContents, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 printChrContents = "Exp Date: " + preExpDate;
+                if (CNN.boolConfig("TerminalPayWithExpDate"))
                 Common.PrintModule.AddData(ref tbOrderReceipt, printChrContents, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 Common.PrintModule.AddData(ref tbOrderReceipt, " ", FontName[1], 4);
             }
