@@ -394,11 +394,10 @@ namespace NorraRo
 								// KitchenPrintCount below 1 prints no kitchen tickets at all.
 								for (int i = 1; i <= CNN.intConfig("KitchenPrintCount"); i++)
 								{
-									// This shares the same list object rather than copying it. The
-									// Clear below therefore also empties localprinterrow, so
-									// dishes after the first "print alone" dish in the list are
-									// never checked, and later copies find an empty list.
-									gblprinterrow[intPrinterIndex] = localprinterrow[intPrinterIndex];
+									// This copies the list, so the Clear below empties only the
+									// copy and localprinterrow stays whole for later dishes and
+									// copies.
+									gblprinterrow[intPrinterIndex] = new ArrayList(localprinterrow[intPrinterIndex]);
 									if (CNN.boolConfig("PrintListOnSendAll"))
 									{
 										
@@ -566,7 +565,7 @@ namespace NorraRo
 							}
 							for (int i = 1; i <= CNN.intConfig("KitchenPrintCount"); i++)
 							{
-								gblprinterrow[intPrinterIndex] = localprinterrow[intPrinterIndex];
+								gblprinterrow[intPrinterIndex] = new ArrayList(localprinterrow[intPrinterIndex]);
 								if (CNN.boolConfig("PrintListOnSendAll"))
 								{
 									Kichten_PrintPage(CNN.printertb.Rows[intPrinterIndex]["PrinterPort"].ToString(),intPrinterIndex);
@@ -619,9 +618,8 @@ namespace NorraRo
 		}
 
 		/// <summary>
-		/// The package print needs bagprinter to be a valid row for non-dine-in orders. For dine-in
-		/// it only needs PrintCheckAfterDineInSend, and printpackage would still index rows by
-		/// bagprinter.
+		/// The package print needs bagprinter to be a valid row for every order type. For dine-in
+		/// it also needs PrintCheckAfterDineInSend.
 		/// </summary>
 		private void PrintBasePackage()
 		{
@@ -630,7 +628,7 @@ namespace NorraRo
 			int intPrinterCount=CNN.printertb.Rows.Count-1;
 
 			if ((OrderType != 1 && CNN.bagprinter >= 0 && CNN.bagprinter <= intPrinterCount) ||
-				(OrderType == 1 && CNN.boolConfig("PrintCheckAfterDineInSend")))
+				(OrderType == 1 && CNN.boolConfig("PrintCheckAfterDineInSend") && CNN.bagprinter >= 0 && CNN.bagprinter <= intPrinterCount))
 			{
 				if ((OrderType == 1 && CNN.config("DineInPrintingControl") != "0") ||
 					(OrderType != 1 && CNN.config("CarryOutPrintingControl") != "0"))
@@ -844,7 +842,27 @@ namespace NorraRo
 						int intPrintID=Convert.ToInt32(thisprintrow["printerid"]);
 						if (intPrintID<=intPrinterCount)
 						{
-							localprinterrow[intPrintID].Add(thisdetailrow);
+							if (CNN.printertb.Rows[intPrintID]["lname"].ToString()=="OrderType")
+							{
+								string pname=CNN.printertb.Rows[intPrintID]["pname"].ToString();
+								string[] pnames=pname.Split("|".ToCharArray(),StringSplitOptions.RemoveEmptyEntries);
+								if (OrderType<pnames.Length)
+								{
+									try
+									{
+										int.Parse(pnames[OrderType]);
+										localprinterrow[Convert.ToInt32(pnames[OrderType])].Add(thisdetailrow);
+									}
+									catch
+									{
+                                        GlobalFunctions.WriteDebugLog("OrderType Printer Error:" + pnames[OrderType]);
+									}
+								}
+							}
+							else
+							{
+								localprinterrow[intPrintID].Add(thisdetailrow);
+							}
 						}
 					}
 				}
@@ -879,7 +897,7 @@ namespace NorraRo
 
 							for (int i = 1; i <= CNN.intConfig("KitchenPrintCount"); i++)
 							{
-								gblprinterrow[intPrinterIndex] = localprinterrow[intPrinterIndex];
+								gblprinterrow[intPrinterIndex] = new ArrayList(localprinterrow[intPrinterIndex]);
 								if (CNN.boolConfig("PrintListOnSendAll"))
 								{
 									Kichten_PrintPage(CNN.printertb.Rows[intPrinterIndex]["PrinterPort"].ToString(), intPrinterIndex);
