@@ -304,9 +304,9 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find needs a primary key on the employee table. A missing waiter returns
-                // null, and reading it then throws.
+                // null, and the name is left blank.
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                strline = Convert.ToString(dr["fname"]) + " " + Convert.ToString(dr["lname"]);
+                strline = dr == null ? "" : Convert.ToString(dr["fname"]) + " " + Convert.ToString(dr["lname"]);
                 Common.PrintModule.AddData(ref printerqueue, CNN.prtWaiterRole(WaiterID) + strline,
                     CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"),
                     CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
@@ -922,9 +922,11 @@ namespace NorraRo
                 }
                 rprice = Common.Globals.rdm(total + taxtotal + dcharge - Discount - couponAmount + rTipAmount + OtherCharge);
                 // An unpaid order under the unpaid-no-tip rule shows its total without the tip,
-                // except for dine-in when the dine-in rule is on.
+                // except for dine-in when the dine-in rule is on and pick-up when the pick-up
+                // rule is on.
                 if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && rPaidAmount < 0.001 &&
-                    (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1))
+                    (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1) &&
+                    (!CNN.boolConfig("PickUpPackageChecktPrinrTip") || OrderType != 3))
                     rprice = Common.Globals.rdm(total + taxtotal + dcharge - Discount - couponAmount + OtherCharge);
 
                 TotalPrintSet("Total", rprice, ref printerqueue, CNN.getPreFontName("package", "Total"),
@@ -956,7 +958,7 @@ namespace NorraRo
             // of account text.
             if (CNN.boolConfig("DeliveryCreditCardToKitchen") && OrderType == 0 && cid > -1 && preAcctNo.Length > 1)
             {
-                strline = "CC Account: " + preAcctNo;
+                strline = "CC Account: " + (preAcctNo.Length > 4 ? "XXXXXXXXXXXX" + preAcctNo.Substring(preAcctNo.Length - 4) : preAcctNo);
 
                 Common.PrintModule.AddData(ref printerqueue, strline,
                              CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"),
@@ -964,6 +966,7 @@ namespace NorraRo
 
                 strline = "Exp Date: " + preExpDate;
 
+                if (CNN.boolConfig("TerminalPayWithExpDate"))
                 Common.PrintModule.AddData(ref printerqueue, strline,
                              CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"),
                              CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
