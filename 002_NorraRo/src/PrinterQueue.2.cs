@@ -117,12 +117,15 @@ namespace NorraRo
             }
 
             // -1 means no server. Rows.Find needs the employee table to have a primary key, and a
-            // server id that is not found gives a null row, which throws on the next line.
+            // server id that is not found gives a null row, so the server line is left out.
             if (this.WaiterID != -1)
             {
                 DataRow row = CNN.emdatatable.Rows.Find(this.WaiterID);
-                string orgStr = row["fname"].ToString() + " " + row["lname"].ToString();
-                Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(this.WaiterID) + orgStr, CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
+                if (row != null)
+                {
+                    string orgStr = row["fname"].ToString() + " " + row["lname"].ToString();
+                    Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(this.WaiterID) + orgStr, CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
+                }
             }
             // The table prints only when the edition is above 1, for dine-in unless table
             // selection is skipped, or for type 4 when HomeBuffetJumpTablePage is set.
