@@ -587,9 +587,9 @@ namespace NorraRo
             DataTable tb = Common.PrintModule.getTbPrint();
             Common.PrintModule.AddData(ref tb, ".    .", FontName[1], 4);
             // The cut line goes through the lite queue when this printer has the same name as the
-            // package printer, and through the normal queue otherwise. This lookup requires
-            // CNN.bagprinter to be a valid row index.
-            if (CNN.printertb.Rows[Printer]["pname"].ToString().Trim() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString().Trim())
+            // package printer, and through the normal queue otherwise. A package printer index
+            // outside the printer table counts as no match.
+            if (CNN.bagprinter >= 0 && CNN.bagprinter < CNN.printertb.Rows.Count && CNN.printertb.Rows[Printer]["pname"].ToString().Trim() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString().Trim())
             {
                 CNN.PrintDateToDBLite(tb, SessID, Printer, printtime);
             }
@@ -773,7 +773,25 @@ namespace NorraRo
                         {
                             continue;
                         }
-                        int i = localprinterrow[intPrinterID].Add(row);
+                        if (CNN.printertb.Rows[intPrinterID]["lname"].ToString() == "OrderType") //按OrderType来打印的打印机
+                        {
+                            string[] ss = CNN.printertb.Rows[intPrinterID]["pname"].ToString().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            if (OrderType < ss.Length)
+                            {
+                                try
+                                {
+                                    localprinterrow[Convert.ToInt32(ss[OrderType])].Add(row);
+                                }
+                                catch
+                                {
+                                    GlobalFunctions.WriteDebugLog("OrderType Printer Error:" + ss[OrderType].ToString());
+                                }
+                            }
+                        }
+                        else
+                        {
+                            int i = localprinterrow[intPrinterID].Add(row);
+                        }
                     }
                 }
                 gblpackagerow.Add(row);
