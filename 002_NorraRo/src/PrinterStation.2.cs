@@ -213,9 +213,9 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find searches by the table's primary key, so emdatatable must have one. If
-                // WaiterID has no row, dr is null and the next line throws.
+                // WaiterID has no row, dr is null and the name is left blank.
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                string sname = dr["fname"].ToString() + " " + dr["lname"].ToString();
+                string sname = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();
                 PrintModule.AddData(ref tbl, (CNN.prtWaiterRole(WaiterID) + sname), CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
             }
 
@@ -693,10 +693,11 @@ namespace NorraRo
                 // charge. Example: 40 + 3.20 + 5 - 2 - 0 + 6.75 + 0 = 52.95.
                 dataPrint = Globals.rdm((total + taxtotal + dcharge - Discount - couponAmount + CheckPrintTip+OtherCharge));
                 // For an unpaid order with UnpaidPackageCheckNotPrinrTip on, the tip is left out
-                // of the printed total. The exception is a dine-in order when
-                // DineInPackageChecktPrinrTip is set. CheckPrintTip itself keeps its value for
+                // of the printed total. The exceptions are a dine-in order when
+                // DineInPackageChecktPrinrTip is set and a pick-up order when
+                // PickUpPackageChecktPrinrTip is set. CheckPrintTip itself keeps its value for
                 // later lines.
-                if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && paidamount < 0.001 && (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1))
+                if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") && paidamount < 0.001 && (!CNN.boolConfig("DineInPackageChecktPrinrTip") || OrderType != 1) && (!CNN.boolConfig("PickUpPackageChecktPrinrTip") || OrderType != 3))
                     dataPrint = Globals.rdm((total + taxtotal + dcharge - Discount - couponAmount+OtherCharge));
                 TotalPrintSet("Total", dataPrint, ref tbl, CNN.getPreFontName("package", "Total"), CNN.getPreFontSize("package", "Total"), CNN.getPreFontStyle("package", "Total"), CNN.getPreFontCenter("package", "Total"));
                 if (CNN.boolConfig("PrintTipUnderTotal") && CheckPrintTip > 0.009)
@@ -717,9 +718,10 @@ namespace NorraRo
             // number longer than one character.
             if (CNN.boolConfig("DeliveryCreditCardToKitchen") && OrderType == 0 && cid > -1 && preAcctNo.Length>1)
             {
-                strInfo = "CC Account: " + preAcctNo;
+                strInfo = "CC Account: " + (preAcctNo.Length > 4 ? "XXXXXXXXXXXX" + preAcctNo.Substring(preAcctNo.Length - 4) : preAcctNo);
                 PrintModule.AddData(ref tbl, strInfo, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 strInfo = "Exp Date: " + preExpDate;
+                if (CNN.boolConfig("TerminalPayWithExpDate"))
                 PrintModule.AddData(ref tbl, strInfo, CNN.getPreFontName("check", "CustName"), CNN.getPreFontSize("check", "CustName"), CNN.getPreFontStyle("check", "CustName"), CNN.getPreFontCenter("kitchen", "CustName"));
                 PrintModule.AddData(ref tbl, " ", FontName[1], 4);
             }
