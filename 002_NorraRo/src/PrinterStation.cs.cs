@@ -249,10 +249,13 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find looks the waiter up by the table's primary key. If no row matches it
-                // returns null, and the field reads on the next line then fail.
+                // returns null, and the waiter line is left out.
                 DataRow drt = CNN.emdatatable.Rows.Find(WaiterID);
-                String names = drt["fname"].ToString() + " " + drt["lname"].ToString();
-                Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + names, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
+                if (drt != null)
+                {
+                    String names = drt["fname"].ToString() + " " + drt["lname"].ToString();
+                    Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + names, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
+                }
             }
 
             // The table appears for order type 1 unless table selection is skipped, or for type 4
