@@ -272,9 +272,9 @@ namespace NorraRo
 				{
 					if (frmDiscount.MoreDiscount)
 					{
-						// This stores (PayableSum - Discount) * 100 / PayableSum. For example, 100
-						// with a discount of 28 gives 72. A PayableSum of 0 would divide by zero.
-						this.discountPercentage = (this.PayableSum - this.Discount) * 100.0 / this.PayableSum;
+						// This stores Discount * 100 / PayableSum. For example, 100
+						// with a discount of 28 gives 28. A PayableSum of 0 would divide by zero.
+						this.discountPercentage = this.Discount * 100.0 / this.PayableSum;
 					}
 					else
 					{
