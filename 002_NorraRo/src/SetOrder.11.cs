@@ -65,15 +65,16 @@ namespace NorraRo
 							for (i = 0; i <= tblCat.Rows.Count - 1; i++)
 							{
 								string sSubMenuID = Convert.ToString(tblCat.Rows[i]["submenuid"]);
-								// This throws when a submenuid is exactly as long as the typed
-								// prefix, because no character follows it.
+								// A submenuid exactly as long as the typed prefix has no
+								// character after it, so it is skipped.
+								if (sSubMenuID.Length <= sUserTypedShortcutKey4Category.Length)
+									continue;
 								sSubMenuID = sSubMenuID.Substring(sUserTypedShortcutKey4Category.Length, 1);
 								if (GlobalFunctions.IsNumeric(sSubMenuID) == true)
 								{
-									// Row 0 is read here rather than row i. The category id
-									// therefore comes from the first matching row, whichever row
-									// passed the digit test.
-									CurCatagotyMenuItemName = Convert.ToString(tblCat.Rows[0]["MenuCatagoryID"]);
+									// The category id comes from the row that passed the digit
+									// test.
+									CurCatagotyMenuItemName = Convert.ToString(tblCat.Rows[i]["MenuCatagoryID"]);
 									break;
 								}
 							}
@@ -83,7 +84,7 @@ namespace NorraRo
 							if (i < tblCat.Rows.Count)
 							{
 
-								CurCatagotyMenuItemName = Convert.ToString(tblCat.Rows[0]["MenuCatagoryID"]);
+								CurCatagotyMenuItemName = Convert.ToString(tblCat.Rows[i]["MenuCatagoryID"]);
 
 								string sql = "SELECT mc.section, '" + GlobalFunctions.GuidAvoidCache() + "' FROM MenuCatagory mc WHERE MenuCatagoryID=" + CurCatagotyMenuItemName;
 								
@@ -131,11 +132,15 @@ namespace NorraRo
 									if (Convert.ToString(tblCat.Rows[j]["MenuCatagoryID"]).Equals(CurCatagotyMenuItemName) == true)
 									{
 										int pageNum;
-										// Each page holds category_table_row_size * 2 entries. For
-										// example, with a row size of 4, entry j=9 gives 9/8 = 1.
-										// The else-if below compares that value with itself, so it
-										// never adds anything. Only j=0 is forced to page 1.
-										pageNum = j / (category_table_row_size * 2);
+										// Each page holds category_table_row_size * 2 entries, two
+										// fewer when the paging buttons are shown, as in
+										// ShowMenuCategory. For example, with a row size of 4 and no
+										// paging, entry j=9 gives 9/8 + 1 = 2. The else-if below
+										// compares the quotient with itself, so it never adds anything.
+										int perPage = category_table_row_size * 2;
+										if (tblCat.Rows.Count > perPage)
+											perPage -= 2;
+										pageNum = j / perPage + 1;
 										if (j == 0)
 											pageNum = 1;
 										else if (pageNum < j / (category_table_row_size * 2))
