@@ -289,12 +289,13 @@ namespace NorraRo
                 }
                 // 判断是不是套餐菜品
                 int kk = 0;
-                // kk is the combo's ItemCount, and it only counts repeats: each pass writes the
-                // same row i.
+                // kk is the combo's ItemCount: the kk rows after the title take its printseq and
+                // are skipped by the outer loop.
                 if (this.isComboDishTitle(SDishID, ref kk))
                 {
-                    for (int k = 1; k <= kk; k++)
+                    for (int k = 1; k <= kk && i + 1 < OrderDetailDataTable.Rows.Count; k++)
                     {
+                        i++;
                         OrderDetailDataTable.Rows[i]["printseq"] = drDishRow["printseq"];
                     }
                 }
@@ -817,7 +818,7 @@ namespace NorraRo
                 // The discount scales per unit. For example, qty 3 with discount 6 is 2 a unit;
                 // going to qty 2 sets discount 4 and lowers the order Discount by 2. Both lines
                 // read the old quantity, so it is written last.
-                this.Discount = this.Discount - (Convert.ToDouble(myDataRowView["discount"]) / Convert.ToDouble(myDataRowView["quantity"]));
+                this.Discount = this.Discount - ((Convert.ToDouble(myDataRowView["quantity"]) - dbIQTY) * (Convert.ToDouble(myDataRowView["discount"]) / Convert.ToDouble(myDataRowView["quantity"])));
                 myDataRowView["discount"] = dbIQTY * (Convert.ToDouble(myDataRowView["discount"]) / Convert.ToDouble(myDataRowView["quantity"]));
                 myDataRowView["quantity"] = dbIQTY;
             }
@@ -1027,7 +1028,13 @@ namespace NorraRo
 
             btnSpNextPage.Visible = (endIndex < v - 1);
 
+            Control[] oldButtons = new Control[plsp.Controls.Count];
+            plsp.Controls.CopyTo(oldButtons, 0);
             plsp.Controls.Clear();
+            foreach (Control oldButton in oldButtons)
+            {
+                oldButton.Dispose();
+            }
 
             System.GC.Collect();
 
