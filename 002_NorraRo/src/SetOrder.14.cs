@@ -81,9 +81,6 @@ namespace NorraRo
                         btnSpPrice.Visible = false;
                         btnSpQuan.Visible = false;
                     }
-
-                    btnSpPrice.Visible = true;
-                    btnSpQuan.Visible = true;
 				}
 				ProcessSpecial();
 				double s = 0;
@@ -661,11 +658,11 @@ namespace NorraRo
 				{
                     // Only one language is filtered on, English taking precedence when both names
                     // are given.
-                    this.filter = this.filter + "(encontent like '" + strEn + "*')";
+                    this.filter = this.filter + "(encontent like '" + strEn.Replace("'", "''") + "*')";
 				}
 				else if (strCn != "")
 				{
-                    this.filter = this.filter + "(content like '" + strCn + "*')";
+                    this.filter = this.filter + "(content like '" + strCn.Replace("'", "''") + "*')";
 
 				}
 
@@ -682,7 +679,7 @@ namespace NorraRo
 
 		private void txtSearch_TextChanged(object sender, System.EventArgs e)
 		{
-            this.filter = "(encontent like '" + txtSearch.Text + "*') or (content like '" + txtSearch.Text + "*')";
+            this.filter = "(encontent like '" + txtSearch.Text.Replace("'", "''") + "*') or (content like '" + txtSearch.Text.Replace("'", "''") + "*')";
             showspecial(this.filter, 1);
         }
 
