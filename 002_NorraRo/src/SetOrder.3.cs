@@ -131,7 +131,7 @@ namespace NorraRo
                     iBtnSeq = nCount + sectionRows * 2;
                     setMyradioSet(CNN.dtMenuCategoryEatin.Rows[i]["name"].ToString(), CNN.dtMenuCategoryEatin.Rows[i]["text"].ToString(), CNN.dtMenuCategoryEatin.Rows[i]["tagstring"].ToString(), iBtnSeq, nCount);
                 }
-                for (int i = nEnd - 1; i <= nCategories - 1 + nStart; i++)
+                for (int i = nEnd + 1; i <= nCategories - 1 + nStart; i++)
                 {
                     nCount++;
                     iBtnSeq = nCount + sectionRows * 2;
@@ -146,7 +146,7 @@ namespace NorraRo
                     iBtnSeq = nCount + sectionRows * 2;
                     setMyradioSet(CNN.dtMenuCategoryCarryout.Rows[i]["name"].ToString(), CNN.dtMenuCategoryCarryout.Rows[i]["text"].ToString(), CNN.dtMenuCategoryCarryout.Rows[i]["tagstring"].ToString(), iBtnSeq, nCount);
                 }
-                for (int i = nEnd - 1; i <= nCategories - 1 + nStart; i++)
+                for (int i = nEnd + 1; i <= nCategories - 1 + nStart; i++)
                 {
                     nCount++;
                     iBtnSeq = nCount + sectionRows * 2;
@@ -289,7 +289,7 @@ namespace NorraRo
             if (nDishButtons < 4)
                 rows = System.Convert.ToInt32(nDishButtons / 2) + 1;
             else
-                rows = System.Convert.ToInt32((nDishButtons - 1) / 2) + 1;
+                rows = System.Convert.ToInt32(nDishButtons / 2) + 1;
 
             int nCategories = rows * 2;
             int nStart = (pagenum - 1) * nCategories;
@@ -305,6 +305,8 @@ namespace NorraRo
                 nEnd = nDishButtons - 1;
 
             this.plSubMenu.Height = 56 * rows;
+            for (int c = this.plSubMenu.Controls.Count - 1; c >= 0; c--)
+                this.plSubMenu.Controls[c].Dispose();
             this.plSubMenu.Controls.Clear();
             System.GC.Collect();
 
@@ -740,7 +742,7 @@ namespace NorraRo
 
         /// <summary>
         /// A shorter lookup returning only price, tax and print flags, with the same reload
-        /// behaviour. Here the adjustPrice value is not checked before conversion.
+        /// behaviour. Here a null adjustPrice leaves the price unadjusted.
         /// </summary>
         private bool GetDishps(string DishID, int OrderType, ref double price, ref int spcat, ref bool taxable, ref int nextcat, ref bool Iscolor, ref bool IsAccounted)
         {
@@ -767,7 +769,7 @@ namespace NorraRo
             if (OrderType == 1)
             {
                 price = Convert.ToDouble(dr["price1"]);
-                if (CNN.isEatinAdjustPricedChecked)
+                if (CNN.isEatinAdjustPricedChecked && dr["adjustPrice"] != DBNull.Value)
                 {
                     price += CNN.eatinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
@@ -775,7 +777,7 @@ namespace NorraRo
             else
             {
                 price = Convert.ToDouble(dr["price2"]);
-                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
+                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked && dr["adjustPrice"] != DBNull.Value)
                 {
                     price += CNN.walkinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
