@@ -781,10 +781,11 @@ namespace NorraRo
 					text2 = CommonBase.CNN.get_DishDesc(DishID);
 					bool flag = CommonBase.CNN.getDishName(DishID, CommonBase.CNN.langstr, ref businessname, ref combo, ref hassetsub);
 					// Rows whose dish can no longer be found are deleted from the view and not
-					// shown.
+					// shown; the next row takes this position.
 					if (!flag)
 					{
 						dataRowView.Delete();
+						num5--;
 						continue;
 					}
 					DataRow[] array = SpecialDetailTable.Select("DishIDindex=" + counter, "addid");
@@ -807,8 +808,8 @@ namespace NorraRo
 						text3 = text3 + " " + CommonBase.CNN.getSpecialMethod(num9) + " " + specialname + ",";
 						// The add-on fee is the sum over sub-choices of subfee times item count.
 						// Example: subfee 1 with item 3, plus subfee 2 with item 1, gives 5.
-						// subfee is read as an integer.
-						num7 += ((double)Convert.ToInt32(array[j]["subfee"]) * Convert.ToDouble(array[j]["item"]));
+						// subfee is read as a decimal amount.
+						num7 += (Convert.ToDouble(array[j]["subfee"]) * Convert.ToDouble(array[j]["item"]));
 					}
 					Button button = new Button();
 					string text4 = CommonBase.CNN.SpecialTextForOrder + text;
@@ -843,12 +844,12 @@ namespace NorraRo
 					else
 					{
 						// An empty fee (below 0.01) on a row that has sub-choices is filled in
-						// from their total, both in the view and in the table row at the same
-						// position.
+						// from their total, both in the view and in the table row behind that
+						// view row.
 						if (array.Length > 0 && Convert.ToDouble(dataRowView["fee"]) < 0.01)
 						{
 							dataRowView["fee"] = num7;
-							OrderDetailDataTable.Rows[num5]["fee"] = num7;
+							dataRowView.Row["fee"] = num7;
 							OrderDetailDataTable.AcceptChanges();
 						}
 						if (Convert.ToDouble(dataRowView["fee"]) < 0.01)
@@ -906,7 +907,7 @@ namespace NorraRo
 					}
 					if (DishID == "999999")
 					{
-						text = "#" + Convert.ToInt32(dataRowView["indexs"]) + 1 + "    " + printprice + CommonBase.GlobalConstants.CRLF;
+						text = "#" + (Convert.ToInt32(dataRowView["indexs"]) + 1) + "    " + printprice + CommonBase.GlobalConstants.CRLF;
 					}
 					else
 					{
