@@ -30,6 +30,10 @@ namespace NorraRo
             int itemwith = this.Pnlist.Width - 2;
             // Removes every line button before measuring. The panel is expected to be filled again
             // from arrPnlistItemHeight afterwards.
+            for (int k = Pnlist.Controls.Count - 1; k >= 0; k--)
+            {
+                Pnlist.Controls[k].Dispose();
+            }
             Pnlist.Controls.Clear();
             System.GC.Collect();
             string sql = "";
@@ -259,7 +263,6 @@ namespace NorraRo
             if (_Tip > 0)
             {
                 gratuity = dGratuity1 + dGratuity;
-                dGratuity = gratuity;
                 if (PayableSum + dcharge == 0)
                 {
                     _Tip = 0;
@@ -267,7 +270,7 @@ namespace NorraRo
                 }
                 else
                 {
-                    _Tip = dGratuity/(PayableSum + dcharge)*100;
+                    _Tip = gratuity/(PayableSum + dcharge)*100;
                     txtTipRate.Text = CommonBase.GlobalFunctions.StringFormat(_Tip, "0.0000");
                 }
                 // The tip is written to the database every time the prices are shown while a tip
