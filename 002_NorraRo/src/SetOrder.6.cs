@@ -339,15 +339,16 @@ namespace NorraRo
                         }
                         sqlCommand.CommandText = sql;
 
-                        // If this insert fails, every row tied to this OrderID is removed from
-                        // orderdetails, invoice, tablesettinglog, cashieropeninfo and suborders.
+                        // If this insert fails, this line's row and every row tied to this OrderID
+                        // in invoice, tablesettinglog, cashieropeninfo and suborders are removed,
+                        // and the line is inserted once more.
                         try
                         {
                             sqlCommand.ExecuteNonQuery();
                         }
                         catch (Exception)
                         {
-                            sql = "delete FROM orderdetails where OrderID = " + OrderID;
+                            sql = "delete FROM orderdetails where OrderID = " + OrderID + " and indexs = " + bindexs;
                             GlobalLib.UpdateDB(myConnection, sql);
 
                             sql = "delete FROM invoice where OrderID = " + OrderID;
@@ -396,6 +397,7 @@ namespace NorraRo
                                     "," + deleted + "," + taxable + "," + freedish + "," + printseq +
                                     "," + issendall + ", " + ispaid + ")";
                             }
+                            GlobalLib.UpdateDB(myConnection, sql);
                         }
 
                         // The index only advances for lines that were processed, which keeps the
@@ -971,7 +973,8 @@ namespace NorraRo
                         IDbConnection myConnection = null;
                         myConnection = GlobalLib.InitDB(CNN.GetConnectionString());
                         string sql = "delete from orderdetails where indexs = " +
-                                     Convert.ToInt32(dt.Rows[i]["indexs"]);
+                                     Convert.ToInt32(dt.Rows[i]["indexs"]) +
+                                     " and OrderID = " + Convert.ToInt32(dt.Rows[i]["OrderID"]);
                         GlobalLib.UpdateDB(myConnection, sql);
                         myConnection.Close();
                         dt.Rows[i].Delete();
