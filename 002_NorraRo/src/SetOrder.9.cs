@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using CommonBase;
 namespace NorraRo
@@ -397,7 +398,7 @@ namespace NorraRo
 
         public void PrintDoc2Thread()
         {
-            PrintDoc(true);
+            this.Invoke(new MethodInvoker(delegate { PrintDoc(true); }));
         }
 
         public void PrintDoc3Thread()
@@ -476,8 +477,14 @@ namespace NorraRo
             if (CNN.IfNeedHostFunction && CNN.DineInPartyFunction && CNN.DineInPartyAutoTip && GuestNumber >= CNN.DineInPartyNumberOfPeople && OrderType == 1)
             {
                 _Tip = Convert.ToDouble(CNN.tiprate * 100.0);
-                // This sets a control's text from the thread that runs the method.
-                txtTipRate.Text = _Tip.ToString();
+                // The control's text is set on the UI thread; a form already closed is skipped.
+                try
+                {
+                    txtTipRate.BeginInvoke(new MethodInvoker(delegate { txtTipRate.Text = _Tip.ToString(); }));
+                }
+                catch (InvalidOperationException)
+                {
+                }
 
             }
 
@@ -636,9 +643,9 @@ namespace NorraRo
                         MessageBox.Show("Fill Order Error...");
                     }
                     // Only the customer name goes in as a parameter. The numbers are put into the
-                    // text with ToString, which follows the current culture.
+                    // text with ToString, using the invariant culture.
                     string orderUpdStr = "update orders set CustomerID=" + cid.ToString() + ", custname=@custname  " +
-                        ",Subtotal=" + PayableSum.ToString() + ", Tax=" + PayableTax.ToString() + ", numPerson=" + GuestNumber + ", finished=" + IfFinished().ToString() + ", Discount=" + Discount.ToString() + ", dcharge=" + dcharge.ToString() + " where OrderID= " + OrderID;
+                        ",Subtotal=" + PayableSum.ToString(CultureInfo.InvariantCulture) + ", Tax=" + PayableTax.ToString(CultureInfo.InvariantCulture) + ", numPerson=" + GuestNumber + ", finished=" + IfFinished().ToString() + ", Discount=" + Discount.ToString(CultureInfo.InvariantCulture) + ", dcharge=" + dcharge.ToString(CultureInfo.InvariantCulture) + " where OrderID= " + OrderID;
 
                     try
                     {
@@ -679,8 +686,8 @@ namespace NorraRo
         }
         
         /// <summary>
-        /// The pay button is disabled on entry. Several return paths, including the paid-order
-        /// check and the customer-terminal checks, leave it disabled.
+        /// The pay button is disabled on entry and enabled again on each path that returns to
+        /// the form.
         /// </summary>
         private void btnPay_Click(object sender, EventArgs e)
         {
@@ -688,6 +695,7 @@ namespace NorraRo
             if (payFl == true)
             {
                 MessageBox.Show("This order has been paid!", "Warning", MessageBoxButtons.OK);
+                btnPay.Enabled = true;
                 return;
             }
 
@@ -723,12 +731,14 @@ namespace NorraRo
                 if ((CNN.creditcardpayment == false) || GlobalConstants.blnTerminalPay)
                 {
                     MessageBox.Show("Sorry, we don't accept CreditCard payment,\r\nplease click ''Print Check'' and bring the printed ticket to cashier and pay by cash!", "Warning", MessageBoxButtons.OK);
+                    btnPay.Enabled = true;
                     return;
                 }
                 string strMsg = "Proceed to pay the amount" + CNN.rdm(lamount) + " by credit card?";
                 if (MessageBox.Show(strMsg, "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
                     MessageBox.Show("OK, you can pay by cash too.\r\nPlease click ''Print Check'' and bring the printed ticket to cashier!", "Info", MessageBoxButtons.OK);
+                    btnPay.Enabled = true;
                     return;
                 }
                 bnSAll_Click(null, null, true, false);
@@ -772,6 +782,7 @@ namespace NorraRo
                     else
                     {
                         refreshPnlist();
+                        btnPay.Enabled = true;
                     }
                 }
                 
@@ -783,7 +794,10 @@ namespace NorraRo
                 if (CNN.bPayWarning && (!IsAllOrderItemSent()))
                 {
                     if (CNN.bSendOrderBeforeClose == true)
+                    {
+                        btnPay.Enabled = true;
                         return;
+                    }
                     string message = "";
                     if (CNN.langstr == "en-US")
                         message = "Please make sure the customer is ready to pay the amount!";
@@ -796,6 +810,7 @@ namespace NorraRo
                     if (!fc.IsSelectConfim())
                     {
                         fc.Dispose();
+                        btnPay.Enabled = true;
                         return;
                     }
                     fc.Dispose();
@@ -804,6 +819,7 @@ namespace NorraRo
                 if ((IsOrderPaid(OrderID) && IsVoidOrder(OrderID)))//已经付费且已经执行过void,则不再往下执行
                 {
                     MessageBox.Show("This order has been paid!", "Warning", MessageBoxButtons.OK);
+                    btnPay.Enabled = true;
                     return;
                 }
 
