@@ -453,7 +453,7 @@ namespace NorraRo
                     // Rows.Find needs the employee table's primary key to be the ID. A waiter
                     // missing from the table gives a null row.
                     DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                    string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                    string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                     Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                 }
                 Common.PrintModule.AddData(ref tbPrint, "----------------------------------", CNN.getPreFontName("check", "line3"), CNN.getPreFontSize("check", "line3"), CNN.getPreFontStyle("check", "line3"), CNN.getPreFontCenter("check", "line3"));
@@ -1041,7 +1041,7 @@ namespace NorraRo
                 if (WaiterID != -1)
                 {
                     DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                    string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                    string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                     Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                 }
                 Common.PrintModule.AddData(ref tbPrint, CNN.EscLine, CNN.getPreFontName("check", "line3"), CNN.getPreFontSize("check", "line3"), CNN.getPreFontStyle("check", "line3"), CNN.getPreFontCenter("check", "line3"));
@@ -1464,7 +1464,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, "Operator:    " + strWaiter, FontName[3], 10, 0, "center");
             }
 
@@ -1706,7 +1706,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
 
                 if (CNN.CreditAPI == 1) //2013-09-09
                 {
@@ -1924,7 +1924,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
 
@@ -2457,7 +2457,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
 
@@ -2545,7 +2545,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
 
@@ -2695,7 +2695,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow empRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiter = empRow["fname"].ToString() + " " + empRow["lname"].ToString();
+                string strWaiter = empRow == null ? "" : empRow["fname"].ToString() + " " + empRow["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiter, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
             PrintMenuName = "Auth Code:" + dtTemp.Rows[0]["AuthCode"].ToString();
@@ -2812,10 +2812,15 @@ namespace NorraRo
             Common.PrintModule.AddData(ref tbPrint, ". . . . . . . .", CNN.getPreFontName("credit", "linecut"), CNN.getPreFontSize("credit", "linecut"), CNN.getPreFontStyle("credit", "linecut"), CNN.getPreFontCenter("credit", "linecut"));
 
             # region method1
+            if (CNN.checkprinter > CNN.printertb.Rows.Count - 1 || CNN.checkprinter < 0)
+            {
+                MessageBox.Show("PrintID: " + CNN.checkprinter + " not found.");
+                return;
+            }
             // Routing depends on whether the check printer and the package printer have the same
             // name. A match goes through PrintDateToDBLite, and anything else through
             // PrintDateToDB. CNN.bagprinter is set in the constructor from PackagePrinterID.
-            if (CNN.printertb.Rows[CNN.checkprinter]["pname"].ToString().Trim() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString().Trim()) //外卖单打印机=厨房打印机
+            if (CNN.bagprinter >= 0 && CNN.bagprinter <= CNN.printertb.Rows.Count - 1 && CNN.printertb.Rows[CNN.checkprinter]["pname"].ToString().Trim() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString().Trim()) //外卖单打印机=厨房打印机
             {
                 CNN.PrintDateToDBLite(tbPrint, "", CNN.checkprinter, printtime);
             }
