@@ -234,6 +234,7 @@ namespace NorraRo
 			timer1.Interval = 1000;
 			timer1.Tick += new System.EventHandler(this.timer_Tick);
 			timer1.Enabled = true;
+			this.FormClosed += delegate { timer1.Dispose(); };
 		}
 
 	}
