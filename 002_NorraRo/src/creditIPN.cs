@@ -543,11 +543,11 @@ namespace NorraRo
                     {
                         AuthCode = Convert.ToString(dataTable.Rows[0]["AuthCode"]);
                         IsKeyin = (Convert.ToString(dataTable.Rows[0]["Track2"]).Trim() == "");
-                        // This path stores Track2 encrypted and decrypts it back, unlike
-                        // PreSaveDate, which stores only a marker.
-                        Track2 = (IsKeyin ? "" : tripleDES.Decrypt(Convert.ToString(dataTable.Rows[0]["Track2"])));
+                        // This path rebuilds Track2 from the stored card data, because the stored
+                        // column may hold only a marker, as PreSaveDate writes.
                         ACcountNum = tripleDES.Decrypt(Convert.ToString(dataTable.Rows[0]["AcctNo"]));
                         ExpDate = Convert.ToString(dataTable.Rows[0]["ExpDate"]);
+                        Track2 = (IsKeyin ? "" : ACcountNum + "=" + ExpDate.Substring(2, 2) + ExpDate.Substring(0, 2));
                         string text = Convert.ToString(dataTable.Rows[0]["OperatorID"]);
                         // An empty or zero operator from the row becomes "001"; the try block
                         // below catches anything else that is not a positive number.
@@ -957,6 +957,7 @@ namespace NorraRo
             }
             catch (Exception ex)
             {
+                Result = false;
                 MessageBox.Show(ex.Message);
             }
             dbConnection.Close();
@@ -1295,7 +1296,10 @@ namespace NorraRo
                     // an empty Track2 column as keyed entry.
                     string value = (Track2 == "") ? "" : "Swiped";
                     string value2 = "";
-                    value2 = tripleDES.Encrypt(CVVData);
+                    if (CNN.IPNSaveCvv)
+                    {
+                        value2 = tripleDES.Encrypt(CVVData);
+                    }
                     GlobalFunctions.WriteWarningLog(string.Concat(new string[]
                     {
                         "Update Fail:AuthCode=",
