@@ -230,7 +230,7 @@ namespace NorraRo
             MemoryStream memStr = new MemoryStream();
 
             pXmlDoc.Save(memStr);
-            content = System.Text.Encoding.ASCII.GetString(memStr.GetBuffer(), 0, memStr.GetBuffer().Length);
+            content = System.Text.Encoding.UTF8.GetString(memStr.GetBuffer(), 0, (int)memStr.Length);
             memStr.Close();
 
             return content;
@@ -740,6 +740,11 @@ namespace NorraRo
                 DataTable DTTemp = new DataTable();
                 DTTemp = GlobalLib.TableFill(DB, sql, null);
                 DB.Close();
+                if (DTTemp.Rows.Count == 0)
+                {
+                    MessageBox.Show("There is no record to be returned!!");
+                    return;
+                }
                 TripleDES des = new TripleDES();
                 try
                 {
@@ -934,6 +939,11 @@ namespace NorraRo
                 catch (Exception)
                 {
                     doc.GetElementsByTagName("Gratuity")[0].InnerText = "0.00";
+                }
+                if (DTTemp.Rows.Count == 0)
+                {
+                    MessageBox.Show("There is no record to be adjusted!!");
+                    return;
                 }
                 TripleDES des = new TripleDES();
                 try
