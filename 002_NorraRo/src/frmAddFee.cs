@@ -460,7 +460,7 @@ namespace NorraRo
             // btn_Input
             // 
             this.btn_Input.BackColor = System.Drawing.Color.BurlyWood;
-            this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_Input.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn_Input.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
             this.btn_Input.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -1096,6 +1096,7 @@ namespace NorraRo
 		/// </summary>
 		private void btn_Input_Click(object sender, System.EventArgs e)
 		{
+			if (TB_DisNum.Text == string.Empty) return;
 			quickinput(System.Convert.ToDouble(TB_DisNum.Text.ToString()));
 		}
 
