@@ -202,6 +202,8 @@ namespace NorraRo
 				endrec = jj - 1;
 			btnSpCatNext.Visible = endrec < jj -1;
 
+			for (int k = pnspcat.Controls.Count - 1; k >= 0; k--)
+				pnspcat.Controls[k].Dispose();
 			pnspcat.Controls.Clear();
 			GC.Collect();
 
@@ -272,6 +274,8 @@ namespace NorraRo
 				endrec = jj - 1;
 			btnSpNextPage.Visible = endrec < jj -1;
 
+			for (int k = plsp.Controls.Count - 1; k >= 0; k--)
+				plsp.Controls[k].Dispose();
 			plsp.Controls.Clear();
 			GC.Collect();
 
