@@ -311,6 +311,7 @@ namespace NorraRo
             //Load all the card registered.
             EmployeeLib.LoadRegisteredEmployees(ref Global.selectedEmpList);
             DisplayAllEmployeeList(Global.employeeList);
+            DisplayNewAllEmployeeList(Global.employeeList);
 
             //Display the registered card.
             DisplayEmployeeList(Global.selectedEmpList);
@@ -551,6 +552,13 @@ namespace NorraRo
                         DataRow[] orig_rows = Global.cardTable.Select("staffID = " + iCurSelEmpID);
                         if (orig_rows == null || orig_rows.Length == 0)
                         {
+                            DataRow[] ccrows = Global.cardTable.Select("CardID= '" + tbEditCardID.Text + "'");
+                            if (ccrows.Length > 0 && Convert.ToInt32(ccrows[0]["staffID"]) != empID)
+                            {
+                                lbMessage.Text = "card number has already been registered!";
+                                return;
+                            }
+
                             rows[0]["cardID"] = tbEditCardID.Text;
                             rows[0]["staffID"] = iCurSelEmpID;
                             rows[0]["wage"] = Convert.ToDouble(tbWage.Text);
