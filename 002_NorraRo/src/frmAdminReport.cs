@@ -277,7 +277,7 @@ if (!CNN.boolConfig("TimeCardPayment")){
 			{
 				logDrs = EmployeeCardLib.LoadLogsByCardId(EmployeeLib.GetCardByID(System.Convert.ToInt32(cbEmployees.SelectedValue)));
 			}
-			DisplayLogList(logDrs, System.Convert.ToInt32(cbEmployees.SelectedValue));
+			DisplayLogList(logDrs, (selIndex == -1) ? -1 : System.Convert.ToInt32(cbEmployees.SelectedValue));
 setLang();
 		}
 		private void setLang()
@@ -693,8 +693,8 @@ setLang();
 				{
 					logDrs = EmployeeCardLib.LoadLogsByCardId(EmployeeLib.GetCardByID(System.Convert.ToInt32(cbEmployees.SelectedValue)));
 				}
-				// When nothing is selected, SelectedValue converts as the employee id passed here.
-				DisplayLogList(logDrs, System.Convert.ToInt32(cbEmployees.SelectedValue));
+				// When nothing is selected, -1 is passed so every employee is listed.
+				DisplayLogList(logDrs, (selIndex == -1) ? -1 : System.Convert.ToInt32(cbEmployees.SelectedValue));
 			}
 			else
 			{
