@@ -698,6 +698,7 @@ namespace NorraRo {
 					add_SQLstring = "update orders set Subtotal=" + PayableSum + ", Tax=" + PayableTax + ", numPerson=" + GuestNumber + ", finished=true , Discount=0, locked=" + CommonBase.CNN.ordertable.Rows[0]["locked"].ToString() + ", dcharge=0, tipRateBeforePay=0 where OrderID= " + OrderID;
 					try {
 						CommonBase.GlobalLib.UpdateDB(conn, add_SQLstring, null);
+						add_SQLstring = "select * from orders where OrderID=" + OrderID;
 						CommonBase.GlobalLib.dbfill(conn, add_SQLstring, CommonBase.CNN.ordertable);
 					} catch {
 						MessageBox.Show("Update Order Error...");
@@ -897,6 +898,7 @@ namespace NorraRo {
 					//ID does not exist; most likely was deleted; so will
 					//remove it from the datatable
 					drv.Delete();
+					i--;
 				}
 
 				j = i;
@@ -2162,10 +2164,11 @@ namespace NorraRo {
 			}
 
 			foreach (string stringline in stringlines) {
+				txth = PrintDocument1_PrintPage_1_bodyfnt.GetHeight(e.Graphics) * CommonBase.CNN.strLinenum(stringline);
 				r1 = new System.Drawing.RectangleF(0, i, CommonBase.CNN.intPrintAreaWidth, i + txth);
 				e.Graphics.DrawString(stringline, PrintDocument1_PrintPage_1_bodyfnt, System.Drawing.Brushes.Black, r1, PrintDocument1_PrintPage_1_fmt);
+				i = i + txth;
 			}
-			i = i + txth;
 
 			r1 = new System.Drawing.RectangleF(0, i + 25, CommonBase.CNN.intPrintAreaWidth, i + txth);
 			e.Graphics.DrawString(". . . . . . . .", PrintDocument1_PrintPage_1_bodyfnt, Brushes.LightGray, r1, PrintDocument1_PrintPage_1_fmt);
