@@ -629,6 +629,11 @@ namespace NorraRo
         {
             System.Data.DataRow[] rws = this.newTable.Select("MenuCatagoryID= " + id);
             rws[0]["disabled"] = !CNN.GetBoolean(rws[0]["disabled"]);
+            if (CNN.GetBoolean(rws[0]["disabled"]))
+            {
+                rws[0][_fieldName] = Convert.ToInt32(rws[0][_fieldName]) + 100;
+                return;
+            }
             rws[0][_fieldName] = currentIndex;
             currentIndex++;
         }
@@ -736,8 +741,10 @@ namespace NorraRo
             Newcatpagenum = 1;
             sectionid = System.Convert.ToInt32(((RadioButton)sender).Tag);
             // Printing order is not split by section, so the running number is kept when the
-            // section changes. Showing order restarts at 1 for each section.
-            if (_ClearIndex) currentIndex = 1;
+            // section changes. Showing order continues after the highest number already picked
+            // in that section.
+            object maxSeq = newTable.Compute("Max(" + _fieldName + ")", "section= " + sectionid + " and disabled=false");
+            if (_ClearIndex) currentIndex = maxSeq == DBNull.Value ? 1 : Convert.ToInt32(maxSeq) + 1;
             ShowMenuCategory(sectionid, newTable, plcategory, catpagenum, true, _fieldName);
             ShowMenuCategory(sectionid, newTable, plNew, Newcatpagenum, false, _fieldName);
         }
