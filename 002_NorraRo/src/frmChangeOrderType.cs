@@ -475,6 +475,13 @@ namespace NorraRo
             // special processing
             DispMenu();
 
+            // Reapply the BUFF eat-in setup, since the labels and DispMenu above reset it.
+            if (CommonBase.CNN.sAppEdition == "BUFF" && CommonBase.CNN.isMainMenuDisable(4))
+            {
+                btnEatIn.Enabled = true;
+                btnEatIn.Text = CommonBase.CNN.langstr == "en-US" ? CommonBase.CNN.ebnt[5] : CommonBase.CNN.cbnt[5];
+            }
+
                // Runs after the language labels, so these settings override them. Blank or
                // whitespace-only values keep the default label.
                if (CommonBase.CNN.WaitChangeTo.Trim().Length > 0)
