@@ -584,7 +584,7 @@ namespace NorraRo
 			// timer
 			// 
 			this.timer.Enabled = true;
-			this.timer.Interval = 36000000D;
+			this.timer.Interval = 60000D;
 			this.timer.SynchronizingObject = this;
 			this.timer.Elapsed += new System.Timers.ElapsedEventHandler(this.dbbackup);
 			// 
@@ -2368,9 +2368,9 @@ namespace NorraRo
 				DataRow dr =dt.Rows[ii];
 				odid = Convert.ToInt32(dr["OrderID"]);
 				
-				// The total item count is read before the update, so it can be compared with the
-				// number of rows the update changes.
-				myquery = "select count(*) from orderdetails where OrderID=" + odid;
+				// The count of unfinished items is read before the update, so it can be compared
+				// with the number of rows the update changes.
+				myquery = "select count(*) from orderdetails where OrderID=" + odid + " and finished =false";
 				Int32 allItemCount = 0;
 				CommonBase.GlobalLib.readfill(conn,ref allItemCount,myquery);
 				//调端口，显示
@@ -2391,7 +2391,7 @@ namespace NorraRo
 				myquery += " and finished =false";
 				Int32 finishedItemCount = CommonBase.GlobalLib.UpdateDB(conn,myquery,null);
 
-				// The whole order is finished only when this update touched every detail row. For
+				// The whole order is finished only when this update touched every unfinished detail row. For
 				// example, with 4 items of which 3 were due, the counts are 4 and 3, so the order
 				// stays open.
 				if (allItemCount == finishedItemCount)
@@ -3195,7 +3195,7 @@ namespace NorraRo
 			GC.Collect(); // free memory first.
 
 			// A backup is flagged only if a tick's signal time falls exactly in minute
-			// iHour:iMinute (12:30). The timer interval is 36,000,000 ms, which is ten hours.
+			// iHour:iMinute (12:30). The timer interval is 60,000 ms, which is one minute.
 			if (iNowHour == iHour && iNowMinute == iMinute)
 			{
 				DataSet ds = new DataSet("setting");
@@ -3208,10 +3208,11 @@ namespace NorraRo
 				}
 				// record makes the flag set once. The timer is also stopped, so this runs at most
 				// once per program run.
-				if (dbset.Equals("True") && record == false)
+				if ("True".Equals(dbset) && record == false)
 				{
 					record = true;
 					timer.Stop();
+					AutoBackup();
 				}
 
 			}
