@@ -663,6 +663,11 @@ namespace NorraRo
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
 			string mystr;
+			if(chkComboDish.Checked && rbnMain.Checked && !int.TryParse(txtNo.Text, out intComboNo))
+			{
+				txtNo.Focus();
+				return;
+			}
 			MyDBC mydb  = new MyDBC();
 			string safeId = Id == null ? "" : MySql.Data.MySqlClient.MySqlHelper.EscapeString(Id);
 
@@ -699,11 +704,10 @@ namespace NorraRo
 					// or with a count of 0, loses its comboinfo row here. The result is one main
 					// item per count per category: saving a second 3-item main in a category
 					// replaces the first.
-					mystr  = "delete from comboinfo  where categoryid="+intCategoryID+" and (itemcount= 0 or itemcount="+intComboNo+")";
+					mystr  = "delete from comboinfo  where menuid='" + safeId +"' or (categoryid="+intCategoryID+" and (itemcount= 0 or itemcount="+intComboNo+"))";
 					mydb.UpdateDB(mydb.Mysqlconn,mystr,null);
-					// intComboNo is set only when txtNo validates with "Is Combo Dish" and "Main
-					// Item" both checked. If validation never ran since the last dish, the count
-					// from the previous dish is written.
+					// intComboNo is read from txtNo at the start of this save, so the count
+					// written is the one shown for this dish.
 					mystr  = "insert into comboinfo  (menuid,itemcount,categoryid) values ('" + safeId +"'," + intComboNo+","+intCategoryID+")";
 					mydb.UpdateDB(mydb.Mysqlconn,mystr,null);
 					// Reloads the in-memory combo table straight after the insert. Without this,
