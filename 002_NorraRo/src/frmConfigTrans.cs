@@ -416,7 +416,7 @@ namespace NorraRo
 				// Text values go through MySqlHelper.EscapeString; numeric columns are
 				// concatenated unquoted as they come from the local row.
 				sql = sql +dr["id"].ToString()+",'"+MySqlHelper.EscapeString(dr["configkey"].ToString())+"','"+MySqlHelper.EscapeString(dr["configvalue"].ToString())+"',"+dr["configtype"].ToString()+",";
-				sql = sql +dr["manage"].ToString()+",'"+MySqlHelper.EscapeString(dr["configkey"].ToString())+"','"+MySqlHelper.EscapeString(dr["configkey"].ToString())+"',";
+				sql = sql +dr["manage"].ToString()+",'"+MySqlHelper.EscapeString(dr["chinese"].ToString())+"','"+MySqlHelper.EscapeString(dr["english"].ToString())+"',";
 				sql = sql +"'"+MySqlHelper.EscapeString(dr["description"].ToString())+"',"+dr["isbool"].ToString();
 				sql = sql +")";
 				mylog.UpdateDB(mylog.Mysqlconn,sql,null);
@@ -630,7 +630,7 @@ namespace NorraRo
 					// keys absent from the server are never deleted.
 					sql = "insert into config(id,configkey,configvalue,configtype,manage,chinese,english,description,isbool) values(";
 					sql = sql +dr["id"].ToString()+",'"+dr["configkey"].ToString().Replace("'","''")+"','"+dr["configvalue"].ToString().Replace("'","''")+"',"+dr["configtype"].ToString()+",";
-					sql = sql +dr["manage"].ToString()+",'"+dr["configkey"].ToString().Replace("'","''")+"','"+dr["configkey"].ToString().Replace("'","''")+"',";
+					sql = sql +dr["manage"].ToString()+",'"+dr["chinese"].ToString().Replace("'","''")+"','"+dr["english"].ToString().Replace("'","''")+"',";
 					sql = sql +"'"+dr["description"].ToString().Replace("'","''")+"',"+dr["isbool"].ToString();
 					sql = sql +")";
 				}
