@@ -827,8 +827,18 @@ namespace NorraRo
                 conditionstr = conditionstr + " and isPostauth='0' and  isvoid='0'";
             }
             DataRow[] orderRows = orderTable.Select(conditionstr);
-            // All buttons are rebuilt on each call, and the handlers attached earlier go with
-            // them.
+            // All buttons are rebuilt on each call; the old ones and their fonts are disposed,
+            // and the handlers attached earlier go with them.
+            for (int c = PalOrder.Controls.Count - 1; c >= 0; c--)
+            {
+                Button oldbtn = PalOrder.Controls[c] as Button;
+                if (oldbtn != null)
+                {
+                    Font oldfont = oldbtn.Font;
+                    oldbtn.Dispose();
+                    oldfont.Dispose();
+                }
+            }
             PalOrder.Controls.Clear();
             for (int i = 0; i <= orderRows.Length - 1; i++)
             {
@@ -1915,6 +1925,8 @@ namespace NorraRo
 			else if(strResult.Substring(1,1)=="0")
 			{
                 GetSettleData();
+                // The modem upload sends each settle row once.
+                TotalSettleCounter = SettleDataTable.Rows.Count;
 				//the first and second namber in Batch IMG
 				int StepCounter= 0;
 				int Counter=0;
@@ -1973,10 +1985,12 @@ namespace NorraRo
                                     MyCreditinfo3 = null;
                                     break;
                                 case 2:
+                                    MyCreditinfo2 = new credit();
                                     initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                     MyCreditinfo3 = null;
                                     break;
                                 case 3:
+                                    MyCreditinfo3 = new credit();
                                     initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                     break;
                             }
@@ -2008,6 +2022,7 @@ namespace NorraRo
                         else if(System.Convert.ToString(dr["trancode"]).Substring(1) == "51")
                             {
                                          //the first and second namber in Batch IMG
+                                StepCounter ++;
                                 Counter++;
                                 if (Counter==SettleDataTable.Rows.Count)
                                 {
@@ -2050,10 +2065,12 @@ namespace NorraRo
                                         MyCreditinfo3 = null;
                                         break;
                                     case 2:
+                                        MyCreditinfo2 = new credit();
                                         initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                         MyCreditinfo3 = null;
                                         break;
                                     case 3:
+                                        MyCreditinfo3 = new credit();
                                         initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                         break;
                                 }
@@ -2080,6 +2097,7 @@ namespace NorraRo
                         else if(System.Convert.ToString(dr["trancode"]).Substring(1) == "30")
                             {
                                 //the first and second namber in Batch IMG
+                                StepCounter ++;
                                 Counter++;
                                 if (Counter==SettleDataTable.Rows.Count)
                                 {
@@ -2130,10 +2148,12 @@ namespace NorraRo
                                         MyCreditinfo3 = null;
                                         break;
                                     case 2:
+                                        MyCreditinfo2 = new credit();
                                         initCreditRequestInfo(amt2, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                         MyCreditinfo3 = null;
                                         break;
                                     case 3:
+                                        MyCreditinfo3 = new credit();
                                         initCreditRequestInfo(amt2, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                         break;
                                 }
@@ -2157,7 +2177,6 @@ namespace NorraRo
                                     afterClosebatch(StepCounter, strResult2, MyCreditinfo, MyCreditinfo2, MyCreditinfo3, MyCreditPostResp, MyCreditPostResp2, MyCreditPostResp3);
                                     MyCreditinfo.Sequence = CommonBase.CreditFunction.GetSequenceNum();
 									StepCounter=0;
-                                    return true;
                                 }
 
                         }
@@ -2814,9 +2833,9 @@ namespace NorraRo
 									StepCounter=0;
 									break;
 							}
-							// Second record for the same code 51 row. It reuses the fields set
-							// above and overwrites only the amounts, reference and code with the
-							// original values from camount, RefNum and TranCode.
+							// Second record for the same code 51 row. Its slot is filled from the
+							// row as above, then the amounts, reference and code are overwritten
+							// with the original values from camount, RefNum and TranCode.
 							StepCounter ++;
 							Counter++;
 							if (Counter==TotalSettleCounter)
@@ -2840,6 +2859,7 @@ namespace NorraRo
 									{
 										MyCreditinfo.Wcc = Convert.ToChar("@");
 									}
+									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
 									MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -2879,6 +2899,7 @@ namespace NorraRo
 									{
 										MyCreditinfo2.Wcc = Convert.ToChar("@");
 									}
+									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
 									MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp2.refNum = Convert.ToString(dr["RefNum"]);
@@ -2925,6 +2946,7 @@ namespace NorraRo
 									{
 										MyCreditinfo3.Wcc = Convert.ToChar("@");
 									}
+									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
 									MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp3.refNum = Convert.ToString(dr["RefNum"]);
@@ -4225,6 +4247,7 @@ namespace NorraRo
 				{
 					return;
 				}
+			}
                 if (MessageBox.Show("Are you sure you want to close this batch? Once you closed it,It will never be changed?", "Warning", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 {
                     return;
@@ -4242,7 +4265,6 @@ namespace NorraRo
 				{
 					CloseBatchForce(CommonBase.CreditFunction.MyModemSerialSetting.PhoneNum);
 				}
-			}
 		}
 	}
 }
