@@ -130,7 +130,7 @@ namespace NorraRo
             bnDot.Enabled = b;
             bnC.Enabled = b;
             bnback.Enabled = b;
-            bnOK.Enabled = b;
+            bnOK.Enabled = b && CommonBase.CNN.cashierid != 0;
             bnDiscount.Enabled = b;
 
             chktaxable.Enabled = b;
