@@ -13,9 +13,15 @@ namespace NorraRo
                 UpdateCustomerComments2();
             if (paymenttype == 6)
             {
-                // The pay window receives the keyed amount rounded to cents. A thrown parse error
-                // here is not caught.
-                frmShowPayWin p = new frmShowPayWin(Math.Round(double.Parse(this.txtinput.Text) + 0.0001, 2));
+                // The pay window receives the keyed amount rounded to cents. An amount that does
+                // not parse shows an error and nothing is recorded.
+                double keyedAmount;
+                if (!double.TryParse(this.txtinput.Text, out keyedAmount))
+                {
+                    MessageBox.Show("NUM ERROR");
+                    return;
+                }
+                frmShowPayWin p = new frmShowPayWin(Math.Round(keyedAmount + 0.0001, 2));
                 p.ShowDialog();
                 // If the card is not valid, the dialog returns without recording a payment and
                 // without refreshing the previous-card button.
