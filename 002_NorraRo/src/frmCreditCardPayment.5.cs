@@ -101,7 +101,7 @@ namespace NorraRo
             // Split payments are added to the stored order total with paidamount+ rather than
             // overwritten. This lets several sub-orders add up on one order row. The row is then
             // re-read so that the full-payment check below sees the combined figure.
-            string cmdtext = "update orders set  paidamount=paidamount+" + this.paymentamount + "  where OrderID= " + this.OrderID;
+            string cmdtext = "update orders set  paidamount=paidamount+" + ((this.lbchange.Text == "Rest:") ? this.paymentamount : (this.paymentamount - this.change)) + "  where OrderID= " + this.OrderID;
             try
             {
                 GlobalLib.UpdateDB(conn, cmdtext);
