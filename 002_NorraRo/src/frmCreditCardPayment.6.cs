@@ -675,7 +675,13 @@ namespace NorraRo
 				//Double check the card if it's valid or not
 				//Beofre I like to double check it again since  it might be a long time from check to update to db
 
-				frmShowPayWin frmShowCardFB = new frmShowPayWin(Math.Round(double.Parse(this.txtinput.Text) + 0.0001, 2));
+				double keyedAmount;
+				if (!double.TryParse(this.txtinput.Text, out keyedAmount))
+				{
+					MessageBox.Show("NUM ERROR");
+					return;
+				}
+				frmShowPayWin frmShowCardFB = new frmShowPayWin(Math.Round(keyedAmount + 0.0001, 2));
 
 				frmShowCardFB.ShowDialog();
 
@@ -1212,8 +1218,8 @@ namespace NorraRo
 
 
 		/// <summary>
-		/// Moves the selection down one row and wraps to the first. Items[a] throws on an empty
-		/// list.
+		/// Moves the selection down one row and wraps to the first. An empty list is left as it
+		/// is.
 		/// </summary>
 		private void Button2_Click(System.Object sender, System.EventArgs e)
 		{
@@ -1228,6 +1234,10 @@ namespace NorraRo
                 ListView1.SelectedItems[0].Selected = false;
             }
 
+			if (ListView1.Items.Count == 0)
+			{
+				return;
+			}
 			if (a >= ListView1.Items.Count)
 			{
 				a = 0;
@@ -1236,7 +1246,7 @@ namespace NorraRo
             this.ListView1.Items[a].EnsureVisible();
 		}
 		/// <summary>
-		/// Moves the selection up one row and wraps to the last. Items[a] throws on an empty list.
+		/// Moves the selection up one row and wraps to the last. An empty list is left as it is.
 		/// </summary>
 		private void Button1_Click(System.Object sender, System.EventArgs e)
 		{
@@ -1252,6 +1262,10 @@ namespace NorraRo
 
             }
 
+			if (ListView1.Items.Count == 0)
+			{
+				return;
+			}
 			if (a < 0)
 			{
 				a = ListView1.Items.Count - 1;
