@@ -533,7 +533,7 @@ namespace NorraRo
             // Printed only when some tip was recorded; total holds amounts without tip, so tip is
             // added back here.
             if (Tip2 > 0)
-                ListBox1.Items.Add(CNN.funcLang("Credit Total") + ":" + Globals.rdstr(Globals.StringFormat(total + Tip2, "$0.00"), 8) + "  " + Globals.rdstr(Globals.StringFormat(total + Tip2 - jr4 - jr - jr4q - totaldc, "$0.00"), 8) + "  " + Globals.rdstr(Globals.StringFormat(Tip2, "$0.00"), 8));
+                ListBox1.Items.Add(CNN.funcLang("Credit Total") + ":" + Globals.rdstr(Globals.StringFormat(total + Tip2, "$0.00"), 8) + "  " + Globals.rdstr(Globals.StringFormat(total + Tip2 - jr4 - jr - jr4q - totaldc - debitdc, "$0.00"), 8) + "  " + Globals.rdstr(Globals.StringFormat(Tip2, "$0.00"), 8));
 
             ListBox1.Items.Add("");
             ListBox1.Items.Add(CNN.funcLang("Count") + " items:" + i);
