@@ -42,6 +42,7 @@ namespace NorraRo
 
         public int tranTypeID;
         public string creditCardString;
+        private bool requestSent;
 
         public frmCreditReturn()
         {
@@ -219,19 +220,19 @@ namespace NorraRo
                 lastFiveCCNum = myCreditSaleRest.ACcountNum.Substring(myCreditSaleRest.ACcountNum.Length - 4);
 
                 // A value of 0 means network and 1 means modem. Any other value sends nothing.
+                requestSent = false;
                 if (CreditFunction.myCreditSetting.CreditConnectValue ==0)
                 {
-                    // Server2 is tried only when the first server returns false (connect or TLS
-                    // failure). A declined transaction also returns false, so it is sent a second
-                    // time to the backup.
-                    if (RunClient(CreditFunction.myCreditSetting.Server) == false)
+                    // Server2 is tried only when the first server returns false before the request
+                    // was sent (connect or TLS failure). A declined transaction is not sent again.
+                    if (RunClient(CreditFunction.myCreditSetting.Server) == false && !requestSent)
                     {
                         RunClient(CreditFunction.myCreditSetting.Server2);
                     }
                 } else if (CreditFunction.myCreditSetting.CreditConnectValue == 1)
                 {
-                    // On failure, the same number is dialled once more.
-                    if (RunModemClient(CreditFunction.MyModemSerialSetting.PhoneNum) == false)
+                    // On a failure before the request is sent, the same number is dialled once more.
+                    if (RunModemClient(CreditFunction.MyModemSerialSetting.PhoneNum) == false && !requestSent)
 
                        RunModemClient(CreditFunction.MyModemSerialSetting.PhoneNum);
                 }
@@ -301,6 +302,7 @@ namespace NorraRo
             switch (tranTypeID)
             {
                 case ((int)ccTransactionType.Return ):
+                    requestSent = (ret == 1);
                     ret = CreditFunction.Returnrequest(ret, sslStream,ref myResp, myCreditSaleRest, "@30");
                     break;
                     
@@ -395,12 +397,13 @@ namespace NorraRo
             switch (tranTypeID)
             {
                 case ((int)ccTransactionType.Return ):
+                    requestSent = (ret == 1);
                     ret = CreditFunction.Returnrequest(ret, SerialPort1, ref myResp, myCreditSaleRest, "@30");
                     break;
                     
             }
-            // The ACK is sent as its string form over the serial line, not as a raw byte.
-            SerialPort1.Write(myCreditSaleRest.ACK.ToString ());
+            // The ACK is sent as a raw byte over the serial line, as on the network link.
+            SerialPort1.Write(new byte[] { myCreditSaleRest.ACK }, 0, 1);
             if (ret < 0)
             {
                 lbMessage.Text = "Transaction Failed,Errcode: " + myResp.Errcode + " Msg:" + myResp.ErrMsg + " Try again...";
