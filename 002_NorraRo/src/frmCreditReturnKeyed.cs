@@ -100,6 +100,10 @@ namespace NorraRo
                 {
                     components.Dispose();
                 }
+                if (serialPort != null)
+                {
+                    serialPort.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
@@ -1328,9 +1332,8 @@ namespace NorraRo
                 return true;
             }
 
-            // On the modem line the ACK is written as its string form, not as a raw byte as on the
-            // network link.
-            this.serialPort.Write(myCreditSaleRest.ACK.ToString());
+            // On the modem line the ACK is written as a raw byte, as on the network link.
+            this.serialPort.Write(new byte[] { myCreditSaleRest.ACK }, 0, 1);
             isValider = CommonBase.CreditFunction.ReadMessage(this.serialPort);
             if (isValider != 2)
             {
