@@ -279,7 +279,15 @@ namespace NorraRo
 		/// </summary>
 		public bool RunClient(CreditServer server, bool IsSwip)
 		{
-			TcpClient client = new TcpClient(server.ServerName, server.PortNum);
+			TcpClient client;
+			try
+			{
+				client = new TcpClient(server.ServerName, server.PortNum);
+			}
+			catch (SocketException)
+			{
+				return false;
+			}
 			myCreditSaleRest.Terminal_ID = CommonBase.CreditFunction.myCreditSetting.Terminal_ID;
 			myCreditSaleRest.Version = CommonBase.CNN.VCVvalue;
 			myCreditSaleRest.Sequence = CommonBase.CreditFunction.GetSequenceNum();
@@ -371,6 +379,7 @@ namespace NorraRo
 			}
 			catch (System.Exception e)
 			{
+				mycounter.Stop();
 				lbMessage.Text = e.ToString();
 				this.Update();
 				return false;
@@ -406,6 +415,7 @@ namespace NorraRo
 
 		if (errcode < 0)
 		{
+			mycounter.Stop();
 			lbMessage.Text = "Connection is failed. Please check Modem Setting and  Try again...";
 			SerialPort1.Close();
 			this.Update();
@@ -429,6 +439,7 @@ namespace NorraRo
 		SerialPort1.Close();
 		if (errcode < 0)
 		{
+			mycounter.Stop();
 			lbMessage.Text = "Transaction Failed,Errcode: " + myCredAuthResp.Errcode + " Msg:" + myCredAuthResp.ErrMsg + " Try again...";
 			CommonBase.GlobalFunctions.WriteLog("Errcode: " + myCredAuthResp.ErrMsg + " Card NO. is " + MaskCardNumber(myCreditSaleRest.ACcountNum) + " Transcode is " + myCreditSaleRest.Wcc + myCreditSaleRest.Trans_code, CommonBase.CNN.CreditLogFile);
 			this.Update();
