@@ -128,6 +128,7 @@ namespace NorraRo
                     ms11.ShowDialog();
                     ms11.Dispose();
                     Dispose();
+                    return;
                 }
                 // Partial-sale approvals are reported the same way as settled ones.
                 if (rowData["AcqRefData"].ToString().Trim() == "OK PRTL SALE")
@@ -136,6 +137,7 @@ namespace NorraRo
                     ms11.ShowDialog();
                     ms11.Dispose();
                     Dispose();
+                    return;
                 }
                 string fromInvoiceDetail = Convert.ToString(rowData["AuthCode"]);
 
@@ -236,6 +238,7 @@ namespace NorraRo
 
                 DataTable drgratuity = new DataTable();
                 strSQL = "select AmountGratuity,AuthCode,TranCode from  credittransinfomps  where InvoiceID=" + InvoiceID;
+                TipAmount = 0.0;
 
                 if (CNN.CreditAPI == 1)
                 {
@@ -246,9 +249,9 @@ namespace NorraRo
                 my2.TableFill(my2.Mysqlconn, strSQL, ref drgratuity);
                 if (drgratuity.Rows.Count > 0)
                 {
-                    // Only the first returned row's gratuity, AuthCode and TranCode are used. When
-                    // CreditAPI is 1, TipAmount was reset just above, so this is the stored tip
-                    // rather than a running sum.
+                    // Only the first returned row's gratuity, AuthCode and TranCode are used.
+                    // TipAmount was reset just above, so this is the stored tip rather than a
+                    // running sum.
                     TipAmount += Convert.ToDouble(drgratuity.Rows[0]["AmountGratuity"].ToString());
                     fromInvoiceDetail = drgratuity.Rows[0]["AuthCode"].ToString();
                     myTranCode = Convert.ToString(drgratuity.Rows[0]["TranCode"]);
