@@ -28,7 +28,7 @@ namespace NorraRo
             // Only customers with at least one order appear, one row per name. The appended sort
             // runs after grouping, so it must use the subquery's aliases. PastDays counts whole
             // days: an order placed 36 hours ago shows 1.
-            string SQLCmd = "select * from (select Customer.Name,Customer.phone1 as Phone,Customer.Street,Customer.City,Customer.State,Customer.Zip,orders.TimStamp as LastOrder,TIMESTAMPDIFF(day,orders.TimStamp,current_timestamp()) as PastDays from Customer,orders where customer.customerid =orders.customerID  order by timstamp desc) as custresut group by custresut.name " + orderby;
+            string SQLCmd = "select custresut.Name,min(custresut.Phone) as Phone,min(custresut.Street) as Street,min(custresut.City) as City,min(custresut.State) as State,min(custresut.Zip) as Zip,max(custresut.LastOrder) as LastOrder,min(custresut.PastDays) as PastDays from (select Customer.Name,Customer.phone1 as Phone,Customer.Street,Customer.City,Customer.State,Customer.Zip,orders.TimStamp as LastOrder,TIMESTAMPDIFF(day,orders.TimStamp,current_timestamp()) as PastDays from Customer,orders where customer.customerid =orders.customerID and orders.TimStamp = (select max(o2.TimStamp) from Customer c2,orders o2 where c2.customerid =o2.customerID and c2.Name =Customer.Name)) as custresut group by custresut.Name " + orderby;
             cnn.TableFill(cnn.Mysqlconn, SQLCmd, ref tbl);
             cnn.Mysqlconn.Close();
             cnn.Mysqlconn.Dispose();
