@@ -370,14 +370,26 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// The check box means the order pays no tax, so every row's taxable flag is set to its
-        /// opposite before prices are recalculated.
+        /// The check box means the order pays no tax, so every row's taxable flag is cleared when it
+        /// is checked and taken again from the menu when it is unchecked, before prices are
+        /// recalculated.
         /// </summary>
         private void chkPaytaxable_CheckedChanged(object sender, EventArgs e)
         {
+            double price = 0;
+            int typeid = 0;
+            bool taxable = true;
+            int countlimit = 0;
+            bool IsColor = false;
+            bool IsAccount = false;
             for (int i = 0; i < OrderDetailDataTable.Rows.Count; i++)
             {
-                OrderDetailDataTable.Rows[i]["taxable"] = (!chkPaytaxable.Checked);
+                taxable = false;
+                if (!chkPaytaxable.Checked && !GetDishps(OrderDetailDataTable.Rows[i]["DishID"].ToString(), OrderType, ref price, ref typeid, ref taxable, ref countlimit, ref IsColor, ref IsAccount))
+                {
+                    taxable = true;
+                }
+                OrderDetailDataTable.Rows[i]["taxable"] = taxable;
             }
             OrderDetailDataTable.AcceptChanges();
             ShowPrice();
