@@ -127,6 +127,8 @@ namespace NorraRo
             ArrayList dishindexlist = GetDishIndexID(false);
             if (dishindexlist.Count > 0)
             {
+                dishindexlist.Sort();
+                dishindexlist.Reverse();
                 foreach (int i in dishindexlist)
                 {
                     // A dish at the last position (equal to Rows.Count) cannot move down. Position
