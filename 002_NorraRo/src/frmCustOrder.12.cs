@@ -86,7 +86,7 @@ namespace NorraRo
                         // the kitchen and saved order keep a voided line.
                         if (OrderID != -1 && IsWaitFinished)
                         {
-                            if (currentOldDishIndex > 0)
+                            if (tmpint > 0)
                                 OrderDetailDataTable.Rows[tmpint - 1]["deleted"] = 1;
                         }
                         else
@@ -156,10 +156,6 @@ namespace NorraRo
                     }
                     else
                     {
-                        // Lowered before the sent check, so a refused manager login still leaves
-                        // the quantity one lower.
-                        OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = dishQty - 1;
-
                         bool IsWaitFinished = false;
                         if (OrderID > -1)
                             IsWaitFinished = CNN.GetBoolean(OrderDetailDataTable.Rows[currentOldDishIndex]["finished"]) || CNN.GetBoolean(CNN.ordertable.Rows[0]["isPrintChecked"]);
@@ -173,6 +169,10 @@ namespace NorraRo
 
                             dwpass = true;
                         }
+                        // Lowered after the sent check, so a refused manager login leaves the
+                        // quantity as it was.
+                        OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = dishQty - 1;
+
                         if (IsWaitFinished)
                         {
                             // currentOldDishIndex is 0-based, so + 1 gives the key used by
@@ -219,7 +219,7 @@ namespace NorraRo
                             {
                                 if (OrderID != -1 && IsWaitFinished)
                                 {
-                                    if (currentOldDishIndex > 0)
+                                    if (tmpint > 0)
                                         OrderDetailDataTable.Rows[tmpint - 1]["deleted"] = 1;
                                 }
                                 else
