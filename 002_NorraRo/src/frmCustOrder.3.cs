@@ -352,13 +352,13 @@ namespace NorraRo
                 CataRows = CNN.CataRows; CataCols = CNN.CataCols; sectionCols = CNN.CataCols;
             }
             int scount = CNN.roomdatatable.Rows.Count;
-            // The section count is capped at maxSection. An uneven count is raised by one, so it
-            // only becomes a multiple of the column count when sectionCols is 1 or 2. For example,
+            // The section count is capped at maxSection. A count that does not fill the last row
+            // is raised to the next multiple of the column count. For example,
             // with 5 rooms and 2 columns the count is raised to 6, giving 3 rows.
             if (scount > CNN.maxSection) scount = CNN.maxSection;
             if (scount % sectionCols != 0)
             {
-                scount++;
+                scount += sectionCols - scount % sectionCols;
             }
             // With fewer than two sections no section row is shown. Up to one full row of sections
             // takes a single row.
@@ -471,7 +471,7 @@ namespace NorraRo
             if (scount > CNN.maxSection) scount = CNN.maxSection;
             if (scount % sectionCols != 0)
             {
-                scount++;
+                scount += sectionCols - scount % sectionCols;
             }
             sectionRows = scount < 2 ? 0 : 1;
             if (scount >= (sectionCols + 1))
@@ -553,7 +553,7 @@ namespace NorraRo
                 palCata.Top = palSection.Top; palCata.Height = btCataHeight * CataRows;//If there is only one column 
                 if (CNN.intConfig("MenuShowStyle") == 1)
                 {
-                    CataRows = CNN.CataRows; palCata.Height = palShow.Width;
+                    CataRows = CNN.CataRows; palCata.Height = palShow.Height;
                 }
                 if (CNN.intConfig("MenuShowStyle") == 0 && sectionCols <= 1)
                 {
