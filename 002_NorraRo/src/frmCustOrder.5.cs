@@ -84,6 +84,8 @@ namespace NorraRo {
 				// Width is set to zero while the panel is rebuilt and restored to the background
 				// panel's width at the end.
 				Pnlist.Width=0;
+				for (int k = Pnlist.Controls.Count - 1; k >= 0; k--)
+					Pnlist.Controls[k].Dispose();
 				Pnlist.Controls.Clear();
 
 				// Style 0 has separate Menu / Qty / Price columns and needs header labels. Style 1
@@ -295,13 +297,12 @@ namespace NorraRo {
 								{
 									// A row with extras but no stored fee gets the summed extras
 									// fee written back, both to the view row and to the table row
-									// at index i. Table order is assumed to match the sorted view
-									// here. AcceptChanges marks every pending table change as
+									// behind it. AcceptChanges marks every pending table change as
 									// committed.
 									if (DishDetailRows.Length>0 && Convert.ToDouble(onerow["fee"]) < 0.01 )
 									{
 										onerow["fee"] =specerialadd;
-										OrderDetailDataTable.Rows[i]["fee"] =specerialadd ;
+										onerow.Row["fee"] =specerialadd ;
 											OrderDetailDataTable.AcceptChanges();
 										
 									}
@@ -643,6 +644,11 @@ namespace NorraRo {
 					else
 					{
 						onerow.Delete();
+						if (dataView1.Count < DetailCount)
+						{
+							i--;
+							DetailCount = dataView1.Count;
+						}
 					}
 				}
 
