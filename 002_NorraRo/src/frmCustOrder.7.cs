@@ -785,8 +785,8 @@ namespace NorraRo
             return true;
         }
         /// <summary>
-        /// Shorter lookup used for combo rows; unlike the longer overload it converts adjustPrice
-        /// with no check, so a null or blank value throws when the adjustment is on.
+        /// Shorter lookup used for combo rows; a null, blank or non-numeric adjustPrice is skipped
+        /// when the adjustment is on.
         /// </summary>
         private bool GetDishps(string DishID, int OrderType,
            ref double price, ref int spcat, ref bool taxable, ref int nextcat,ref bool Iscolor,ref bool IsAccounted)
@@ -815,7 +815,7 @@ namespace NorraRo
             if (OrderType == 1)
             {
                 price = Convert.ToDouble(dr["price1"]);
-                if (CNN.isEatinAdjustPricedChecked)
+                if (CNN.isEatinAdjustPricedChecked && dr["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(dr["adjustPrice"]))
                 {
                     price = price + CNN.eatinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
@@ -823,7 +823,7 @@ namespace NorraRo
             else
             {
                 price = Convert.ToDouble(dr["price2"]);
-                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
+                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked && dr["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(dr["adjustPrice"]))
                 {
                     price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
