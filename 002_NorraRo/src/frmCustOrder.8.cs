@@ -86,7 +86,7 @@ namespace NorraRo
             if ((_Tip) > 0)
             {
                 tipAmt = tips + dGratuity;
-                dGratuity = tipAmt;
+                dGratuity = tipAmt - tips;
                 // This guard keeps the division away from zero. A gratuity of 3.00 on a subtotal
                 // of 25.00 plus a delivery fee of 5.00 gives a rate of 10.
                 if (PayableSum + dcharge > 0.001)
@@ -585,6 +585,7 @@ namespace NorraRo
                     {
                         frmShowMess frm1 = new frmShowMess("Please Select  Buffet price first.", 5);
                         frm1.ShowDialog(); frm1.Dispose();
+                        continue;
                     }
                     // Dishes outside their serving time are collected once into OutTimeDish by
                     // name and are not added.
@@ -636,7 +637,7 @@ namespace NorraRo
 + " where oid= " + pOrderID.ToString() + " and dishidindex=" + oldDishIndex.ToString()
 ;
             ((DbClass)dmyDBC).UpdateDB(dmyDBC.Mysqlconn, sqlcopyspecial);
-            string sqls = "select sd.*, " + ""
+            string sqls = "select sd.* " + ""
 + "  from specialdetails  sd where oid=" + this.OrderID
             ;
             try
