@@ -406,15 +406,14 @@ namespace NorraRo {
 				}
 
 
-				// If an insert fails, the order's details, invoice, table log, cashier and
-				// sub-order rows are deleted, and then the same row is inserted again. Rows
-				// inserted before it in this loop are removed by that delete.
+				// If an insert fails, this row's detail and the order's invoice, table log, cashier
+				// and sub-order rows are deleted, and then the same row is inserted again.
 				try {
 					Mydbc.InsertDB(Mydbc.Mysqlconn, strSQLCmd,  null);
 				}
                 catch
                 {
-                    strSQLCmd = "delete FROM  orderdetails  where OrderID = " + OrderID;
+                    strSQLCmd = "delete FROM  orderdetails  where OrderID = " + OrderID + " and indexs = " + index;
                     Mydbc.UpdateDB(Mydbc.Mysqlconn, strSQLCmd, null);
                     strSQLCmd = "delete FROM invoice  where OrderID = " + OrderID;
                     Mydbc.UpdateDB(Mydbc.Mysqlconn, strSQLCmd, null);
@@ -564,14 +563,17 @@ namespace NorraRo {
 			}
 
 			// For type 1 orders owned by another waiter or by no waiter, a new login is asked for.
-			// If it is cancelled, the method returns before the rest of the screen state is reset.
+			// If it is cancelled, OrderID is cleared and the method returns before the rest of the
+			// screen state is reset.
 			if (OrderType == 1 && CNN.boolConfig ("WaiterManagerOnwerOrderForDineInNewEditPay") && (WaiterID != CNN.WaiterID || WaiterID == -1)) {
 
 				int[] loginInfo = new int[2];
 
 				loginInfo = LoginLib.WaiterLogin ();
-				if (loginInfo [1] == -1 || loginInfo [0] == -1)
+				if (loginInfo [1] == -1 || loginInfo [0] == -1) {
+					OrderID = -1;
 					return;
+				}
 
                 // With EditOrderNoChangeWaiter on, an assigned waiter is kept, and the login only
                 // checks the password.
