@@ -35,11 +35,11 @@ namespace NorraRo
                 i++;
             }
             // A single section (or none) gets no section row. Otherwise one row is used until the
-            // count exceeds one row's worth. Example: 8 with 4 columns gives 8 / 4 = 2 rows.
+            // count exceeds one row's worth. Example: 6 with 4 columns gives 2 rows.
             this.sectionRows = i < 2 ? 0 : 1;
             if (i >= this.sectionCols+1)
             {
-                this.sectionRows = i / this.sectionCols;
+                this.sectionRows = (i + this.sectionCols - 1) / this.sectionCols;
             }
             this.sectionNum = i;
 
@@ -171,7 +171,7 @@ namespace NorraRo
             this.sectionRows = i < 2 ? 0 : 1;
             if (i >= this.sectionCols + 1)
             {
-                this.sectionRows = i / this.sectionCols;
+                this.sectionRows = (i + this.sectionCols - 1) / this.sectionCols;
             }
             this.sectionNum = i;
 
@@ -266,8 +266,8 @@ namespace NorraRo
                 if (CNN.intConfig("MenuShowStyle") == 1)
                 {
                     CataRows = CNN.CataRows;
-                    // This uses palShow.Width, not Height, for the panel's height.
-                    this.palCata.Height = this.palShow.Width;
+                    // This uses palShow.Height for the panel's height.
+                    this.palCata.Height = this.palShow.Height;
                 }
                
 
@@ -388,7 +388,7 @@ namespace NorraRo
             Control p1 = (Panel)(C[0]);
             if (CNN.intConfig("InterfaceStyle") == 1)
             {
-                p1.Left = this.palShow.Width - this.palMenu.Width;
+                p1.Left = this.palShow.Width - this.btWidth * MenuCols;
             }
             else p1.Left = 0;
             p1.Top = 0;
@@ -404,6 +404,7 @@ namespace NorraRo
                 {
                     this.btWidth = Convert.ToInt32((this.palShow.Width) / MenuCols);
                     p1.Width = this.btWidth * MenuCols;
+                    if (CNN.intConfig("InterfaceStyle") == 1) p1.Left = this.palShow.Width - p1.Width;
                 }
             }
 
