@@ -410,7 +410,9 @@ namespace NorraRo
                 thisbutton.BringToFront();
                 thisbutton.Text = CNN.funcLang("Main Menu");
                 thisbutton.BackColor = Color.BurlyWood;
-                // Click is added again on each redraw, so the handler can stack on this button.
+                // Dish handlers are detached and Click is re-added once, so only Main Menu runs.
+                myButtonClear(thisbutton);
+                thisbutton.Click -= MainMenu_clicked;
                 thisbutton.Click += MainMenu_clicked;
             }
         }
@@ -487,6 +489,8 @@ namespace NorraRo
             btWidth = palQuickSp.Width / MenuCols;
             int RowMax = btRowNum - subMenuRows;
             palQuickSp.Height = btHeight * RowMax;
+            for (int c = palQuickSp.Controls.Count - 1; c >= 0; c--)
+                palQuickSp.Controls[c].Dispose();
             palQuickSp.Controls.Clear();
             int left, top;
             for (int i = 0; i < RowMax * MenuCols; i++)
@@ -689,6 +693,8 @@ namespace NorraRo
             {
                 mybn.Text = CNN.funcLang("Main Menu");
                 mybn.BackColor = Color.BurlyWood;
+                myButtonClear(mybn);
+                mybn.Click -= MainMenu_clicked;
                 mybn.Click += MainMenu_clicked;
             }
         }
