@@ -197,7 +197,7 @@ namespace NorraRo{
             if (myCheckBox3.FillShapeType == 1 && rows.Length == 0 && (img != null || s1.Length > 0)) {
                 frmDishInfo frm = new frmDishInfo(cat);
                 frm.ShowDialog();
-                if (frm.selectOK)
+                if (frm.selectOK && cid > -1)
                     AddDish(cat);
             } else {
                 if (cid > -1) AddDish(cat);
@@ -614,12 +614,12 @@ namespace NorraRo{
       spcat=Convert.ToInt32(objRow["spcat"]);
       if(OrderType==1) {
         price=Convert.ToDouble(objRow["price1"]);
-        if (CNN.isEatinAdjustPricedChecked){
+        if (CNN.isEatinAdjustPricedChecked && objRow["adjustPrice"] != System.DBNull.Value){
           price = price + CNN.eatinAdjustAmount * Convert.ToDouble(objRow["adjustPrice"]);
         }
       } else {
         price=Convert.ToDouble(objRow["price2"]);
-        if(OrderType==2 && CNN.isWalkinAdjustPricedChecked) {
+        if(OrderType==2 && CNN.isWalkinAdjustPricedChecked && objRow["adjustPrice"] != System.DBNull.Value) {
           price=price+CNN.walkinAdjustAmount*Convert.ToDouble(objRow["adjustPrice"]);
         }
       }
