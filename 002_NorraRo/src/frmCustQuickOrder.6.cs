@@ -404,16 +404,16 @@ namespace NorraRo
 						+ deleted + "," + taxable + "," + freedish + "," + printseq + "," + isSendall + "," + isPaid+","
                         + SplitID + "," + SplitTag+ ")";
 				}
-				// If an insert fails, the order's details and its invoice, table log, cashier and
-				// suborder rows are deleted, and then this dish's insert is tried once more. Any
-				// failure of that retry is not caught here.
+				// If an insert fails, this dish's detail row and the order's invoice, table log,
+				// cashier and suborder rows are deleted, and then this dish's insert is tried once
+				// more. Any failure of that retry is not caught here.
 				try
 				{
 					Mydbc.InsertDB(Mydbc.Mysqlconn,sqlstr);
 				}
 				catch
 				{
-					sqlstr =  "delete FROM  orderdetails  where OrderID = " + OrderID;
+					sqlstr =  "delete FROM  orderdetails  where OrderID = " + OrderID + " and indexs = " + indexs;
 					Mydbc.UpdateDB(Mydbc.Mysqlconn,sqlstr);
 
                     sqlstr = "delete FROM invoice  where OrderID = " + OrderID;
@@ -581,9 +581,13 @@ namespace NorraRo
             {
                  int[] reti = new int[2];
                  reti = LoginLib.WaiterLogin();
-                 // Cancelling the login returns here, leaving everything from the customer fields
-                 // onward as it was.
-                 if (reti[1] == -1 || reti[0] == -1)  return;
+                 // Cancelling the login clears OrderID and returns here, leaving everything else
+                 // from the customer fields onward as it was.
+                 if (reti[1] == -1 || reti[0] == -1)
+                 {
+                     OrderID = -1;
+                     return;
+                 }
                 // Under EditOrderNoChangeWaiter, an assigned waiter is kept even after another
                 // waiter logs in.
                 if (CNN.boolConfig("EditOrderNoChangeWaiter") && WaiterID != -1)
