@@ -115,8 +115,9 @@ namespace NorraRo
                 int itemcount = 0;
                 if (isComboDishTitle(dishid, ref itemcount))
                 {
-                    for (int i = 1; i <= itemcount; i++)
+                    for (int i = 1; i <= itemcount && i1 + 1 < OrderDetailDataTable.Rows.Count; i++)
                     {
+                        i1++;
                         OrderDetailDataTable.Rows[i1]["printseq"] = printseqrow["printseq"];
                     }
                 }
@@ -501,13 +502,24 @@ namespace NorraRo
 
         /// <summary>
         /// The box means tax-exempt, so checking it clears taxable on every line and unchecking
-        /// restores it. Totals are then redrawn.
+        /// takes each line's flag again from the menu. Totals are then redrawn.
         /// </summary>
         private void chkPaytaxable_CheckedChanged(object sender, EventArgs e)
         {
+            double price = 0;
+            int spcat = 0;
+            bool taxable = true;
+            int nextcat = 0;
+            bool Iscolor = false;
+            bool IsAccounted = false;
             for (int i = 0; i < OrderDetailDataTable.Rows.Count; i++)
             {
-                OrderDetailDataTable.Rows[i]["taxable"] = !chkPaytaxable.Checked;
+                taxable = false;
+                if (!chkPaytaxable.Checked && !GetDishps(OrderDetailDataTable.Rows[i]["DishID"].ToString(), OrderType, ref price, ref spcat, ref taxable, ref nextcat, ref Iscolor, ref IsAccounted))
+                {
+                    taxable = true;
+                }
+                OrderDetailDataTable.Rows[i]["taxable"] = taxable;
             }
             OrderDetailDataTable.AcceptChanges();
             ShowPrice();
