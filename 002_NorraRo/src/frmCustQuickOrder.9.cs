@@ -190,7 +190,7 @@ namespace NorraRo
                     {
                         if (OrderID != -1 && isprinted)
                         {
-                            if (currentOldDishIndex > 0)
+                            if (i > 0)
                                 OrderDetailDataTable.Rows[i - 1]["deleted"] = 1;
                         }
                         else
@@ -266,8 +266,6 @@ namespace NorraRo
                     }
                     else
                     {
-                        OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = amt - 1;
-
                         bool isprinted = false;
                         if (OrderID > -1)
                             isprinted = (CNN.GetBoolean(OrderDetailDataTable.Rows[currentOldDishIndex]["finished"]) || CNN.GetBoolean(CNN.ordertable.Rows[0]["isPrintChecked"]));
@@ -282,6 +280,9 @@ namespace NorraRo
                             }
                             ispwdYN = true;
                         }
+                        // Lowered after the sent check, so a refused manager login leaves the
+                        // quantity as it was.
+                        OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = amt - 1;
 
                         if (isprinted)
                         {
@@ -330,7 +331,7 @@ namespace NorraRo
                             {
                                 if (OrderID != -1 && isprinted != false)
                                 {
-                                    if (currentOldDishIndex > 0)
+                                    if (i > 0)
                                         OrderDetailDataTable.Rows[i - 1]["deleted"] = 1;
                                 }
                                 else
