@@ -25,7 +25,7 @@ namespace NorraRo
         /// Set on each Deactivate click, even when the card is not found or the user answers No.
         /// Both print routines read it.
         /// </summary>
-        private string cid;
+        private string cid = "";
 
         internal System.Windows.Forms.Label Label1;
         internal System.Windows.Forms.Panel Panel1;
