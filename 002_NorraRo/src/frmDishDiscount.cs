@@ -125,8 +125,10 @@ namespace NorraRo
         private void btDeliFeeOk_Click(object sender, EventArgs e)
         {
             value = txtValue.Text.Trim();
-            // Empty input counts as 0, so OK with a blank box passes both checks and returns "0".
+            // Empty or unreadable input counts as 0, so OK with a blank box passes both checks and returns "0".
             value = (value.Length == 0 ? "0" : value);
+            double parsedValue;
+            if (!Double.TryParse(value, out parsedValue)) value = "0";
             // Amount and new-amount modes reject a value above the dish amount unless Add Up is
             // on. For example, with a dish amount of 20, entering 25 by amount shows the message
             // and keeps the dialog open. Percentage mode is never range-checked here.
@@ -261,11 +263,11 @@ namespace NorraRo
             showTitle = AddUp ? "Dish Add Up" : "Dish Discount";
             lbTitle.Text = CNN.funcLang(showTitle) + "," + CNN.funcLang("Dish Amount") + ":" + totalAmount.ToString();
             TipBox.Text = (AddUp ? CNN.funcLang("Dish Add Up Type") : CNN.funcLang("Dish Discount Type"));
-            bn5pc.Text = AddUp ? "5% ADD" : "5% OFF";
-            bn10pc.Text = AddUp ? "10% ADD" : "10% OFF";
-            bn15pc.Text = AddUp ? "15% ADD" : "15% OFF";
-            bn20pc.Text = AddUp ? "20% ADD" : "20% OFF";
-            bn30pc.Text = AddUp ? "55% ADD" : "50% OFF";
+            bn5pc.Text = AddUp ? bn5pc.Text.Replace("% OFF", "% ADD") : bn5pc.Text.Replace("% ADD", "% OFF");
+            bn10pc.Text = AddUp ? bn10pc.Text.Replace("% OFF", "% ADD") : bn10pc.Text.Replace("% ADD", "% OFF");
+            bn15pc.Text = AddUp ? bn15pc.Text.Replace("% OFF", "% ADD") : bn15pc.Text.Replace("% ADD", "% OFF");
+            bn20pc.Text = AddUp ? bn20pc.Text.Replace("% OFF", "% ADD") : bn20pc.Text.Replace("% ADD", "% OFF");
+            bn30pc.Text = AddUp ? bn30pc.Text.Replace("% OFF", "% ADD") : bn30pc.Text.Replace("% ADD", "% OFF");
         }
     }
 }
