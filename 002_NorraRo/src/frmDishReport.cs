@@ -504,15 +504,15 @@ et + beginningHistory +
 			" orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID " +
 			" and timstamp>=" + st + " and timstamp<" +
 			et + " and "+
-			"  orderdetails.deleted =0  group by DishID order by WaiterID,sum(quantity) desc";
+			"  orderdetails.deleted =0  group by DishID,orders.WaiterID order by WaiterID,sum(quantity) desc";
 			if (isHistory) {
-				tempQuer = "SELECT enDishName as ename,cnDishName as cname, sum(quantity) as quantity,orders.WaiterID, DishID,dishprice FROM " +
+				tempQuer = "SELECT enDishName as ename,cnDishName as cname, sum(quantity) as quantity,ordersHistory.WaiterID, DishID,dishprice FROM " +
 				" orderdetailshistory,submenu,ordersHistory where " +
 				"  orderdetailshistory.DishID=submenu.submenuid and " +
 				" ordershistory.OrderID=orderdetailsHistory.OrderID " +
 				" and timstamp>=" + st + " and timstamp<" +
 				et + " and "+
-                "   orderdetailshistory.deleted =0  group by DishID order by WaiterID,sum(quantity) desc";
+                "   orderdetailshistory.deleted =0  group by DishID,ordersHistory.WaiterID order by WaiterID,sum(quantity) desc";
             }
 			string dishLabel = "";
 			dc.TableFill(dc.Mysqlconn, tempQuer, ref dishtable);
@@ -525,7 +525,7 @@ et + beginningHistory +
 			"  group by WaiterID order by WaiterID desc ";
 
 			if (isHistory) {
-				tempQuer = " SELECT orders.WaiterID,fname,lname FROM  ordershistory,   orderdetailshistory,employee,submenu where " +
+				tempQuer = " SELECT ordersHistory.WaiterID,fname,lname FROM  ordershistory,   orderdetailshistory,employee,submenu where " +
 				"    orderdetailshistory.DishID=submenu.submenuid and " +
 				"  ordershistory.WaiterID=staffid and   orderdetailshistory.OrderID=ordersHistory.OrderID and " +
 				" timstamp>=" + st + " and orderdate<" +
@@ -540,6 +540,7 @@ et + beginningHistory +
 			dc.Mysqlconn.Dispose();
 			dc = null;
 
+			dishtotal = dishtable.Rows.Count;
 			if (dishtotal == 0) return;
 
 			ListBox1.Items.Add(Globals.rdstr("#" + funcLang("Quantity") + " " + funcLang("Amount"), 17) + " " + Globals.rdstr(funcLang("Dish Name"), 12));
@@ -789,11 +790,12 @@ et + beginningHistory +
 			#endregion
 			string tempQuer = "";
 			string startday = st;
-			// The first window runs from st to one day later. Windows advance by a whole day while
-			// the window end has not passed et.
-			string endday = "'" + Convert.ToDateTime(startday.Replace("'", "")).AddDays(1).ToString("yyyy-MM-dd HH:ss:mm") + "'";		
+			// The first window runs from st to one day later, cut at et. Windows advance by a whole
+			// day while the window start is before et.
+			string endday = "'" + Convert.ToDateTime(startday.Replace("'", "")).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "'";		
 
-			while (Convert.ToDateTime(endday.Replace("'", "")) <= Convert.ToDateTime(et.Replace("'", ""))) {
+			while (Convert.ToDateTime(startday.Replace("'", "")) < Convert.ToDateTime(et.Replace("'", ""))) {
+				if (Convert.ToDateTime(endday.Replace("'", "")) > Convert.ToDateTime(et.Replace("'", ""))) endday = et;
 
 				tempQuer = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid " +
 			" from  orderdetails,submenu,orders " +
@@ -837,7 +839,7 @@ et + beginningHistory +
 				// The next window starts exactly where the previous one ended. The exclusive upper
 				// bound keeps a row from being counted twice.
 				startday = endday;
-				endday = "'" + Convert.ToDateTime(startday.Replace("'", "")).AddDays(1).ToString("yyyy-MM-dd HH:ss:mm") + "'";
+				endday = "'" + Convert.ToDateTime(startday.Replace("'", "")).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "'";
 			}
 
                         dishtable.AcceptChanges();
@@ -1006,7 +1008,7 @@ et + beginningHistory +
 				CNN.GetDateStr(timEnd) + beginning + " and "+
 				"  orderdetails.deleted =0 " +
 				"  and  orderdetails.freedish=0 " +
-				"   group by submenu.submenuid " ;
+				"   group by submenu.submenuid, orders.ordertype " ;
 				if (isHistory) {
 					tempQuer = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid,ordersHistory.ordertype " +
 					" from  orderdetailshistory,submenu,ordersHistory " +
@@ -1014,7 +1016,7 @@ et + beginningHistory +
 					" and ordershistory.timstamp>=" + CNN.GetDateStr(startDt) + " and  ordershistory.timstamp<" +
 					CNN.GetDateStr(timEnd) + beginningHistory + " and "+
 					"   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 " +
-					"   group by submenu.submenuid " ;
+					"   group by submenu.submenuid, ordersHistory.ordertype " ;
 				}
 
 				DataTable dt99 = new DataTable();
@@ -1111,12 +1113,12 @@ et + beginningHistory +
 			timEnd = startDt.AddDays(range).AddSeconds(-1);
 			if (timEnd > endDt) timEnd = endDt;
 			// Special dishes use IDs starting with XXXSP. They are counted only on orders that are
-			// paid or have a paid amount. This query covers startDt to timEnd as computed just
-			// above.
+			// paid or have a paid amount. This query covers startDt to endDt, the whole
+			// period.
 			tempQuer = "select   sum((OrderDetails.dishprice+OrderDetails.fee) *  orderdetails.quantity) as subtotal1,sum(OrderDetails.quantity) as quantitiy1  "+
                 " from  orderdetails,orders  where  orderdetails.DishID like 'XXXSP%'and orders.OrderID=orderdetails.OrderID " +
                 " and orders.timstamp>=" + CNN.GetDateStr(startDt) + " and orders.timstamp<" +
-                CNN.GetDateStr(timEnd) +  "  and (orders.paystatus =1 or orders.paidamount >0 ) " + 
+                CNN.GetDateStr(endDt) +  "  and (orders.paystatus =1 or orders.paidamount >0 ) " + 
 				"  and  orderdetails.deleted =0 "  +
                 "  and  orderdetails.freedish=0 " ;
                 
@@ -1124,7 +1126,7 @@ et + beginningHistory +
                 tempQuer = "select   sum((OrderDetailsHistory.dishprice+OrderDetailsHistory.fee) *   orderdetailshistory.quantity) as subtotal1,sum(OrderDetailsHistory.quantity) as quantitiy1  "+
                 " from   orderdetailshistory,ordersHistory  where   orderdetailshistory.DishID like 'XXXSP%'and  ordershistory.OrderID=orderdetailsHistory.OrderID " +
                 " and  ordershistory.timstamp>=" + CNN.GetDateStr(startDt) + " and  ordershistory.timstamp<" +
-                CNN.GetDateStr(timEnd) +"  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) " + 
+                CNN.GetDateStr(endDt) +"  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) " + 
 				"   and   orderdetailshistory.deleted =0 " +
                 "  and   orderdetailshistory.freedish=0 " ;
             }
@@ -1452,17 +1454,18 @@ et + beginningHistory +
 							string cdname = enLang ? Drs[i]["EnDishName"].ToString().Trim() : Drs[i]["CnDishName"].ToString().Trim();
 							if (cdname.Trim() == "") cdname = Drs[i]["EnDishName"].ToString().Trim();
 							// The first row of a category starts the first run.
-							if (sumcdname =="") sumcdname =cdname;
-							if (cdname.Length > 1) {
-								if (sumcdname.Substring(sumcdname.Length - 2, 1) == ":") sumcdname = sumcdname.Substring(0, sumcdname.Length - 2);
+							string runName = cdname;
+							if (runName.Length > 1) {
+								if (runName.Substring(runName.Length - 2, 1) == ":") runName = runName.Substring(0, runName.Length - 2);
 							}
+							if (sumcdname =="") sumcdname =runName;
                             disQty += quantity;
                             disAmt += saleamout;
                             // When the name changes, the run totals already include the current
                             // row. The previous dish is printed with that row subtracted, and the
                             // new run starts from it. Example: A(1, $5), A(2, $10), then B(1, $3)
                             // prints "3 $15 A" and restarts at 1, $3.
-                            if (cdname != sumcdname && sumcdname !="" && disAmt > 0) {
+                            if (runName != sumcdname && sumcdname !="" && disAmt > 0) {
                                 if (sumcdname.IndexOf("______") == -1 && sumcdname.IndexOf("------") == -1) {
                                     this.ListBox1.Items.Add(Globals.rdstr(Globals.StringFormat(disQty - quantity, "0.00").Replace(".00", ""),12) + " " + Globals.rdstr(Globals.StringFormat(disAmt- saleamout, "$0.00").Replace(".00", ""), 12) + " " + sumcdname);
                                 }
