@@ -22,6 +22,7 @@ namespace NorraRo
             InitializeComponent();
             this.cardno = cardno;
             this.total = total;
+            this.totalamount = total;
         }
         double total;
 
@@ -400,7 +401,7 @@ namespace NorraRo
             // btn_Input
             // 
             this.btn_Input.BackColor = System.Drawing.Color.BurlyWood;
-            this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_Input.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn_Input.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btn_Input.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -650,8 +651,7 @@ namespace NorraRo
 
         bool status = true;
         /// <summary>
-        /// Callers should read this rather than DialogResult. btn_Input carries DialogResult.Cancel
-        /// even though it accepts an amount.
+        /// Callers should read this rather than DialogResult.
         /// </summary>
         public bool exitstatus
         {
@@ -854,13 +854,20 @@ namespace NorraRo
             label2.Text = total.ToString();
             this.Visible = true;
             IDbConnection dbcon = GlobalLib.InitDB(CNN.GetConnectionString());
+            dbcon.Close();
             dbcon = GlobalLib.InitDB(CNN.GetConnectionString());
             string sql_cus;
            
             DataTable dt_Cus = new DataTable();
             sql_cus = "SELECT * FROM buffetconfig where name = 'DISCOUNT_BTN';";
-            dt_Cus = GlobalLib.TableFill(dbcon, sql_cus, null);
-            dbcon.Close();
+            try
+            {
+                dt_Cus = GlobalLib.TableFill(dbcon, sql_cus, null);
+            }
+            finally
+            {
+                dbcon.Close();
+            }
             // Once any DISCOUNT_BTN row exists, at least eight are needed. Rows 0 to 7 map in
             // order to the $1 through $30 buttons, and fewer rows throw here.
             if (dt_Cus.Rows.Count > 0)
@@ -1112,6 +1119,9 @@ namespace NorraRo
             {
             }
            
+
+            if (TB_DisNum.Text == string.Empty)
+                return;
 
             // Unlike the keypad and presets, this amount is not compared with the point balance in
             // label2. Only quickinput's own check applies.
