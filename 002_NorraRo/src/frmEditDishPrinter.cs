@@ -196,8 +196,8 @@ namespace NorraRo
 			{
 				for(k = 0; k <= lvPrinters.Items.Count -1 ; k++)
 				{
-					// Keys with no matching item text are skipped without notice.
-					if(key.ToString() == lvPrinters.Items[k].Text)
+					// Entries whose key and value both match no item text are skipped without notice.
+					if(key.ToString() == lvPrinters.Items[k].Text || Convert.ToString(m_alstPrinters[key]) == lvPrinters.Items[k].Text)
 					{
 						lvPrinters.Items[k].Checked = true;
 						break;
