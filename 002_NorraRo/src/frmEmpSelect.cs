@@ -327,6 +327,7 @@ namespace NorraRo
 			this.chWaitress.Size = new System.Drawing.Size(100, 32);
 			this.chWaitress.TabIndex = 42;
 			this.chWaitress.Text = "Waitress";
+			this.chWaitress.CheckedChanged += new System.EventHandler(this.chkW_CheckedChanged);
 			// 
 			// chkBar
 			// 
