@@ -890,6 +890,16 @@ namespace NorraRo
 			int btnIndex = 0;
 			// Clearing the panel also removes lbOrderInfo. The hover handler re-parents it each
 			// time before showing it.
+			for(int c = PalOrder.Controls.Count - 1; c >= 0; c--)
+			{
+				Button oldbtn = PalOrder.Controls[c] as Button;
+				if(oldbtn != null)
+				{
+					Font oldfont = oldbtn.Font;
+					oldbtn.Dispose();
+					oldfont.Dispose();
+				}
+			}
 			PalOrder.Controls.Clear();
 			for(int i = StartIndex; i <= EndIndex ;i++)
 			{
@@ -1061,7 +1071,14 @@ namespace NorraRo
 			// Single quotes are doubled because the phone is embedded in a SQL string literal.
 			string safephone = (phonenum ?? string.Empty).Replace("'", "''");
 			string sql="SELECT DISTINCT *  FROM Customer where phone1= '"+ safephone  + "'  and  street <>'' order by  Street desc , CustomerID desc";
-			dt1=CommonBase.GlobalLib.TableFill(conn,sql,null);
+			try
+			{
+				dt1=CommonBase.GlobalLib.TableFill(conn,sql,null);
+			}
+			finally
+			{
+				conn.Close();
+			}
 			if(dt1 != null) 
 				icustomerCount = dt1.Rows.Count;
 			if(dt1 == null || icustomerCount ==0)
