@@ -19,8 +19,8 @@ namespace NorraRo
     #region ----btnPrtTakeoutRpt_Click-----------
     private void btnPrtTakeoutRpt_Click(System.Object sender, System.EventArgs e)
     {
-        // Passing false selects every order whose type is not 1, so this report covers every type
-        // other than 1, which includes type 4.
+        // Passing false selects every order whose type is not 1, and type 4 is left out with it
+        // because it prints as eat-in, so this report covers every other type.
         PrintOrderDetailReport(1, false);
     }
     #endregion
@@ -154,14 +154,14 @@ namespace NorraRo
             }
             else
             {
-                sqlorderID = "SELECT * FROM orders where OrderType<>" + type + " and timstamp>=" + st + " and timstamp< " + et + " ORDER BY TimStamp ASC";
+                sqlorderID = "SELECT * FROM orders where OrderType<>" + type + (type == 1 ? " and OrderType<>4" : "") + " and timstamp>=" + st + " and timstamp< " + et + " ORDER BY TimStamp ASC";
                 if (CNN.AutoPostHistory || CNN.ReportIncludeHistory)
                 {
                     if (isHistory)
                     {
-                        sqlorderID = "SELECT " + OdColumns + " FROM orders where orders.OrderType<>" + type + " and orders.timstamp>="
+                        sqlorderID = "SELECT " + OdColumns + " FROM orders where orders.OrderType<>" + type + (type == 1 ? " and orders.OrderType<>4" : "") + " and orders.timstamp>="
                     + st + " and orders.timstamp< " + et +
-                    " union SELECT " + OdColumnsh + " FROM ordershistory where ordershistory.OrderType<>" + type + " and ordershistory.timstamp>=" + st + " and ordershistory.timstamp< " + et +
+                    " union SELECT " + OdColumnsh + " FROM ordershistory where ordershistory.OrderType<>" + type + (type == 1 ? " and ordershistory.OrderType<>4" : "") + " and ordershistory.timstamp>=" + st + " and ordershistory.timstamp< " + et +
                     "  ORDER BY TimStamp ASC";
                     }
                 }
