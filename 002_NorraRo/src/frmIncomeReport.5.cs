@@ -75,13 +75,16 @@ namespace NorraRo
                 {
                     if (waiterid != 0)
                     {
-                        // Rows.Find needs emdatatable to have a primary key on the waiter ID. Its
-                        // result is dereferenced without a null check.
+                        // Rows.Find needs emdatatable to have a primary key on the waiter ID. A
+                        // waiter missing from the table prints no waiter line.
                         DataRow dr2 = CNN.emdatatable.Rows.Find(waiterid);
-                        string waitername = dr2["lname"].ToString() + " "
-                            + dr2["fname"].ToString();
-                        disp = "Waiter: " + waitername;
-                        CNN.writeLine2e(e.Graphics, disp, fnt, 1, left, ref y, false);
+                        if (dr2 != null)
+                        {
+                            string waitername = dr2["lname"].ToString() + " "
+                                + dr2["fname"].ToString();
+                            disp = "Waiter: " + waitername;
+                            CNN.writeLine2e(e.Graphics, disp, fnt, 1, left, ref y, false);
+                        }
                     }
                 }
 				if(ordertype == 1)
@@ -211,7 +214,7 @@ namespace NorraRo
 			CNN.spe2e(e.Graphics,ref y);
 
 			// The unpaid section reuses the same filter on a second table. Unlike the paid
-			// section, it always prints the waiter when one is set.
+			// section, it always prints the waiter when one is set and found.
 			if(CNN.PrtUnPaid) 
 			{
 				CNN.writeLine2e(e.Graphics," ",fnt,1,left,ref y,false);
@@ -249,10 +252,13 @@ namespace NorraRo
 					if(waiterid != 0 )
 					{
 						DataRow dr2 = CNN.emdatatable.Rows.Find(waiterid);
-						string waitername = dr2["lname"].ToString() +" "
-							+ dr2["fname"].ToString();
-						disp = "Waiter: "+waitername;
-						CNN.writeLine2e(e.Graphics,disp,fnt,1,left,ref y,false);
+						if(dr2 != null)
+						{
+							string waitername = dr2["lname"].ToString() +" "
+								+ dr2["fname"].ToString();
+							disp = "Waiter: "+waitername;
+							CNN.writeLine2e(e.Graphics,disp,fnt,1,left,ref y,false);
+						}
 					}
 
 					if(ordertype == 1)
