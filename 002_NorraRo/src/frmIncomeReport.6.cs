@@ -181,7 +181,7 @@ namespace NorraRo
                     ListBox1.Items.Add(menu);
                     menu = "Order #:" + todaysid+" "+CNN.Ordertypes(chotesid);
                     ListBox1.Items.Add(menu);
-                    if (waiterid != 0)
+                    if (waiterid != 0 && CNN.emdatatable.Rows.Find(waiterid) != null)
                     {
                         // The waiter is looked up by primary key in the employee table. A WaiterID
                         // of 0 means no waiter line is printed.
@@ -423,7 +423,7 @@ namespace NorraRo
                         ListBox1.Items.Add(menu);
                         menu = "Order #:" + todaysid + " " + CNN.Ordertypes(chotesid);
                         ListBox1.Items.Add(menu);
-                        if (waiterid != 0)
+                        if (waiterid != 0 && CNN.emdatatable.Rows.Find(waiterid) != null)
                         {
                             DataRow empitem = CNN.emdatatable.Rows.Find(waiterid);
                              String waitername = empitem["lname"].ToString() + " " + empitem["fname"].ToString();                           
@@ -481,6 +481,7 @@ namespace NorraRo
 
                              string name1 = "", name2 = "";
                             CNN.get_DishName(dishid, ref name1, ref name2);
+                            name = CNN.get_DishDesc(dishid);
 
                             double dishamount = 0;
                             // Deleted unpaid items also count as zero in the line amount.
