@@ -125,6 +125,8 @@ namespace NorraRo
                 nSubtotal = Convert.ToDouble(orderRow["Subtotal"]);
                 nStamp = Convert.ToDateTime(orderRow["TimStamp"]);
                 waiterId = Convert.ToInt32(orderRow["WaiterID"]);
+                // A waiter not in emdatatable (0 for none, or no longer there) counts as no waiter.
+                if (waiterId != -1 && CNN.emdatatable.Rows.Find(waiterId) == null) waiterId = -1;
                 // Waiter grouping works from lastWaiterId, where -1 means no group is open. When
                 // the waiter changes, the open group's subtotal is printed and a new header
                 // starts. When the waiter becomes -1, the group is closed with no new header. The
@@ -165,14 +167,6 @@ namespace NorraRo
                     CNN.writeLine2e(e.Graphics, waiterLine, this.fnt, 1, xPos, ref yPos, false);
                     lastWaiterId = waiterId;
                 }
-                else if (rowIndex == dataView.Count - 1)
-                {
-                    DataRow dataRow = CNN.emdatatable.Rows.Find(lastWaiterId);
-                    string waiterName = dataRow["lname"].ToString() + " " + dataRow["fname"].ToString();
-                    CNN.writeLine2e(e.Graphics, waiterName + " VOIDED: " + CNN.rdm(waiterVoided), this.fnt, 1, xPos, ref yPos, false);
-                    CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
-                    waiterVoided = 0.0;
-                }
                 string orderLine = "Order #:" + nTodays + " " + CNN.Ordertypes(nType);
                 CNN.writeLine2e(e.Graphics, orderLine, this.fnt, 1, xPos, ref yPos, false);
                 CNN.writeLine2e(e.Graphics, "Date: " + nStamp.ToLongDateString(), this.fnt, 1, xPos, ref yPos, false);
@@ -193,12 +187,11 @@ namespace NorraRo
                     double price = Convert.ToDouble(detailRow["dishprice"]);
                     bool nFree = CNN.GetBoolean(detailRow["freedish"]);
                     double fee = Convert.ToDouble(detailRow["fee"]);
-                    // Order and waiter totals add price plus fee once per line, whatever the
-                    // quantity. The printed line multiplies by quantity. For quantity 3, price
-                    // 2.00 and fee 0.50, the line prints 7.50 but the totals grow by 2.50. Free
-                    // dishes still add to the totals, though they print as FREE.
-                    orderVoided = orderVoided + price + fee;
-                    waiterVoided = waiterVoided + price + fee;
+                    // Order and waiter totals add the printed line amount, price plus fee times
+                    // the quantity. Free dishes print as FREE and add nothing to the totals.
+                    double voidedAmount = nFree ? 0.0 : (price + fee) * quantity;
+                    orderVoided = orderVoided + voidedAmount;
+                    waiterVoided = waiterVoided + voidedAmount;
                     dishDesc = CNN.get_DishDesc(id);
                     string nDishNameCN = "";
                     string nDishName = "";
@@ -240,6 +233,14 @@ namespace NorraRo
                 }
                 CNN.writeLine2e(e.Graphics, "Voided Total: " + CNN.rdm(orderVoided), this.fnt, 1, xPos, ref yPos, false);
                 CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
+            }
+            if (lastWaiterId != -1)
+            {
+                DataRow dataRow = CNN.emdatatable.Rows.Find(lastWaiterId);
+                string waiterName = dataRow["lname"].ToString() + " " + dataRow["fname"].ToString();
+                CNN.writeLine2e(e.Graphics, waiterName + " VOIDED: " + CNN.rdm(waiterVoided), this.fnt, 1, xPos, ref yPos, false);
+                CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
+                waiterVoided = 0.0;
             }
             DataTable voidedInvoices = new DataTable();
             DataTable currentInvoices = new DataTable();
@@ -334,6 +335,7 @@ namespace NorraRo
                     nSubtotal = Convert.ToDouble(unpaidRow["Subtotal"]);
                     nStamp = Convert.ToDateTime(unpaidRow["TimStamp"]);
                     waiterId = Convert.ToInt32(unpaidRow["WaiterID"]);
+                    if (waiterId != -1 && CNN.emdatatable.Rows.Find(waiterId) == null) waiterId = -1;
                     if (lastWaiterId != -1 && waiterId != -1 && lastWaiterId != waiterId)
                     {
                         DataRow dataRow = CNN.emdatatable.Rows.Find(lastWaiterId);
@@ -367,14 +369,6 @@ namespace NorraRo
                         CNN.writeLine2e(e.Graphics, waiterLine, this.fnt, 1, xPos, ref yPos, false);
                         lastWaiterId = waiterId;
                     }
-                    else if (rowIndex == unpaidView.Count - 1)
-                    {
-                        DataRow dataRow = CNN.emdatatable.Rows.Find(lastWaiterId);
-                        string waiterName = dataRow["lname"].ToString() + " " + dataRow["fname"].ToString();
-                        CNN.writeLine2e(e.Graphics, waiterName + " VOIDED: " + CNN.rdm(waiterVoided), this.fnt, 1, xPos, ref yPos, false);
-                        CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
-                        waiterVoided = 0.0;
-                    }
                     string orderLine = "Order #:" + nTodays + " " + CNN.Ordertypes(nType);
                     CNN.writeLine2e(e.Graphics, orderLine, this.fnt, 1, xPos, ref yPos, false);
                     CNN.writeLine2e(e.Graphics, "Date: " + nStamp.ToLongDateString(), this.fnt, 1, xPos, ref yPos, false);
@@ -394,12 +388,13 @@ namespace NorraRo
                         double price = Convert.ToDouble(detailRow["dishprice"]);
                         bool nFree = CNN.GetBoolean(detailRow["freedish"]);
                         double fee = Convert.ToDouble(detailRow["fee"]);
-                        orderVoided = orderVoided + price + fee;
-                        waiterVoided = waiterVoided + price + fee;
+                        double voidedAmount = nFree ? 0.0 : (price + fee) * quantity;
+                        orderVoided = orderVoided + voidedAmount;
+                        waiterVoided = waiterVoided + voidedAmount;
                         dishDesc = CNN.get_DishDesc(id2);
                         // Only the unpaid section keeps a grand total built from voided dishes. It
-                        // follows the same price-plus-fee-per-line rule as the waiter totals.
-                        unpaidVoidedTotal = unpaidVoidedTotal + price + fee;
+                        // follows the same rule as the waiter totals.
+                        unpaidVoidedTotal = unpaidVoidedTotal + voidedAmount;
                         string nDishNameCN2 = "";
                         string nDishName2 = "";
                         CNN.get_DishName(id2, ref nDishNameCN2, ref nDishName2);
@@ -436,6 +431,14 @@ namespace NorraRo
                     }
                     CNN.writeLine2e(e.Graphics, "Voided Total: " + CNN.rdm(orderVoided), this.fnt, 1, xPos, ref yPos, false);
                     CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
+                }
+                if (lastWaiterId != -1)
+                {
+                    DataRow dataRow = CNN.emdatatable.Rows.Find(lastWaiterId);
+                    string waiterName = dataRow["lname"].ToString() + " " + dataRow["fname"].ToString();
+                    CNN.writeLine2e(e.Graphics, waiterName + " VOIDED: " + CNN.rdm(waiterVoided), this.fnt, 1, xPos, ref yPos, false);
+                    CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, this.fnt, 1, xPos, ref yPos, false);
+                    waiterVoided = 0.0;
                 }
                 // The unpaid grand total follows the last waiter group.
                 CNN.spe2e(e.Graphics, ref yPos);
