@@ -28,7 +28,7 @@ namespace NorraRo
                 {
                     // Only pamount is read back through readfill here, so the tipamount column in
                     // this query does not reach the total.
-                    comm = " select sum(invoice.tip) as tipamount  , sum(credittransinfomps.AmountAuthorize) as pamount   from invoice, credittransinfomps "
+                    comm = " select sum(credittransinfomps.AmountAuthorize) as pamount  , sum(invoice.tip) as tipamount   from invoice, credittransinfomps "
                         + " where invoice.paytime>=" + st + " and  invoice.paytime< " + et
                     + "  and    credittransinfomps.invoiceid=invoice.invoiceid and (credittransinfomps.trancode = 'PreAuth' or credittransinfomps.trancode = 'Sale' ) ";
                 }
@@ -95,9 +95,9 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// Returns true when card processing is off or its live transaction table has no rows; with
-        /// MPS and history enabled, true also when the history transaction table has rows; every
-        /// other case returns false. vInvoiceID does not take part in any query.
+        /// Returns true when card processing is off or its live transaction table has no rows for
+        /// vInvoiceID; with MPS and history enabled, true also when the history transaction table
+        /// has rows for it; every other case returns false.
         /// </summary>
         private bool getPostPayByInvoiceID(int vInvoiceID)
         {
@@ -110,12 +110,12 @@ namespace NorraRo
             {
                 if (CNN.IsMPS)
                 {
-                    comm = "select * from credittransinfomps";
+                    comm = "select * from credittransinfomps where invoiceid=" + vInvoiceID;
 
                 }
                 else
                 {
-                    comm = "select * from credittransinfo";
+                    comm = "select * from credittransinfo where invoiceid=" + vInvoiceID;
                 }
                 vtmp1 = GlobalLib.TableFill(vCnnExin, comm);
                 // An empty live transaction table counts as "posted", whatever the history tables
@@ -134,7 +134,7 @@ namespace NorraRo
                         {
                             if (isHistory)
                             {
-                                comm = "select * from credittransinfompshistory";
+                                comm = "select * from credittransinfompshistory where invoiceid=" + vInvoiceID;
 
                                 vtmp1 = GlobalLib.TableFill(vCnnExin, comm);
                                 if (vtmp1.Rows.Count > 0)
@@ -299,10 +299,10 @@ namespace NorraRo
             {
                 if (isHistory)
                 {
-                    // In this history query each group sums the dcharge values of every joined
-                    // invoice row, so an order with two matching invoices adds its charge twice,
-                    // unlike the live query above.
-                    comm = "select sum(ordershistory.dcharge) as sumdch from ordershistory,invoicehistory "
+                    // In this history query each group takes one dcharge value per order, so an
+                    // order with two matching invoices adds its charge once, like the live query
+                    // above.
+                    comm = "select max(ordershistory.dcharge) as sumdch from ordershistory,invoicehistory "
                         + " where   ordershistory.TimStamp>=" + st + " and  ordershistory.TimStamp< " + et
                        + " and invoicehistory.orderid =ordershistory.orderid and ordershistory.ordertype =0 and  ( invoicehistory.paymenttype = 1 or invoicehistory.paymenttype = 2 or invoicehistory.paymenttype = 3 or invoicehistory.paymenttype = 4) group by ordershistory.orderid ";
 
@@ -340,7 +340,7 @@ namespace NorraRo
             {
                 if (isHistory)
                 {
-                    comm = "select sum(ordershistory.dcharge) as sumdch from ordershistory,invoicehistory "
+                    comm = "select max(ordershistory.dcharge) as sumdch from ordershistory,invoicehistory "
                         + " where   ordershistory.TimStamp>=" + st + " and  ordershistory.TimStamp< " + et
                        + " and invoicehistory.orderid =ordershistory.orderid and ordershistory.ordertype =0 and    invoicehistory.paymenttype <> 0  group by ordershistory.orderid ";
 
