@@ -76,6 +76,8 @@ namespace NorraRo
                         Convert.ToDouble(myrow["Subtotal"]);
                         mydate = Convert.ToDateTime(myrow["TimStamp"]);
                         waiterid = Convert.ToInt32(myrow["WaiterID"]);
+                        // A waiter not in emdatatable (0 for none, or no longer there) counts as no waiter.
+                        if (waiterid != -1 && CommonBase.CNN.emdatatable.Rows.Find(waiterid) == null) waiterid = -1;
                         // wid is the waiter of the open group and -1 means none. When a different
                         // real waiter arrives, the previous waiter's running TVoid is printed and
                         // reset, and a new heading is opened.
@@ -116,14 +118,6 @@ namespace NorraRo
                             wid = waiterid;
 
                         }
-                        else if (c == dv.Count - 1)
-                        {
-                            DataRow waiterrow = CommonBase.CNN.emdatatable.Rows.Find(wid);
-                            String memberName = waiterrow["lname"].ToString() + " " + waiterrow["fname"].ToString();
-                            ListBox1.Items.Add(memberName + " VOIDED: " + CommonBase.CNN.rdm(TVoid));
-                            ListBox1.Items.Add("");
-                            TVoid = 0;
-                        }
                         
                         WaiterName = "Order #:" + todaystbid + " " + CommonBase.CNN.Ordertypes(Ordertype);
                         ListBox1.Items.Add(WaiterName);
@@ -158,14 +152,14 @@ namespace NorraRo
                                 double dtax = 0;
 
 
-                                // The three totals add price plus fee once per line, while the
-                                // printed line amount is multiplied by quantity. With price 5, fee
-                                // 1 and quantity 2 the line shows 12 but each total grows by 6.
-                                subtot += price + fee;
-                                TVoid += price + fee;
+                                // The three totals add the printed line amount: price plus fee
+                                // times quantity, or nothing for a free dish.
+                                double vamt = isfdisrp ? 0 : (price + fee) * quantity;
+                                subtot += vamt;
+                                TVoid += vamt;
                                 
                                 descs = CommonBase.CNN.get_DishDesc(did);
-                                total += price + fee;
+                                total += vamt;
                                 String aline1, aline2;
                                 aline1 = "";
                                 aline2 = "";
@@ -191,8 +185,8 @@ namespace NorraRo
 
                                 qytstr += descs;
                                 string subttlstr;
-								// A free dish prints FREE in place of its amount, but its price
-								// and fee were already added to the totals above.
+								// A free dish prints FREE in place of its amount and adds nothing
+								// to the totals above.
 								if (isfdisrp == true) {
 									subttlstr = "FREE";
 								}
@@ -210,6 +204,14 @@ namespace NorraRo
                          
                     }
                 }
+            }
+            if (wid != -1)
+            {
+                DataRow waiterrow = CommonBase.CNN.emdatatable.Rows.Find(wid);
+                String memberName = waiterrow["lname"].ToString() + " " + waiterrow["fname"].ToString();
+                ListBox1.Items.Add(memberName + " VOIDED: " + CommonBase.CNN.rdm(TVoid));
+                ListBox1.Items.Add("");
+                TVoid = 0;
             }
             ListBox1.Items.Add("-------------");
             ListBox1.Items.Add("TOTAL Void Dishes: " + CommonBase.CNN.rdm(total));
@@ -319,14 +321,15 @@ namespace NorraRo
                         Convert.ToDouble(myrow["Subtotal"]);
                         mydate = Convert.ToDateTime(myrow["TimStamp"]);
                         waiterid = Convert.ToInt32(myrow["WaiterID"]);
+                        if (waiterid != -1 && CommonBase.CNN.emdatatable.Rows.Find(waiterid) == null) waiterid = -1;
                         // This is the order's open balance, not its voided amount: subtotal 20,
-                        // tax 2, paid 5 and discount 1 give 16. TOTAL UNPAID VOIDED sums these
+                        // tax 2, paid 5 and discount 1 give 16. TUnpaid sums these
                         // balances.
                         subtotal = Convert.ToDouble(myrow["subtotal"]) + Convert.ToDouble(myrow["Tax"])
                             - Convert.ToDouble(myrow["paidamount"]) - Convert.ToDouble(myrow["discount"]);
                             TUnpaid = TUnpaid + subtotal;
                         // Same grouping rules as the paid section, but the per-waiter total
-                        // printed is TVuid, the sum of voided price plus fee.
+                        // printed is TVuid, the sum of voided price plus fee times quantity.
                         if (wid != -1 && waiterid != -1 && wid != waiterid)
                         {
                             DataRow waiterrow = CommonBase.CNN.emdatatable.Rows.Find(wid);
@@ -362,14 +365,6 @@ namespace NorraRo
                             wid = waiterid;
 
                         }
-                        else if (c == dvunchk.Count - 1)
-                        {
-                            DataRow waiterrow = CommonBase.CNN.emdatatable.Rows.Find(wid);
-                            String memberName = waiterrow["lname"].ToString() + " " + waiterrow["fname"].ToString();
-                            ListBox1.Items.Add(memberName + " VOIDED: " + CommonBase.CNN.rdm(TVuid));
-                            ListBox1.Items.Add("");
-                            TVuid = 0;
-                        }
                         
                         WaiterName = "Order #:" + todaystbid + " " + CommonBase.CNN.Ordertypes(Ordertype);
                         ListBox1.Items.Add(WaiterName);
@@ -400,13 +395,14 @@ namespace NorraRo
 
                                 double dtax = 0;
 
-                                subtot += price + fee;
-                                TVuid += price + fee;
+                                double vamt = isfdisrp ? 0 : (price + fee) * quantity;
+                                subtot += vamt;
+                                TVuid += vamt;
                                 
                                 descs = CommonBase.CNN.get_DishDesc(did);
-                                // TFAmt collects the voided dish amounts of unpaid orders; it is
-                                // not printed in this method.
-                                TFAmt = TFAmt + price + fee;
+                                // TFAmt collects the voided dish amounts of unpaid orders and is
+                                // printed as TOTAL UNPAID VOIDED.
+                                TFAmt = TFAmt + vamt;
                                 String aline1, aline2;
                                 aline1 = "";
                                 aline2 = "";
@@ -447,8 +443,16 @@ namespace NorraRo
                   }
                 }
  
+                if (wid != -1)
+                {
+                    DataRow waiterrow = CommonBase.CNN.emdatatable.Rows.Find(wid);
+                    String memberName = waiterrow["lname"].ToString() + " " + waiterrow["fname"].ToString();
+                    ListBox1.Items.Add(memberName + " VOIDED: " + CommonBase.CNN.rdm(TVuid));
+                    ListBox1.Items.Add("");
+                    TVuid = 0;
+                }
                 ListBox1.Items.Add("--------------");
-                ListBox1.Items.Add("TOTAL UNPAID VOIDED: " + CommonBase.CNN.rdm(TUnpaid));
+                ListBox1.Items.Add("TOTAL UNPAID VOIDED: " + CommonBase.CNN.rdm(TFAmt));
                 ListBox1.Items.Add("");
  
             }
