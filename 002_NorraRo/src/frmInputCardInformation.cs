@@ -9,6 +9,7 @@ namespace NorraRo
     public partial class frmInputCardInformation : baseCreditCardKeyin
     {
         private creditMPS myCreditMPS1 = new creditMPS();
+        private bool cardInfoLoaded = false;
 
         public int CustomerId = 0;
         public frmInputCardInformation()
@@ -32,7 +33,7 @@ namespace NorraRo
                 this.myCreditMPS1.ZipCode = this.txtZipcode.Text;
                 this.myCreditMPS1.ExpDate = txtExpdate.Text;
                 this.myCreditMPS1.ACcountNum = this.txtCardNUm.Text.Replace("-","");
-                this.myCreditMPS1.CVVData = this.txtCVV2.Text;
+                this.myCreditMPS1.CVVData = string.Empty;
                 CreditFunction.SaveCreditInfo(this.myCreditMPS1);
 
             }
@@ -44,6 +45,8 @@ namespace NorraRo
         public string CIdPhone = "";
         private void frmInputCardInformation_Activated(object sender, System.EventArgs e)
         {
+            if (cardInfoLoaded) return;
+            cardInfoLoaded = true;
             myCreditMPS1.CustomerID = CustomerId;
             this.btnConfirm.Text = "Save";
             this.GroupBox1.Enabled = false;
@@ -107,10 +110,6 @@ namespace NorraRo
                     dd = js.Decrypt(Convert.ToString(dataTable.Rows[0]["CC_Number"]));
                 }
                 string d2 = string.Empty;
-                if (Convert.ToString(dataTable.Rows[0]["CVVDATA"]).Length != 0)
-                {
-                    d2 = js.Decrypt(Convert.ToString(dataTable.Rows[0]["CVVDATA"]));
-                }
                 this.txtCardNUm.Text =dd;
                 this.txtCVV2.Text = d2;
             }
