@@ -264,6 +264,7 @@ namespace NorraRo
          this.rdrole7.Size = new System.Drawing.Size(82, 32);
          this.rdrole7.TabIndex = 32;
          this.rdrole7.Text = "Bartender";
+         this.rdrole7.CheckedChanged += new System.EventHandler(this.rdrole2_CheckedChanged);
          // 
          // rdrole6
          // 
@@ -288,6 +289,7 @@ namespace NorraRo
          this.rdrole4.Size = new System.Drawing.Size(56, 32);
          this.rdrole4.TabIndex = 29;
          this.rdrole4.Text = "Chef";
+         this.rdrole4.CheckedChanged += new System.EventHandler(this.rdrole2_CheckedChanged);
          // 
          // rdrole3
          // 
