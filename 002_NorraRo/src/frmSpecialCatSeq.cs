@@ -431,6 +431,11 @@ namespace NorraRo
 			// Flips the row between the two lists. The picked row gets the next position, so the
 			// order of taps becomes the new sequence.
 			dr[0]["disabled"] = !CNN.GetBoolean( dr[0]["disabled"]);
+			if (CNN.GetBoolean(dr[0]["disabled"]))
+			{
+				dr[0][_fieldName] = Convert.ToInt32(dr[0][_fieldName]) + 100;
+				return;
+			}
 			dr[0][_fieldName] = currentIndex;
 		    currentIndex++;
 		}
