@@ -951,6 +951,11 @@ namespace NorraRo
             // throws.
             DataRow[] rows = newTable.Select("ID= " + id);
             rows[0]["disabled"] = ! CNN.GetBoolean(rows[0]["disabled"]);
+            if (CNN.GetBoolean(rows[0]["disabled"]))
+            {
+                rows[0][_fieldName] = Convert.ToInt32(rows[0]["oldseq"]);
+                return;
+            }
             // This records the value before numbering. On a first tap it is the offset value from
             // initNewTable: a stored 3 becomes 103, so oldseq 103 against a new 1 always counts as
             // a change in UpdateData.
@@ -1358,10 +1363,12 @@ namespace NorraRo
                 catpagenum = 1;
                 Newcatpagenum = 1;//set 1st page.
                 MenuCatagoryID = Convert.ToInt32(MySender.Name);
-                // With _ClearIndex true (showing sequence), numbering restarts at 1 in every
-                // category. With false (printing sequence), it keeps counting across categories.
+                // With _ClearIndex true (showing sequence), numbering continues after the highest
+                // number already picked in the category. With false (printing sequence), it keeps
+                // counting across categories.
+                object maxSeq = newTable.Compute("Max(" + _fieldName + ")", "catagory= " + MenuCatagoryID + " and disabled=false");
                 if (_ClearIndex)
-                    currentIndex = 1;
+                    currentIndex = maxSeq == DBNull.Value ? 1 : Convert.ToInt32(maxSeq) + 1;
                 ShowQuickSpecial(MenuCatagoryID, newTable, plcategory, catpagenum, true, _fieldName);
                 ShowQuickSpecial(MenuCatagoryID, newTable, plNew, Newcatpagenum, false, _fieldName);
             }
