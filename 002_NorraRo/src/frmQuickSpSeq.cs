@@ -910,6 +910,11 @@ namespace NorraRo
 		{
 		    DataRow[] rows= newTable.Select("ID= " + id);
 			rows[0]["disabled"]= ! CNN.GetBoolean(rows[0]["disabled"]);
+			if(CNN.GetBoolean(rows[0]["disabled"]))
+			{
+				rows[0][_fieldName]=Convert.ToInt32(rows[0]["oldseq"]);
+				return;
+			}
 			// Records the sequence held before this pick. UpdateData treats a row as touched only
 			// when oldseq is no longer -1.
 			rows[0]["oldseq"]=Convert.ToInt32(rows[0][_fieldName]);
@@ -1278,11 +1283,12 @@ namespace NorraRo
 				catpagenum=1;
 				Newcatpagenum=1;
 				MenuCatagoryID = Convert.ToInt32(rd.Name);
-				// In showing-sequence mode, numbering restarts for each category. In printing mode
-				// it carries on across categories.
+				// In showing-sequence mode, numbering continues after the highest number already
+				// picked in the category. In printing mode it carries on across categories.
+				object maxSeq = newTable.Compute("Max(" + _fieldName + ")", "menucatid= " + MenuCatagoryID + " and disabled=false");
 				if(_ClearIndex)
 				{
-					currentIndex=1;
+					currentIndex = maxSeq == DBNull.Value ? 1 : Convert.ToInt32(maxSeq) + 1;
 				}
 				ShowQuickSpecial(MenuCatagoryID,newTable,plcategory,catpagenum,true,_fieldName);
 				ShowQuickSpecial(MenuCatagoryID,newTable,plNew,Newcatpagenum,false,_fieldName);
