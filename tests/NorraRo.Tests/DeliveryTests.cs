@@ -197,6 +197,32 @@ namespace NorraRo.Tests
             Assert.Equal(Convert.ToInt32(dt.Rows[0]["customerid"]), fci.CustomerID);
             fci.Dispose();
         }
+
+        [Fact]
+        public void G3_LastVisit_ShowsTheCustomersLatestOrder()
+        {
+            Form master = TestProgram.Master;
+            string phone = NewPhone(), name = "G7Visit" + phone;
+            Rows("insert into customer (type, name, phone1) values ('Home', @p0, @p1)", name, phone);
+            int id = Convert.ToInt32(Rows("select customerid from customer where phone1=@p0", phone).Rows[0][0]);
+            try
+            {
+                Rows("insert into orders (customerid, TimStamp, finished, paystatus) values (@p0, now() - interval 3 day, 1, 1)", id);
+                Rows("insert into orders (customerid, TimStamp, finished, paystatus) values (@p0, now() - interval 1 day, 1, 1)", id);
+                frmCustLastVisit f = new frmCustLastVisit();
+                f.Show();
+                TestProgram.Pump();
+                DataView dv = (DataView)TestProgram.Find<DataGridView>(f, "CustomerDataView").DataSource;
+                DataRowView row = dv.Cast<DataRowView>().Single(r => r["Name"].ToString() == name);
+                f.Dispose();
+                Assert.Equal(1, Convert.ToInt32(row["PastDays"]));
+            }
+            finally
+            {
+                Rows("delete from orders where customerid=@p0", id);
+                Rows("delete from customer where customerid=@p0", id);
+            }
+        }
     
         [Fact]
         public void G4_MapButton_ShowsTheRouteFromTheRestaurantToTheCustomer()

@@ -115,6 +115,24 @@ namespace NorraRo.Tests
             }));
         }
 
+        [Fact]
+        public void F4_DeleteACardTogetherWithItsTimeCardLogs()
+        {
+            int id = NewEmployee("G7Logs" + Stamp, 1);
+            string card = "8" + Stamp.Substring(1);
+            Exec("insert into employeecard (cardID, staffID, lastactionid, wage) values (@c, @i, -1, 10)", "@c", card, "@i", id);
+            Exec("insert into employeelog (cardID, intime, outtime) values (@c, now() - interval 2 hour, now())", "@c", card);
+            InManage("btAdminSel", sel => With(() => TestProgram.Click(sel, "btAdmin"), admin =>
+            {
+                Find<ComboBox>(admin, "cbEmployees").SelectedValue = id;
+                With(() => TestProgram.Click(admin, "btnDelete"), Press("Yes"));
+                TestProgram.Click(admin, "btnClose");
+            }));
+            Assert.Equal(0, Scalar("select count(*) from employeecard where cardID=@c", "@c", card));
+            // a card registered later under the same number must not inherit these hours
+            Assert.Equal(0, Scalar("select count(*) from employeelog where cardID=@c", "@c", card));
+        }
+
         /// <summary>The home menu reads its settings when it loads: a new one, as frmMaster.initapplication makes it.</summary>
         static void NewHome()
         {
