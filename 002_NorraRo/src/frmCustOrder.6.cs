@@ -437,6 +437,8 @@ private void CataToSubMenu(RadioButton thisbutton)
 			con.BringToFront();
 			con.Text = CNN.funcLang("Main Menu");
 			con.BackColor = Color.BurlyWood;
+			myButtonClear(con);
+			con.Click -= MainMenu_clicked;
 			con.Click += MainMenu_clicked;
 		}
 
@@ -736,6 +738,8 @@ private void CataToSubMenu(RadioButton thisbutton)
 		{
 			mybutton.Text = CNN.funcLang("Main Menu");
 			mybutton.BackColor = Color.BurlyWood;
+			myButtonClear(mybutton);
+			mybutton.Click -= MainMenu_clicked;
 			mybutton.Click += MainMenu_clicked;
 		
 		
