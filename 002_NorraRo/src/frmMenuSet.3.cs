@@ -445,6 +445,8 @@ namespace NorraRo
 			{
 				n.Text = CNN.funcLang("Main Menu");
 				n.BackColor = Color.BurlyWood;
+				myButtonClear(n);
+				n.Click -= new System.EventHandler(MainMenu_clicked);
 				n.Click += new System.EventHandler(MainMenu_clicked);
 			}
 		}
