@@ -342,6 +342,8 @@ namespace NorraRo
                 mybutton.BringToFront();
                 mybutton.Text = CNN.funcLang("Main Menu");
                 mybutton.BackColor = Color.BurlyWood;
+                myButtonClear(mybutton);
+                mybutton.Click -= new EventHandler(MainMenu_clicked);
                 mybutton.Click += new EventHandler(MainMenu_clicked);
             }
 		}
@@ -574,6 +576,8 @@ namespace NorraRo
                         {
                             mybutton.Text = CNN.funcLang("Main Menu");
                             mybutton.BackColor = Color.BurlyWood;
+                            myButtonClear(mybutton);
+                            mybutton.Click -= new EventHandler(MainMenu_clicked);
                             mybutton.Click += new EventHandler(MainMenu_clicked);
                         }
                     }
