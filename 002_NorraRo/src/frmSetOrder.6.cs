@@ -890,8 +890,8 @@ namespace NorraRo
                 Clearmenucontrol();
                 Setmenucontrol(pagenum, EndCurrent, totalrecord);
             }
-            // In MenuShowStyle 1 the last dish button becomes a "Main Menu" button and its handler
-            // is added on every call.
+            // In MenuShowStyle 1 the last dish button becomes a "Main Menu" button; its other
+            // handlers are removed first, so a click runs Main Menu once.
             if (CNN.intConfig("MenuShowStyle") == 1)
             {
                 int bnIndex = subMenuRows * MenuCols - 1;
@@ -899,6 +899,8 @@ namespace NorraRo
                 bn.BringToFront();
                 bn.Text = CNN.funcLang("Main Menu");
                 bn.BackColor = Color.BurlyWood;
+                myButtonClear(bn);
+                bn.Click -= new System.EventHandler(this.MainMenu_clicked);
                 bn.Click += new System.EventHandler(this.MainMenu_clicked);
             }
         }
