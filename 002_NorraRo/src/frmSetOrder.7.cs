@@ -342,12 +342,14 @@ namespace NorraRo
 			SETmybut1(bnt, name, text, type);
 			if (CNN.intConfig("MenuShowStyle") == 1)
 			{
-				// In menu style 1 the last submenu slot becomes a "Main Menu" button. The Click
-				// handler is added on every call and is not removed by myButtonClear.
+				// In menu style 1 the last submenu slot becomes a "Main Menu" button. Its other
+				// handlers are removed first, so a click runs Main Menu once.
 				if (myindex == subMenuRows * MenuCols - 1)
 				{
 					bnt.Text = CNN.funcLang("Main Menu");
 					bnt.BackColor = Color.BurlyWood;
+					myButtonClear(bnt);
+					bnt.Click -= new System.EventHandler(MainMenu_clicked);
 					bnt.Click += new System.EventHandler(MainMenu_clicked);
 				}
 				
