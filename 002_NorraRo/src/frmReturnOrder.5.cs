@@ -322,6 +322,7 @@ namespace NorraRo
                         frmShowMess mess = new frmShowMess("Please Select  Buffet price first.", 5);
                         mess.ShowDialog();
                         mess.Dispose();
+                        continue;
                     }
                     //检查当前菜品是否在可以从菜单中输入的时段内
                     if (GlobalFunctions.isDishOutTime(MenuID))
@@ -483,7 +484,7 @@ namespace NorraRo
 						//如果是sendorder,不是新的菜，也不是打印过对主菜
 						if(OrderID != -1 && bIsFinished)
 						{
-                            if (currentOldDishIndex > 0) { OrderDetailDataTable.Rows[tmpIndex - 1]["deleted"] = 1; }
+                            if (tmpIndex > 0) { OrderDetailDataTable.Rows[tmpIndex - 1]["deleted"] = 1; }
 						}
 						else
 						{
@@ -523,7 +524,6 @@ namespace NorraRo
 			else
 			{
                 tmpdouble = Convert.ToDouble(OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"]);
-                OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = tmpdouble - 1;
                 bool bIsFinished = false;
                 if (OrderID > -1) bIsFinished = CNN.GetBoolean(OrderDetailDataTable.Rows[currentOldDishIndex]["finished"]) || CNN.GetBoolean(CNN.ordertable.Rows[0]["isPrintChecked"]);
                 if (bIsFinished && CNN.boolConfig("DeleteDishNeedManagerPassword") && !isNeedManagerConfirm)
@@ -535,6 +535,7 @@ namespace NorraRo
                     }
                     isNeedManagerConfirm = true;
                 }
+                OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = tmpdouble - 1;
                 if (bIsFinished)
                 {
                     DataRow dr = OrderDetailDataTable.Rows.Find(currentOldDishIndex + 1);
@@ -698,7 +699,7 @@ namespace NorraRo
                         //如果是sendorder,不是新的菜，也不是打印过对主菜
                         if (OrderID != -1 && bIsFinished)
                         {
-                            if (currentOldDishIndex > 0) { OrderDetailDataTable.Rows[tmpIndex - 1]["deleted"] = 1; }
+                            if (tmpIndex > 0) { OrderDetailDataTable.Rows[tmpIndex - 1]["deleted"] = 1; }
                         }
                         else
                         {
@@ -1058,8 +1059,8 @@ namespace NorraRo
                         + "," + mySplitID + "," + mySplitTag
 						+")";
 				}
-				// On a failed insert, the order's stored details, invoices, logs, cashier rows and
-				// suborders are deleted. The current row is then inserted again.
+				// On a failed insert, the current row's stored detail and the order's invoices, logs,
+				// cashier rows and suborders are deleted. The current row is then inserted again.
 				try
 				{
 					Mydbc.InsertDB(Mydbc.Mysqlconn, sqlcmd);
@@ -1067,7 +1068,7 @@ namespace NorraRo
 				catch
 				{
 
-					sqlcmd = "delete FROM  orderdetails  where OrderID = " + OrderID;
+					sqlcmd = "delete FROM  orderdetails  where OrderID = " + OrderID + " and indexs = " + j;
 					Mydbc.UpdateDB(Mydbc.Mysqlconn, sqlcmd);
 					
 					sqlcmd = "delete FROM invoice  where OrderID = " + OrderID;
