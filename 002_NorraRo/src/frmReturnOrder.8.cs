@@ -475,6 +475,8 @@ namespace NorraRo
 				// Width is set to zero while the panel is rebuilt and restored to the background
 				// panel's width at the end.
 				Pnlist.Width=0;
+				for (int k = Pnlist.Controls.Count - 1; k >= 0; k--)
+					Pnlist.Controls[k].Dispose();
 				Pnlist.Controls.Clear();
 
 				// Style 0 has separate Menu / Qty / Price columns and needs header labels. Style 1
@@ -686,13 +688,12 @@ namespace NorraRo
 								{
 									// A row with extras but no stored fee gets the summed extras
 									// fee written back, both to the view row and to the table row
-									// at index i. Table order is assumed to match the sorted view
-									// here. AcceptChanges marks every pending table change as
+									// behind it. AcceptChanges marks every pending table change as
 									// committed.
 									if (DishDetailRows.Length>0 && Convert.ToDouble(onerow["fee"]) < 0.01 )
 									{
 										onerow["fee"] =specerialadd;
-										OrderDetailDataTable.Rows[i]["fee"] =specerialadd ;
+										onerow.Row["fee"] =specerialadd ;
 											OrderDetailDataTable.AcceptChanges();
 										
 									}
@@ -1034,6 +1035,11 @@ namespace NorraRo
 					else
 					{
 						onerow.Delete();
+						if (dataView1.Count < DetailCount)
+						{
+							i--;
+							DetailCount = dataView1.Count;
+						}
 					}
 				}
 
@@ -1066,7 +1072,7 @@ namespace NorraRo
             if (scount > CNN.maxSection) scount = CNN.maxSection;
             if (scount % sectionCols != 0)
             {
-                scount++;
+                scount += sectionCols - scount % sectionCols;
             }
             sectionRows = scount < 2 ? 0 : 1;
             if (scount >= (sectionCols + 1))
@@ -1144,7 +1150,7 @@ namespace NorraRo
             if (scount > CNN.maxSection) scount = CNN.maxSection;
             if (scount % sectionCols != 0)
             {
-                scount++;
+                scount += sectionCols - scount % sectionCols;
             }
             // With fewer than two sections no section row is shown. Up to one full row of sections
             // takes a single row.
@@ -1707,7 +1713,7 @@ namespace NorraRo
                 palCata.Top = palSection.Top; palCata.Height = btCataHeight * CataRows;//If there is only one column 
                 if (CNN.intConfig("MenuShowStyle") == 1)
                 {
-                    CataRows = CNN.CataRows; palCata.Height = palShow.Width;
+                    CataRows = CNN.CataRows; palCata.Height = palShow.Height;
                 }
                 if (CNN.intConfig("MenuShowStyle") == 0 && sectionCols <= 1)
                 {
