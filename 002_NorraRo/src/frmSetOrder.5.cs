@@ -140,6 +140,8 @@ namespace NorraRo
               // The panel is collapsed while its controls are rebuilt and is restored to full
               // width at the end.
               Pnlist.Width = 0;
+              for (int k = Pnlist.Controls.Count - 1; k >= 0; k--)
+                  Pnlist.Controls[k].Dispose();
               Pnlist.Controls.Clear();
 
 
@@ -558,7 +560,7 @@ namespace NorraRo
                   int tColumnWidth = iButtonWidth;
                   if (tStr == "999999")
                   {
-                      sName = "#" + Convert.ToInt32(tRow1["indexs"]) + 1 + "    " + pText2 ;
+                      sName = "#" + (Convert.ToInt32(tRow1["indexs"]) + 1) + "    " + pText2 ;
                   }
                   else
                   {
