@@ -161,8 +161,9 @@ namespace NorraRo
                     countItem = 0;
                     if (isComboDishTitle(dishID,ref countItem))
                     {
-                        for (int j = 1; j <= countItem; j++)
+                        for (int j = 1; j <= countItem && i + 1 < OrderDetailDataTable.Rows.Count; j++)
                         {
+                            i++;
                             OrderDetailDataTable.Rows[i]["printseq"] = temprow["printseq"];
                         }
                     }
