@@ -110,7 +110,7 @@ namespace NorraRo
                         // simply drops toward zero.
                         if ((OrderID != -1) && isv)
                         {
-                            if (currentOldDishIndex > 0)   
+                            if (i > 0)   
                                 OrderDetailDataTable.Rows[i - 1]["deleted"] = 1;
                         }
                         else
@@ -328,7 +328,7 @@ namespace NorraRo
 
                                 if ((OrderID != -1) && isv)
                                 {
-                                    if (currentOldDishIndex > 0)   //cant delete the first dish
+                                    if (i > 0)
                                         OrderDetailDataTable.Rows[i - 1]["deleted"] = 1;
                                 }
                                 else
