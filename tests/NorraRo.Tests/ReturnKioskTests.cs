@@ -174,6 +174,45 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
+        /// A dine-in quick kiosk that needs a waiter for a new dine-in order: after a noodle is
+        /// sent, the waiter login for the next order is cancelled; the tea ordered next is a new
+        /// order, and the sent order keeps its noodle.
+        /// </summary>
+        [Fact]
+        public void A23_QuickKioskCancelledWaiterLoginKeepsTheSentOrder()
+        {
+            Action restore = KitchenPrinterFile(System.IO.Path.GetFullPath("g3-kitchen.prn"))
+                + Config("WaiterManagerOnwerOrderForDineInNewEditPay", "1", "StayOnOrderPageAfterSendAll", "1");
+            int type = CNN.OrderType;
+            CNN.DefaultLoadPage = 6;
+            CNN.OrderType = 1;
+            Form kiosk = new frmCustQuickOrder();
+            try
+            {
+                kiosk.MdiParent = TestProgram.Master;
+                kiosk.Show();
+                TestProgram.Pump();
+                int[] before = OrdersWith(Dish1);
+                KeyIn(kiosk, Dish1);
+                TestProgram.Answer(f => f.Close(), f => f.Close());
+                TestProgram.Click(kiosk, "bnsendall");
+                int sent = OrdersWith(Dish1).Except(before).Max();
+                KeyIn(kiosk, Dish2);
+                TestProgram.Click(kiosk, "bnsendall");
+                Assert.Equal(new object[] { Dish1 }, Sql("select DishID from orderdetails where OrderID = @p0", sent).Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.NotEmpty(Sql("select OrderID from orderdetails where DishID = @p0 and OrderID > @p1", Dish2, sent).Rows);
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                kiosk.Dispose();
+                CNN.DefaultLoadPage = 3;
+                CNN.OrderType = type;
+                restore();
+            }
+        }
+
+        /// <summary>
         /// A kiosk terminal starts on its customer order screen (DefaultLoadPage 5 or 6) as
         /// frmMaster_Load opens it; the guest orders two noodles and a tea and sends them: a wait
         /// order, sent, on the kitchen ticket.
