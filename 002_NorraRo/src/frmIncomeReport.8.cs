@@ -91,6 +91,8 @@ namespace NorraRo
 						Convert.ToDouble(drow["Subtotal"]);
 						publictime = Convert.ToDateTime(drow["TimStamp"]);
 						waiterid = Convert.ToInt32(drow["WaiterID"]);
+						// A waiter not in emdatatable (0 for none, or no longer there) counts as no waiter.
+						if (waiterid != -1 && CNN.emdatatable.Rows.Find(waiterid) == null) waiterid = -1;
 
 
 						// Waiter change between two real waiters: print the previous waiter's
@@ -138,17 +140,6 @@ namespace NorraRo
 
 							preWaiterId = waiterid;
 						}
-						else if (tem == view.Count - 1)
-						{
-							DataRow wdrow = CNN.emdatatable.Rows.Find(preWaiterId);
-							string wname = wdrow["lname"].ToString() + " " + wdrow["fname"].ToString();
-
-							CNN.writeLine2e(e.Graphics, wname + " VOIDED: " + CNN.rdm(untotal), fnt, 1, Xpannel, ref YAxis);
-							CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
-
-							untotal = 0;
-
-						}
 						CNN.writeLine2e(e.Graphics, "Order #:" + j + " " + CNN.Ordertypes(i), fnt, 1, Xpannel, ref YAxis);
 						CNN.writeLine2e(e.Graphics, "Date: " + publictime.ToLongDateString(), fnt, 1, Xpannel, ref YAxis);
 						if (i == 1)
@@ -156,8 +147,7 @@ namespace NorraRo
 							CNN.writeLine2e(e.Graphics, "Table: " + tables, fnt, 1, Xpannel, ref YAxis);
 						}
 
-						// Reset per order. It accumulates price plus fee of each voided line,
-						// ignoring quantity.
+						// Reset per order. It accumulates the printed amount of each voided line.
 						netaddition = 0;
 						CNN.writeLine2e(e.Graphics, "Voided Dishes:", fnt, 1, Xpannel, ref YAxis);
 						for (int loop = 0; loop <= order_details_curr.Count - 1; loop++)
@@ -173,18 +163,18 @@ namespace NorraRo
 							bool freeDish = CNN.GetBoolean(drow1["freedish"]);
 							double fee = Convert.ToDouble(drow1["fee"]);
 
-							(netaddition) = netaddition + dPrice + fee;
-							untotal = untotal + dPrice + fee;
+							double vamt = freeDish ? 0 : (dPrice + fee) * qnty;
+							(netaddition) = netaddition + vamt;
+							untotal = untotal + vamt;
 
 							desc = CNN.get_DishDesc(did);
-							totalsn = totalsn + dPrice + fee;
+							totalsn = totalsn + vamt;
 
 							string cn1 = "";
 							string cn2 = "";
 							CNN.get_DishName(did, ref cn1, ref cn2);
 
-							// The printed line amount uses quantity. For price 2.50, fee 0.50 and
-							// quantity 3, it prints 9.00, which the totals above do not use.
+							// The printed line amount uses quantity, as the totals above do.
 							double printSum = (dPrice + fee) * qnty;
 							// The results of rdstr are discarded, so quantity is not drawn. Only
 							// cn2 and the amount are printed.
@@ -222,12 +212,22 @@ namespace NorraRo
 								CNN.writeLine2e(e.Graphics, output, fnt, 1, 30, ref YAxis);
 							}
 						}
-						// This is the last value of the running sum, which equals the sum of price
-						// plus fee over all voided lines in this order.
+						// This is the last value of the running sum, the printed amounts of the
+						// voided lines in this order.
 						CNN.writeLine2e(e.Graphics, "Voided Total: " + CNN.rdm(netaddition), fnt, 1, Xpannel, ref YAxis);
 						CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
 					}
 				}
+			}
+			if (preWaiterId != -1)
+			{
+				DataRow wdrow = CNN.emdatatable.Rows.Find(preWaiterId);
+				string wname = wdrow["lname"].ToString() + " " + wdrow["fname"].ToString();
+
+				CNN.writeLine2e(e.Graphics, wname + " VOIDED: " + CNN.rdm(untotal), fnt, 1, Xpannel, ref YAxis);
+				CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
+
+				untotal = 0;
 			}
 			
 
@@ -276,6 +276,7 @@ namespace NorraRo
 						Convert.ToDouble(drow["Subtotal"]);
 						publictime = Convert.ToDateTime(drow["TimStamp"]);
 						waiterid = Convert.ToInt32(drow["WaiterID"]);
+						if (waiterid != -1 && CNN.emdatatable.Rows.Find(waiterid) == null) waiterid = -1;
 						if (preWaiterId != -1 && waiterid != -1 && preWaiterId != waiterid)
 						{
 							DataRow wdrow = CNN.emdatatable.Rows.Find(preWaiterId);
@@ -316,17 +317,6 @@ namespace NorraRo
 
 							preWaiterId = waiterid;
 						}
-						else if (urow == ufilterView.Count - 1)
-						{
-							DataRow wdrow = CNN.emdatatable.Rows.Find(preWaiterId);
-							string wname = wdrow["lname"].ToString() + " " + wdrow["fname"].ToString();
-
-							CNN.writeLine2e(e.Graphics, wname + " VOIDED: " + CNN.rdm(untotal), fnt, 1, Xpannel, ref YAxis);
-							CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
-
-							untotal = 0;
-
-						}
 						CNN.writeLine2e(e.Graphics, "Order #:" + j + " " + CNN.Ordertypes(i), fnt, 1, Xpannel, ref YAxis);
 						CNN.writeLine2e(e.Graphics, "Date: " + publictime.ToLongDateString(), fnt, 1, Xpannel, ref YAxis);
 						if (i == 1)
@@ -349,10 +339,11 @@ namespace NorraRo
 							bool freeDish = CNN.GetBoolean(drow1["freedish"]);
 							double fee = Convert.ToDouble(drow1["fee"]);
 
-							(netaddition) = netaddition + dPrice + fee;
-							untotal = untotal + dPrice + fee;
+							double vamt = freeDish ? 0 : (dPrice + fee) * qnty;
+							(netaddition) = netaddition + vamt;
+							untotal = untotal + vamt;
 
-							unpaidtotal = unpaidtotal + dPrice + fee;
+							unpaidtotal = unpaidtotal + vamt;
 							desc = CNN.get_DishDesc(did);
 
 							string cn1 = "";
@@ -395,6 +386,16 @@ namespace NorraRo
 						CNN.writeLine2e(e.Graphics, "Voided Total: " + CNN.rdm(netaddition), fnt, 1, Xpannel, ref YAxis);
 						CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
 					}
+				}
+				if (preWaiterId != -1)
+				{
+					DataRow wdrow = CNN.emdatatable.Rows.Find(preWaiterId);
+					string wname = wdrow["lname"].ToString() + " " + wdrow["fname"].ToString();
+
+					CNN.writeLine2e(e.Graphics, wname + " VOIDED: " + CNN.rdm(untotal), fnt, 1, Xpannel, ref YAxis);
+					CNN.writeLine2e(e.Graphics, GlobalConstants.CRLF, fnt, 1, Xpannel, ref YAxis);
+
+					untotal = 0;
 				}
 				CNN.spe2e(e.Graphics, ref YAxis);
 				CNN.writeLine2e(e.Graphics, "TOTAL UNPAID VOIDED: " + CNN.rdm(unpaidtotal), fnt, 1, Xpannel, ref YAxis);
