@@ -2134,10 +2134,10 @@ namespace NorraRo
             // The loop ends when the next chunk would start at or after the end.
             while (edd <= endtmpdt && tmpdt < endtmpdt)
             {
-                str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,orders.ordertype from  orderdetails,submenu,orders  where    orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid ";
+                str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,orders.ordertype from  orderdetails,submenu,orders  where    orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid, orders.ordertype ";
                 if (isHistory)
                 {
-                    str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,ordersHistory.ordertype from   orderdetailshistory,submenu,ordersHistory  where     orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine2 + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid ";
+                    str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,ordersHistory.ordertype from   orderdetailshistory,submenu,ordersHistory  where     orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine2 + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid, ordersHistory.ordertype ";
                 }
                 DataTable myDataTableTmp = new DataTable();
                 myDBC1.TableFill(myDBC1.Mysqlconn, str, ref myDataTableTmp);
@@ -2543,7 +2543,7 @@ namespace NorraRo
                             string strNameTmpNext = CNN.enLang ? Drs[x01]["EnDishName"].ToString().Trim() : Drs[x01]["CnDishName"].ToString().Trim();
                             if (strNameTmpNext.Trim() == "") strNameTmpNext = Drs[x01]["EnDishName"].ToString().Trim();
                             if (strNameTmp == "") strNameTmp = strNameTmpNext;
-                            if (strNameTmpNext.Length > 1)
+                            if (strNameTmp.Length > 1)
                             {
                                 if (strNameTmp.Substring(strNameTmp.Length - 2, 1) == ":") strNameTmp = strNameTmp.Substring(0, strNameTmp.Length - 2);
                             }
