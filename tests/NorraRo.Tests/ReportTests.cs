@@ -135,6 +135,21 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void IncomeReport_ListsTheVoidedDishesOfAnOrderWithNoWaiter()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            // A pick-up order taken with no waiter (-1), paid in cash, on which two of a 5.00 dish were voided.
+            int id = PaidOrder(day.AddHours(12), 951, 3, 10, 0.8, 5, 0);
+            Exec("update orders set WaiterID = -1, TimStamp = TimStamp where OrderID = @0", id);
+            Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,Fee,dishprice,finished,deleted,printtime,taxable,freedish,IsPaid) values (2,@0,@1,2,0,5,1,1,@2,1,0,0)", "G5" + day.ToString("yyMMdd"), id, day.AddHours(12));
+            string[] lines = Report("btIncomeReport", f => Period(f, day));
+            AssertLine(lines, "#951", "10.80", "Cash");
+            AssertLine(lines, "Voided Total: ", "10.00");
+            AssertLine(lines, "TOTAL Void Dishes: ", "10.00");
+        }
+
+        [Fact]
         public void CashierReport_TotalsTheShiftByPaymentType()
         {
             DateTime day = TwoPaidOrders();
@@ -176,6 +191,25 @@ namespace NorraRo.Tests
             DateTime day = TwoPaidOrders();
             string[] lines = Report("btDishReport", f => Period(f, day));
             AssertLine(lines, "3", "$30.00", DishName(day));
+        }
+
+        [Fact]
+        public void DishReport_ByWaiter_GivesEachWaiterTheDishesTheySold()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            PaidOrder(day.AddHours(12), 961, 1, 10, 0.8, 5, 0);            // the waiter: one of the dish
+            int id = PaidOrder(day.AddHours(13), 962, 1, 20, 1.6, 5, 0);   // the manager: two of it
+            Exec("update orders set WaiterID = @1, TimStamp = TimStamp where OrderID = @0", id, Manager);
+            string[] lines = Report("btDishReport", f =>
+            {
+                TestProgram.Find<RadioButton>(f, "rdByWaiter").Checked = true;
+                Period(f, day);
+            });
+            string[] manager = lines.SkipWhile(l => !l.EndsWith("Waiter: G5 Manager")).Skip(1).TakeWhile(l => l != "").ToArray();
+            string[] waiter = lines.SkipWhile(l => !l.EndsWith("Waiter: G5 Waiter")).Skip(1).TakeWhile(l => l != "").ToArray();
+            AssertLine(manager, "2", "$20.00", DishName(day));
+            AssertLine(waiter, "1", "$10.00", DishName(day));
         }
 
         [Fact]
