@@ -82,9 +82,8 @@ namespace NorraRo
                 throw new InvalidOperationException("appSettings section not found");
             try
             {
-                // The // path searches the whole document from the root. Add elements outside
-                // appSettings are listed too.
-                XmlNodeList xList = node.SelectNodes("//add");
+                // Only the add elements directly under appSettings are listed.
+                XmlNodeList xList = node.SelectNodes("add");
                 // The method returns null instead of an empty list when nothing matches.
                 if (xList.Count > 0) return xList;
                 else return null;
