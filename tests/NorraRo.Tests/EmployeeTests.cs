@@ -133,6 +133,24 @@ namespace NorraRo.Tests
             Assert.Equal(0, Scalar("select count(*) from employeelog where cardID=@c", "@c", card));
         }
 
+        [Fact]
+        public void F4_AWageThatIsNotANumberIsRefusedWithAMessage()
+        {
+            int id = NewEmployee("G1Wage" + Stamp, 1);
+            string card = "5" + Stamp.Substring(1), title = null;
+            InManage("btAdminSel", sel => With(() => TestProgram.Click(sel, "btAdmin"), admin =>
+            {
+                TestProgram.Click(admin, "btnRegisterNew");
+                Find<ComboBox>(admin, "cbAllEmployeeList").SelectedValue = id;
+                Find<TextBox>(admin, "txbCardID").Text = card;
+                Find<TextBox>(admin, "txbWage").Text = "12.5x";
+                With(() => TestProgram.Click(admin, "btnDoRegister"), box => { title = box.Text; Press("OK")(box); });
+                TestProgram.Click(admin, "btnClose");
+            }));
+            Assert.Equal("Error", title);
+            Assert.Equal(0, Scalar("select count(*) from employeecard where cardID=@c", "@c", card));
+        }
+
         /// <summary>The home menu reads its settings when it loads: a new one, as frmMaster.initapplication makes it.</summary>
         static void NewHome()
         {

@@ -62,6 +62,40 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
+        /// The same post leaves an old order that is not paid, and its invoice, in the live tables.
+        /// </summary>
+        [Fact]
+        public void OnTheHost_TheStartLeavesOldUnpaidOrdersLive()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G1Unpaid" + Stamp;
+            DateTime day = new DateTime(1989, 6, 15), now = DateTime.Now;
+            MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 1)", "@n", "G1Paid" + Stamp, "@d", day);
+            MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 0)", "@n", name, "@d", day);
+            long id = MenuSetupTests.Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            MenuSetupTests.Exec("insert into invoice (OrderID, amount, paytime) values (@i, 5, @d)", "@i", id, "@d", day);
+            bool post = CNN.AutoPostHistory;
+            int months = CNN.AutoPostMonth;
+            CNN.AutoPostHistory = true;
+            CNN.AutoPostMonth = (now.Year - day.Year) * 12 + now.Month - 7; // orders before 1989-07-01
+            try
+            {
+                master.AutoPostHistory();
+                for (DateTime until = DateTime.Now.AddSeconds(60); CNN.AutoPostWorking && DateTime.Now < until; ) TestProgram.Pump();
+                Assert.False(CNN.AutoPostWorking);
+                Assert.Equal(name, MenuSetupTests.Text("select CustName from orders where OrderID=@i", "@i", id));
+                Assert.Equal(1, MenuSetupTests.Scalar("select count(*) from invoice where OrderID=@i", "@i", id));
+            }
+            finally
+            {
+                CNN.AutoPostHistory = post;
+                CNN.AutoPostMonth = months;
+                foreach (string t in new[] { "orders", "ordershistory", "invoice", "invoicehistory" })
+                    MenuSetupTests.Exec("delete from " + t + " where OrderID=@i", "@i", id);
+            }
+        }
+
+        /// <summary>
         /// With UsePrintQueue on the printer station, tickets wait in preprintdata; the start on the
         /// host (frmMaster_Load calls StartPrintQueue, as the test does here) sets the timers that print them.
         /// </summary>
