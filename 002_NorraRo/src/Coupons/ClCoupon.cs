@@ -16,13 +16,13 @@ namespace NorraRo.Coupons
             System.Windows.Forms.MessageBox.Show(msg);
         }
         /// <summary>
-        /// The given string is what Coupon_Custom2 returns, so it is the amount getCouponFee
-        /// parses; it must be numeric text.
+        /// The given string is what Coupon_Custom2 returns until getCoupon loads a record, so it
+        /// is the amount getCouponFee parses; it must be numeric text.
         /// </summary>
         public ClCoupon(String CouponA)
         {
             CouponAmount = CouponA;
-
+            _Coupon_Custom2 = CouponA;
         }
         #region Properties
         private string _Coupon_ID;
@@ -80,7 +80,7 @@ namespace NorraRo.Coupons
 
          public string Coupon_Custom2
          {
-             get { return CouponAmount; }
+             get { return _Coupon_Custom2; }
             set { _Coupon_Custom2 = value; }
          }
         private string _Coupon_Custom3;
@@ -138,6 +138,7 @@ namespace NorraRo.Coupons
             if (!checkCouponCode(strCouponCode))//check existed coupon code
             {
                 message(MESSAGE_NO_EXISTED);
+                return;
             }
 
             f_coupon = new dbCoupon(strCouponCode);//get coupon in database                
