@@ -83,6 +83,8 @@ namespace NorraRo
 			Pnlist.Width = 0;
 			// Every control is rebuilt on each refresh, and the panel width is restored only at
 			// the end.
+			for (int k = Pnlist.Controls.Count - 1; k >= 0; k--)
+				Pnlist.Controls[k].Dispose();
 			Pnlist.Controls.Clear();
 			Button bt, bqty, bprice;
             if (CNN.intConfig("MenuListStyle") == 0)
