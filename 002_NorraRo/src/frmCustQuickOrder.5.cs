@@ -70,7 +70,7 @@ namespace NorraRo
             {
 
                 tipAmt = fee1 + dGratuity;
-                dGratuity = tipAmt;
+                dGratuity = tipAmt - fee1;
                 if ((PayableSum + dcharge) > 0.001)
                 {
                     _Tip = dGratuity / (PayableSum + dcharge) * 100;
@@ -597,6 +597,7 @@ namespace NorraRo
                         frmShowMess fcs = new frmShowMess("Please Select  Buffet price first.", 5);
                         fcs.ShowDialog();
                         fcs.Dispose();
+                        continue;
 
                     }
                     if (GlobalFunctions.isDishOutTime(dishid))
