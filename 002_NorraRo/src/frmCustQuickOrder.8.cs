@@ -276,6 +276,8 @@ namespace NorraRo
 			ArrayList dishIndexID = this.GetDishIndexID(false);
 			if (dishIndexID.Count > 0)
 			{
+				dishIndexID.Sort();
+				dishIndexID.Reverse();
 				foreach (int num in dishIndexID)
 				{
 					if (num < this.OrderDetailDataTable.Rows.Count)
