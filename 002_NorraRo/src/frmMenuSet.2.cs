@@ -622,16 +622,16 @@ namespace NorraRo
             // roomdatatable get no button.
             if (rows > CNN.maxSection)
                 rows = CNN.maxSection;
-            // At most one extra cell is added when the count does not fill a row. For example, 3
+            // A count that does not fill a row is raised to the next full row. For example, 3
             // sections with 4 columns gives rows = 4.
             if (rows % sectionCols != 0)
             {
-                rows++;
+                rows += sectionCols - rows % sectionCols;
             }
 
             // With fewer than two sections the section strip gets no row at all. With more
             // sections than one row holds, the row count is rows / sectionCols. For example, 9
-            // sections with 4 columns becomes 10 cells and 2 rows.
+            // sections with 4 columns becomes 12 cells and 3 rows.
             this.sectionRows = rows < 2 ? 0 : 1;
             if (rows >= sectionCols + 1)
             {
