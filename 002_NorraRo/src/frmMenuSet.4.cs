@@ -138,8 +138,8 @@ namespace NorraRo
         private bool GetDishps(string DishID, int OrderType, ref double price, ref int spcat, ref bool taxable, ref int nextcat,
            ref bool Iscolor, ref bool IsAccounted)
         {
-            // This shorter overload does the same lookup and reload, but applies the adjustment
-            // without checking adjustPrice first.
+            // This shorter overload does the same lookup and reload; a blank or non-numeric
+            // adjustPrice is skipped.
             if (CNN.menudatatable.Rows.Count == 0)
                 CNN.loadSubMenutable();
             DataRow DishFind = CNN.menudatatable.Rows.Find(DishID);
@@ -163,7 +163,7 @@ namespace NorraRo
             if (OrderType == 1) //eatin 
             {
                 price = Convert.ToDouble(DishFind["price1"]);
-                if (CNN.isEatinAdjustPricedChecked)
+                if (CNN.isEatinAdjustPricedChecked && DishFind["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(DishFind["adjustPrice"]))
                 {
                     price += (CNN.eatinAdjustAmount * Convert.ToDouble(DishFind["adjustPrice"]));
                 }
@@ -173,7 +173,7 @@ namespace NorraRo
                 price = Convert.ToDouble(DishFind["price2"]);
                 if (OrderType == 2) // walkin
                 {
-                    if (CNN.isWalkinAdjustPricedChecked)
+                    if (CNN.isWalkinAdjustPricedChecked && DishFind["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(DishFind["adjustPrice"]))
                     {
                         price += (CNN.walkinAdjustAmount * Convert.ToDouble(DishFind["adjustPrice"]));
                     }
@@ -492,6 +492,8 @@ namespace NorraRo
             {
                 toNum = len - 1;
             }
+            for (int k = plsp.Controls.Count - 1; k >= 0; k--)
+                plsp.Controls[k].Dispose();
             plsp.Controls.Clear();
             int dishID;
             string dishName;
