@@ -805,6 +805,7 @@ namespace NorraRo
                         frmShowMess mess = new frmShowMess("Please Select  Buffet price first.", 5);
                         mess.ShowDialog();
                         mess.Dispose();
+                        continue;
                     }
                     // Dishes outside their serving time are not added again; their names are
                     // collected once each in OutTimeDish.
