@@ -341,10 +341,22 @@ namespace NorraRo
         }
         private void chkPaytaxable_CheckedChanged(object sender, EventArgs e)
         {
+            double price = 0;
+            int spcat = 0;
+            bool taxable = true;
+            int nextcat = 0;
+            bool Iscolor = false;
+            bool IsAccounted = false;
             for (int i = 0; i < OrderDetailDataTable.Rows.Count; i++)
             {
-                // Checked means tax exempt, so every row gets the opposite value.
-                OrderDetailDataTable.Rows[i]["taxable"] = !chkPaytaxable.Checked;
+                // Checked means tax exempt, so every row is cleared; unchecked takes each row's
+                // flag again from the menu.
+                taxable = false;
+                if (!chkPaytaxable.Checked && !GetDishps(OrderDetailDataTable.Rows[i]["DishID"].ToString(), OrderType, ref price, ref spcat, ref taxable, ref nextcat, ref Iscolor, ref IsAccounted))
+                {
+                    taxable = true;
+                }
+                OrderDetailDataTable.Rows[i]["taxable"] = taxable;
             }
             OrderDetailDataTable.AcceptChanges();
             ShowPrice();
