@@ -411,6 +411,8 @@ namespace NorraRo
             ArrayList listindex = this.GetDishIndexID(false);
             if (listindex.Count > 0)
             {
+                listindex.Sort();
+                listindex.Reverse();
                 foreach (int index in listindex)
                 {
                     // The last dish, whose 1-based index equals the row count, cannot move down.
