@@ -900,14 +900,12 @@ namespace NorraRo
 
                                 double tempqty = System.Convert.ToDouble(OrderDetailDataTable.Rows[dindex + i + 1]["quantity"]);
                                 // A quantity of 1 or less is voided rather than decremented once
-                                // the line has been sent or the check printed; currentOldDishIndex
-                                // must be above 0 for the void.
+                                // the line has been sent or the check printed.
                                 if ((tempqty - 1) < 0.001)
                                 {
                                     if (OrderID != -1 && finished2)
                                     {
-                                        if (currentOldDishIndex > 0)
-                                            OrderDetailDataTable.Rows[dindex + i + 1]["deleted"] = 1;
+                                        OrderDetailDataTable.Rows[dindex + i + 1]["deleted"] = 1;
                                     }
                                     else
                                     {
