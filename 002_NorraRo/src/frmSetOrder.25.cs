@@ -187,9 +187,7 @@ using MySql.Data.MySqlClient;
                         // flagged deleted and keeps its quantity, so the void stays on record.
                         if (OrderID != -1 && isPrinted)//已保存订单不能出单数为0，退菜或标记退菜
                         {
-                            // Row 0 is never flagged here, and only when the current row index is
-                            // above 0.
-                            if (currentOldDishIndex > 0)//第一项为必须选定一项，将由保存程序剔除。
+                            if (item > 0)//第一项为必须选定一项，将由保存程序剔除。
                                 OrderDetailDataTable.Rows[item - 1]["deleted"] = 1;
                         }
                         else
@@ -366,7 +364,7 @@ using MySql.Data.MySqlClient;
                             {
                                 if (OrderID != -1 && isPrinted)//已保存订单不能出单数为0，退菜或标记退菜
                                 {
-                                    if (currentOldDishIndex > 0)//第一项为必须选定一项，将由保存程序剔除。
+                                    if (item > 0)//第一项为必须选定一项，将由保存程序剔除。
                                         OrderDetailDataTable.Rows[item - 1]["deleted"] = 1;
                                 }
                                 else
