@@ -233,12 +233,12 @@ namespace NorraRo
                 t2 = CNN.maxSection;
 
 
-            // A count that is not a multiple of sectionCols is bumped by only one. For example, 5
-            // sections with 4 columns becomes 6, not 8. The row count below then uses integer
-            // division, so 6 / 4 gives 1 row.
+            // A count that is not a multiple of sectionCols is raised to the next multiple. For
+            // example, 5 sections with 4 columns becomes 8, so the integer division below gives
+            // 2 rows.
             if (t2 % sectionCols != 0)
             {
-                t2++;
+                t2 += sectionCols - t2 % sectionCols;
             }
             // With zero or one section the strip gets no rows, so the section panel collapses to
             // zero height.
@@ -370,7 +370,7 @@ namespace NorraRo
                 t2 = CNN.maxSection;
             if (t2 % sectionCols != 0)
             {
-                t2 = t2 + 1;
+                t2 += sectionCols - t2 % sectionCols;
             }
             sectionRows = (t2 < 2) ? 0 : 1;
 
