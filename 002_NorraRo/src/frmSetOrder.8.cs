@@ -1013,7 +1013,7 @@ namespace NorraRo
             else if (OrderType == 1)
             {
                 price = Convert.ToDouble(tableRow["price1"]);
-                if (CNN.isEatinAdjustPricedChecked)
+                if (CNN.isEatinAdjustPricedChecked && tableRow["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(tableRow["adjustPrice"]))
                 {//eatin adjustPrice
                     price += CNN.eatinAdjustAmount * Convert.ToDouble(tableRow["adjustPrice"]);
                 }
@@ -1021,7 +1021,7 @@ namespace NorraRo
             else
             {
                 price = Convert.ToDouble(tableRow["price2"]);
-                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
+                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked && tableRow["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(tableRow["adjustPrice"]))
                 {//walkin adjust price,default:stock adjustprice , can change output amountprice field
                     price += CNN.walkinAdjustAmount * Convert.ToDouble(tableRow["adjustPrice"]);
                 }
