@@ -396,7 +396,7 @@ namespace NorraRo
             if(_Tip>0)
             {
                 tipAmt = PayedTax + dGratuity;           //增加gra
-                dGratuity = tipAmt;
+                dGratuity = tipAmt - PayedTax;
                 if ((PayableSum + dcharge) > 0)
                 {
                     // The tip is stored again as a percentage of subtotal plus delivery. For
@@ -925,6 +925,8 @@ namespace NorraRo
                 end = itemnum - 1;
             }
             btSpNextPage.Visible = end < itemnum - 1;
+            for (int k = plsp.Controls.Count - 1; k >= 0; k--)
+                plsp.Controls[k].Dispose();
             plsp.Controls.Clear();
 
             //按照sequence排序
