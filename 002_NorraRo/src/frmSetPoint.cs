@@ -252,6 +252,7 @@ namespace NorraRo
 
 		private void btn_Input_Click(object sender, EventArgs e)
 		{
+			if (TB_DisNum.Text == string.Empty) return;
 			if (Convert.ToDouble(TB_DisNum.Text.ToString()) <= double.Parse(label2.Text))
 			{
 				quickinput(Convert.ToDouble(TB_DisNum.Text.ToString()));
@@ -491,7 +492,7 @@ namespace NorraRo
 			// btn_Input
 			// 
 			this.btn_Input.BackColor = System.Drawing.Color.BurlyWood;
-			this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btn_Input.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btn_Input.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.btn_Input.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
 			this.btn_Input.ForeColor = System.Drawing.SystemColors.ControlText;
