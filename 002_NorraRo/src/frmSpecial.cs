@@ -847,6 +847,8 @@ namespace NorraRo
 			if (endRow > dishCount-1 ) endRow = dishCount-1;
 			btnSpNextPage.Visible = endRow < dishCount-1;
 
+			for (int k = plsp.Controls.Count - 1; k >= 0; k--)
+				plsp.Controls[k].Dispose();
 			plsp.Controls.Clear();
 			GC.Collect();
 
@@ -897,6 +899,8 @@ namespace NorraRo
 			btnSpCatNext.Visible = endRow < dishCount-1;
 		
 
+			for (int k = pnspcat.Controls.Count - 1; k >= 0; k--)
+				pnspcat.Controls[k].Dispose();
 			pnspcat.Controls.Clear();
 			GC.Collect();
 			int specialcatid;
