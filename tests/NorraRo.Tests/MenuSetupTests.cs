@@ -657,6 +657,83 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void E14b_BackOfficeKeepsAnOrderThatIsOpenOnAnotherStation()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G6ManOrderLocked" + Stamp;
+            DateTime day = new DateTime(2001, 2, 4); // a day of its own, so the list is short
+            Exec("delete from orders where TimStamp >= @d and TimStamp < @e", "@d", day, "@e", day.AddDays(1)); // what an earlier run left
+            Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID, locked) values (3, @n, @d, @t, 1, 1)", "@n", name, "@d", day, "@t", day.AddHours(11));
+            long id = Scalar("select OrderID from orders where CustName=@n", "@n", name);
+            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
+                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
+            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            try
+            {
+                Find<DateTimePicker>(m, "dtStart").Value = day;
+                Find<DateTimePicker>(m, "dtEnd").Value = day;
+                TestProgram.Click(m, "btSearch");
+                CheckedListBox orders = Find<CheckedListBox>(m, "clbOrders");
+                orders.SetItemChecked(orders.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith(id + " ")), true);
+                With(() => TestProgram.Click(m, "btDelete"), Press("Yes"));
+                // The station that holds the order still has it, locked.
+                Assert.Equal("1", Text("select locked+0 from orders where OrderID=@i", "@i", id));
+            }
+            finally
+            {
+                m.Close();
+                Exec("delete from orders where OrderID=@i", "@i", id);
+            }
+        }
+
+        [Fact]
+        public void E14c_BackOfficeRenumbersEachDayFromOneInTheOldSubOrderStyle()
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            string name = "G6ManOrderDays" + Stamp;
+            DateTime day = new DateTime(2001, 2, 5); // two days of their own
+            Exec("delete from orders where TimStamp >= @d and TimStamp < @e", "@d", day, "@e", day.AddDays(2)); // what an earlier run left
+            foreach (int n in new[] { 1, 2, 3 })
+            {
+                DateTime on = day.AddDays(n / 3);
+                Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID) values (3, @n, @d, @t, 9)", "@n", name + n, "@d", on, "@t", on.AddHours(10 + n));
+            }
+            long next = Scalar("select OrderID from orders where CustName=@n", "@n", name + 3);
+            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("insert or ignore into config (configkey, configvalue) values ('SubOrderOldStyle', '')", new MyDBConfig().Sqliteconn))
+            {
+                cmd.ExecuteNonQuery();
+                cmd.Connection.Close();
+            }
+            SetConfig("SubOrderOldStyle", "1");
+            CNN.DTconfig.Clear();
+            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
+                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
+            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            try
+            {
+                Find<DateTimePicker>(m, "dtStart").Value = day;
+                Find<DateTimePicker>(m, "dtEnd").Value = day.AddDays(1);
+                TestProgram.Click(m, "btOptimize");
+                Assert.Equal(2, Scalar("select max(TodaysID) from orders where CustName in (@a, @b)", "@a", name + 1, "@b", name + 2));
+                // The next day starts again from 1.
+                Assert.Equal(1, Scalar("select TodaysID from orders where OrderID=@i", "@i", next));
+            }
+            finally
+            {
+                m.Close();
+                SetConfig("SubOrderOldStyle", "0");
+                CNN.DTconfig.Clear();
+                Exec("delete from orders where TimStamp >= @d and TimStamp < @e", "@d", day, "@e", day.AddDays(2));
+            }
+        }
+
+        [Fact]
         public void E15_SpecialRequestInfoShowsARuleAndSavesAnyCategory()
         {
             string sauces = "G6Sauces" + Stamp, sides = "G6Sides" + Stamp;
