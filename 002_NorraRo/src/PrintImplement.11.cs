@@ -111,9 +111,9 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 // Rows.Find needs a primary key on emdatatable; if WaiterID has no row, drem is
-                // null and the next line throws.
+                // null and the name is left blank.
                 DataRow drem = CNN.emdatatable.Rows.Find(WaiterID);
-                string ename = drem["fname"].ToString() + " " + drem["lname"].ToString();
+                string ename = drem == null ? "" : drem["fname"].ToString() + " " + drem["lname"].ToString();
                 PrintModule.AddData(ref dt, CNN.prtWaiterRole(WaiterID) + ename, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
             }
 
