@@ -126,10 +126,10 @@ namespace NorraRo
             Common.PrintModule.AddData(ref tbPrint, CNN.Print_Line, FontName[3], 10, 0, CNN.getPreFontCenter("credit", "line1"));
             if (WaiterID != -1)
             {
-                // WaiterID -1 means no server. Any other ID must exist in emdatatable, or Find
-                // returns null and the name lookup throws.
+                // WaiterID -1 means no server. An ID missing from emdatatable makes Find return
+                // null, and the name is left blank.
                 drTemp = CNN.emdatatable.Rows.Find(WaiterID);
-                userName = drTemp["fname"].ToString() + " " + drTemp["lname"].ToString();
+                userName = drTemp == null ? "" : drTemp["fname"].ToString() + " " + drTemp["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + userName, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
             // The table line applies only to dine-in orders that use table selection, or to
@@ -414,7 +414,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 drTemp = CNN.emdatatable.Rows.Find(WaiterID);
-                userName = drTemp["fname"].ToString() + " " + drTemp["lname"].ToString();
+                userName = drTemp == null ? "" : drTemp["fname"].ToString() + " " + drTemp["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, "Operator:    " + userName, FontName[3], 10, 0);
             }
             if ((OrderType == 1 && !CNN.boolConfig("DineInSkipTableSelect")) || (OrderType == 4 && CNN.boolConfig("HomeBuffetJumpTablePage")))
