@@ -97,7 +97,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                String emploee = dr["fname"].ToString() + " " + dr["lname"].ToString();
+                String emploee = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + emploee, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
             if ((OrderType == (int)CNN.E_ORDERTYPE.Dine && !CNN.boolConfig("DineInSkipTableSelect"))
@@ -226,7 +226,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);
-                String emploee = dr["fname"].ToString() + " " + dr["lname"].ToString();
+                String emploee = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, "Operator:    " + emploee, FontName[3], 10, 0);
             }
 
