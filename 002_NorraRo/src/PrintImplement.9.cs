@@ -165,10 +165,10 @@ namespace NorraRo
             }
             if (this.WaiterID != -1)
             {
-                // Rows.Find needs a primary key on emdatatable, and the waiter ID must have a row
-                // there, because wr is read without a null check.
+                // Rows.Find needs a primary key on emdatatable; a waiter ID with no row there gives
+                // a null wr and the name is left blank.
                 DataRow wr = CNN.emdatatable.Rows.Find(this.WaiterID);
-                string waiter = wr["fname"].ToString() + ' ' + wr["lname"].ToString();
+                string waiter = wr == null ? "" : wr["fname"].ToString() + ' ' + wr["lname"].ToString();
                 PrintModule.AddData(ref data, CNN.prtWaiterRole(this.WaiterID) + waiter, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
             }
             if ((this.OrderType == 1 && !CNN.boolConfig("DineInSkipTableSelect")) || (this.OrderType == 4 && CNN.boolConfig("HomeBuffetJumpTablePage")))
