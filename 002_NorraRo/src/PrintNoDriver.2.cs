@@ -209,9 +209,9 @@ namespace NorraRo
             if (this.WaiterID != -1)
             {
                 // Rows.Find needs a primary key on the employee table. A WaiterID that is not
-                // found gives a null row, and the next line throws.
+                // found gives a null row, and the name is left blank.
                 DataRow waiterRow = CNN.emdatatable.Rows.Find(this.WaiterID);
-                string waiterName = waiterRow["fname"].ToString() + " " + waiterRow["lname"].ToString();
+                string waiterName = waiterRow == null ? "" : waiterRow["fname"].ToString() + " " + waiterRow["lname"].ToString();
                 PrintModule.AddData(ref printData, CNN.prtWaiterRole(this.WaiterID) + waiterName, CNN.getPreFontName("package", "waiter"), CNN.getPreFontSize("package", "waiter"), CNN.getPreFontStyle("package", "waiter"), CNN.getPreFontCenter("package", "waiter"));
             }
             // Table and guest lines are printed only for dine-in with table selection, or home
