@@ -175,7 +175,7 @@ namespace NorraRo
                 {
                     var cashierID = Convert.ToInt32(cashierString);
                     DataRow cashierRow = CNN.emdatatable.Rows.Find(cashierID);
-                    string cashirName = cashierRow["fname"].ToString() + " " + cashierRow["lname"].ToString();
+                    string cashirName = cashierRow == null ? "" : cashierRow["fname"].ToString() + " " + cashierRow["lname"].ToString();
                     Common.PrintModule.AddData(ref ProTb, "Cashier: " + cashirName, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                     noWaiter = false;
                 }
@@ -183,7 +183,7 @@ namespace NorraRo
             if (WaiterID != -1 && noWaiter)
             {
                 DataRow wRow = CNN.emdatatable.Rows.Find(WaiterID);
-                string wName = wRow["fname"].ToString() + " " + wRow["lname"].ToString();
+                string wName = wRow == null ? "" : wRow["fname"].ToString() + " " + wRow["lname"].ToString();
                 Common.PrintModule.AddData(ref ProTb, CNN.prtWaiterRole(WaiterID) + wName, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
 
