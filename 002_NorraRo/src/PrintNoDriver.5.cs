@@ -115,13 +115,12 @@ namespace NorraRo
             Common.PrintModule.AddData(ref tbPrint, CNN.EscLine, CNN.getPreFontName("credit", "line1"), CNN.getPreFontSize("credit", "line1"), CNN.getPreFontStyle("credit", "line1"), CNN.getPreFontCenter("credit", "line1"));
 
 
-            // A WaiterID of -1 means no waiter is assigned. Any other id must be present in
-            // emdatatable, because Rows.Find returns null for a missing key and the name lookup
-            // that follows would then fail.
+            // A WaiterID of -1 means no waiter is assigned. Rows.Find returns null for an id
+            // missing from emdatatable, and the name is then left blank.
             if (!(Convert.ToInt32(WaiterID) == -1))
             {
                 DataRow DR = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiterName = DR["fname"].ToString() + " " + DR["lname"].ToString();
+                string strWaiterName = DR == null ? "" : DR["fname"].ToString() + " " + DR["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiterName, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
 
@@ -404,7 +403,7 @@ namespace NorraRo
             if (!(Convert.ToInt32(WaiterID) == -1))
             {
                 DataRow DR = CNN.emdatatable.Rows.Find(WaiterID);
-                string strWaiterName = DR["fname"].ToString() + " " + DR["lname"].ToString();
+                string strWaiterName = DR == null ? "" : DR["fname"].ToString() + " " + DR["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + strWaiterName, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
 
