@@ -114,7 +114,7 @@ namespace NorraRo
                 // The waiter must exist in emdatatable, because the row returned by Find is read
                 // without a check.
                 DataRow rwwaiter = CNN.emdatatable.Rows.Find(WaiterID);
-                string Waitername = rwwaiter["fname"].ToString() + " " + rwwaiter["lname"].ToString();
+                string Waitername = rwwaiter == null ? "" : rwwaiter["fname"].ToString() + " " + rwwaiter["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint,  CNN.prtWaiterRole(WaiterID) + Waitername, CNN.getPreFontName("kitchen", "waiter"), CNN.getPreFontSize("kitchen", "waiter"), CNN.getPreFontStyle("kitchen", "waiter"), CNN.getPreFontCenter("kitchen", "waiter"));
             }
             // Operator precedence groups this as (dine-in and table selection not skipped) or
