@@ -218,7 +218,7 @@ namespace NorraRo
 
                     int cashid = Convert.ToInt32(cashwaiter);
                     DataRow emrow = CNN.emdatatable.Rows.Find(cashid);
-                    string cashname = emrow["fname"].ToString() + " " + emrow["lname"].ToString();
+                    string cashname = emrow == null ? "" : emrow["fname"].ToString() + " " + emrow["lname"].ToString();
 
                     PrintModule.AddData(ref pt, "Cashier: " + cashname, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                     isPrtWaiter = false;
@@ -229,7 +229,7 @@ namespace NorraRo
             if (!(WaiterID == -1 || (!isPrtWaiter)))
             {
                 DataRow emrow = CNN.emdatatable.Rows.Find(WaiterID);
-                string wait = emrow["fname"].ToString() + " " + emrow["lname"].ToString();
+                string wait = emrow == null ? "" : emrow["fname"].ToString() + " " + emrow["lname"].ToString();
                 PrintModule.AddData(ref pt, CNN.prtWaiterRole(WaiterID) + wait, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
             if ((OrderType == 1 && !CNN.boolConfig("DineInSkipTableSelect")) || (OrderType == 4 && CNN.boolConfig("HomeBuffetJumpTablePage")))
