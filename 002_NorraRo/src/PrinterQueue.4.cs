@@ -76,7 +76,7 @@ namespace NorraRo
             if (!(WaiterID == -1))
             {
                 DataRow drEm = CNN.emdatatable.Rows.Find(WaiterID);
-                string Waiter = drEm["fname"].ToString() + " " + drEm["lname"].ToString();
+                string Waiter = drEm == null ? "" : drEm["fname"].ToString() + " " + drEm["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + Waiter, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
 
@@ -201,7 +201,7 @@ namespace NorraRo
             if (!(WaiterID == -1))
             {
                 DataRow drEm = CNN.emdatatable.Rows.Find(WaiterID);
-                string Waiter = drEm["fname"].ToString() + " " + drEm["lname"].ToString();
+                string Waiter = drEm == null ? "" : drEm["fname"].ToString() + " " + drEm["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + Waiter, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
 
