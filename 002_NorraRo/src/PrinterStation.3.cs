@@ -233,7 +233,7 @@ namespace NorraRo
                     int tmpwid = Convert.ToInt32(wwid);
                     // Rows.Find needs emdatatable to have a primary key on the employee ID.
                     DataRow tr = CNN.emdatatable.Rows.Find(tmpwid);
-                    string prtc = tr["fname"].ToString() + " " + tr["lname"].ToString();
+                    string prtc = tr == null ? "" : tr["fname"].ToString() + " " + tr["lname"].ToString();
                     PrintModule.AddData(ref lsttable, "Cashier: " + prtc, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
                     needwaiter = false;
                 }
@@ -242,7 +242,7 @@ namespace NorraRo
             if ((!(WaiterID == -1)) && needwaiter)
             {
                 DataRow wr = CNN.emdatatable.Rows.Find(WaiterID);
-                string prtw = wr["fname"].ToString() + " " + wr["lname"].ToString();
+                string prtw = wr == null ? "" : wr["fname"].ToString() + " " + wr["lname"].ToString();
                 PrintModule.AddData(ref lsttable,
                     CNN.prtWaiterRole(WaiterID) + prtw,
                     CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
