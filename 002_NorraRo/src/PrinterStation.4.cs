@@ -88,7 +88,7 @@ namespace NorraRo
                 // Rows.Find looks up the waiter by the primary key of emdatatable, so WaiterID
                 // must be a key value of that table.
                 DataRow dr1 = CNN.emdatatable.Rows.Find(WaiterID);
-                String waiterName = dr1["fname"].ToString() + " " + dr1["lname"].ToString();
+                String waiterName = dr1 == null ? "" : dr1["fname"].ToString() + " " + dr1["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + waiterName, CNN.getPreFontName("credit", "waiter"), CNN.getPreFontSize("credit", "waiter"), CNN.getPreFontStyle("credit", "waiter"), CNN.getPreFontCenter("credit", "waiter"));
             }
             // The table number prints for dine-in unless table selection is skipped, or for
@@ -322,7 +322,7 @@ namespace NorraRo
             if (WaiterID != -1)
             {
                 DataRow dr1 = CNN.emdatatable.Rows.Find(WaiterID);
-                String waiterName = dr1["fname"].ToString() + " " + dr1["lname"].ToString();
+                String waiterName = dr1 == null ? "" : dr1["fname"].ToString() + " " + dr1["lname"].ToString();
                 Common.PrintModule.AddData(ref tbPrint, CNN.prtWaiterRole(WaiterID) + waiterName, CNN.getPreFontName("check", "waiter"), CNN.getPreFontSize("check", "waiter"), CNN.getPreFontStyle("check", "waiter"), CNN.getPreFontCenter("check", "waiter"));
             }
             if ((OrderType == 1 && !CNN.boolConfig("DineInSkipTableSelect")) || (OrderType == 4 && CNN.boolConfig("HomeBuffetJumpTablePage")))
