@@ -134,9 +134,9 @@ public partial class PrinterStation
                 if (WaiterID != -1)
                 {
 					// Rows.Find needs a primary key on emdatatable. It returns null for an unknown
-					// waiter ID, and the next line would then throw.
+					// waiter ID, and the name is then left blank.
 					DataRow dr = CNN.emdatatable.Rows.Find(WaiterID);	//DataTable.Rows有Find方法，得到DataRow.
-					string name = dr["fname"].ToString() + " " + dr["lname"].ToString();	//在员工表中找到名字
+					string name = dr == null ? "" : dr["fname"].ToString() + " " + dr["lname"].ToString();	//在员工表中找到名字
 
                     Common.PrintModule.AddData(ref ptb, CNN.prtWaiterRole(WaiterID) + name, 
                         CNN.getPreFontName("package", "waiter"), 
