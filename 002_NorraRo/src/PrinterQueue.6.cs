@@ -128,7 +128,7 @@ namespace NorraRo
 			if (WaiterID != -1)
 			{
 				emrow = CNN.emdatatable.Rows.Find(WaiterID);
-				string emname = ((DataRow)emrow)["fname"].ToString() + " " + ((DataRow)emrow)["lname"].ToString();
+				string emname = emrow == null ? "" : ((DataRow)emrow)["fname"].ToString() + " " + ((DataRow)emrow)["lname"].ToString();
 				Common.PrintModule.AddData(ref TableTmp, CNN.prtWaiterRole(WaiterID) + emname, CNN.getPreFontName("kitchen", "waiter"), 
 							CNN.getPreFontSize("kitchen", "waiter"),
 							CNN.getPreFontStyle("kitchen", "waiter"),
@@ -697,7 +697,7 @@ namespace NorraRo
 			// Rows are compared by printer name. If this printer has the same name as the bag
 			// printer, the ticket goes to PrintDateToDBLite, and every other printer goes to
 			// PrintDateToDB.
-			if (CNN.printertb.Rows[i]["pname"].ToString() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString())
+			if (CNN.bagprinter >= 0 && CNN.bagprinter < CNN.printertb.Rows.Count && CNN.printertb.Rows[i]["pname"].ToString() == CNN.printertb.Rows[CNN.bagprinter]["pname"].ToString())
 				CNN.PrintDateToDBLite(TableTmp, SessID, i, printtime);
 			else
 				CNN.PrintDateToDB(TableTmp, SessID, i, printtime);
