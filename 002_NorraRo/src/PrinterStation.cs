@@ -366,11 +366,10 @@ namespace NorraRo
                         // no kitchen copies.
                         for (int printNum = 1; printNum <= CNN.intConfig("KitchenPrintCount"); printNum++)
                         {
-                            // This assigns the same list object, not a copy. Clearing
-                            // gblprinterrow[i] for a dish that also prints alone empties
-                            // localprinterrow[i] as well. The inner loop then stops, and later
-                            // copies carry only that dish.
-                            gblprinterrow[i] = localprinterrow[i];
+                            // This copies the list, so clearing gblprinterrow[i] for a dish that
+                            // also prints alone leaves localprinterrow[i] whole for the later
+                            // dishes and copies.
+                            gblprinterrow[i] = new ArrayList(localprinterrow[i]);
                             if (CNN.boolConfig("PrintListOnSendAll"))
                             {
                                 Kichten_PrintPage(i.ToString());
@@ -527,7 +526,7 @@ namespace NorraRo
                         {
                             for (int printNum = 1; printNum <= CNN.intConfig("KitchenPrintCount"); printNum++)
                             {
-                                gblprinterrow[i] = localprinterrow[i];
+                                gblprinterrow[i] = new ArrayList(localprinterrow[i]);
                                 if (CNN.boolConfig("PrintListOnSendAll"))
                                 {
                                     Kichten_PrintPage(i.ToString());
@@ -744,7 +743,25 @@ namespace NorraRo
                     {   // 根据Printer表之设定,把OrderType传来的菜放到自己的Printer中,方便打印
                         int pnm = Convert.ToInt32(drps["printerid"]);
                         if (pnm > maxpi) continue;// it is possible that pnm>maxpi.
-                        localprinterrow[pnm].Add(dr);
+                        if (CNN.printertb.Rows[pnm]["lname"].ToString() == "OrderType")
+                        {
+                            string[] od = CNN.printertb.Rows[pnm]["pname"].ToString().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            if (OrderType < od.Length)
+                            {
+                                try
+                                {
+                                    localprinterrow[Convert.ToInt32(od[OrderType])].Add(dr);
+                                }
+                                catch
+                                {
+                                    GlobalFunctions.WriteDebugLog("OrderType Printer Error:" + od[OrderType].ToString());
+                                }
+                            }
+                        }
+                        else
+                        {
+                            localprinterrow[pnm].Add(dr);
+                        }
                     }
                 }
 
@@ -785,7 +802,7 @@ namespace NorraRo
                             pd.PrintController = new StandardPrintController();
                             for (int printNum = 1; printNum <= CNN.intConfig("KitchenPrintCount"); printNum++)
                             {
-                                gblprinterrow[i] = localprinterrow[i];
+                                gblprinterrow[i] = new ArrayList(localprinterrow[i]);
                                 
                                 if (CNN.boolConfig("PrintListOnSendAll"))
                                 {
