@@ -275,7 +275,7 @@ namespace NorraRo
 
 					DataRow drw = CommonBase.CNN.emdatatable.Rows.Find(waiterid);
 
-					string name =drw["Fname"].ToString() + drw["lname"].ToString();
+					string name =drw == null ? "" : drw["Fname"].ToString() + drw["lname"].ToString();
 
 					RadioButton rdm = new RadioButton();
            
