@@ -69,6 +69,30 @@ namespace NorraRo.Tests
         }
     
         [Fact]
+        public void H1_SendAll_PrintsEveryKitchenCopyWholeWhenADishAlsoPrintsAlone()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, k == "KitchenPrintCount" ? "2" : "1")).ToArray();
+            // A dish whose category also prints each dish on a ticket of its own, at the same kitchen as G7A.
+            DeliveryTests.Lite("insert or ignore into menucatagory (MenuCatagoryID, section, EnName, CNCatagoryName) values (908, 1, 'G7 Cat2', 'G7 Cat2')");
+            DeliveryTests.Lite("update menucatagory set AlsoPrintAlone=1 where MenuCatagoryID=908");
+            DeliveryTests.Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7S', 908, 'G7 Solo', 'G7 Solo', 3, 3)");
+            DeliveryTests.Lite("delete from printset where DishID in ('G7A', 'G7S')");
+            DeliveryTests.Lite("insert into printset (DishID, printerid) values ('G7A', 1), ('G7S', 1)");
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            DeliveryTests.DeliveryOrderWithDish(order, DeliveryTests.NewPhone(), "10001");
+            TestProgram.Find<TextBox>(order, "Txtdishcode").Text = "G7S";
+            TestProgram.Click(order, "btnQuick");
+            TestProgram.Click(order, "bnsendall");
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            string[] got = Printed(ports);
+            // Each of the two copies lists both dishes and is followed by the solo dish's own ticket.
+            Assert.Equal(2, Count(got[1], "G7 Dish"));
+            Assert.Equal(4, Count(got[1], "G7 Solo"));
+        }
+
+        [Fact]
         public void H2_OrderRePrint_PrintsTheSentOrderToTheKitchenAgain()
         {
             string[] ports = FilePrinters();
@@ -86,6 +110,38 @@ namespace NorraRo.Tests
             Assert.Equal(2, Count(got[1], "G7 Dish"));
         }
     
+        [Fact]
+        public void H2_OrderRePrint_PrintsThePackageSlipAfterItsDriverHasLeft()
+        {
+            string[] ports = FilePrinters();
+            string[] keys = { "ESCModePrinter", "NotNewOrderAfterSendAll", "RePrintNoNeedConfirm", "AutoDeliveryAssign", "IsPrintPackage", "DeliveryPackagePrintCount", "OnlyDineInWaiter" };
+            string[] old = keys.Select(k => DeliveryTests.Setting(k, k == "OnlyDineInWaiter" ? "0" : "1")).ToArray();
+            // The delivery order goes to the driver who is signed in.
+            string password = "8" + (DateTime.Now.Ticks / 10000 % 10000000).ToString("0000000");
+            int driver = DeliveryTests.NewEmployee(1, password);
+            int signedIn = CNN.WaiterID;
+            frmSetOrder order = DeliveryTests.NewDeliveryOrder();
+            string phone = DeliveryTests.NewPhone();
+            DeliveryTests.DeliveryOrderWithDish(order, phone, "10001");
+            CNN.WaiterID = driver;
+            TestProgram.Click(order, "bnsendall");
+            string sent = File.Exists(ports[0]) ? Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(ports[0])) : "";
+            // The driver leaves (an end date), and the staff list is read again.
+            DeliveryTests.Rows("update employee set EndDate=now() where staffid=@p0", driver);
+            CNN.setWaiterPass(driver, password);
+            TestProgram.Click(order, "bnReall");
+            string waiter = DeliveryTests.Rows("select o.WaiterID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0].ToString();
+            // The delivery is then settled at the counter.
+            DeliveryTests.Rows("update orders o join customer c on c.customerid=o.customerid set o.paystatus=1 where c.phone1=@p0", phone);
+            CNN.WaiterID = signedIn;
+            for (int i = 0; i < keys.Length; i++) DeliveryTests.Setting(keys[i], old[i]);
+            order.NewOrder();
+            string[] got = Printed(ports);
+            Assert.Equal(driver.ToString(), waiter);
+            Assert.True(Count(sent, phone) > 0, "the send printed no package slip");
+            Assert.Equal(2 * Count(sent, phone), Count(got[0], phone));
+        }
+
         [Fact]
         public void H7_KitchenMonitor_ChimesForANewOrderAndStepsTheDishThroughCookingToFinishAndFinishesTheOrder()
         {
