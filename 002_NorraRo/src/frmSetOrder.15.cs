@@ -626,15 +626,22 @@ namespace NorraRo
 			}
 			else if (this.paymenttype == 6)
 			{
+				double giftAmount;
 				if (CNN.boolConfig("EnableGiftCardForPaymentTypeOnly"))
 				{
 					paid = this.makeCashPayment();
+				}
+				else if (!double.TryParse(this.txtinput.Text, out giftAmount))
+				{
+					frmShowMess numMess = new frmShowMess("NUM ERROR");
+					numMess.ShowDialog();
+					numMess.Dispose();
 				}
 				else
 				{
 					// Adding 0.0001 before rounding to two places pushes values like 12.345 stored
 					// as 12.3449999 up to 12.35.
-					frmShowPayWin frmShowPayWin = new frmShowPayWin(Math.Round(double.Parse(this.txtinput.Text) + 0.0001, 2));
+					frmShowPayWin frmShowPayWin = new frmShowPayWin(Math.Round(giftAmount + 0.0001, 2));
 					frmShowPayWin.ShowDialog();
 					if (frmShowPayWin.GetCardValid())
 					{
