@@ -405,15 +405,22 @@ namespace NorraRo
             }
             else if (paymenttype == (int)PayType.GiftCard)
             {
+                double giftAmount;
                 if (CNN.boolConfig("EnableGiftCardForPaymentTypeOnly"))
                 {
                     flag = makeCashPayment();
+                }
+                else if (!double.TryParse(txtinput.Text, out giftAmount))
+                {
+                    frmShowMess numMess = new frmShowMess("NUM ERROR");
+                    numMess.ShowDialog();
+                    numMess.Dispose();
                 }
                 else
                 {
                     // Adding 0.0001 before rounding to cents makes sure a value stored just below
                     // a half cent still rounds up.
-                    frmShowPayWin win = new frmShowPayWin(Math.Round(double.Parse(txtinput.Text) + 0.0001, 2));
+                    frmShowPayWin win = new frmShowPayWin(Math.Round(giftAmount + 0.0001, 2));
                     win.ShowDialog();
                     if (win.GetCardValid())
                     {
