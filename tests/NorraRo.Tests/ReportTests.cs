@@ -248,6 +248,19 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void CreditReport_TakesTheDebitDeliveryChargeOffTheCreditTotal()
+        {
+            // A delivery order (type 0) of 20.00 + 1.60 tax with a 3.00 delivery charge, paid by debit with a 2.00 tip.
+            DateTime day = FreeDay();
+            Dish(day);
+            int order = PaidOrder(day.AddHours(18), 904, 0, 20, 1.6, 8, 2);
+            Exec("update orders set dcharge=3 where OrderID=@0", order);
+            string[] lines = Report("btCreditReport", f => Period(f, day));
+            AssertLine(lines, "A/Debit:", "$23.60", "$20.60", "$2.00");
+            AssertLine(lines, "Credit Total:", "$23.60", "$20.60", "$2.00");
+        }
+
+        [Fact]
         public void TimeCardReport_AddsUpTheHoursAndPaysThem()
         {
             DateTime day = FreeDay();
