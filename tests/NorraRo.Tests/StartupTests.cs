@@ -35,16 +35,26 @@ namespace NorraRo.Tests
         [Fact]
         public void OnTheHost_TheStartPostsOldPaidOrdersToHistory()
         {
-            frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G6Post" + Stamp;
-            DateTime day = new DateTime(1989, 6, 15), now = DateTime.Now; // a month older than any other test's orders
+            DateTime day = new DateTime(1989, 6, 15); // a month older than any other test's orders
             MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 1)", "@n", name, "@d", day);
             long id = MenuSetupTests.Scalar("select OrderID from orders where CustName=@n", "@n", name);
             MenuSetupTests.Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
+            PostHistoryBefore(day);
+            Assert.Equal(0, MenuSetupTests.Scalar("select count(*) from orders where OrderID=@i", "@i", id));
+            Assert.Equal(name, MenuSetupTests.Text("select CustName from ordershistory where OrderID=@i", "@i", id));
+            Assert.Equal(1, MenuSetupTests.Scalar("select count(*) from orderdetailshistory where OrderID=@i", "@i", id));
+        }
+
+        /// <summary>The host's start posts the orders of the months before day's next month to history, as frmMaster_Load does.</summary>
+        static void PostHistoryBefore(DateTime day)
+        {
+            frmMaster master = (frmMaster)TestProgram.Master;
+            DateTime now = DateTime.Now;
             bool post = CNN.AutoPostHistory;
             int months = CNN.AutoPostMonth;
             CNN.AutoPostHistory = true;
-            CNN.AutoPostMonth = (now.Year - day.Year) * 12 + now.Month - 7; // orders before 1989-07-01
+            CNN.AutoPostMonth = (now.Year - day.Year) * 12 + now.Month - day.Month - 1; // orders before the month after day
             try
             {
                 master.AutoPostHistory();
@@ -56,9 +66,6 @@ namespace NorraRo.Tests
                 CNN.AutoPostMonth = months;
             }
             Assert.False(CNN.AutoPostWorking);
-            Assert.Equal(0, MenuSetupTests.Scalar("select count(*) from orders where OrderID=@i", "@i", id));
-            Assert.Equal(name, MenuSetupTests.Text("select CustName from ordershistory where OrderID=@i", "@i", id));
-            Assert.Equal(1, MenuSetupTests.Scalar("select count(*) from orderdetailshistory where OrderID=@i", "@i", id));
         }
 
         /// <summary>
@@ -67,29 +74,20 @@ namespace NorraRo.Tests
         [Fact]
         public void OnTheHost_TheStartLeavesOldUnpaidOrdersLive()
         {
-            frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G1Unpaid" + Stamp;
-            DateTime day = new DateTime(1989, 6, 15), now = DateTime.Now;
+            DateTime day = new DateTime(1989, 6, 15);
             MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 1)", "@n", "G1Paid" + Stamp, "@d", day);
             MenuSetupTests.Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, PayStatus) values (3, @n, @d, @d, 0)", "@n", name, "@d", day);
             long id = MenuSetupTests.Scalar("select OrderID from orders where CustName=@n", "@n", name);
             MenuSetupTests.Exec("insert into invoice (OrderID, amount, paytime) values (@i, 5, @d)", "@i", id, "@d", day);
-            bool post = CNN.AutoPostHistory;
-            int months = CNN.AutoPostMonth;
-            CNN.AutoPostHistory = true;
-            CNN.AutoPostMonth = (now.Year - day.Year) * 12 + now.Month - 7; // orders before 1989-07-01
             try
             {
-                master.AutoPostHistory();
-                for (DateTime until = DateTime.Now.AddSeconds(60); CNN.AutoPostWorking && DateTime.Now < until; ) TestProgram.Pump();
-                Assert.False(CNN.AutoPostWorking);
+                PostHistoryBefore(day);
                 Assert.Equal(name, MenuSetupTests.Text("select CustName from orders where OrderID=@i", "@i", id));
                 Assert.Equal(1, MenuSetupTests.Scalar("select count(*) from invoice where OrderID=@i", "@i", id));
             }
             finally
             {
-                CNN.AutoPostHistory = post;
-                CNN.AutoPostMonth = months;
                 foreach (string t in new[] { "orders", "ordershistory", "invoice", "invoicehistory" })
                     MenuSetupTests.Exec("delete from " + t + " where OrderID=@i", "@i", id);
             }
