@@ -160,12 +160,19 @@ namespace NorraRo
                 else
                 {
                     // Entering the passphrase plus the suffix in the hidden box and then clicking
-                    // lbMini opens the back-office order form, and the box is reset.
+                    // lbMini resets the box and, on the host after a boss login, opens the
+                    // back-office order form.
                     if (txtTest.Text == CNN.UserPass + "4111")
                     {
                         txtTest.Text = "";
                         txtTest.Visible = false;
                         isDebug = false;
+                        if (!CNN.isHost) return;
+                        if (!LoginLib.BossLogin())
+                        {
+                            MessageBox.Show("You can not access this area!");
+                            return;
+                        }
                         frmManOrder cf = new frmManOrder();
                         cf.MdiParent = this;
                         cf.Show();
@@ -1084,12 +1091,15 @@ namespace NorraRo
         /// <summary>
         /// The timer stops itself while it works so that a slow print run cannot re-enter. It
         /// prints every unfinished order that has detail lines whose print time has passed, and
-        /// then marks both the details and the order as finished.
+        /// then marks those details as finished, and the order once no timed detail is left.
         /// </summary>
         private void printerwatcher_Tick(object sender, System.EventArgs e)
         {
             if (CNN.WBTClient) return;
             printerwatcher.Enabled = false;
+            MyDBC mydbc = null;
+            try
+            {
             DateTime nowtime = MainLib.GetServerDateTime();
             DataTable mydatatb = new DataTable();
             DataTable orderidtb = new DataTable();
@@ -1101,7 +1111,7 @@ namespace NorraRo
             // Grouping by OrderID gives one row per order; the detail lines are fetched separately
             // below.
             strSql += " group by OrderID";
-            MyDBC mydbc = new MyDBC();
+            mydbc = new MyDBC();
             mydbc.TableFill(mydbc.Mysqlconn, strSql, ref orderidtb);
 
 
@@ -1137,13 +1147,15 @@ namespace NorraRo
                 }
 
 
-                // The details are marked finished and their print time is cleared after printing,
-                // so the same order is not printed again on the next tick.
+                // The printed details are marked finished and their print time is cleared after
+                // printing, so the same lines are not printed again on the next tick.
                 strSql = "update   orderdetails   set printtime = null,finished = 1  where OrderID="
-                                     + OrderID;
+                                     + OrderID + " and  orderdetails.printtime<" + CNN.GetDateStr(nowtime);
                 mydbc.UpdateDB(mydbc.Mysqlconn, strSql, null);
 
-                strSql = "update orders set finished = true where orders.OrderID=" + OrderID;
+                strSql = "update orders set finished = true where orders.OrderID=" + OrderID
+                    + " and not exists (select 1 from orderdetails where orderdetails.OrderID=" + OrderID
+                    + " and orderdetails.finished=false and orderdetails.printtime is not null)";
                 mydbc.UpdateDB(mydbc.Mysqlconn, strSql, null);
 
                 if (CNN.config("NetOrderDb").Trim().Length > 0)
@@ -1192,10 +1204,17 @@ namespace NorraRo
 
                 }
             }
+            }
+            finally
+            {
             printerwatcher.Enabled = true;
+            if (mydbc != null)
+            {
             mydbc.Mysqlconn.Close();
             mydbc.Mysqlconn.Dispose();
+            }
             mydbc = null;
+            }
 
             // The shared forms may have been closed by the user, so they are rebuilt here so that
             // later code can keep using CNN.HomeForm and CNN.OrderForm.
@@ -1415,7 +1434,14 @@ namespace NorraRo
                     {
                         strSql = "update   preprintdata  set  PageTag = 2 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), true) + "' ";
                         mydbc.UpdateDB(mydbc.Mysqlconn, strSql);
-                        PrintOrder(mydatatb);
+                        try
+                        {
+                            PrintOrder(mydatatb);
+                        }
+                        catch (Exception ex)
+                        {
+                            GlobalFunctions.TestLog("Print Page Error..." + ex.Message);
+                        }
                         strSql = "update   preprintdata  set  PageTag = 1 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), true) + "' ";
                         mydbc.UpdateDB(mydbc.Mysqlconn, strSql);
                     }
@@ -1627,8 +1653,8 @@ namespace NorraRo
                     Convert.ToInt32(dr["FontStyle"]),
                     dr["PrintStyle"].ToString()
                     );
-                Common.PrintModule.PrintData(sender, e, pdata, CNN.intConfig("PrintAreaWidth"));
             }
+            Common.PrintModule.PrintData(sender, e, pdata, CNN.intConfig("PrintAreaWidth"));
         }
         /// <summary>
         /// 使用ESC打印
@@ -1755,7 +1781,14 @@ namespace NorraRo
                             strSql = "update   preprintdata  set  PageTag = 2 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), false) + "' ";
                             mydbc.UpdateDB(mydbc.Sqliteconn, strSql);
                             //打印
-                            PrintOrder(mydatatb);
+                            try
+                            {
+                                PrintOrder(mydatatb);
+                            }
+                            catch (Exception ex)
+                            {
+                                GlobalFunctions.TestLog("Print Page Error..." + ex.Message);
+                            }
                             strSql = "update   preprintdata  set  PageTag = 1 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), false) + "' ";
                             mydbc.UpdateDB(mydbc.Sqliteconn, strSql);
                         }
@@ -1802,7 +1835,14 @@ namespace NorraRo
                             strSql = "update   preprintdata  set  PageTag = 2 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), true) + "' ";
                             mydbc.UpdateDB(mydbc.Mysqlconn, strSql);
                             //打印
-                            PrintOrder(mydatatb);
+                            try
+                            {
+                                PrintOrder(mydatatb);
+                            }
+                            catch (Exception ex)
+                            {
+                                GlobalFunctions.TestLog("Print Page Error..." + ex.Message);
+                            }
                             strSql = "update   preprintdata  set  PageTag = 1 where  PrintPageID = '" + SqlText(mydatatb.Rows[0]["PrintPageID"].ToString().Trim(), true) + "' ";
                             mydbc.UpdateDB(mydbc.Mysqlconn, strSql);
                         }
