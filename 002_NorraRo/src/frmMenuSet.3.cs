@@ -522,6 +522,7 @@ namespace NorraRo
 
 		public void myButtonClear(Button mybutton)
 		{
+			mybutton.Click -= new System.EventHandler(MainMenu_clicked);
 			mybutton.Click -= new System.EventHandler(Mybuton_click);
 			mybutton.Click -= new System.EventHandler(MyQuickSPbuton_click);
 			mybutton.Click -= new System.EventHandler(NewMenu_click);
@@ -930,8 +931,8 @@ namespace NorraRo
 				tmpRow[0]["IsPaid"] = 0;
 				IsSubStitute = false;
 			}
-			// The scale weight stored just above is overwritten with 1 here.
-			this.dishQuantity = 1.0;
+			// Dishes that are not weighed get a quantity of 1.
+			if (!CNN.IsScaleItem(dishString)) this.dishQuantity = 1.0;
 
 			String buttonText = "";
 			String myDesc = "";
