@@ -97,6 +97,8 @@ namespace NorraRo
 
 		private void frmMessage_Load(object sender, System.EventArgs e)
 		{
+			if(msgLine != null)
+				lbMessage.Text = msgLine;
 			TimerSwipe.Enabled = true;
 
 		}
