@@ -203,70 +203,70 @@ namespace NorraRo
 
 		private void btn0_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn1_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.01;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn2_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.02;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn3_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.03;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn4_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.04;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn5_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.05;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn6_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.06;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn7_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.07;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn8_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.08;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
 
 		private void btn9_Click(object sender, System.EventArgs e)
 		{
-			tmpamount=Double.Parse(this.txtpw.Text);
+			Double.TryParse(this.txtpw.Text, out tmpamount);
 			tmpamount=tmpamount*10+0.09;
 			txtpw.Text=String.Format("{0:0.00}",Math.Round(tmpamount,2));
 		}
