@@ -733,13 +733,13 @@ namespace NorraRo
 			}
 		}
 		/// <summary>
-		/// Applies the entered quantity to one selected line. Finished lines are left alone, a
+		/// Applies the entered quantity to one selected line. Finished lines keep their quantity, a
 		/// quantity of zero or less removes or voids the line, and the selection is cleared
 		/// afterwards.
 		/// </summary>
 		protected void setmodifier(System.Data.DataRowView  myDataRowView)
 		{
-			if (CNN.GetBoolean(myDataRowView["finished"]))
+			if (CNN.GetBoolean(myDataRowView["finished"]) && setquan>0)
 				return;
 			if (setquan<=0)
 			{
@@ -926,7 +926,9 @@ namespace NorraRo
 		protected virtual void OnListBnClick(object sender, System.EventArgs e)
 		{
 			// convert the button name to an integer
-			int i=int.Parse(((Button)sender).Name);
+			int i;
+			if (!int.TryParse(((Button)sender).Name, out i))
+				return;
 			// find the button in the data table and reverse it
 			revbut(i);
 
