@@ -207,7 +207,7 @@ namespace NorraRo
 			ListBox1.Items.Add("");
 			ListBox1.Items.Add("Current's Time: " + System.DateTime.Now.ToString());
 			
-			for (int i = 0; i <= 5; i++)
+			for (int i = 0; i <= 8; i++)
 			{
 				typeOrdertotals[i] = 0;
 				typetotals[i] = 0;
@@ -263,7 +263,7 @@ namespace NorraRo
 				if (isHistory)
 					strSql = "select * from ordershistory  where timstamp>=" + st + " and timstamp<" + et+ " "
 						+ strShowSql + " "
-						+  strSortSql;
+						+  strSortSql.Replace("orders.", "ordershistory.");
 			mydatatable = GlobalLib.TableFill(myConnection, strSql, null);
 			ordertl = mydatatable.Rows.Count;
 			
@@ -284,7 +284,7 @@ namespace NorraRo
 						+ "where OrderDetailshistory.DishID=submenu.submenuid  and OrderDetailshistory.OrderID=ordershistory.OrderID and freedish=1  and timstamp>=" + st + " and timstamp<" + et + " "
 						+ strShowSql
 						+ " group by ordershistory.OrderID "
-						+ strSortSql;
+						+ strSortSql.Replace("orders.", "ordershistory.");
 			
 			
 			sectionTable = GlobalLib.TableFill(myConnection, strSql, null);
@@ -568,7 +568,7 @@ namespace NorraRo
 
 							// The slots are reset after they are added in, so the next GetReport
 							// starts from zero. typeOrdertotals is not reset here; the start of
-							// GetReport clears slots 0 to 5.
+							// GetReport clears every slot.
 							typetotals[i] = 0;
 							typeDiscount[i] = 0;
 							typePaid[i] = 0;
@@ -652,8 +652,8 @@ namespace NorraRo
 		
 		/// <summary>
 		/// This is shared by the three sort buttons. Ordering by pay type sorts the same way as
-		/// ordering by order number. The text names the orders table, so in history mode the sort
-		/// still refers to orders.
+		/// ordering by order number. The text names the orders table; history queries swap in the
+		/// history table name.
 		/// </summary>
 		void rdPaytype_CheckedChanged(object sender, EventArgs e)
 		{
@@ -781,7 +781,7 @@ namespace NorraRo
 			if (isHistory)
 				mySql = "select * from ordershistory  where timstamp>=" + st + " and timstamp<" + et+ " "
 						+ strShowSql + " "
-						+  strSortSql;
+						+  strSortSql.Replace("orders.", "ordershistory.");
 				
 				mydatatable = GlobalLib.TableFill(myConnection, mySql, null);
 				
@@ -790,11 +790,11 @@ namespace NorraRo
 				catable = new System.Data.DataTable();
 				
 				
-				mySql = "select * from invoice inner join orders on invoice.OrderID= orders.OrderID where orders.TimStamp>=" + st + " and  orders.TimStamp<" + et;
+				mySql = "select sum(amount) as amount,sum(tip) as Tip,orders.OrderID, invoice.paymenttype from invoice inner join orders on invoice.OrderID= orders.OrderID where voidflag=0 and orders.TimStamp>=" + st + " and  orders.TimStamp<" + et + " group by invoice.OrderID";
 				
 				if (CNN.AutoPostHistory || CNN.ReportIncludeHistory)
 				if (isHistory)
-					mySql = "select * from invoicehistory inner join ordershistory on invoicehistory.OrderID= ordershistory.OrderID where ordershistory.TimStamp>=" + st + " and  ordershistory.TimStamp<" + et ;
+					mySql = "select sum(amount) as amount,sum(tip) as Tip,ordershistory.OrderID, invoicehistory.paymenttype from invoicehistory inner join ordershistory on invoicehistory.OrderID= ordershistory.OrderID where voidflag=0 and ordershistory.TimStamp>=" + st + " and  ordershistory.TimStamp<" + et + " group by invoicehistory.OrderID";
 				
 				catable = GlobalLib.TableFill(myConnection, mySql, null);
 				cashiernum = catable.Rows.Count;
@@ -837,13 +837,21 @@ namespace NorraRo
 					else
 					{
 						moDataViewCurrentPay.RowFilter = "OrderID =" + OrderID;
-						// This assumes every paid order has at least one invoice row. If it has
-						// none, indexing [0] throws.
+						// A paid order with no invoice row gets amount 0 and payment type 0.
+						if (moDataViewCurrentPay.Count > 0)
+						{
 						DataRowView moDataRowCurrentPay = moDataViewCurrentPay[0];
 
 						gratituBest = System.Convert.ToDouble(moDataRowCurrentPay["Tip"]);
 						amount = System.Convert.ToDouble(moDataRowCurrentPay["amount"]);
 						paytype = System.Convert.ToInt32(moDataRowCurrentPay["paymenttype"]);
+						}
+						else
+						{
+							gratituBest = 0.0;
+							amount = 0.0;
+							paytype = 0;
+						}
 				}
 					
 					
