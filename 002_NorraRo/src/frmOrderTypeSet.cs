@@ -164,7 +164,7 @@ namespace NorraRo
                 DataView dataView = CNN.OrderTypeTB.DefaultView;
                 dataView.AllowNew = false;
                 dataView.AllowDelete = false;
-                // Sorting by id fixes the row order that spMethodID refers to.
+                // Sorting by id sets the initial row order shown in the grid.
                 dataView.Sort = "id";
 
                 this.dgmm.DataSource = dataView;
@@ -244,8 +244,8 @@ namespace NorraRo
                 return;
 
             DataView dataView = CNN.OrderTypeTB.DefaultView;
-            // This is the row position in the id-sorted view, not the row's id value.
-            spMethodID = dgmm.CurrentRowIndex;
+            // This is the id value of the row selected in the view.
+            spMethodID = Convert.ToInt32(dataView[dgmm.CurrentRowIndex]["id"]);
             status = true;
             this.Close();
         }
