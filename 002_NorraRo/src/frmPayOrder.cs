@@ -319,14 +319,20 @@ namespace NorraRo
                     tmp = new int[2];
                     tmp = LoginLib.WaiterLogin();
                     if ((tmp[1] == -1) || (tmp[0] == -1))
+                    {
+                        GlobalFunctions.UnLockOrder(OrderID, this);
                         return;
+                    }
                     // Only the owner of the order, or a manager (role 0) when
                     // ManagerCanEditWaiterOrder is set, may pay a dine-in order; anyone else
                     // returns quietly.
                     if ((Convert.ToInt32(drOrder["WaiterID"]) == tmp[0]) || (CNN.boolConfig("ManagerCanEditWaiterOrder") && (tmp[1] == 0) ))
                     { }
                     else
+                    {
+                        GlobalFunctions.UnLockOrder(OrderID, this);
                         return;
+                    }
                     // The logged-in staff member becomes the session waiter unless
                     // EditOrderNoChangeWaiter keeps the current one.
                     if (!CNN.boolConfig("EditOrderNoChangeWaiter"))
@@ -447,10 +453,14 @@ namespace NorraRo
                 int[] tmp=new int[2];
                 tmp = LoginLib.WaiterLogin();
                 if ((tmp[1] == -1) || (tmp[0] == -1)) 
+                {
+                        GlobalFunctions.UnLockOrder(OrderID, this);
                         return;
+                }
                 frmChangePayType frm_view = new frmChangePayType(OrderID);
                 frm_view.ShowDialog();
                 frm_view.Dispose();
+                GlobalFunctions.UnLockOrder(OrderID, this);
             }
             if (rdSplitOrder.Checked)
             {
@@ -528,7 +538,7 @@ namespace NorraRo
                     splitTag = System.Convert.ToInt32(OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["SplitTag"]);
                     splitID = System.Convert.ToInt32(OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["SplitID"]);
                 }
-                if (splitID > 0)
+                if (splitID > 0 && !bLock && !CNN.GetBoolean(drOrder["Paystatus"]))
                 {
                     orgOrderID = OrderID;
                     AutoSplitOrder();
