@@ -984,6 +984,7 @@ namespace NorraRo
             {
                 print1 = new RectangleF(0, yPos, CNN.intPrintAreaWidth, yPos + linesPerPage);
                 e.Graphics.DrawString(line, PrintDocument1_PrintPage_1_bodyfnt, Brushes.Black, print1, PrintDocument1_PrintPage_1_fmt);
+                yPos += PrintDocument1_PrintPage_1_bodyfnt.GetHeight(e.Graphics);
             }
             print1 = new RectangleF(0, yPos + 25, CNN.intPrintAreaWidth, yPos + linesPerPage);
             e.Graphics.DrawString(". . . . . . . .", PrintDocument1_PrintPage_1_bodyfnt, Brushes.LightGray, print1, PrintDocument1_PrintPage_1_fmt);
