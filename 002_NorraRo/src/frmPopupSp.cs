@@ -131,9 +131,9 @@ namespace NorraRo
                     button.ImageAlign = System.Drawing.ContentAlignment.TopRight;
                     button.Image = pbYes.Image;
                 }
-                // Closes as soon as the count reaches num. result starts with "|" (e.g. "|12|15"),
-                // in panel order rather than tap order.
-                if (ch == num)
+                // Closes as soon as the count reaches num, or every listed special when fewer exist.
+                // result starts with "|" (e.g. "|12|15"), in panel order rather than tap order.
+                if (ch == num || ch == palSpecial.Controls.Count)
                 {
                     foreach (Control c in this.palSpecial.Controls)
                     {
