@@ -698,6 +698,7 @@ namespace NorraRo
 		private System.Data.DataTable newTable=null;
 		System.Data.DataTable MyQuickSpTable=null;
 		int id;
+		bool _updateOk;
 		private System.ComponentModel.Container components = null;
 		public frmQuickSpSeq()
 		{
@@ -802,7 +803,7 @@ namespace NorraRo
 			//specialmenu
 			if(MenuID==0)
 			{
-				pl.Controls.Clear();
+				ClearPanel(pl);
 				return -1;
 			}
 			string fil;
@@ -819,10 +820,10 @@ namespace NorraRo
 			int num =rows.Length ;
 			if(rows.Length==0)
 			{
-				pl.Controls.Clear();
+				ClearPanel(pl);
 				return -1;
 			}
-			pl.Controls.Clear();
+			ClearPanel(pl);
 			int begin = (intPageNo-1)*24;
 			if(begin>num-1)
 			{
@@ -877,6 +878,17 @@ namespace NorraRo
 				radioSpecial.Click +=new EventHandler(Myradiobutton_DoubleClick);
 			}
 			return 0;
+		}
+
+		private void ClearPanel(Panel pl)
+		{
+			Control[] old = new Control[pl.Controls.Count];
+			pl.Controls.CopyTo(old, 0);
+			pl.Controls.Clear();
+			foreach (Control c in old)
+			{
+				c.Dispose();
+			}
 		}
 
 		private void bnnecat_Click(object sender, System.EventArgs e)
@@ -971,6 +983,7 @@ namespace NorraRo
 
 		private void UpdateData(string fieldName)
 		{
+			_updateOk = false;
 			try
 			{
 				int id;
@@ -1000,6 +1013,7 @@ namespace NorraRo
 				Newconn.Mysqlconn.Dispose(); Newconn = null;
 				Liteconn.Sqliteconn.Close();
 				Liteconn.Sqliteconn.Dispose(); Liteconn = null;
+				_updateOk = true;
 				MessageBox.Show("Information updated successfully!");
 			}
 			catch
@@ -1032,7 +1046,10 @@ namespace NorraRo
 			// Reloading puts the saved order back into both panels and resets numbering.
 			CNN.dbSync = true;
 			//reload data
-			initData();
+			if(_updateOk)
+			{
+				initData();
+			}
 			btnSave.Enabled = true;
 			btnCancel.Enabled =true;
 			btnStartOver.Enabled = true;
@@ -1083,7 +1100,7 @@ namespace NorraRo
 			// Each page fills the category buttons left after the section rows. When more
 			// categories exist than fit, the last two slots (rd25/rd26) give way to the page
 			// buttons, which sit in the same spot.
-			int MaxRows = category_table_row_size*category_table_col_size;
+			int MaxRows = category_table_row_size*2;
 			string CatOrderby;
 			if(CNN.blnShowSeq && CNN.blnHasShowSeq)
 			{
