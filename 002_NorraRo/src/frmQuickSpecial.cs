@@ -213,7 +213,7 @@ namespace NorraRo
                     myInput.Dispose();
                 }
             }
-			subfee=sngPrice;
+			sngPrice=subfee;
 			foreach(int i in dishindexlist)
 			{
 				this.addsptodish(i,specialid, methodid, spdtable, subfee);
