@@ -2404,13 +2404,25 @@ namespace NorraRo
                 CNN.blnPrintSeq = false;
                 CNN.blnShowSeq = false;
             }
-            // Section IDs of 5 or more block the whole save. Both texts must parse as integers for
-            // this check to run. Because this return comes before any CNN, database, XML or config
+            // Section IDs of 5 or more block the whole save, and so do texts that do not parse as
+            // integers. Because this return comes before any CNN, database, XML or config
             // update, nothing is persisted. The row's special-text columns were already assigned
             // above, though.
-            if (Convert.ToInt32(this.txtSecEatin.Text) >= 5 || Convert.ToInt32(this.txtSecCarryout.Text) >= 5)
+            int secEatin, secCarryout;
+            if (!int.TryParse(this.txtSecEatin.Text, out secEatin) || !int.TryParse(this.txtSecCarryout.Text, out secCarryout))
+            {
+                MessageBox.Show("Number Error");
+                return;
+            }
+            if (secEatin >= 5 || secCarryout >= 5)
             {
                 MessageBox.Show("Section number can not be greater then 4!");
+                return;
+            }
+            double adjustAmount;
+            if (!double.TryParse(textAdjustedPrice.Text, out adjustAmount))
+            {
+                MessageBox.Show("Number Error");
                 return;
             }
 
@@ -2511,7 +2523,7 @@ namespace NorraRo
             
             row1["AdjustPrice"] = this.checkAdjustPrice.Checked;
             row1["AdjustPriceWalkin"] = this.checkWalkinAdjustPrice.Checked;
-            row1["AdjustAmount"] = Convert.ToDouble(textAdjustedPrice.Text);
+            row1["AdjustAmount"] = adjustAmount;
             // Accepting changes here marks the row unchanged before updateDatabase. The save
             // itself is the explicit SQL update, not a DataAdapter diff of this row.
             CNN.destb.AcceptChanges();
@@ -3039,9 +3051,13 @@ namespace NorraRo
                 else
                 {
                     // When the file has no appsetting row, only three values are added by
-                    // position. None of the other settings in the block above are written to the
+                    // column name. None of the other settings in the block above are written to the
                     // file or to the globals on this path.
-                    dt_appsetting.Rows.Add(this.chkPayWarning.Checked, chkVoidInvalidZIP.Checked, chkShowInvoiceInReports.Checked);
+                    DataRow newAppRow = dt_appsetting.NewRow();
+                    newAppRow["payWarning"] = this.chkPayWarning.Checked;
+                    newAppRow["voidCCTranxWithInvalidZIP"] = chkVoidInvalidZIP.Checked;
+                    newAppRow["ShowInvoiceNumbInReport"] = chkShowInvoiceInReports.Checked;
+                    dt_appsetting.Rows.Add(newAppRow);
                 }
                 dt_appsetting.AcceptChanges();
 
