@@ -217,7 +217,7 @@ namespace NorraRo
 		private  void bnTimeS_Click(object sender, EventArgs e)
 		{
 			FrmClock clock = new FrmClock();
-			FrmClock.Default.ShowDialog();
+			clock.ShowDialog();
 			CNN.TimeString = clock.TimeS;
 			if (CNN.TimeString != string.Empty)
 			{
@@ -231,7 +231,7 @@ namespace NorraRo
 		private  void bnTimeE_Click(object sender, EventArgs e)
 		{
 			FrmClock clock = new FrmClock();
-			FrmClock.Default.ShowDialog();
+			clock.ShowDialog();
 			CNN.TimeString = clock.TimeS;
 			if (CNN.TimeString != string.Empty)
 			{
