@@ -11,6 +11,8 @@ namespace NorraRo
 {
     public partial class frmReturnOrder : Form
     {
+        private List<string> autoDishChain = new List<string>();
+
         /// <summary>
         /// Adds one dish to the return order and returns 1 when handled, 0 when the follow-on
         /// category quota is already full, or -1 when the dish is unknown, a combo item cannot be
@@ -344,7 +346,7 @@ namespace NorraRo
                 }
                 // AutoDish holds side-dish IDs separated by '|'. Each one is added through
                 // AddDish, but the dish's own ID is skipped so it cannot add itself over and over.
-                // A loop through other dishes is not stopped.
+                // Dishes already being added further up the chain are skipped as well.
                 string AutoDish = "";
                 DataRow dsh = CNN.menudatatable.Rows.Find(DishID);
                 if (dsh != null)
@@ -353,10 +355,18 @@ namespace NorraRo
                 }
 
                 string[] ss = AutoDish.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < ss.Length; i++)
+                autoDishChain.Add(DishID);
+                try
                 {
-                    if(ss[i].ToString() != DishID)
-                        AddDish(ss[i].ToString());
+                    for (int i = 0; i < ss.Length; i++)
+                    {
+                        if(ss[i].ToString() != DishID && !autoDishChain.Contains(ss[i]))
+                            AddDish(ss[i].ToString());
+                    }
+                }
+                finally
+                {
+                    autoDishChain.Remove(DishID);
                 }
                 // The rows are regrouped into combos after all side dishes have been added.
                 ProcessDetailComb();
@@ -428,10 +438,14 @@ namespace NorraRo
                         {
                             if(comboArray.Count > 0)
                             {
+                                int rowsBefore = OrderDetailDataTable.Rows.Count;
                                 AddNewRow(itemCatID);
-                                MoveData(i);
-                                UpdateRow(i + 1, itemCatID);
-                                OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                {
+                                    MoveData(i);
+                                    UpdateRow(i + 1, itemCatID);
+                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                }
                                 ShowList();
 
                                 comboArray.Clear();
@@ -500,10 +514,14 @@ namespace NorraRo
                                 // combo row.
                                 if (comboArray.Count < 2)
                                 {
+                                    int rowsBefore = OrderDetailDataTable.Rows.Count;
                                     AddNewRow(itemCatID);
-                                    MoveData(i);
-                                    UpdateRow(i + 1, itemCatID);
-                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                    {
+                                        MoveData(i);
+                                        UpdateRow(i + 1, itemCatID);
+                                        OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    }
                                     ShowList();
                                     comboArray.Clear();
                                 }
@@ -957,7 +975,7 @@ namespace NorraRo
                 price = Convert.ToDouble(dr1["price2"]);
                 if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
                 {
-                    if (dr1["adjustPrice"] != DBNull.Value)
+                    if (dr1["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(dr1["adjustPrice"]))
                     {
                         price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr1["adjustPrice"]);
                     }
@@ -1027,8 +1045,8 @@ namespace NorraRo
 
 
         /// <summary>
-        /// Short form with the same negated price rules. Here adjustPrice is read with no empty or
-        /// null check.
+        /// Short form with the same negated price rules. Here adjustPrice is used only when it
+        /// holds a number.
         /// </summary>
         private bool GetDishps(string DishID, int OrderType, ref double price, ref int spcat, ref bool taxable, ref int nextcat, ref bool Iscolor, ref bool IsAccounted)
         {
@@ -1054,7 +1072,8 @@ namespace NorraRo
                 price = Convert.ToDouble(dr1["price1"]);
                 if (CNN.isEatinAdjustPricedChecked)
                 {
-                    price = price + CNN.eatinAdjustAmount * Convert.ToDouble(dr1["adjustPrice"]);
+                    if (dr1["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(dr1["adjustPrice"]))
+                        price = price + CNN.eatinAdjustAmount * Convert.ToDouble(dr1["adjustPrice"]);
                 }
             }
             else
@@ -1062,7 +1081,8 @@ namespace NorraRo
                 price = Convert.ToDouble(dr1["price2"]);
                 if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
                 {
-                    price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr1["adjustPrice"]);
+                    if (dr1["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(dr1["adjustPrice"]))
+                        price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr1["adjustPrice"]);
                 }
             }
             taxable = CNN.GetBoolean(dr1["taxable"]);
