@@ -116,6 +116,8 @@ namespace NorraRo
             PrintData my_printData = (PrintData)printData;
             bool bIsOrderPaid = my_printData.IsOrderPaid;
             DataRow[] dt_printOrderDetail = GetPrintOrderDetail();
+            // Every printer reads the order row, so with no order row there is no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             // The print queue is used only on the host with both settings on; otherwise ESC mode,
             // then driver printing. Every path prints only the package ticket.
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
