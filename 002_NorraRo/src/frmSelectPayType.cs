@@ -685,8 +685,8 @@ namespace NorraRo
 			choAcct.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("OpenAcct")["val"]);
 			choCash.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("OpenCash")["val"]);
 			// Each group is made visible before its rows are read. If "Grub" is missing,
-			// groupBox13 shows unchecked boxes, and the Uber, Doordash and PostMate blocks are
-			// never reached, because the exception is swallowed here.
+			// groupBox13 shows unchecked boxes, and the exception is swallowed here. Each platform
+			// is read in its own block, so the others still load.
 			try
 			{
 				if (CommonBase.CNN.EnablePayTypeGrubHub)
@@ -695,18 +695,36 @@ namespace NorraRo
 					chGrub.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("Grub")["val"]);
 					choGrub.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("OpenGrub")["val"]);
 				}
+			}
+			catch
+			{
+			}
+			try
+			{
 				if (CommonBase.CNN.EnablePayTypeUberEats)
 				{
 					groupBox14.Visible = true;
 					chUber.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("Uber")["val"]);
 					choUber.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("OpenUber")["val"]);
 				}
+			}
+			catch
+			{
+			}
+			try
+			{
 				if (CommonBase.CNN.EnablePayTypeDoordash)
 				{
 					groupBox15.Visible = true;
 					chDoordash.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("Doordash")["val"]);
 					choDoordash.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("OpenDoordash")["val"]);
 				}
+			}
+			catch
+			{
+			}
+			try
+			{
 				if (CommonBase.CNN.EnablePayTypePostMate)
 				{
 					groupBox16.Visible = true;
