@@ -276,8 +276,7 @@ namespace NorraRo
         private void RePrintOrderPackage(bool isPrintAll)
         {
             bool isOrderPaid = false;
-            // With no order row, the order counts as unpaid. The print paths below still read
-            // ordertable.Rows[0].
+            // With no order row, the order counts as unpaid, and RePrintDocThread prints nothing.
             if (CNN.ordertable.Rows.Count != 0)
                 isOrderPaid = CNN.GetBoolean(CNN.ordertable.Rows[0]["PayStatus"]);
 
@@ -310,7 +309,17 @@ namespace NorraRo
                 }
                 else
                 {
-                    System.Threading.Thread thread1 = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(RePrintDocThread));
+                    System.Threading.Thread thread1 = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(delegate(object o)
+                    {
+                        try
+                        {
+                            RePrintDocThread(o);
+                        }
+                        catch (Exception ex)
+                        {
+                            GlobalFunctions.TestLog(ex.Message);
+                        }
+                    }));
                     thread1.Start(data);
                 }
             }
@@ -332,6 +341,8 @@ namespace NorraRo
             //检查是否要求自动填写小费
             if (CNN.boolConfig("IfNeedHostFunction") && CNN.boolConfig("DineInPartyFunction") && CNN.boolConfig("DineInPartyAutoTip") && numperson >= CNN.intConfig("DineInPartyNumberOfPeople") && OrderType == 1 && _Tip < 0.01) _Tip = Convert.ToDouble(CNN.tiprate * 100);
 
+            // Every printer reads the order row, so with no order row there is no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             // Printer path priority: the print-queue station on the host first, then an ESC-mode
             // printer, then the driver-based printer.
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
