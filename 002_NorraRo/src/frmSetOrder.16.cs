@@ -102,7 +102,7 @@ namespace NorraRo
 								if(CNN.boolConfig("MainMenuWaiterLogin")){
 									GlobalConstants.blnWaiterLogin=true;
                                     GlobalConstants.blnCashierLogin = GlobalConstants.blnWaiterLogin;
-                                    GlobalConstants.CurrentCashierID = CNN.WaiterID;
+                                    CNN.WaiterID = GlobalConstants.CurrentCashierID;
 								}
 							}
 						}
@@ -500,6 +500,20 @@ namespace NorraRo
 				drplTiptemp=tipAmt-CNN.getOrderInvoiceTip(OrderID);
 				if(drplTiptemp<0) drplTiptemp=0;
 				amount=pay-drplTiptemp;
+			}
+			// A gift card that cannot cover amount plus tip is turned down before any invoice
+			// is made.
+			if(paymenttype==6 && !CNN.boolConfig("EnableGiftCardForPaymentTypeOnly")){
+				MyDBC Msqlgc=new MyDBC();
+				DataTable dtgcchk=new DataTable();
+				Msqlgc.TableFill(Msqlgc.Mysqlconn,"select balance from giftcard  where cardid='"+MySqlHelper.EscapeString(this.mGiftCardNo)+"'",ref dtgcchk);
+				Msqlgc.Mysqlconn.Close();
+				Msqlgc.Mysqlconn.Dispose();
+				if(dtgcchk.Rows.Count>0 && System.Convert.ToDouble(dtgcchk.Rows[0]["balance"])-amount-drplTiptemp<0){
+					frmShowMess frmmsg6 = new frmShowMess("The balance in this gift card is not enough to pay this bill.",5);
+					frmmsg6.ShowDialog();frmmsg6.Dispose();
+					return false;
+				}
 			}
 			// The invoice must exist before card, gift card and OpTag rows, since they all
 			// reference invoiceID.
