@@ -145,6 +145,8 @@ namespace NorraRo
                 // currentOldDishIndex (0-based), is used in single-select mode.
                 if (!MultiSelect)
                 {
+                    if (currentOldDishIndex < 0)
+                        return;
                     if (OrderID > -1 && !CNN.GetBoolean(OrderDetailDataTable.Rows[currentOldDishIndex]["finished"]) && CNN.boolConfig("SavedOrderDeleteNotFinishDishNeedManagerPassword") && !haspwd)
                     {
                         CNN.isLogin = false;
