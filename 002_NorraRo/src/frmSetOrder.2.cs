@@ -243,7 +243,7 @@ namespace NorraRo
 			{
 				CNN.GetSpecialDetailInfo(Convert.ToInt32(splitFrom), ref SpecialDetailTable);
 			}
-			if (OrderID != -1)
+			if (OrderID != -1 && CNN.ordertable.Rows.Count > 0)
 			{
 				chkPaytaxable.Checked = !CNN.GetBoolean(CNN.ordertable.Rows[0]["taxable"]);
 			}
