@@ -833,11 +833,11 @@ namespace NorraRo
 
                 for (int i = 0; i < disharry.Length; i++)
                 {
-                    if (disharry[i].ToString() != SelectDishID)
+                    if (disharry[i].ToString() != SelectDishID && OrderDetailDataTable.Rows.Count > dindex + i + 1 && OrderDetailDataTable.Rows[dindex + i + 1]["dishID"].ToString() == disharry[i].ToString())
                     {
                         // Linked dishes are taken to sit right after the main dish in list order,
-                        // at position dindex+i+1. Unlike AutoDishQtySub, this method has no bounds
-                        // check.
+                        // at position dindex+i+1. As in AutoDishQtySub, that row must exist and
+                        // hold the linked dish.
                         if (CNN.boolConfig("AddSameDishAsNewDishAfterSendAll") && CNN.GetBoolean(OrderDetailDataTable.Rows[dindex + i + 1]["finished"]))
                         {
                             AddDish(OrderDetailDataTable.Rows[dindex + i + 1]["dishID"].ToString());
@@ -951,7 +951,7 @@ namespace NorraRo
 
                 for (int i = 0; i < disharry.Length; i++)
                 {
-                    if (disharry[i].ToString() != SelectDishID)
+                    if (disharry[i].ToString() != SelectDishID && OrderDetailDataTable.Rows.Count > dindex + i + 1 && OrderDetailDataTable.Rows[dindex + i + 1]["dishID"].ToString() == disharry[i].ToString())
                     {
 
                         // An unsent, unprinted linked dish has its quantity set to 0 and its
@@ -961,9 +961,9 @@ namespace NorraRo
                         {
 
                             OrderDetailDataTable.Rows[dindex + i + 1]["quantity"] = 0;
-                            // Special details are matched with dindex+i, one less than the row
-                            // that was changed.
-                            DataRow[] drow = SpecialDetailTable.Select("DishIDindex=" + (dindex + i));
+                            // Special details are matched by the 1-based index of the row that
+                            // was changed.
+                            DataRow[] drow = SpecialDetailTable.Select("DishIDindex=" + (dindex + i + 2));
 
                             for (int j = 0; j <= drow.Length - 1; j++)
                             {
