@@ -989,7 +989,7 @@ using MySql.Data.MySqlClient;
             sTmp = sTmp == "" ? "0" : sTmp;
             double DishTotal;
             // Bad text in the unpaid box is replaced with its trimmed value, or "0" when empty.
-            // The parse below can still fail if the text is not a number.
+            // If the text is still not a number, no coupon is applied.
             try
             {
                 DishTotal = Convert.ToDouble(txtUnPaid.Text);
@@ -999,7 +999,7 @@ using MySql.Data.MySqlClient;
                 // 如果用户修改了这个值,读取原来的
                 txtUnPaid.Text = txtUnPaid.Text.Trim() == "" ? "0" : txtUnPaid.Text.Trim();
             }
-            DishTotal = Convert.ToDouble(txtUnPaid.Text);
+            if (!double.TryParse(txtUnPaid.Text, out DishTotal)) return;
             frmShowMess frmobj;
             // A non-zero amount cannot be paid against a zero balance.
             if (DishTotal <= 0 && Convert.ToDouble(sTmp) > 0)
