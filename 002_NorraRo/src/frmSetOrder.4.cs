@@ -37,7 +37,7 @@ namespace NorraRo
                 lbWaiter.Left = Pnlist.Left + 38;
                 palListEd.Left = Pnlist.Left - palListEd.Width;
                 palSpecialList.Left = Pnlist.Left - palSpecialList.Width;
-                palSpFee.Left = Pnlist.Left - -palSpFee.Width;
+                palSpFee.Left = Pnlist.Left - palSpFee.Width;
             }
 
             // If the list and the edit panel together are wider than the form, the edit panel is
@@ -257,6 +257,7 @@ namespace NorraRo
             int indexAfter = 0, num = 0;
             for (i = 0; i < ilen; i++)
             {
+                int iRowStart = iHeight;
                 iHeight = iHeight + iButtonHeight;//一行是1份菜的高度对列表
                 if (CNN.intConfig("MenuListStyle") == 0)
                 {
@@ -283,15 +284,15 @@ namespace NorraRo
                 }
 
                 // When a row overflows the page, that row starts a new page. The height restarts
-                // at the title plus one row, so the overflowing row counts as the first row of the
-                // next page.
+                // at the title plus that row's full height, so the overflowing row counts as the
+                // first row of the next page.
                 if (iHeight > PnListbk.Height)
                 {
                     // indexAfter keeps the index of the first row on the page being filled. The
                     // result is the number of rows from that page's first row up to
                     // iPnlistItemIndex2Show.
                     indexAfter = i;
-                    iHeight = iButtonHeight + HeightTitle;
+                    iHeight = iHeight - iRowStart + HeightTitle;
                     bnUp.Enabled = true;
                 }
                 else 
