@@ -9,6 +9,8 @@ namespace NorraRo
 {
     public partial class frmSetOrder : System.Windows.Forms.Form
     {
+        private System.Collections.Generic.List<string> autoDishChain = new System.Collections.Generic.List<string>();
+
         #region Buttons
         #region CategoryButton
         /// <summary>
@@ -601,6 +603,7 @@ namespace NorraRo
                     UpdateRow(nCurrentRow2, categoryid);
                     MoveData(nCurrentRow);
                     updateComboItem(nDishIndexToBeChange + 1, DishID);
+                    index = nDishIndexToBeChange + 1;
                     comboArray.Clear();
                     newComboFlag = true;
                 }
@@ -625,16 +628,17 @@ namespace NorraRo
                     this.AutoPhone.Enabled = AutoF;
                     return -1;
                 }
-                if (this.DiscountPerncent > 0 && CNN.boolConfig("EnableAutoPercentDiscount"))
-                {//把折扣应用在原先的基础上
-                    reCountDiscount();
-                }
                 drsCanBeSubStitute[0]["DishID"] = DishID;
                 drsCanBeSubStitute[0]["dishprice"] = dishprice;
                 if (isAnyCombo && CNN.getSectionId(CNN.getmenucatid(DishID)) != sectionid)
                     drsCanBeSubStitute[0]["dishprice"] = 0;
                 drsCanBeSubStitute[0]["IsSendall"] = 0;
                 drsCanBeSubStitute[0]["IsPaid"] = 0;
+                if (this.DiscountPerncent > 0 && CNN.boolConfig("EnableAutoPercentDiscount"))
+                {//把折扣应用在原先的基础上
+                    reCountDiscount();
+                }
+                index = Convert.ToInt32(drsCanBeSubStitute[0]["indexs"]);
                 IsSubStitute = false;
 
 
@@ -643,9 +647,9 @@ namespace NorraRo
 
             }
             dishQuantity = 1;
-            // comboindex is the row count after adding, used below as the index of the line that
-            // gets specials.
-            int comboindex = OrderDetailDataTable.Rows.Count;
+            // comboindex is the index of the line just added or substituted, used below as the
+            // index of the line that gets specials.
+            int comboindex = index;
             String NameEn = "", NameCh = "";
             CNN.getDishName(DishID, ref NameCh, ref NameEn);
 
@@ -706,8 +710,8 @@ namespace NorraRo
                 row = CNN.menudatatableNoSp.Select(menufilterstr, strWhere);
                 ShowSubMenu(row, menupagenum);
             }
-            // Automatic extra dishes are listed in AutoDish separated by "|"; a dish naming itself
-            // is skipped so it does not add itself forever, though longer cycles are not checked.
+            // Automatic extra dishes are listed in AutoDish separated by "|"; a dish naming itself,
+            // or one already being added further up the chain, is skipped so it does not add itself forever.
             if (DishID.IndexOf("XXXSP") == -1 && CNN.menudatatableNoSp.Rows.Find(DishID) != null)
             {//appending auto dish
                 String otherDishIDList = "";
@@ -719,10 +723,18 @@ namespace NorraRo
                 if (otherDishIDList.Length > 0)
                 {
                     String[] sArray = otherDishIDList.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    for (int ii = 0; ii < sArray.Length; ii++)
+                    autoDishChain.Add(DishID);
+                    try
                     {
-                        if (sArray[ii].ToString() != DishID)
-                            AddDish(sArray[ii].ToString());
+                        for (int ii = 0; ii < sArray.Length; ii++)
+                        {
+                            if (sArray[ii].ToString() != DishID && !autoDishChain.Contains(sArray[ii]))
+                                AddDish(sArray[ii].ToString());
+                        }
+                    }
+                    finally
+                    {
+                        autoDishChain.Remove(DishID);
                     }
                 }
             }
@@ -922,7 +934,7 @@ namespace NorraRo
                 price = Convert.ToDouble(tableRow["price2"]);
                 if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
                 {//walkin adjust price,default:stock adjustprice , can change output amountprice field
-                    if (!(tableRow["adjustPrice"] == System.DBNull.Value))
+                    if (tableRow["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(tableRow["adjustPrice"]))
                     {
                         price += CNN.walkinAdjustAmount * Convert.ToDouble(tableRow["adjustPrice"]);
                     }
@@ -1086,6 +1098,7 @@ namespace NorraRo
         private bool ChangeQtyDish(DataRow dvrow)
         {
             bool changed = false;
+            if (CNN.GetBoolean(dvrow["deleted"]) || CNN.GetBoolean(dvrow["finished"])) return false;
             DataRow[] spDishRows = SpecialDetailTable.Select("DishIDindex=" + dvrow["indexs"].ToString());
             // Other lines of the same dish with quantity above 0 are merged into this one when
             // they carry the same specials in the same order.
@@ -1093,6 +1106,7 @@ namespace NorraRo
             double moreQuantity = 0;
             for (int i = 0; i < indexOfDish.Length; i++)
             {
+                if (CNN.GetBoolean(indexOfDish[i]["deleted"]) || CNN.GetBoolean(indexOfDish[i]["finished"])) continue;
                 DataRow[] spTempDishRows = SpecialDetailTable.Select("DishIDindex=" + indexOfDish[i]["indexs"].ToString());
                 if (spTempDishRows.Length == spDishRows.Length)
                 {
