@@ -381,16 +381,16 @@ namespace NorraRo
             if (dt4.Rows.Count > 0)
             {
                 // Rows are read by position, so the first eight DISCOUNT_BTN rows fill the buttons
-                // in query order; fewer than eight rows throws on the first missing index, and any
-                // row past the eighth is ignored.
+                // in query order; with fewer than eight rows the remaining buttons keep their
+                // existing captions, and any row past the eighth is ignored.
                 bn1off.Text = "-" + dt4.Rows[0]["configvalue"].ToString();
-                bn2off.Text = "-" + dt4.Rows[1]["configvalue"].ToString();
-                bn5off.Text = "-" + dt4.Rows[2]["configvalue"].ToString();
-                bn10off.Text = "-" + dt4.Rows[3]["configvalue"].ToString();
-                bn15off.Text = "-" + dt4.Rows[4]["configvalue"].ToString();
-                bn20off.Text = "-" + dt4.Rows[5]["configvalue"].ToString();
-                bn25off.Text = "-" + dt4.Rows[6]["configvalue"].ToString();
-                bn30off.Text = "-" + dt4.Rows[7]["configvalue"].ToString();
+                if (dt4.Rows.Count > 1) bn2off.Text = "-" + dt4.Rows[1]["configvalue"].ToString();
+                if (dt4.Rows.Count > 2) bn5off.Text = "-" + dt4.Rows[2]["configvalue"].ToString();
+                if (dt4.Rows.Count > 3) bn10off.Text = "-" + dt4.Rows[3]["configvalue"].ToString();
+                if (dt4.Rows.Count > 4) bn15off.Text = "-" + dt4.Rows[4]["configvalue"].ToString();
+                if (dt4.Rows.Count > 5) bn20off.Text = "-" + dt4.Rows[5]["configvalue"].ToString();
+                if (dt4.Rows.Count > 6) bn25off.Text = "-" + dt4.Rows[6]["configvalue"].ToString();
+                if (dt4.Rows.Count > 7) bn30off.Text = "-" + dt4.Rows[7]["configvalue"].ToString();
             }
         }
 
