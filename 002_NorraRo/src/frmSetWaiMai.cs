@@ -191,7 +191,7 @@ namespace NorraRo
             {
                 mydatarow["WaiterID"] = serverid;
             }
-            else if (CommonBase.CNN.AutoDeliveryAssign)
+            else if (CommonBase.CNN.AutoDeliveryAssign && Convert.ToInt32(mydatarow["WaiterID"]) != serverid)
             {
                 
                 // With automatic assignment on, taking an order from another driver only needs the
@@ -311,7 +311,7 @@ namespace NorraRo
             }
             if (CheckBox1.Checked)
             {
-                return CommonBase.GlobalFunctions.getTimeStampFilterString4SearchingTodayOrders() + " and OrderType=0   " + s3;
+                return CommonBase.GlobalFunctions.getTimeStampFilterString4SearchingTodayOrders() + s2 + " and OrderType=0   " + s3;
             }
             else if (!CheckBox2.Checked)
             {
