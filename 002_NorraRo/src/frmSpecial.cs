@@ -34,6 +34,7 @@ namespace NorraRo
 		internal System.Windows.Forms.GroupBox gbAddSpecial;
 		private System.Windows.Forms.Panel plsp;
 		private int specialCategory;
+		private int lastSpecialID=-1;
 		private System.Windows.Forms.RadioButton rdnormal;
 		private System.Windows.Forms.RadioButton rtbAdd;
 		private System.Windows.Forms.RadioButton rtbadd2;
@@ -583,7 +584,7 @@ namespace NorraRo
 			this.rtbEmpty.Text = resources.GetString("rtbEmpty.Text");
 			this.rtbEmpty.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("rtbEmpty.TextAlign")));
 			this.rtbEmpty.Visible = ((bool)(resources.GetObject("rtbEmpty.Visible")));
-			this.rtbEmpty.CheckedChanged += new System.EventHandler(this.rtbEmpty_CheckedChanged);
+			this.rtbEmpty.Click += new System.EventHandler(this.rtbEmpty_CheckedChanged);
 			// 
 			// bnSpecialPrice
 			// 
@@ -735,7 +736,7 @@ namespace NorraRo
 			this.rtbOnly.Text = resources.GetString("rtbOnly.Text");
 			this.rtbOnly.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("rtbOnly.TextAlign")));
 			this.rtbOnly.Visible = ((bool)(resources.GetObject("rtbOnly.Visible")));
-			this.rtbOnly.CheckedChanged += new System.EventHandler(this.rtbOnly_CheckedChanged);
+			this.rtbOnly.Click += new System.EventHandler(this.rtbOnly_CheckedChanged);
 			// 
 			// frmSpecial
 			// 
@@ -1053,6 +1054,7 @@ namespace NorraRo
 			int specialid=int.Parse( s.Name);
 			if (addsptodishs(dishindexlist,specialid,method,SpecialDetailTable))
 			{
+				lastSpecialID=specialid;
 				s.BackColor = colors[method];
 				// These visibility choices are overridden by the two lines after the if/else,
 				// which always show both buttons.
@@ -1168,9 +1170,8 @@ namespace NorraRo
 		}
 
 		/// <summary>
-		/// The handlers below are wired to Click, except the "only" and "empty" handlers, which use
-		/// CheckedChanged. The number in each trailing comment is the method id it sets, which is
-		/// also its index into colors.
+		/// The handlers below are wired to Click. The number in each trailing comment is the method
+		/// id it sets, which is also its index into colors.
 		/// </summary>
 		private void rtbadd2_CheckedChanged(object sender, System.EventArgs e) //2
 		{
@@ -1269,14 +1270,21 @@ namespace NorraRo
 			if (frmnumInput.status)
 			{
 				double subfee=double.Parse(frmnumInput.value);
-				// Writes to the last row in the table, which need not be the request just clicked.
-				// It throws when the table is empty, and it also accepts every pending change,
-				// including deletions.
-				SpecialDetailTable.Rows[SpecialDetailTable.Rows.Count-1]["subfee"]=subfee;
-				SpecialDetailTable.AcceptChanges();
+				// Writes to the request last clicked on each selected dish, leaving pending changes as they are.
+				setLastRequest("subfee",subfee);
 			}
 
 			frmnumInput.Dispose() ;
+		}
+
+		private void setLastRequest(string column, object value)
+		{
+			foreach (int s in dishindexlist)
+			{
+				DataRow r=SpecialDetailTable.Rows.Find(new object[2]{s,lastSpecialID});
+				if (r!=null && r.RowState!=DataRowState.Deleted)
+					r[column]=value;
+			}
 		}
 
 		private void rtbOnly_CheckedChanged(object sender, System.EventArgs e)
@@ -1296,9 +1304,8 @@ namespace NorraRo
 			if (frmicp.status)
 			{
 				int item = frmicp.value ;
-				// The same rule applies here: it targets the last row and calls AcceptChanges.
-				SpecialDetailTable.Rows[SpecialDetailTable.Rows.Count-1]["item"]=item;
-				SpecialDetailTable.AcceptChanges();
+				// The same rule applies here: it targets the request last clicked.
+				setLastRequest("item",item);
 			}
 			frmicp.Dispose() ; 
 		}
