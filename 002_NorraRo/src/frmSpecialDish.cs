@@ -641,7 +641,14 @@ namespace NorraRo
             }
             // Normalises the price to two decimals, for example "12.5" becomes "12.50". Later code
             // puts this exact text into SQL as a numeric literal and compares it with Price1.
-            txtp1.Text = Convert.ToDouble(tmpstr).ToString("0.00");
+            double price;
+            if (!double.TryParse(tmpstr, out price))
+            {
+                bnOK.Enabled = true;
+                MessageBox.Show("Invalid input");
+                return;
+            }
+            txtp1.Text = price.ToString("0.00");
             // When an existing dish matches, it is updated and the form closes; otherwise a new
             // dish is saved.
             if(exist_sp())
@@ -844,7 +851,7 @@ namespace NorraRo
             if (CNN.menudatatable.Rows.Count == 0) CNN.loadSubMenutable();
             if (currentName.Trim().Length > 0)
             {
-                DataRow[] drs = CNN.menudatatable.Select("submenuid like 'XXXSP%' and endishname like '" + currentName.Replace("'", "''") + "%'");
+                DataRow[] drs = CNN.menudatatable.Select("submenuid like 'XXXSP%' and endishname like '" + LikeText(currentName) + "%'");
                 for (int i = 0; i <= drs.Length - 1; i++)
                 {
                     if (i < maxList)
@@ -944,6 +951,22 @@ namespace NorraRo
         {
             if (value == null) return string.Empty;
             return value.Replace("\\", "\\\\").Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Prepares text for a DataTable LIKE pattern: quotes are doubled and wildcard or bracket
+        /// characters are wrapped in brackets so they match literally.
+        /// </summary>
+        private static string LikeText(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%') sb.Append('[').Append(c).Append(']');
+                else if (c == '\'') sb.Append("''");
+                else sb.Append(c);
+            }
+            return sb.ToString();
         }
     }
 }
