@@ -260,6 +260,7 @@ namespace NorraRo
 			this.txtNotPrintTo.Name = "txtNotPrintTo";
 			this.txtNotPrintTo.Size = new System.Drawing.Size(43, 21);
 			this.txtNotPrintTo.TabIndex = 55;
+			this.txtNotPrintTo.Enter += new System.EventHandler(this.txtp6_Enter);
 			// 
 			// label1
 			// 
@@ -295,6 +296,7 @@ namespace NorraRo
 			this.txtp7.Size = new System.Drawing.Size(240, 21);
 			this.txtp7.TabIndex = 59;
 			this.txtp7.Text = "0";
+			this.txtp7.Enter += new System.EventHandler(this.txtp6_Enter);
 			// 
 			// txtp8
 			// 
@@ -303,6 +305,7 @@ namespace NorraRo
 			this.txtp8.Size = new System.Drawing.Size(240, 21);
 			this.txtp8.TabIndex = 60;
 			this.txtp8.Text = "0";
+			this.txtp8.Enter += new System.EventHandler(this.txtp6_Enter);
 			// 
 			// keyboard1
 			// 
