@@ -418,7 +418,7 @@ namespace NorraRo
 			this.rtbEmpty.TabIndex = 78;
 			this.rtbEmpty.Text = "EMPTY";
 			this.rtbEmpty.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.rtbEmpty.CheckedChanged += new System.EventHandler(this.rtbEmpty_CheckedChanged);
+			this.rtbEmpty.Click += new System.EventHandler(this.rtbEmpty_CheckedChanged);
 			// 
 			// bnSpecialPrice
 			// 
@@ -481,7 +481,7 @@ namespace NorraRo
 			this.rtbOnly.TabIndex = 77;
 			this.rtbOnly.Text = "ONLY";
 			this.rtbOnly.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.rtbOnly.CheckedChanged += new System.EventHandler(this.rtbOnly_CheckedChanged);
+			this.rtbOnly.Click += new System.EventHandler(this.rtbOnly_CheckedChanged);
 			// 
 			// rtbsub2
 			// 
@@ -1068,11 +1068,13 @@ namespace NorraRo
                     }
                 }
             }
-            // The price chosen above is not what gets stored: sngprice is always replaced here by
-            // the form field sngPrice, which the request buttons and the price panel set before
-            // calling in. A price typed into the number pad or read from column "p" plus methodid
-            // never reaches the special rows.
-            sngprice = sngPrice;
+            // The form field sngPrice, which the request buttons and the price panel set before
+            // calling in, replaces the price above for methods outside 1 to 6, and for methods 1
+            // to 6 when a non-zero price was chosen and no price was typed on the number pad.
+            if (methodid < 1 || methodid > 6 || (sngPrice != 0 && Convert.ToDouble(sr["p" + methodid.ToString()]) >= 0))
+            {
+                sngprice = sngPrice;
+            }
             foreach (int dishindex in dishindexlist)
             {
                 addsptodish(dishindex, specialid, methodid, spdtable, sngprice);
@@ -1458,13 +1460,17 @@ namespace NorraRo
 			{
 				method = 7;// "Only";
 			}
+			else
+			{
+				return;
+			}
 
             sngPrice = 0;
             addItemSpRequest(quickid);
 		}
 
 		/// <summary>
-		/// EMPTY does not reset sngPrice, so it stores whatever price was set last.
+		/// EMPTY resets sngPrice to 0 before applying the request.
 		/// </summary>
 		private void rtbEmpty_CheckedChanged(object sender, System.EventArgs e)
 		{
@@ -1472,7 +1478,12 @@ namespace NorraRo
 			{
 				method = 8;// "Empty";
 			}
+			else
+			{
+				return;
+			}
 
+            sngPrice = 0;
             addItemSpRequest(quickid);
 		}
 
@@ -1493,6 +1504,7 @@ namespace NorraRo
 		private void rtbCancel_CheckedChanged(object sender, System.EventArgs e)
 		{
 			gbAddSpecial.Visible = false;
+			rtbCancel.Checked = false;
 		}
 
         private void rtbAdd_CheckedChanged_1(object sender, EventArgs e)
