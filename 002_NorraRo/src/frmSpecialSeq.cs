@@ -49,6 +49,7 @@ namespace NorraRo
         DataTable newTable;
         DataTable MyQuickSpTable;
         int id;
+        bool _updateOk;
         internal System.Windows.Forms.Panel plNew;
         internal System.Windows.Forms.Button bnNewNext;
         internal System.Windows.Forms.Button bnNewPre;
@@ -841,10 +842,12 @@ namespace NorraRo
             // previous visibility.
             if (rows.Length == 0)
             {
+                DisposePanelControls(pl);
                 pl.Controls.Clear();
                 return -1;
             }
 
+            DisposePanelControls(pl);
             pl.Controls.Clear();
             // There are 24 specials per page: page 1 shows rows 0-23 and page 2 shows rows 24-47.
             // A page past the end returns -1 after the panel is cleared and leaves the arrow
@@ -914,6 +917,13 @@ namespace NorraRo
                 MyRadioButton.Click += new EventHandler(this.Myradiobutton_DoubleClick);
             }
             return 0;
+        }
+        private void DisposePanelControls(Panel pl)
+        {
+            for (int k = pl.Controls.Count - 1; k >= 0; k--)
+            {
+                pl.Controls[k].Dispose();
+            }
         }
         private void bnnecat_Click(object sender, System.EventArgs e)
         {
@@ -1026,6 +1036,7 @@ namespace NorraRo
 
         private void UpdateData(string fieldName)
         {
+            _updateOk = false;
             try
             {
                 int id;
@@ -1075,6 +1086,7 @@ namespace NorraRo
                 MyLite.Sqliteconn.Dispose();
                 MyLite = null;
 
+                _updateOk = true;
                 MessageBox.Show("Information updated successfully!");
             }
             catch
@@ -1109,9 +1121,12 @@ namespace NorraRo
             // This is set after every save, including a failed one, because UpdateData catches its
             // own errors.
             CNN.dbSync = true;
-            // This reloads from the database so both panels show the saved order and tapping
-            // starts from 1 again.
-            initData();
+            // After a save that went through, this reloads from the database so both panels show
+            // the saved order and tapping starts from 1 again; after a failed one the picks stay.
+            if (_updateOk)
+            {
+                initData();
+            }
             this.btnSave.Enabled = true;
             this.btnCancel.Enabled = true;
             this.btnStartOver.Enabled = true;
@@ -1156,7 +1171,7 @@ namespace NorraRo
         //Initialize the Category table
         private int ShowCategory()
         {
-            int perPageNrow = category_table_row_size * category_table_col_size;
+            int perPageNrow = 26; // slots rd1 to rd26
 
             string sorting;
             // Categories follow showseq only when both flags are set; otherwise they follow
@@ -1173,9 +1188,9 @@ namespace NorraRo
 
             int total_rows = rows.Length;
 
-            // Above 72 categories a page holds 70 instead. rd25 and rd26 share their position with
-            // bnPrev and bnNext, and they are disabled while the arrows are shown. With 80
-            // categories, for example, page 2 starts at row 70.
+            // Above 26 categories a page holds 24 instead. rd25 and rd26 share their position with
+            // bnPrev and bnNext, and they are disabled while the arrows are shown. With 30
+            // categories, for example, page 2 starts at row 24.
             if (total_rows > perPageNrow)
             {
                 perPageNrow = perPageNrow - 2;
@@ -1335,7 +1350,7 @@ namespace NorraRo
             }
             // Setting Checked on a button that is already checked raises no CheckedChanged, so the
             // handler is called directly to reload both special panels. This runs once for every
-            // slot ShowCategory visits, which is 72 or 70 per page.
+            // slot ShowCategory visits, which is 26 or 24 per page.
             CurrentRadioButton.Checked = true;
             Myradiobutton_CheckedChanged(CurrentRadioButton, null);
 
