@@ -185,10 +185,9 @@ namespace NorraRo
                     sqlStr = "update invoice  set tip=" + TipAmount + " , tipconfirm=true where InvoiceID=" + InvoiceID;
                     cn.UpdateDB(cn.Mysqlconn, sqlStr, null);
 
-                    // The order moves by the new tip minus the tip read at load, e.g. 3.50 - 2.00
-                    // adds 1.50; if another edit changed the tip in between, that change is not
-                    // part of this difference.
-                    sqlStr = "update  orders set paidamount= paidamount +" + (TipAmount - oldTipAmount).ToString() + "  where OrderID=" + OrderID; 
+                    // The order moves by the new tip minus the tip stored just before this update,
+                    // that is by the entered change, e.g. 3.50 - 2.00 adds 1.50.
+                    sqlStr = "update  orders set paidamount= paidamount +" + double.Parse(strinput).ToString() + "  where OrderID=" + OrderID; 
                     cn.UpdateDB(cn.Mysqlconn, sqlStr, null);
                 }
                 else
