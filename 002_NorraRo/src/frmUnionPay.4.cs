@@ -109,6 +109,7 @@ namespace NorraRo
             MyDBC conn = new MyDBC();
 
             frmPaymentNFC f = new frmPaymentNFC(myCredSaleInfoNFC);
+            bool bCreditSuccess = false;
 
             f.ShowDialog();
 
@@ -119,7 +120,7 @@ namespace NorraRo
                 GlobalFunctions.WriteDebugLog("NFC Credit Fail: InvoiceID=" + InvoiceID
                     + "|ResultCode=" + myCredSaleInfoNFC.result_code
                     + "|ResultTxt=" + myCredSaleInfoNFC.result_txt);
-                bool bCreditSuccess = false;
+                bCreditSuccess = false;
                 if (((myCredSaleInfoNFC.result_txt.IndexOf("DECLINE") == -1)
                     && (myCredSaleInfoNFC.result_txt.IndexOf("Chip Read Err") == -1)
                     && (myCredSaleInfoNFC.result_txt.IndexOf("DUP TRANSACTION") == -1)
@@ -203,7 +204,7 @@ namespace NorraRo
             conn.Mysqlconn.Dispose();
             conn = null;
             bool res = false;
-            if (myCredSaleInfoNFC.result_txt.IndexOf("OK") != -1)
+            if (myCredSaleInfoNFC.result_txt.IndexOf("OK") != -1 || bCreditSuccess)
             {
                 res = updateOrderData(paid + tip);
             }
@@ -312,6 +313,18 @@ namespace NorraRo
                 paid = input - tip;
             }
 
+            // A gift card that cannot cover paid plus tip is turned down before any invoice is made.
+            if (paymenttype == 6 && !(CNN.boolConfig("EnableGiftCardForPaymentTypeOnly")))
+            {
+                object balance = CNN.ExecParam("select balance from giftcard  where cardid=@p0", mGiftCardNo ?? "");
+                if (balance != null && balance != DBNull.Value && Convert.ToDouble(balance) - paid - tip < 0)
+                {
+                    frmShowMess ErrShow = new frmShowMess("The balance in this gift card is not enough to pay this bill.", 5);
+                    ErrShow.ShowDialog();
+                    ErrShow.Dispose();
+                    return false;
+                }
+            }
             int InvoiceID = 0;  // Invoice ID
 
             InvoiceID = CNN.createinvoice(paid, tip, paymenttype, OrderID);
@@ -482,7 +495,7 @@ namespace NorraRo
 				{
 					PreDiscount = Card.getamount;
 					string txt = txtinput.Text;
-					bool notEqual = Convert.ToDouble(txt) != Convert.ToDouble(txtUnPaid.Text);
+					bool notEqual = Convert.ToDouble(txt.Trim() == "" ? "0" : txt) != Convert.ToDouble(txtUnPaid.Text);
 					showreciept();
 					if (notEqual)
 					{
