@@ -133,7 +133,7 @@ namespace NorraRo
 			string[] s = _LText.Split(CommonBase.GlobalConstants.cLF);
 			int tN = s.Length;
 			// The font takes the control's family but FontSize, not the control's own size.
-			Font te = new Font(this.Font.FontFamily.ToString(), _fontsize, FontStyle.Regular);
+			Font te = new Font(this.Font.FontFamily.Name, _fontsize, FontStyle.Regular);
 			StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap);
 			stringFormat.Alignment = StringAlignment.Center;
 			RectangleF te2 = new RectangleF(0, 0, this.Width, this.Height);
@@ -161,12 +161,12 @@ namespace NorraRo
 					// Two lines: the first ends 2px above the midpoint and the second starts 2px
 					// below it.
 					float tY = Convert.ToSingle( Math.Round((float)this.Height/2) );
-					SizeF tS = this.CreateGraphics().MeasureString(s[0], te);
+					SizeF tS = g.MeasureString(s[0], te);
 					// When the first line is wider than the control less a 2px margin, both lines
 					// are drawn 2 points smaller.
 					if(tS.Width > this.Width-2)
 					{
-						Font tf = new Font(te.FontFamily.ToString(), te.Size-2, FontStyle.Regular);
+						Font tf = new Font(te.FontFamily.Name, te.Size-2, FontStyle.Regular);
 
 						te2 = new RectangleF(0, tY-tf.GetHeight()-2, this.Width, tY);
 						g.DrawString(s[0], tf, Brushes.Black, te2, stringFormat);
@@ -190,9 +190,9 @@ namespace NorraRo
 					// at two thirds.
 					float tY = Convert.ToSingle( Math.Round((float)this.Height/3) );
 					float tY2 = Convert.ToSingle( Math.Round((float)this.Height*2/3) );
-					if(this.CreateGraphics().MeasureString(s[0], te).Width > this.Width-2)
+					if(g.MeasureString(s[0], te).Width > this.Width-2)
 					{
-					 	Font tf = new Font(te.FontFamily.ToString(), te.Size-2, FontStyle.Regular);
+					 	Font tf = new Font(te.FontFamily.Name, te.Size-2, FontStyle.Regular);
 						te2 = new RectangleF(0, tY-tf.GetHeight(), this.Width, tY);
 						g.DrawString(s[0], tf, Brushes.Black, te2, stringFormat);
 						// The second line is pushed down by half the gap left above the first;
