@@ -348,7 +348,7 @@ namespace NorraRo
                 vSpoint.X = 0;
                 vSpoint.Y = 0;
             }
-            PrintMapXY(vSpoint.Y, vSpoint.X);
+            PrintMapXY(vSpoint.X, vSpoint.Y);
         }
 
         #region "Print Related functions"
