@@ -96,7 +96,7 @@ namespace NorraRo.PosControl
       int count = strSplit.Length;
 
       // myTableShape에 출력할 폰트 생성
-      Font displayfont = new Font(this.Font.FontFamily.ToString(),
+      Font displayfont = new Font(this.Font.FontFamily.Name,
                                   _fontsize,
                                   FontStyle.Regular);
       // 문자열 출력 영역 확인
@@ -126,11 +126,11 @@ namespace NorraRo.PosControl
           // Line one ends 2 pixels above the rounded centre and line two starts 2 below it. Only
           // line one is measured; if it is wider than Width - 2, both lines shrink.
           float center = Convert.ToSingle(Math.Round((double)this.Height / 2));
-          SizeF textSize2 = this.CreateGraphics().MeasureString(strSplit[0], displayfont);
+          SizeF textSize2 = g.MeasureString(strSplit[0], displayfont);
           if (textSize2.Width > this.Width - 2) {
             // The reduced font is 2 points smaller, so FontSize must exceed 2 or the Font
             // constructor throws.
-            Font displayfont1 = new Font(displayfont.FontFamily.ToString(),
+            Font displayfont1 = new Font(displayfont.FontFamily.Name,
                                           displayfont.Size - 2,
                                           FontStyle.Regular);
             o_rect = new RectangleF(0, center - displayfont1.GetHeight() - 2, this.Width, center);
@@ -153,10 +153,10 @@ namespace NorraRo.PosControl
           // spans y 16 to 30, line two starts at 30 + 8 = 38 and line three starts at 60.
           float height1 = Convert.ToSingle(Math.Round((double)this.Height / 3));
           float height2 = Convert.ToSingle(Math.Round(((double)this.Height * 2) / 3));
-          SizeF textSize3 = this.CreateGraphics().MeasureString(strSplit[0], displayfont);
+          SizeF textSize3 = g.MeasureString(strSplit[0], displayfont);
           if (textSize3.Width > this.Width - 2)
           {
-            Font displayfont1 = new Font(displayfont.FontFamily.ToString(),
+            Font displayfont1 = new Font(displayfont.FontFamily.Name,
                                           displayfont.Size - 2,
                                           FontStyle.Regular);
             o_rect = new RectangleF(0, height1 - displayfont1.GetHeight(), this.Width, height1);
