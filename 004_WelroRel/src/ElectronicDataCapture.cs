@@ -427,8 +427,8 @@ namespace WelroRel
 			tempStr.Append( TID );
 			tempStr.Append( FS );
 			tempStr.Append( BitMap );
-			// The second bitmap and the AVS string are both sent only when AvsCkeck is true.
-			if ( AvsCkeck == true )
+			// The second bitmap and the AVS string are both sent only when bit 32 is set.
+			if ( isSetTag( tagBit32 ) )
 			{
 				tempStr.Append( BitMap2 );
 			}
@@ -480,7 +480,7 @@ namespace WelroRel
 			tempStr.Append( FS );
 			tempStr.Append( CondCode );
 			
-			if(AvsCkeck == true)
+			if( isSetTag( tagBit32 ) )
 			{
 				tempStr.Append( FS );
 				tempStr.Append( AvsString );
@@ -843,7 +843,7 @@ namespace WelroRel
 			byte[] temparr = new byte[l];
 			temparr = System.Text.Encoding.ASCII.GetBytes(tempstr);
 			byte result=temparr[1];
-			for ( int i = 1 ; i < l ; i++ )
+			for ( int i = 2 ; i < l ; i++ )
 			{
 				result ^= temparr[i];
 			}
