@@ -187,9 +187,9 @@ namespace WelroRel
             else if (r.ResponseStatus == "AL")
             {
                 Result = true;
-                // The processor amount is in cents, so "1250" becomes 12.50. This throws if the
-                // partial-amount marker was absent and ApprovedAmount is "".
-                ApprovedAmount = Convert.ToDouble(r.ApprovedAmount) * 0.01;
+                // The processor amount is in cents, so "1250" becomes 12.50. If the
+                // partial-amount marker was absent, the requested amount is kept.
+                ApprovedAmount = r.ApprovedAmount.Length > 0 ? Convert.ToDouble(r.ApprovedAmount) * 0.01 : ApprovedAmount;
                 StatusMessage = "Approved OK - partial approval";
                 AuthCode = r.ResponseCode;
                 ApprovalCode = r.ResponseCode;
@@ -300,7 +300,7 @@ namespace WelroRel
             else if (r.ResponseStatus == "AL")
             {
                 Result = true;
-                ApprovedAmount = Convert.ToDouble(r.ApprovedAmount) * 0.01;
+                ApprovedAmount = r.ApprovedAmount.Length > 0 ? Convert.ToDouble(r.ApprovedAmount) * 0.01 : ApprovedAmount;
                 StatusMessage = "Approved OK - partial approval:" + ApprovedAmount.ToString();
                 AuthCode = r.ResponseCode;
                 ApprovalCode = r.ResponseCode;
