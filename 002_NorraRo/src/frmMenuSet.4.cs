@@ -72,7 +72,7 @@ namespace NorraRo
                 {
                     if (CNN.isWalkinAdjustPricedChecked)
                     {
-                        if (DishFind["adjustPrice"] != DBNull.Value)
+                        if (DishFind["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(DishFind["adjustPrice"]))
                         {
                             price += (CNN.walkinAdjustAmount * Convert.ToDouble(DishFind["adjustPrice"]));
                         }
@@ -901,6 +901,7 @@ namespace NorraRo
                     //mysql
                     MyDBC myDB = new MyDBC();
                     myDB.UpdateDB(myDB.Mysqlconn, sqlstr);
+                    string jumpSql = "";
                     if (chbJump.Checked)
                     {
                         try
@@ -917,8 +918,8 @@ namespace NorraRo
                                 // whose parentid is one of those dishes.
                                 sw = sw + " or parentid='" + SqlQuote(ds[i]["submenuid"].ToString()) + "'";
                             }
-                            sqlstr = "update submenu  set nextcat = " + txtNextCat.Text + " where MenuCatagoryID=" + CurrentCataID.ToString() + sw;
-                            myDB.UpdateDB(myDB.Mysqlconn, sqlstr);
+                            jumpSql = "update submenu  set nextcat = " + txtNextCat.Text + " where MenuCatagoryID=" + CurrentCataID.ToString() + sw;
+                            myDB.UpdateDB(myDB.Mysqlconn, jumpSql);
                         }
                         catch
                         { }
@@ -935,6 +936,7 @@ namespace NorraRo
                         //sqlitedate                                   
                         MyDBLite myDBLite = new MyDBLite();
                         myDBLite.UpdateDB(myDBLite.Sqliteconn, sqlstr);
+                        if (jumpSql != "") myDBLite.UpdateDB(myDBLite.Sqliteconn, jumpSql);
                         myDBLite.Sqliteconn.Close();
                         myDBLite.Sqliteconn.Dispose();
                         myDBLite = null;
