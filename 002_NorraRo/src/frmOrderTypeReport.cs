@@ -236,7 +236,7 @@ namespace NorraRo
                 if (dtable.Rows.Count == 0) return;
                 int items = 0;
                 double sumAmount = 0, sumTax = 0, sumDisc = 0;
-                double sumdcharge = Convert.ToDouble(dtable.Rows[0]["sumdcharge"]);
+                double sumdcharge = 0;
                 if (chTax.Checked)
                 {
                     ListBox1.Items.Add("       " + CNN.funcLang("(items) ORDER AMOUNT   TAX"));
@@ -254,6 +254,7 @@ namespace NorraRo
                     sumAmount += Convert.ToDouble(dtable.Rows[j]["sumAmount"]);
                     sumTax += Convert.ToDouble(dtable.Rows[j]["sumTax"]);
                     sumDisc += Convert.ToDouble(dtable.Rows[j]["sumDisc"]);
+                    sumdcharge += Convert.ToDouble(dtable.Rows[j]["sumdcharge"]);
                     items += Convert.ToInt32(dtable.Rows[j]["items"]);
                 }
                 for (int j = 0; j < dtable.Rows.Count; j++)
@@ -391,8 +392,8 @@ namespace NorraRo
                     sql = "select sum(paidamount - dcharge) as paidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  orders where (paystatus=1 or paidamount >0.001) and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
                     if (isHistory ) sql = "select sum(paidamount - dcharge) as paidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  ordershistory where (paystatus=1 or paidamount >0.001) and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
                     mdc.TableFill(mdc.Mysqlconn, sql, ref paidorders);
-                    sql = "select sum(subtotal+Tax-paidamount-discount - dcharge) as Unpaidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  orders where paystatus<>1  and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
-                    if (isHistory ) sql = "select sum(subtotal+Tax-paidamount-discount - dcharge) as Unpaidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  ordershistory where paystatus<>1  and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
+                    sql = "select sum(subtotal+Tax-paidamount-discount) as Unpaidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  orders where paystatus<>1  and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
+                    if (isHistory ) sql = "select sum(subtotal+Tax-paidamount-discount) as Unpaidtotal,sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc  from  ordershistory where paystatus<>1  and timstamp>=" + st + " and  timstamp< " + et + " order by OrderType,OrderID";
                     mdc.TableFill(mdc.Mysqlconn, sql, ref unpaidorders);
 
                 }
