@@ -438,6 +438,7 @@ namespace NorraRo
 			double tmpdouble=0;
             int revind = 0;
             bool isNeedManagerConfirm = false;
+            bool needProcessDetail = false;
 
 			
 			// Items already sent, or any item on an order whose check was printed, count as
@@ -476,7 +477,7 @@ namespace NorraRo
 
 					// When a quantity would drop to zero, a finished item on a saved order is
 					// flagged as deleted and keeps its row. A new item goes to zero and is removed
-					// by ProcessDetail.
+					// by ProcessDetail once every selected row has been handled.
 					if(tmpdouble-1 < 0.001)
 					{
                        
@@ -493,7 +494,7 @@ namespace NorraRo
 							tmpdouble--;
 								OrderDetailDataTable.Rows[tmpIndex-1]["quantity"]=tmpdouble;
                               //delete the dish
-                            ProcessDetail();
+                            needProcessDetail = true;
 
 
 						}
@@ -519,6 +520,7 @@ namespace NorraRo
 					}
 					
 				}
+                if (needProcessDetail) ProcessDetail();
                 OrderDetailDataTable.AcceptChanges();
 			}
 			else
@@ -535,11 +537,26 @@ namespace NorraRo
                     }
                     isNeedManagerConfirm = true;
                 }
-                OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = tmpdouble - 1;
-                if (bIsFinished)
+                if (tmpdouble - 1 < 0.001)
                 {
-                    DataRow dr = OrderDetailDataTable.Rows.Find(currentOldDishIndex + 1);
-                    SaveDataRowToDB(CNN.splitorderdelete(dr, currentOldDishIndex, OrderDetailDataTable, SpecialDetailTable, 1, OrderID), false);
+                    if (OrderID != -1 && bIsFinished)
+                    {
+                        OrderDetailDataTable.Rows[currentOldDishIndex]["deleted"] = 1;
+                    }
+                    else
+                    {
+                        OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = tmpdouble - 1;
+                        ProcessDetail();
+                    }
+                }
+                else
+                {
+                    OrderDetailDataTable.Rows[currentOldDishIndex]["quantity"] = tmpdouble - 1;
+                    if (bIsFinished)
+                    {
+                        DataRow dr = OrderDetailDataTable.Rows.Find(currentOldDishIndex + 1);
+                        SaveDataRowToDB(CNN.splitorderdelete(dr, currentOldDishIndex, OrderDetailDataTable, SpecialDetailTable, 1, OrderID), false);
+                    }
                 }
 			}
 			EditSuatu = true;
