@@ -371,7 +371,6 @@ namespace NorraRo
                               if (tRows.Length > 0 && Convert.ToDouble(tRow1["fee"]) < 0.01)
                               {
                                   tRow1["fee"] = addfee;
-                                  OrderDetailDataTable.Rows[i]["fee"] = addfee;
                                   OrderDetailDataTable.AcceptChanges();
                               }
                               if (Convert.ToDouble(tRow1["fee"]) < 0.01)
