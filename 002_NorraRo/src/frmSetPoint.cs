@@ -253,6 +253,12 @@ namespace NorraRo
 		private void btn_Input_Click(object sender, EventArgs e)
 		{
 			if (TB_DisNum.Text == string.Empty) return;
+			double inputVal;
+			if (!double.TryParse(TB_DisNum.Text, out inputVal))
+			{
+				MessageBox.Show("Not a valid Input");
+				return;
+			}
 			if (Convert.ToDouble(TB_DisNum.Text.ToString()) <= double.Parse(label2.Text))
 			{
 				quickinput(Convert.ToDouble(TB_DisNum.Text.ToString()));
@@ -396,18 +402,18 @@ namespace NorraRo
 			l_mysql.Mysqlconn.Close();
 			l_mysql.Mysqlconn.Dispose();
 			l_mysql = null;
-			// When any row exists, rows 0 to 7 are read by position onto the eight presets, so
-			// there must be at least eight. With no rows, the designer labels stay.
+			// Rows 0 to 7 are read by position onto the eight presets; a preset with no row, and
+			// every preset when there are no rows, keeps its designer label.
 			if (disRecord.Rows.Count > 0)
 			{
 				bn1off.Text = "-" + disRecord.Rows[0]["configvalue"].ToString();
-				bn2off.Text = "-" + disRecord.Rows[1]["configvalue"].ToString();
-				bn5off.Text = "-" + disRecord.Rows[2]["configvalue"].ToString();
-				bn10off.Text = "-" + disRecord.Rows[3]["configvalue"].ToString();
-				bn15off.Text = "-" + disRecord.Rows[4]["configvalue"].ToString();
-				bn20off.Text = "-" + disRecord.Rows[5]["configvalue"].ToString();
-				bn25off.Text = "-" + disRecord.Rows[6]["configvalue"].ToString();
-				bn30off.Text = "-" + disRecord.Rows[7]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 1) bn2off.Text = "-" + disRecord.Rows[1]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 2) bn5off.Text = "-" + disRecord.Rows[2]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 3) bn10off.Text = "-" + disRecord.Rows[3]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 4) bn15off.Text = "-" + disRecord.Rows[4]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 5) bn20off.Text = "-" + disRecord.Rows[5]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 6) bn25off.Text = "-" + disRecord.Rows[6]["configvalue"].ToString();
+				if (disRecord.Rows.Count > 7) bn30off.Text = "-" + disRecord.Rows[7]["configvalue"].ToString();
 			}
 		}
 
