@@ -686,10 +686,14 @@ namespace NorraRo
                         {
                             if (comboArray.Count > 0)
                             {
+                                int rowsBefore = OrderDetailDataTable.Rows.Count;
                                 AddNewRow(currentgroup);
-                                MoveData(i);
-                                UpdateRow(i + 1, currentgroup);
-                                OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                {
+                                    MoveData(i);
+                                    UpdateRow(i + 1, currentgroup);
+                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                }
 
                                 ShowList();
                                 comboArray.Clear();
@@ -705,10 +709,14 @@ namespace NorraRo
                                 comboArray.Add(dishindex);
                                 if (iCatID == 0)
                                     iCatID = CNN.getmenucatid(DishID);
+                                int rowsBefore = OrderDetailDataTable.Rows.Count;
                                 AddNewRow(iCatID);
-                                MoveData(i);
-                                UpdateRow(0, iCatID);
-                                OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                {
+                                    MoveData(i);
+                                    UpdateRow(0, iCatID);
+                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                }
                                 ShowList();
                                 comboArray.Clear();
                             }
@@ -753,10 +761,14 @@ namespace NorraRo
                                 // instead of a combo.
                                 if (comboArray.Count < 2)
                                 {
+                                    int rowsBefore = OrderDetailDataTable.Rows.Count;
                                     AddNewRow(currentgroup);
-                                    MoveData(i);
-                                    UpdateRow(i + 1, currentgroup);
-                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                    {
+                                        MoveData(i);
+                                        UpdateRow(i + 1, currentgroup);
+                                        OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    }
 
                                     ShowList();
                                     comboArray.Clear();
