@@ -289,9 +289,8 @@ namespace NorraRo
             splitNum = CNN.SplitNum(Convert.ToInt32(splitFrom)) + 1;
 
             GetOrderDetailInfo();
-            // This reads Rows[0] without a count check. It relies on a saved order (OrderID != -1)
-            // always returning a row from GetOrderInfoAndLock.
-            if (OrderID != -1)
+            // A saved order (OrderID != -1) whose row was loaded sets the tax box from it.
+            if (OrderID != -1 && CNN.ordertable.Rows.Count > 0)
             {
                 // The checkbox is the inverse of the stored "taxable" flag.
                 chkPaytaxable.Checked = !CNN.GetBoolean( CNN.ordertable.Rows[0]["taxable"]);
