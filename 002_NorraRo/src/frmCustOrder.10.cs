@@ -94,11 +94,12 @@ namespace NorraRo
                 }
             }
 
+            // Every printer reads the order row, so with no order row there is no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             // The print queue is used only on the host with both queue settings on. Otherwise the
             // ESC-mode setting chooses between the driverless and the driver printer.
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
             {
-                // Uses row 0 of the order table, so an order row must be loaded before printing.
                 PrinterStation pfo = new PrinterStation(filterRows, CNN.ordertable.Rows[0], SpecialDetailTable, OrderID,
                                              cphone, caddr, ccity, czip, cname, dcharge, Discount, _Tip, isOrderPaid, preAcctNo, preExpDate);
                 pfo.discountPercentage = discountPercentage;
@@ -181,6 +182,8 @@ namespace NorraRo
                 }
             }
 
+            // Every printer reads the order row, so with no order row there is no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
             {
                 PrinterStation pfo = new PrinterStation(filterRows, CNN.ordertable.Rows[0], SpecialDetailTable, OrderID,
@@ -508,10 +511,14 @@ namespace NorraRo
                         {
                             if (comboArray.Count > 0)
                             {
+                                int rowsBefore = OrderDetailDataTable.Rows.Count;
                                 AddNewRow(preComboCatId);  //增加新的行
-                                MoveData(i);  //重新排列
-                                UpdateRow(i + 1, preComboCatId);
-                                OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                {
+                                    MoveData(i);  //重新排列
+                                    UpdateRow(i + 1, preComboCatId);
+                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                }
                                 ShowList();
                                 comboArray.Clear();
                             }
@@ -585,10 +592,14 @@ namespace NorraRo
                                 // branch, so a new title row is inserted above them.
                                 if (comboArray.Count < 2)
                                 {
+                                    int rowsBefore = OrderDetailDataTable.Rows.Count;
                                     AddNewRow(preComboCatId);
-                                    MoveData(i);
-                                    UpdateRow(i + 1, preComboCatId);
-                                    OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    if (OrderDetailDataTable.Rows.Count > rowsBefore)
+                                    {
+                                        MoveData(i);
+                                        UpdateRow(i + 1, preComboCatId);
+                                        OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    }
                                     ShowList();
                                     comboArray.Clear();
                                 }
@@ -887,8 +898,8 @@ namespace NorraRo
             if (splitFrom == "") splitFrom = OrderID.ToString();
             splitNum = CNN.SplitNum(Convert.ToInt32(splitFrom)) + 1;
             GetOrderDetailInfo();
-            // Tax exemption is read from row 0, so a saved order must have loaded a row here.
-            if (OrderID != -1)
+            // Tax exemption is read from row 0 of a saved order, when a row was loaded.
+            if (OrderID != -1 && CNN.ordertable.Rows.Count > 0)
             {
                 chkPaytaxable.Checked = !CNN.GetBoolean(CNN.ordertable.Rows[0]["taxable"]);
 
