@@ -209,12 +209,12 @@ namespace NorraRo
 
             // The printer path is chosen in priority order: the print queue station, but only on
             // the host; then direct ESC output; then the driver-based printer. All three receive
-            // the same arguments.
+            // the same arguments. Every printer reads the order row, so with no order row there is
+            // no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
             {
 
-                // CNN.ordertable.Rows[0] is read here without the empty check used in the caller,
-                // so an order header row must be loaded before printing.
                 PrinterStation print = new PrinterStation(strdt, CNN.ordertable.Rows[0], SpecialDetailTable, OrderID, cphone, caddr, ccity, czip, cname, dcharge, Discount, _Tip, IsOrderPaid, preAcctNo, preExpDate);
                 print.discountPercentage = discountPercentage;
                 print.RprDoc();
@@ -288,6 +288,8 @@ namespace NorraRo
 
 
 
+            // Every printer reads the order row, so with no order row there is no ticket to print.
+            if (CNN.ordertable.Rows.Count == 0) return;
             if (CNN.boolConfig("UsePrintQueue") && CNN.boolConfig("PrinterStation") && CNN.isHost)
             {
 
@@ -670,10 +672,14 @@ namespace NorraRo
                         {
                             if (((comboArray.Count > 0)))
                             {
+                                int rowsBefore = this.OrderDetailDataTable.Rows.Count;
                                 this.AddNewRow(sessionCuttentCatID);
-                                this.MoveData(i);
-                                this.UpdateRow((i + 1), sessionCuttentCatID);
-                                this.OrderDetailDataTable.Rows[this.OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                if (this.OrderDetailDataTable.Rows.Count > rowsBefore)
+                                {
+                                    this.MoveData(i);
+                                    this.UpdateRow((i + 1), sessionCuttentCatID);
+                                    this.OrderDetailDataTable.Rows[this.OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                }
                                 this.ShowList();
                                 comboArray.Clear();
                             }
@@ -748,10 +754,14 @@ namespace NorraRo
                                 // own combo row.
                                 if (comboArray.Count < 2)
                                 {
+                                    int rowsBefore = this.OrderDetailDataTable.Rows.Count;
                                     this.AddNewRow(sessionCuttentCatID);
-                                    this.MoveData(i);
-                                    this.UpdateRow((i + 1), sessionCuttentCatID);
-                                    this.OrderDetailDataTable.Rows[this.OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    if (this.OrderDetailDataTable.Rows.Count > rowsBefore)
+                                    {
+                                        this.MoveData(i);
+                                        this.UpdateRow((i + 1), sessionCuttentCatID);
+                                        this.OrderDetailDataTable.Rows[this.OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
+                                    }
                                     this.ShowList();
                                     comboArray.Clear();
                                 }
@@ -1083,8 +1093,8 @@ namespace NorraRo
 
             GetOrderDetailInfo();
             // A new order keeps the current tax-exempt box. A saved order takes the inverse of its
-            // stored taxable flag.
-            if (OrderID != -1)
+            // stored taxable flag, when its row was loaded.
+            if (OrderID != -1 && CNN.ordertable.Rows.Count > 0)
             {
                 chkPaytaxable.Checked = !CNN.GetBoolean(CNN.ordertable.Rows[0]["taxable"]);
             }
