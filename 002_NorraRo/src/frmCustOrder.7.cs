@@ -11,6 +11,8 @@ namespace NorraRo
 	/// </summary>
 	public partial class frmCustOrder : System.Windows.Forms.Form
 	{
+        private System.Collections.Generic.List<string> autoDishChain = new System.Collections.Generic.List<string>();
+
         /// <summary>
         /// Moves to the next page of quick specials; the list holds specials for all categories
         /// (menucatid 0) and for the current one.
@@ -627,12 +629,20 @@ namespace NorraRo
                 if (autodish.Length > 0)
                 {
                     string[] autodishs = autodish.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < autodishs.Length; i++)
+                    autoDishChain.Add(DishID);
+                    try
                     {
-                        // A dish that lists itself in AutoDish is skipped to stop direct
-                        // self-recursion; longer cycles are not checked.
-                        if (autodishs[i].ToString() != DishID)
-                            AddDish(autodishs[i].ToString());
+                        for (int i = 0; i < autodishs.Length; i++)
+                        {
+                            // A dish that lists itself in AutoDish, or one already being added
+                            // further up the chain, is skipped to stop the recursion.
+                            if (autodishs[i].ToString() != DishID && !autoDishChain.Contains(autodishs[i]))
+                                AddDish(autodishs[i].ToString());
+                        }
+                    }
+                    finally
+                    {
+                        autoDishChain.Remove(DishID);
                     }
                 }
                 //加载指定套餐的子项
@@ -715,7 +725,7 @@ namespace NorraRo
                 price = Convert.ToDouble(dr["price2"]);
                 if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
                 {
-                    if (!(dr["adjustPrice"] == DBNull.Value))
+                    if (dr["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(dr["adjustPrice"]))
                     {
                         price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                     }
