@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 
 namespace NorraRo{
     public partial class frmCustQuickOrder : System.Windows.Forms.Form{
+        private System.Collections.Generic.List<string> autoDishChain = new System.Collections.Generic.List<string>();
 
         private void btnSpNextPage_Click(object sender, System.EventArgs e) {
             // Without MenuMultiSelect, changing pages ends multi-select mode.
@@ -487,10 +488,16 @@ namespace NorraRo{
       }
       if (strAutoDish.Length > 0){
         string[] ArrAutoDish  = strAutoDish.Split("|".ToCharArray() ,StringSplitOptions.RemoveEmptyEntries);
-        for(int i=0; i < ArrAutoDish.Length ; i++) {
-          // A dish that names itself in its own AutoDish list is not added a second time.
-          if (ArrAutoDish[i].ToString() != DishID)
-            AddDish(ArrAutoDish[i].ToString());
+        autoDishChain.Add(DishID);
+        try {
+          for(int i=0; i < ArrAutoDish.Length ; i++) {
+            // A dish that names itself in its own AutoDish list, or one already being added
+            // further up the chain, is not added again.
+            if (ArrAutoDish[i].ToString() != DishID && !autoDishChain.Contains(ArrAutoDish[i]))
+              AddDish(ArrAutoDish[i].ToString());
+          }
+        } finally {
+          autoDishChain.Remove(DishID);
         }
       }
       ProcessDetailComb();
@@ -546,8 +553,8 @@ namespace NorraRo{
       } else {
         price=Convert.ToDouble(objRow["price2"]);
         if(OrderType==2 && CNN.isWalkinAdjustPricedChecked){
-          // Walk-in adjustment applies only to order type 2 and a non-null adjustPrice.
-          if(objRow["adjustPrice"] != System.DBNull.Value){
+          // Walk-in adjustment applies only to order type 2 and a non-empty, numeric adjustPrice.
+          if(objRow["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(objRow["adjustPrice"])){
             price=price+CNN.walkinAdjustAmount*Convert.ToDouble(objRow["adjustPrice"]);
           }
           else{
@@ -614,12 +621,12 @@ namespace NorraRo{
       spcat=Convert.ToInt32(objRow["spcat"]);
       if(OrderType==1) {
         price=Convert.ToDouble(objRow["price1"]);
-        if (CNN.isEatinAdjustPricedChecked && objRow["adjustPrice"] != System.DBNull.Value){
+        if (CNN.isEatinAdjustPricedChecked && objRow["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(objRow["adjustPrice"])){
           price = price + CNN.eatinAdjustAmount * Convert.ToDouble(objRow["adjustPrice"]);
         }
       } else {
         price=Convert.ToDouble(objRow["price2"]);
-        if(OrderType==2 && CNN.isWalkinAdjustPricedChecked && objRow["adjustPrice"] != System.DBNull.Value) {
+        if(OrderType==2 && CNN.isWalkinAdjustPricedChecked && objRow["adjustPrice"].ToString().Trim() != string.Empty && Globals.IsNumeric(objRow["adjustPrice"])) {
           price=price+CNN.walkinAdjustAmount*Convert.ToDouble(objRow["adjustPrice"]);
         }
       }
