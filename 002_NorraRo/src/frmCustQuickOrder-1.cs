@@ -279,13 +279,10 @@ namespace NorraRo
 						else
 						{
 							// A missing fee is filled in from the modifier total and written back
-							// to the table. AcceptChanges makes it stay as unchanged data. Note
-							// that Rows[i] is read by raw table position while orow is read by
-							// sorted view position.
+							// to the table. AcceptChanges makes it stay as unchanged data.
 							if (ds.Length > 0 && System.Convert.ToDouble(orow["fee"])  < 0.01)
 							{
 								orow["fee"] = subitem;
-								OrderDetailDataTable.Rows[i]["fee"] = subitem;
 								OrderDetailDataTable.AcceptChanges();
 							}
 							if (System.Convert.ToDouble(orow["fee"]) < 0.01)
