@@ -670,8 +670,8 @@ namespace NorraRo
                 price = Convert.ToDouble(dr["price2"]);
                 if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked)
                 {
-                    // A null adjustPrice leaves the walk-in price unadjusted.
-                    if (dr["adjustPrice"] != DBNull.Value)
+                    // A blank or non-numeric adjustPrice leaves the walk-in price unadjusted.
+                    if (dr["adjustPrice"].ToString().Trim() != string.Empty && GlobalFunctions.IsNumeric(dr["adjustPrice"]))
                     {
                         price = price + CNN.walkinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                     }
@@ -769,7 +769,7 @@ namespace NorraRo
             if (OrderType == 1)
             {
                 price = Convert.ToDouble(dr["price1"]);
-                if (CNN.isEatinAdjustPricedChecked && dr["adjustPrice"] != DBNull.Value)
+                if (CNN.isEatinAdjustPricedChecked && dr["adjustPrice"].ToString().Trim() != string.Empty && GlobalFunctions.IsNumeric(dr["adjustPrice"]))
                 {
                     price += CNN.eatinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
@@ -777,7 +777,7 @@ namespace NorraRo
             else
             {
                 price = Convert.ToDouble(dr["price2"]);
-                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked && dr["adjustPrice"] != DBNull.Value)
+                if (OrderType == 2 && CNN.isWalkinAdjustPricedChecked && dr["adjustPrice"].ToString().Trim() != string.Empty && GlobalFunctions.IsNumeric(dr["adjustPrice"]))
                 {
                     price += CNN.walkinAdjustAmount * Convert.ToDouble(dr["adjustPrice"]);
                 }
