@@ -1768,13 +1768,13 @@ namespace NorraRo {
 			if (OrderType == 1) {
 				price = System.Convert.ToDouble(myDataRow["price1"]);
 				//Adjusted by Price Limit
-				if (CommonBase.CNN.isEatinAdjustPricedChecked) {
+				if (CommonBase.CNN.isEatinAdjustPricedChecked && myDataRow["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(myDataRow["adjustPrice"])) {
 					price = price + CommonBase.CNN.eatinAdjustAmount * System.Convert.ToDouble(myDataRow["adjustPrice"]);
 				}
 			} else {
 				price = System.Convert.ToDouble(myDataRow["price2"]);
 				if (OrderType == 2) {
-					if (CommonBase.CNN.isWalkinAdjustPricedChecked) {
+					if (CommonBase.CNN.isWalkinAdjustPricedChecked && myDataRow["adjustPrice"].ToString().Trim() != string.Empty && Common.Globals.IsNumeric(myDataRow["adjustPrice"])) {
 						price = price + CommonBase.CNN.walkinAdjustAmount * System.Convert.ToDouble(myDataRow["adjustPrice"]);
 					}
 				}
