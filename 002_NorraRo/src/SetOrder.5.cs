@@ -891,6 +891,7 @@ namespace NorraRo
                     {
                         MessageBox.Show("Please Select  Buffet price first. ");
                         buffetDishadd = false;
+                        continue;
                     }
                     if (CommonBase.GlobalFunctions.isDishOutTime(sql))
                     {
