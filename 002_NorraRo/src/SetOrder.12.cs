@@ -54,7 +54,17 @@ namespace NorraRo
                         // If the print thread cannot start, printing runs on the UI thread
                         // instead. Any failure there is ignored, so the order is still marked as
                         // printed.
-                        Thread ptrdtrd = new Thread(new ParameterizedThreadStart(this.PrintDocThread));
+                        Thread ptrdtrd = new Thread(new ParameterizedThreadStart(delegate(object o)
+                        {
+                            try
+                            {
+                                this.PrintDocThread(o);
+                            }
+                            catch (Exception ex)
+                            {
+                                GlobalFunctions.TestLog(ex.Message);
+                            }
+                        }));
                         ptrdtrd.Start(pd);
                     }
                     catch
@@ -125,7 +135,17 @@ namespace NorraRo
                     pd.printDataTable = dt3;
                     // On this resend path the thread is started without the synchronous fallback
                     // that the first send has.
-                    Thread ptrdtrd = new Thread(new ParameterizedThreadStart(this.PrintDocThread));
+                    Thread ptrdtrd = new Thread(new ParameterizedThreadStart(delegate(object o)
+                    {
+                        try
+                        {
+                            this.PrintDocThread(o);
+                        }
+                        catch (Exception ex)
+                        {
+                            GlobalFunctions.TestLog(ex.Message);
+                        }
+                    }));
                     ptrdtrd.Start(pd);
                     this.isOrderPrinted = true;
                     DataRow[] NoPrintDetail = this.GetPrintOrderDetail(this.OrderDetailDataTable);
@@ -555,27 +575,27 @@ namespace NorraRo
             if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
             {
 
-                nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 0.5F, FontStyle.Bold);
+                nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 0.5F, FontStyle.Bold);
                 if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
                 {
 
-                    nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 1F, FontStyle.Bold);
+                    nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 1F, FontStyle.Bold);
                     if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
                     {
 
-                        nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 1.5F, FontStyle.Bold);
+                        nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 1.5F, FontStyle.Bold);
                         if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
                         {
 
-                            nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 2F, FontStyle.Bold);
+                            nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 2F, FontStyle.Bold);
                             if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
                             {
 
-                                nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 2.5F, FontStyle.Bold);
+                                nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 2.5F, FontStyle.Bold);
                                 if (this.CreateGraphics().MeasureString(displayname, nf).Width > 3 * (twidth - 36))
                                 {
 
-                                    nf = new Font(oldfont.FontFamily.ToString(), oldfont.Size - 3F, FontStyle.Bold);
+                                    nf = new Font(oldfont.FontFamily.Name, oldfont.Size - 3F, FontStyle.Bold);
                                     return nf;
 
                                 }
