@@ -29,6 +29,7 @@ namespace NorraRo
         Font sectionFont = new Font("Arial", 12, FontStyle.Bold);
         int currentIndex = 1;
         int id;
+        bool _updateOk;
 
         public frmCategorySeq()
         {
@@ -543,6 +544,8 @@ namespace NorraRo
                 cnd = "section= " + Section + " and disabled=" + disable;
             System.Data.DataRow[] foundRows = table.Select(cnd, fieldName);
             int intMax = foundRows.Length;
+            for (int k = pl.Controls.Count - 1; k >= 0; k--)
+                pl.Controls[k].Dispose();
             pl.Controls.Clear();
             // show page no.
             int intX = (intPageNo - 1) * 24;  //每次显示的个数
@@ -669,6 +672,7 @@ namespace NorraRo
         /// </summary>
         private void UpdateData(string fieldName)
         {
+            _updateOk = false;
             try
             {
                 int id;
@@ -695,6 +699,7 @@ namespace NorraRo
                 mydblite.Sqliteconn.Close();
                 mydblite.Sqliteconn.Dispose();
                 mydblite = null;
+                _updateOk = true;
                 MessageBox.Show("Information updated successfully!");
             }
             catch
@@ -723,8 +728,11 @@ namespace NorraRo
             UpdateData(_fieldName);
             CNN.dbSync = true;
             // Rebuilds the lists from the menu table that UpdateData just reloaded, so the saved
-            // order becomes the new original order.
-            this.initData();
+            // order becomes the new original order; after a failed save the picks stay.
+            if (_updateOk)
+            {
+                this.initData();
+            }
             this.btnSave.Enabled = true;
             this.btnCancel.Enabled = true;
             this.btnStartOver.Enabled = true;
