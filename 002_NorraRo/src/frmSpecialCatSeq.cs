@@ -37,6 +37,7 @@ namespace NorraRo
 		private System.Data.DataTable newTable;
 		private System.Data.DataTable MyQuickSpTable;
 		private int id;
+		private bool _updateOk;
 		private int currentIndex = 1;
         private System.ComponentModel.Container components = null;
 		#endregion
@@ -323,6 +324,8 @@ namespace NorraRo
 			string sqlStr="disabled="+disable + " and id>0";
 			DataRow[] Rows = table.Select(sqlStr, fieldName);
 			int count = Rows.Length;
+			for (int k = pl.Controls.Count - 1; k >= 0; k--)
+				pl.Controls[k].Dispose();
 			if (Rows.Length==0)
 			{
 				pl.Controls.Clear();
@@ -481,6 +484,7 @@ namespace NorraRo
 
 		private void UpdateData(string fieldName)
 		{
+			_updateOk = false;
 			try
 			{
 				MyDBC MyDB=new MyDBC();
@@ -506,6 +510,7 @@ namespace NorraRo
 				MyDBL1.Sqliteconn.Close();
 				MyDBL1.Sqliteconn.Dispose();
 				MyDBL1=null;
+				_updateOk = true;
 				MessageBox.Show("Information updated successfully!");
 			}
 			catch
@@ -537,8 +542,12 @@ namespace NorraRo
 			// Sets the sync flag even when UpdateData reported an error, because the exception is
 			// caught inside UpdateData.
 			CNN.dbSync=true;
-			// Reloads from the database, so the screen shows the order that was actually stored.
-			initData();
+			// Reloads from the database after a save that went through, so the screen shows the
+			// stored order; after a failed one the picks stay for another try.
+			if (_updateOk)
+			{
+				initData();
+			}
 			btnSave.Enabled = true;
 			btnCancel.Enabled = true;
 			btnStartOver.Enabled = true;
