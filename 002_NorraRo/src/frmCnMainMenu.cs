@@ -2597,11 +2597,17 @@ namespace NorraRo
 				else
 				{
 					// In debug mode, the test button opens frmManOrder only when the text box
-					// matches the user password followed by a fixed suffix.
+					// matches the user password followed by a fixed suffix, on the host after a boss login.
 					if (txtBarcodeScan.Text == CommonBase.CNN.UserPass+"4111")
 					{
 						txtBarcodeScan.Text="";
 						isDebug = false;
+						if (!CommonBase.CNN.isHost) return;
+						if (!LoginLib.BossLogin())
+						{
+							MessageBox.Show("You can not access this area!");
+							return;
+						}
 						frmManOrder FO = new frmManOrder();
 						FO.ShowDialog();
 						FO.Dispose();
