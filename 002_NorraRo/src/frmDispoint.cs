@@ -868,18 +868,18 @@ namespace NorraRo
             {
                 dbcon.Close();
             }
-            // Once any DISCOUNT_BTN row exists, at least eight are needed. Rows 0 to 7 map in
-            // order to the $1 through $30 buttons, and fewer rows throw here.
+            // Rows 0 to 7 map in order to the $1 through $30 buttons; with fewer than eight rows
+            // the remaining buttons keep their existing captions.
             if (dt_Cus.Rows.Count > 0)
             {
                 bn1off.Text = "$" + dt_Cus.Rows[0]["configvalue"].ToString();
-                bn2off.Text = "$" + dt_Cus.Rows[1]["configvalue"].ToString();
-                bn5off.Text = "$" + dt_Cus.Rows[2]["configvalue"].ToString();
-                bn10off.Text = "$" + dt_Cus.Rows[3]["configvalue"].ToString();
-                bn15off.Text = "$" + dt_Cus.Rows[4]["configvalue"].ToString();
-                bn20off.Text = "$" + dt_Cus.Rows[5]["configvalue"].ToString();
-                bn25off.Text = "$" + dt_Cus.Rows[6]["configvalue"].ToString();
-                bn30off.Text = "$" + dt_Cus.Rows[7]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 1) bn2off.Text = "$" + dt_Cus.Rows[1]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 2) bn5off.Text = "$" + dt_Cus.Rows[2]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 3) bn10off.Text = "$" + dt_Cus.Rows[3]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 4) bn15off.Text = "$" + dt_Cus.Rows[4]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 5) bn20off.Text = "$" + dt_Cus.Rows[5]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 6) bn25off.Text = "$" + dt_Cus.Rows[6]["configvalue"].ToString();
+                if (dt_Cus.Rows.Count > 7) bn30off.Text = "$" + dt_Cus.Rows[7]["configvalue"].ToString();
             }
            
         }
