@@ -788,6 +788,7 @@ namespace NorraRo
                     CNN.isLogin = false;
                     if (!(LoginLib.SuperLogin()))
                     {
+                        GlobalFunctions.UnLockOrder(OrderID, this);
                         return;
                     }
                 }
@@ -797,10 +798,10 @@ namespace NorraRo
 				{
 					results = new int[2];		
 					results = LoginLib.WaiterLogin();
-					if (results[1] == -1 || results[0] == -1) return ;
+					if (results[1] == -1 || results[0] == -1) { GlobalFunctions.UnLockOrder(OrderID, this); return ; }
 					if (Convert.ToInt32(OrderInfo["WaiterID"]) != results[0])
 					{
-						if (CNN.boolConfig("ManagerCanEditWaiterOrder") && results[1] == 0){} else {return;}
+						if (CNN.boolConfig("ManagerCanEditWaiterOrder") && results[1] == 0){} else {GlobalFunctions.UnLockOrder(OrderID, this); return;}
 					}
 					if (CNN.boolConfig("EditOrderNoChangeWaiter")){}else {CNN.WaiterID = results[0];CNN.WaiterRole = results[1];}
 				}
@@ -942,7 +943,7 @@ namespace NorraRo
 					SplitTag = Convert.ToInt32(OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["SplitTag"]);
 					SplitID = Convert.ToInt32(OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["SplitID"]);
 				}
-				if (SplitID > 0)
+				if (SplitID > 0 && !is_lock_by_me && !CNN.GetBoolean(OrderInfo["Paystatus"]))
 				{
 					orgOrderID = OrderID;
 					AutoSplitOrder();
