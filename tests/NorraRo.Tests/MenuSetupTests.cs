@@ -23,6 +23,14 @@ namespace NorraRo.Tests
             CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
         }
 
+        /// <summary>The owner (staff 0, a manager), with a password of this class; returns the password.</summary>
+        static string EnsureBoss()
+        {
+            Exec("replace into employee (staffid, fname, role, password) values (0, 'G6 Owner', 0, 'g6own4418')");
+            CNN.emdatatable.Clear();
+            return "g6own4418";
+        }
+
         internal static long Scalar(string sql, params object[] args)
         {
             using (MySqlCommand cmd = Command(sql, args))
@@ -206,6 +214,31 @@ namespace NorraRo.Tests
                 DeleteCategory(f, id);
             });
             Assert.True(id > 0);
+        }
+
+        [Fact]
+        public void E1b_CategorySavedWithTheJumpBoxTicked_ReachesTheTerminalCopy()
+        {
+            string name = "G6JumpCat" + Stamp;
+            InManage("btMenuSet", f =>
+            {
+                long id = NewCategory(f, name);
+                try
+                {
+                    // The jump box sits in the dish editor; ticked there, it goes with the next category save.
+                    Find<CheckBox>(f, "chbJump").Checked = true;
+                    Find<TextBox>(f, "txtEnglish").Text = name + "E";
+                    TestProgram.Click(f, "btSave");
+                    using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select EnName from menucatagory where MenuCatagoryID=@i", new MyDBLite().Sqliteconn))
+                    {
+                        cmd.Parameters.AddWithValue("@i", id);
+                        object en = cmd.ExecuteScalar();
+                        cmd.Connection.Close();
+                        Assert.Equal(name + "E", en);
+                    }
+                }
+                finally { DeleteCategory(f, id); }
+            });
         }
 
         [Fact]
@@ -511,6 +544,36 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void E9b_FirstSaveIntoASettingsFileWithoutAppSettingsKeepsShowInvoiceInItsColumn()
+        {
+            string path = GlobalFunctions.GetPath("setting.xml");
+            string before = System.IO.File.ReadAllText(path), bak = System.IO.File.Exists(path + ".bak") ? System.IO.File.ReadAllText(path + ".bak") : null;
+            bool show = CNN.bShowInvoiceNumberInReports;
+            try
+            {
+                DataSet ds = new DataSet("setting");
+                ds.ReadXml(path);
+                if (ds.Tables.Contains("appsetting")) ds.Tables.Remove("appsetting"); // as on a new install
+                ds.WriteXml(path);
+                InManage("btRateSet", f =>
+                {
+                    Find<CheckBox>(f, "chkShowInvoiceInReports").Checked = true;
+                    TestProgram.Click(f, "bnOk");
+                });
+                DataSet saved = new DataSet();
+                saved.ReadXml(path);
+                Assert.Equal("True", saved.Tables["appsetting"].Rows[0]["ShowInvoiceNumbInReport"]);
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(path, before);
+                if (bak != null) System.IO.File.WriteAllText(path + ".bak", bak);
+                else System.IO.File.Delete(path + ".bak");
+                CNN.bShowInvoiceNumberInReports = show;
+            }
+        }
+
+        [Fact]
         public void E12_SpecialMethodNamesSaveToConfigDb()
         {
             string name = "G6Only" + Stamp.Substring(0, 6), before = SpecialMethod(7);
@@ -631,12 +694,13 @@ namespace NorraRo.Tests
                 Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID) values (3, @n, @d, @t, @i)", "@n", name + todays, "@d", day, "@t", day.AddHours(10 + todays), "@i", todays);
             long id = Scalar("select OrderID from orders where CustName=@n", "@n", name + 7), id2 = Scalar("select OrderID from orders where CustName=@n", "@n", name + 9);
             Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
-            // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase and a click on the corner label open frmManOrder.
+            // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase, a click on the corner label and the owner's login open frmManOrder.
             MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
                 keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
             Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            CNN.isLogin = false; // the owner logs in for the back office
+            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
             Form m = Application.OpenForms.OfType<frmManOrder>().Single();
             try
             {
@@ -669,7 +733,8 @@ namespace NorraRo.Tests
             foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
                 keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
             Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            CNN.isLogin = false; // the owner logs in for the back office
+            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
             Form m = Application.OpenForms.OfType<frmManOrder>().Single();
             try
             {
@@ -713,7 +778,8 @@ namespace NorraRo.Tests
             foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
                 keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
             Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty });
+            CNN.isLogin = false; // the owner logs in for the back office
+            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
             Form m = Application.OpenForms.OfType<frmManOrder>().Single();
             try
             {
