@@ -32,6 +32,8 @@ namespace NorraRo.Tests
             Save("submenu", "SubmenuID", "G1D1", "MenuCatagoryID", Cat, "EnDishName", "G1 Beef", "CnDishName", "G1 Beef", "Price1", 10.0, "Price2", 8.5, "taxable", 1);
             Save("submenu", "SubmenuID", "G1D2", "MenuCatagoryID", Cat, "EnDishName", "G1 Soup", "CnDishName", "G1 Soup", "Price1", 4.0, "Price2", 4.0, "taxable", 1);
             Save("submenu", "SubmenuID", "GQA005", "MenuCatagoryID", Cat, "EnDishName", "G1 Tea", "CnDishName", "G1 Tea", "Price1", 2.0, "Price2", 2.0, "taxable", 1);
+            // A dish that brings its soup along (AutoDish).
+            Save("submenu", "SubmenuID", "G1D3", "MenuCatagoryID", Cat, "EnDishName", "G1 Stew", "CnDishName", "G1 Stew", "Price1", 9.0, "Price2", 9.0, "taxable", 1, "AutoDish", "|G1D2|");
             // A combo: the combo dish opens its category of items; comboinfo names the priced
             // combo line for one and for two items.
             Save("submenu", "SubmenuID", "G1C1", "MenuCatagoryID", Cat, "EnDishName", "G1 Combo", "CnDishName", "G1 Combo", "taxable", 1, "isComboDish", 1, "nextcat", Cat + 1, "NextCatCount", 2);
@@ -333,6 +335,23 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void A5b_SpecialDishPriceMistyped_IsAskedAgain()
+        {
+            frmSetOrder o = StartOrder(3);
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtenname").Text = "G1 River Fish";
+                TestProgram.Find<TextBox>(f, "txtp1").Text = "12.5.0";
+                MenuSetupTests.With(() => TestProgram.Click(f, "bnOK"), MenuSetupTests.Press("OK"));
+                TestProgram.Find<TextBox>(f, "txtp1").Text = "12.5";
+                TestProgram.Click(f, "bnOK");
+            });
+            TestProgram.Click(o, "bnAddSpDish");
+            Assert.Equal(1, Lines(o).Rows.Count);
+            Assert.Equal(12.5, Convert.ToDouble(Lines(o).Rows[0]["dishprice"]));
+        }
+
+        [Fact]
         public void A6_QuantityRemoveVoidUnvoid()
         {
             frmSetOrder o = AtTable("G1T2", "2");
@@ -359,6 +378,21 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void A6d_SumDishQuantity_LeavesAVoidedLineOutOfTheSum()
+        {
+            frmSetOrder o = AtTable("G1T4", "2");
+            AddDish(o, "G1D1");
+            TestProgram.Click(o, "bnsendall");
+            ClickTable("G1T4");
+            EnterQuantity(o, 0, "0");
+            AddDish(o, "G1D1");
+            DishEdit(o, 1);
+            TestProgram.Click(o, "btSumDishQty");
+            Assert.Equal(new[] { "G1D1 1 True", "G1D1 1 False" }, Lines(o).Rows.Cast<DataRow>()
+                .Select(r => r["DishID"] + " " + Convert.ToDouble(r["quantity"]) + " " + CNN.GetBoolean(r["deleted"])).ToArray());
+        }
+
+        [Fact]
         public void A6b_SplitTagOnASentOrder_TagsUpToTheTappedDish()
         {
             frmSetOrder o = AtTable("G1T3", "2");
@@ -372,6 +406,19 @@ namespace NorraRo.Tests
             int id = SaveOrder(o, "GQA005");
             Assert.Equal(new[] { "G1D1 1", "G1D2 1", "GQA005 0" }, Query("select DishID, SplitID from orderdetails where OrderID=@p0 order by indexs", id).Rows.Cast<DataRow>()
                 .Select(r => r["DishID"] + " " + r["SplitID"]).ToArray());
+        }
+
+        [Fact]
+        public void A6e_AddOneToADishWhoseLinkedDishWasRemoved_RaisesOnlyThatDish()
+        {
+            frmSetOrder o = StartOrder(3);
+            AddDish(o, "G1D3");
+            Assert.Equal("G1D3x1,G1D2x1", string.Join(",", Lines(o).Rows.Cast<DataRow>().Select(r => r["DishID"] + "x" + r["quantity"])));
+            SelectLine(o, 1);
+            TestProgram.Click(o, "BnMinsOne");
+            SelectLine(o, 0);
+            TestProgram.Click(o, "BnAddOne");
+            Assert.Equal("G1D3x2", string.Join(",", Lines(o).Rows.Cast<DataRow>().Select(r => r["DishID"] + "x" + r["quantity"])));
         }
 
         [Fact]
