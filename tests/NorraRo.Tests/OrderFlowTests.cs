@@ -441,6 +441,40 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void SchedulePrint_ThePrinterWatcherLeavesALineTimedLaterForItsTime()
+        {
+            Action restore = KitchenTickets() + Config("PrinterStation", "1");
+            CNN.OrderForm.Close();
+            restore += delegate { CNN.OrderForm.Close(); };
+            int id = 0;
+            try
+            {
+                List<int> before = OrdersWith(Dishes[0]);
+                frmSetOrder f = NewOrder(3, Dishes[0], Dishes[1]);
+                TestProgram.Answer(d => { TestProgram.Find<DateTimePicker>(d, "dtpTime").Value = DateTime.Now.AddMinutes(-1); TestProgram.Click(d, "btSchedule"); });
+                TestProgram.Click(f, "BtSchedulePrint");
+                id = OrdersWith(Dishes[0]).Except(before).Single();
+                MyDBC my = new MyDBC();
+                Exec(my.Mysqlconn, "UPDATE orderdetails SET printtime=@t WHERE OrderID=@o AND DishID=@d", "@t", DateTime.Now.AddHours(1), "@o", id, "@d", Dishes[1]);
+                my.Mysqlconn.Close();
+                typeof(frmMaster).GetMethod("printerwatcher_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty });
+                Assert.Contains("G2 Dish 1", File.ReadAllText(Ticket, Encoding.GetEncoding(28591)));
+                DataRow later = Query("SELECT finished, printtime FROM orderdetails WHERE OrderID=@o AND DishID=@d", "@o", id, "@d", Dishes[1]).Rows[0];
+                Assert.Equal(0, Convert.ToInt32(later["finished"]));
+                Assert.NotEqual(DBNull.Value, later["printtime"]);
+                Assert.Equal(0, Convert.ToInt32(Query("SELECT finished FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
+            }
+            finally
+            {
+                restore();
+                // The later line is not left for another test's watcher to print.
+                MyDBC my = new MyDBC();
+                Exec(my.Mysqlconn, "UPDATE orderdetails SET printtime=NULL, finished=1 WHERE OrderID=@o", "@o", id);
+                my.Mysqlconn.Close();
+            }
+        }
+
+        [Fact]
         public void UnLockOrder_FreesAnOrderHeldByAnotherStation()
         {
             int id = SavedOrder(Dishes[0]);
