@@ -48,6 +48,26 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void Reversals_OfAKeyedCardWithAZipSendNoAvsFieldTheBitmapDoesNotFlag()
+        {
+            PaymentGateway g = new PaymentGateway();
+            g.IsSwiped = false;
+            g.IsKeyin = true;
+            g.ACcountNum = "4111111111111111";
+            g.ExpDate = "1230";
+            g.CardType = "VISA";
+            g.MID = "123456789012";
+            g.TerminalId = "001";
+            g.InvoiceID2 = 18;
+            g.AmountPurchase = 12.5;
+            g.AmountAuthorize = 12.5;
+            g.AvsZip = "12345";
+            g.Reversals();
+            Assert.True(g.Result);
+            Assert.DoesNotContain("123450000", g.ipnMessage);
+        }
+
+        [Fact]
         public void ResponseMess_PartialApprovalCarriesTheApprovedAmount()
         {
             string fs = "1C";
