@@ -41,6 +41,30 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void PayByCash_TheCashierWhoLogsInToPay_IsOnTheInvoice()
+        {
+            Config("AppEdition", "1");
+            Config("RequiredPasswordForCashier", "1");
+            Config("MainMenuWaiterLogin", "1");
+            bool cashierIn = GlobalConstants.blnCashierLogin, waiterIn = GlobalConstants.blnWaiterLogin;
+            int cashierID = GlobalConstants.CurrentCashierID, waiterID = CNN.WaiterID;
+            undo.Push(() => { GlobalConstants.blnCashierLogin = cashierIn; GlobalConstants.blnWaiterLogin = waiterIn; GlobalConstants.CurrentCashierID = cashierID; CNN.WaiterID = waiterID; });
+            // Nobody is logged in from the home menu.
+            GlobalConstants.blnCashierLogin = GlobalConstants.blnWaiterLogin = false;
+            CNN.WaiterID = -1;
+            string pass = "c" + DeliveryTests.NewPhone();
+            int cashier = DeliveryTests.NewEmployee(3, pass);
+            string dish = NewOrder(7.5);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdCash");
+            TestProgram.Answer(Login(pass));
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal(cashier.ToString(), Scalar("select CashierWaiterId from invoice where paymenttype=5 and OrderID=@id", orderId));
+        }
+
+        [Fact]
         public void PayByCardOnTheTerminal_ApprovalWritesTheInvoiceAndCreditRows()
         {
             Config("creditcardpayment", "1");
@@ -108,6 +132,31 @@ namespace NorraRo.Tests
             Assert.Equal("37.7", Scalar("select Balance from giftcard where CardID=@id", card));
             Assert.Equal(invoice, Scalar("select InvoiceID from giftcardlog where OperateType='S' and CardAmount=12.3 and CardID=@id", card));
             Assert.Equal("1", Scalar("select paystatus from orders where OrderID=@id", orderId));
+        }
+
+        [Fact]
+        public void PayByGiftCard_SpentElsewhereMeanwhile_LeavesNoInvoice()
+        {
+            string card = GiftCard();
+            string dish = NewOrder(12.3);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdGift");
+            string message = null;
+            // The card passes the check on the card screen, and is spent down on another till
+            // before this payment is written.
+            TestProgram.Answer(f =>
+                {
+                    TestProgram.Find<TextBox>(f, "txtGiftCardno").Text = card;
+                    TestProgram.Click(f, "bnconfirm");
+                    Scalar("update giftcard set Balance=5 where CardID=@id", card);
+                },
+                f => { message = TestProgram.Find<Label>(f, "lbMessage").Text; f.Close(); });
+            TestProgram.Click(order, "bnconfirm");
+            TestProgram.Click(order, "Button22");
+            Assert.Contains("not enough", message);
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            Assert.Equal("0", Scalar("select count(*) from invoice where OrderID=@id", orderId));
         }
 
         [Fact]
@@ -216,6 +265,38 @@ namespace NorraRo.Tests
             PickListed(tips, "PalOrder", b => b.Name == invoice);
             Assert.Equal("2.5", Scalar("select tip from invoice where tipconfirm=1 and InvoiceID=@id", invoice));
             Assert.Equal("17.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
+            tips.Close();
+            open.Close();
+        }
+
+        [Fact]
+        public void CardTipAfterPayment_MovesTheOrderOnlyByTheEnteredTip()
+        {
+            Config("TerminalPay", "1");
+            ReloadOrderPage();
+            string dish = NewOrder(15);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdvisa");
+            TestProgram.Click(order, "bnconfirm");
+            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
+            string invoice = Scalar("select InvoiceID from invoice where paymenttype=1 and OrderID=@id", orderId);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btManageOrder");
+            Form open = Open("frmOpenOrder");
+            TestProgram.Click(open, "btCreditForce");
+            Form tips = Open("frmTremCreditTip");
+            TestProgram.Answer(f =>
+            {
+                // Another terminal adds a 1.00 tip to the invoice and to the order while this one is open.
+                Scalar("update invoice set tip = tip + 1 where InvoiceID=@id", invoice);
+                Scalar("update orders set paidamount = paidamount + 1 where OrderID=@id", orderId);
+                TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5";
+                TestProgram.Click(f, "bnOK");
+            });
+            PickListed(tips, "PalOrder", b => b.Name == invoice);
+            Assert.Equal("3.5", Scalar("select tip from invoice where InvoiceID=@id", invoice));
+            Assert.Equal("18.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
             tips.Close();
             open.Close();
         }
