@@ -304,6 +304,30 @@ namespace NorraRo.Tests
             Assert.Contains("G7 Dish", got[1]);
             Assert.Equal("1", DeliveryTests.Rows("select finished from orders where OrderID=@p0", orderId).Rows[0][0].ToString());
         }
+
+        [Fact]
+        public void H6_PrintQueue_GoesOnPastAPageThatFailsToPrint()
+        {
+            string[] ports = FilePrinters();
+            string old = DeliveryTests.Setting("ESCModePrinter", "1");
+            string sess = "G7Q" + Guid.NewGuid().ToString("N").Substring(0, 8), line = "G7 queued " + sess;
+            System.Reflection.MethodInfo tick = typeof(frmMaster).GetMethod("PrintQuete_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            try
+            {
+                // A page whose id names no printer, queued before a good page for kitchen printer 1.
+                DeliveryTests.Lite("insert into preprintdata (PrintPageID, PrintLine) values (@p0, 'G7 bad page')", sess);
+                DataTable page = Common.PrintModule.getTbPrint();
+                Common.PrintModule.AddData(ref page, line, "Arial", 10, 0);
+                CNN.PrintDateToDBLite(page, sess, 1, DateTime.Now); // where a one-printer host queues its tickets
+                for (int i = 0; i < 20 && !File.Exists(ports[1]); i++) tick.Invoke(TestProgram.Master, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                DeliveryTests.Setting("ESCModePrinter", old);
+                DeliveryTests.Lite("delete from preprintdata where PrintPageID like @p0", "%" + sess);
+            }
+            Assert.Contains(line, Printed(ports)[1]);
+        }
     
         [Fact]
         public void H4_SendAll_PrintsOneEplLabelPerItem()
