@@ -225,6 +225,18 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void OrderTypeReport_TotalsTheDeliveryFeesOfEveryOrderType()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            Exec("update orders set dcharge=3 where OrderID=@0", PaidOrder(day.AddHours(12), 906, 0, 10, 0.8, 5, 0));
+            Exec("update orders set dcharge=2 where OrderID=@0", PaidOrder(day.AddHours(13), 907, 3, 10, 0.8, 5, 0));
+            string[] lines = Report("btOrderTypeReport", f => { Period(f, day); TestProgram.Find<CheckBox>(f, "chIncDcharge").Checked = true; });
+            AssertLine(lines, "Total Delivery char", "5.00");
+            AssertLine(lines, "Order Amount:", "26.60");
+        }
+
+        [Fact]
         public void OrderReport_ListsTheOrdersAndSettlesLockedOnesWithAnInvoice()
         {
             DateTime day = TwoPaidOrders();
@@ -235,6 +247,17 @@ namespace NorraRo.Tests
             AssertLine(lines, "#902", "21.60", "21.60", "Visa", "Dine In");
             AssertLine(lines, "#903", "7.56", "7.56"); // settled, it stays on its day
             Assert.Equal("1 7.56 " + day.AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), Scalar("select concat(paystatus, ' ', round(paidamount, 2), ' ', TimStamp) from orders where OrderID = @0", locked));
+        }
+
+        [Fact]
+        public void OrderReport_RunAgainCountsADriveThruOrderOnce()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            PaidOrder(day.AddHours(12), 905, 6, 10, 0.8, 5, 0);
+            string[] lines = Report("btOrderReport", f => { Period(f, day); Period(f, day); });
+            string items = lines.SkipWhile(l => !l.StartsWith(CNN.Orderenname[6] + " Total:")).First(l => l.StartsWith("  Items:"));
+            Assert.Equal("  Items: 1", items);
         }
 
         [Fact]
