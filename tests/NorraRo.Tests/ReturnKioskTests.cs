@@ -351,6 +351,39 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void A22_ReturnOfADishWhoseSideDishListsItBackAddsEachOnce()
+        {
+            // G3KA1 and G3KA2 each name the other as an automatic side dish.
+            foreach (string[] d in new[] { new[] { "G3KA1", "G3KA2" }, new[] { "G3KA2", "G3KA1" } })
+            {
+                Sql("replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2, AutoDish) values (@p0, @p1, '0', @p0, @p0, 1, 1, @p2)", d[0], catID, d[1]);
+                Lite("insert or replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2, AutoDish) values (@p0, @p1, '0', @p0, @p0, 1, 1, @p2)", d[0], catID, d[1]);
+            }
+            CNN.InitDatabaseLite();
+            CNN.LoadMenu();
+            Action restore = Config("EnableReturnOrder", "1");
+            try
+            {
+                CNN.HomeForm.Show();
+                TestProgram.Click(CNN.HomeForm, "btManageOrder");
+                Form list = Opened("frmOpenOrder");
+                TestProgram.Answer(Login(Manager));
+                TestProgram.Click(list, "btReturnOrder");
+                Form returns = Opened("frmReturnOrder");
+                ClickDish(returns, "G3KA1");
+                DataTable lines = (DataTable)typeof(frmReturnOrder).GetField("OrderDetailDataTable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(returns);
+                Assert.Equal(new[] { "G3KA1", "G3KA2" }, lines.Rows.Cast<DataRow>().Select(r => r["DishID"].ToString()));
+                returns.Dispose();
+                list.Dispose();
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                restore();
+            }
+        }
+
+        [Fact]
         public void B8_PayAnOrderByScanningItsReceiptBarcode()
         {
             Action restore = Config("IsBarCode", "1");
@@ -395,6 +428,47 @@ namespace NorraRo.Tests
             PickOrder(list, order);
             Assert.Equal(1, Convert.ToInt32(Sql("select paymenttype from invoice where OrderID = @p0", order).Rows[0][0]));
             Assert.Contains("Visa", shown, StringComparison.OrdinalIgnoreCase);
+            TestProgram.Click(list, "btExit");
+            Assert.Empty(faults);
+        }
+
+        /// <summary>The pay list's change pay type, its staff login cancelled: the order is not left locked.</summary>
+        [Fact]
+        public void B10_ChangePayTypeWithTheLoginCancelledLeavesTheOrderUnlocked()
+        {
+            int order = UnpaidOrder();
+            Sql("update orders set paystatus = 1 where OrderID = @p0", order);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btnPay");
+            Form list = Opened("frmPayOrder");
+            TestProgram.Find<RadioButton>(list, "rdChangePayType").Checked = true;
+            TestProgram.Answer(f => f.Close());
+            PickOrder(list, order);
+            Assert.Equal(0, Convert.ToInt32(Sql("select locked from orders where OrderID = @p0", order).Rows[0][0]));
+            TestProgram.Click(list, "btExit");
+            Assert.Empty(faults);
+        }
+
+        /// <summary>
+        /// The pay list's split order, on an order with split marks that another station holds: it
+        /// is refused as locked, and its dishes stay on it.
+        /// </summary>
+        [Fact]
+        public void A20_SplitOfAnOrderLockedElsewhereKeepsItsDishes()
+        {
+            int order = UnpaidOrder();
+            Sql("update orderdetails set SplitID = 1 where OrderID = @p0", order);
+            // This station lets the order go, and another one takes it.
+            GlobalFunctions.UnLockOrder(order);
+            Sql("update orders set locked = 1 where OrderID = @p0", order);
+            CNN.HomeForm.Show();
+            TestProgram.Click(CNN.HomeForm, "btnPay");
+            Form list = Opened("frmPayOrder");
+            TestProgram.Find<RadioButton>(list, "rdSplitOrder").Checked = true;
+            TestProgram.Answer(f => f.Close());
+            PickOrder(list, order);
+            Assert.Equal(3, Sql("select * from orderdetails where OrderID = @p0", order).Rows.Count);
+            Assert.Empty(Sql("select * from splitinfor where OrderID = @p0", order).Rows);
             TestProgram.Click(list, "btExit");
             Assert.Empty(faults);
         }
