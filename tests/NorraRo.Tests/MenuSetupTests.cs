@@ -23,12 +23,21 @@ namespace NorraRo.Tests
             CNN.emdatatable.Clear(); // frmLogin reloads the staff it has not loaded
         }
 
-        /// <summary>The owner (staff 0, a manager), with a password of this class; returns the password.</summary>
-        static string EnsureBoss()
+        /// <summary>
+        /// Opens frmManOrder as the owner does: the hidden chord Shift+Alt+Ctrl, F5 opens the password box;
+        /// the passphrase, a click on the corner label and the owner's login (staff 0, a manager) open it.
+        /// </summary>
+        static Form OpenBackOffice(frmMaster master)
         {
             Exec("replace into employee (staffid, fname, role, password) values (0, 'G6 Owner', 0, 'g6own4418')");
             CNN.emdatatable.Clear();
-            return "g6own4418";
+            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
+                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
+            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
+            CNN.isLogin = false; // the owner logs in for the back office
+            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login("g6own4418"));
+            return Application.OpenForms.OfType<frmManOrder>().Single();
         }
 
         internal static long Scalar(string sql, params object[] args)
@@ -694,14 +703,7 @@ namespace NorraRo.Tests
                 Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID) values (3, @n, @d, @t, @i)", "@n", name + todays, "@d", day, "@t", day.AddHours(10 + todays), "@i", todays);
             long id = Scalar("select OrderID from orders where CustName=@n", "@n", name + 7), id2 = Scalar("select OrderID from orders where CustName=@n", "@n", name + 9);
             Exec("insert into orderdetails (indexs, DishID, OrderID) values (1, 'G6X', @i)", "@i", id);
-            // The hidden chord Shift+Alt+Ctrl, F5 opens the password box; the passphrase, a click on the corner label and the owner's login open frmManOrder.
-            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
-                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
-            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            CNN.isLogin = false; // the owner logs in for the back office
-            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
-            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            Form m = OpenBackOffice(master);
             try
             {
                 Find<DateTimePicker>(m, "dtStart").Value = day;
@@ -729,13 +731,7 @@ namespace NorraRo.Tests
             Exec("delete from orders where TimStamp >= @d and TimStamp < @e", "@d", day, "@e", day.AddDays(1)); // what an earlier run left
             Exec("insert into orders (OrderType, CustName, orderdate, TimStamp, TodaysID, locked) values (3, @n, @d, @t, 1, 1)", "@n", name, "@d", day, "@t", day.AddHours(11));
             long id = Scalar("select OrderID from orders where CustName=@n", "@n", name);
-            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
-                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
-            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            CNN.isLogin = false; // the owner logs in for the back office
-            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
-            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            Form m = OpenBackOffice(master);
             try
             {
                 Find<DateTimePicker>(m, "dtStart").Value = day;
@@ -774,13 +770,7 @@ namespace NorraRo.Tests
             }
             SetConfig("SubOrderOldStyle", "1");
             CNN.DTconfig.Clear();
-            MethodInfo keyDown = typeof(frmMaster).GetMethod("frmMaster_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (Keys k in new[] { Keys.ShiftKey, Keys.Menu, Keys.ControlKey, Keys.F5 })
-                keyDown.Invoke(master, new object[] { master, new KeyEventArgs(k) });
-            Find<TextBox>(master, "txtTest").Text = CNN.UserPass + "4111";
-            CNN.isLogin = false; // the owner logs in for the back office
-            With(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Label>(master, "lbMini"), new object[] { EventArgs.Empty }), Login(EnsureBoss()));
-            Form m = Application.OpenForms.OfType<frmManOrder>().Single();
+            Form m = OpenBackOffice(master);
             try
             {
                 Find<DateTimePicker>(m, "dtStart").Value = day;

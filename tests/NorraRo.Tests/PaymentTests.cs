@@ -247,30 +247,16 @@ namespace NorraRo.Tests
         [Fact]
         public void CardTipAfterPayment_AddsTheTipToTheInvoiceAndTheOrder()
         {
-            Config("TerminalPay", "1");
-            ReloadOrderPage();
-            string dish = NewOrder(15);
-            frmSetOrder order = CNN.OrderForm;
-            TestProgram.Click(order, "btnPay");
-            Choose(order, "rdvisa");
-            TestProgram.Click(order, "bnconfirm");
-            string orderId = Scalar("select OrderID from orderdetails where DishID=@id", dish);
-            string invoice = Scalar("select InvoiceID from invoice where paymenttype=1 and OrderID=@id", orderId);
-            CNN.HomeForm.Show();
-            TestProgram.Click(CNN.HomeForm, "btManageOrder");
-            Form open = Open("frmOpenOrder");
-            TestProgram.Click(open, "btCreditForce");
-            Form tips = Open("frmTremCreditTip");
-            TestProgram.Answer(f => { TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5"; TestProgram.Click(f, "bnOK"); });
-            PickListed(tips, "PalOrder", b => b.Name == invoice);
-            Assert.Equal("2.5", Scalar("select tip from invoice where tipconfirm=1 and InvoiceID=@id", invoice));
-            Assert.Equal("17.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
-            tips.Close();
-            open.Close();
+            string[] ids = TipACardPayment((f, orderId, invoice) => { TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5"; TestProgram.Click(f, "bnOK"); });
+            Assert.Equal("2.5", Scalar("select tip from invoice where tipconfirm=1 and InvoiceID=@id", ids[1]));
+            Assert.Equal("17.5", Scalar("select paidamount from orders where OrderID=@id", ids[0]));
         }
 
-        [Fact]
-        public void CardTipAfterPayment_MovesTheOrderOnlyByTheEnteredTip()
+        /// <summary>
+        /// Pays a new 15.00 order by Visa, then picks its invoice on the card tip screen, where
+        /// enterTip answers with the order and invoice ids; returns those ids.
+        /// </summary>
+        string[] TipACardPayment(Action<Form, string, string> enterTip)
         {
             Config("TerminalPay", "1");
             ReloadOrderPage();
@@ -286,7 +272,17 @@ namespace NorraRo.Tests
             Form open = Open("frmOpenOrder");
             TestProgram.Click(open, "btCreditForce");
             Form tips = Open("frmTremCreditTip");
-            TestProgram.Answer(f =>
+            TestProgram.Answer(f => enterTip(f, orderId, invoice));
+            PickListed(tips, "PalOrder", b => b.Name == invoice);
+            tips.Close();
+            open.Close();
+            return new[] { orderId, invoice };
+        }
+
+        [Fact]
+        public void CardTipAfterPayment_MovesTheOrderOnlyByTheEnteredTip()
+        {
+            string[] ids = TipACardPayment((f, orderId, invoice) =>
             {
                 // Another terminal adds a 1.00 tip to the invoice and to the order while this one is open.
                 Scalar("update invoice set tip = tip + 1 where InvoiceID=@id", invoice);
@@ -294,11 +290,8 @@ namespace NorraRo.Tests
                 TestProgram.Find<TextBox>(f, "txtInput").Text = "2.5";
                 TestProgram.Click(f, "bnOK");
             });
-            PickListed(tips, "PalOrder", b => b.Name == invoice);
-            Assert.Equal("3.5", Scalar("select tip from invoice where InvoiceID=@id", invoice));
-            Assert.Equal("18.5", Scalar("select paidamount from orders where OrderID=@id", orderId));
-            tips.Close();
-            open.Close();
+            Assert.Equal("3.5", Scalar("select tip from invoice where InvoiceID=@id", ids[1]));
+            Assert.Equal("18.5", Scalar("select paidamount from orders where OrderID=@id", ids[0]));
         }
 
         [Fact]
