@@ -122,7 +122,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void G1_CallerIdLine_WritesPhoneinfoAndPopsUpTheCaller()
+        public void CallerIdLine_WritesPhoneinfoAndPopsUpTheCaller()
         {
             Form master = TestProgram.Master;
             // A local 7-digit call; the shop's phone (555-555-0100 in the sample details) gives its area code.
@@ -141,7 +141,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G2_PhoneOrder_EntersANewCustomerThenFindsHimByPhone_RepeatingHisOrderOnlyWhenAsked()
+        public void PhoneOrder_EntersANewCustomerThenFindsHimByPhone_RepeatingHisOrderOnlyWhenAsked()
         {
             frmSetOrder order = NewDeliveryOrder();
             string phone = NewPhone();
@@ -174,7 +174,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G3_CustInfo_FindsTheCustomerByPhoneAndSavesTheEditedName()
+        public void CustInfo_FindsTheCustomerByPhoneAndSavesTheEditedName()
         {
             Form master = TestProgram.Master;
             string phone = NewPhone();
@@ -199,7 +199,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void G3_LastVisit_ShowsTheCustomersLatestOrder()
+        public void LastVisit_ShowsTheCustomersLatestOrder()
         {
             Form master = TestProgram.Master;
             string phone = NewPhone(), name = "G7Visit" + phone;
@@ -225,7 +225,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G4_MapButton_ShowsTheRouteFromTheRestaurantToTheCustomer()
+        public void MapButton_ShowsTheRouteFromTheRestaurantToTheCustomer()
         {
             frmSetOrder order = NewDeliveryOrder();
             EnterCustomer(order, NewPhone(), "10001");
@@ -243,7 +243,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void G5_DeliveryCharge_ComesFromTheCustomersZip()
+        public void DeliveryCharge_ComesFromTheCustomersZip()
         {
             Form master = TestProgram.Master;
             string zip = "9" + NewPhone().Substring(6);
@@ -265,7 +265,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G6_DeliveryAssign_GivesTheOrderToTheDriver()
+        public void DeliveryAssign_GivesTheOrderToTheDriver()
         {
             frmSetOrder order = NewDeliveryOrder();
             string phone = NewPhone();
@@ -303,7 +303,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void G9_NetOrder_FromTheOnlineServerIsPrintedToTheKitchen()
+        public void NetOrder_FromTheOnlineServerIsPrintedToTheKitchen()
         {
             string[] ports = PrintingTests.FilePrinters();
             string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "NetOrderDb" };

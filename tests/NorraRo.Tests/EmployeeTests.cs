@@ -45,7 +45,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F1_AddAWaiterWhoCanThenLogIn()
+        public void AddAWaiterWhoCanThenLogIn()
         {
             string name = "G6Waiter" + Stamp, password = "g6w" + Stamp;
             long id = 0;
@@ -61,7 +61,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F2_EditThenRetireAnEmployee()
+        public void EditThenRetireAnEmployee()
         {
             string name = "G6Retire" + Stamp;
             InManage("btEmpSelect", list =>
@@ -89,7 +89,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F4_RegisterUpdateAndDeleteASwipeCard()
+        public void RegisterUpdateAndDeleteASwipeCard()
         {
             int id = NewEmployee("G6Card" + Stamp, 1);
             string card = "6" + Stamp.Substring(1); // the screen takes card numbers that fit an int
@@ -116,7 +116,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F4_DeleteACardTogetherWithItsTimeCardLogs()
+        public void DeleteACardTogetherWithItsTimeCardLogs()
         {
             int id = NewEmployee("G7Logs" + Stamp, 1);
             string card = "8" + Stamp.Substring(1);
@@ -134,7 +134,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F4_AWageThatIsNotANumberIsRefusedWithAMessage()
+        public void AWageThatIsNotANumberIsRefusedWithAMessage()
         {
             int id = NewEmployee("G1Wage" + Stamp, 1);
             string card = "5" + Stamp.Substring(1), title = null;
@@ -162,7 +162,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F5_ClockInThenOut()
+        public void ClockInThenOut()
         {
             Form master = TestProgram.Master;
             int id = NewEmployee("G6Clock" + Stamp, 1);
@@ -189,7 +189,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void F7_PickAnEmployeeForTheirReport()
+        public void PickAnEmployeeForTheirReport()
         {
             string name = "G6Pick" + Stamp;
             int id = NewEmployee(name, 2); // a driver

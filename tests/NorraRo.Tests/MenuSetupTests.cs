@@ -209,7 +209,7 @@ namespace NorraRo.Tests
         static T Find<T>(Control f, string name) where T : Control { return TestProgram.Find<T>(f, name); }
 
         [Fact]
-        public void E1_AddEditDeleteMenuCategory()
+        public void AddEditDeleteMenuCategory()
         {
             string name = "G6Cat" + Stamp;
             long id = 0;
@@ -226,7 +226,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E1b_CategorySavedWithTheJumpBoxTicked_ReachesTheTerminalCopy()
+        public void CategorySavedWithTheJumpBoxTicked_ReachesTheTerminalCopy()
         {
             string name = "G6JumpCat" + Stamp;
             InManage("btMenuSet", f =>
@@ -251,7 +251,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E2_AddEditDeleteMenuItem()
+        public void AddEditDeleteMenuItem()
         {
             string name = "G6Dish" + Stamp;
             InManage("btMenuSet", f =>
@@ -274,7 +274,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E3_BatchPrice()
+        public void BatchPrice()
         {
             InManage("btMenuSet", f =>
             {
@@ -295,7 +295,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E4_ComboDish()
+        public void ComboDish()
         {
             InManage("btMenuSet", f =>
             {
@@ -340,7 +340,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E5_RouteDishesOfACategoryToAPrinter()
+        public void RouteDishesOfACategoryToAPrinter()
         {
             InManage("btMenuSet", f =>
             {
@@ -385,7 +385,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E6_SpecialAndQuickSpecial()
+        public void SpecialAndQuickSpecial()
         {
             string spcat = "G6SpCat" + Stamp, sp = "G6Sp" + Stamp;
             InManage("btMenuSet", f =>
@@ -451,7 +451,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E7_DisplayOrderOfSpecials()
+        public void DisplayOrderOfSpecials()
         {
             string a = "G6SeqA" + Stamp, b = "G6SeqB" + Stamp;
             InManage("btMenuSet", f =>
@@ -479,7 +479,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E8_CategoryColourAndMenuRows()
+        public void CategoryColourAndMenuRows()
         {
             string colours = Setting("MenuCatagoryColor");
             InManage("btMenuSet", f =>
@@ -508,7 +508,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E9_SystemSettingsSaveTheReceiptMessageAndFlags()
+        public void SystemSettingsSaveTheReceiptMessageAndFlags()
         {
             string note = "G6 thank you " + Stamp;
             string before = Text("select specialtext2 from description order by ID limit 1");
@@ -553,7 +553,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E9b_FirstSaveIntoASettingsFileWithoutAppSettingsKeepsShowInvoiceInItsColumn()
+        public void FirstSaveIntoASettingsFileWithoutAppSettingsKeepsShowInvoiceInItsColumn()
         {
             string path = GlobalFunctions.GetPath("setting.xml");
             string before = System.IO.File.ReadAllText(path), bak = System.IO.File.Exists(path + ".bak") ? System.IO.File.ReadAllText(path + ".bak") : null;
@@ -583,7 +583,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E12_SpecialMethodNamesSaveToConfigDb()
+        public void SpecialMethodNamesSaveToConfigDb()
         {
             string name = "G6Only" + Stamp.Substring(0, 6), before = SpecialMethod(7);
             Action<string> rename = v => InManage("btSpecialMethod", f =>
@@ -605,7 +605,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E10_PrinterSetupAndPrintingControl()
+        public void PrinterSetupAndPrintingControl()
         {
             string dineIn = Setting("DineInPrintingControl"), carryOut = Setting("CarryOutPrintingControl"), copies0 = Printer0("kitchencopies");
             InManage("btRateSet", r =>
@@ -647,7 +647,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E11_EnableAnOrderType()
+        public void EnableAnOrderType()
         {
             string before = OrderType(4, "isenable");
             Action<string> enable = v => InManage("btOrderTypeSet", f =>
@@ -668,7 +668,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E13_UploadThenDownloadTerminalSettings()
+        public void UploadThenDownloadTerminalSettings()
         {
             string key = "DineInPrintingControl", value = Setting(key);
             string[] backups = System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Config*bak.db");
@@ -693,7 +693,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E14_BackOfficeRenumbersOneDayAndDeletesAnOrderWithItsLines()
+        public void BackOfficeRenumbersOneDayAndDeletesAnOrderWithItsLines()
         {
             frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G6ManOrder" + Stamp;
@@ -723,7 +723,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E14b_BackOfficeKeepsAnOrderThatIsOpenOnAnotherStation()
+        public void BackOfficeKeepsAnOrderThatIsOpenOnAnotherStation()
         {
             frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G6ManOrderLocked" + Stamp;
@@ -751,7 +751,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E14c_BackOfficeRenumbersEachDayFromOneInTheOldSubOrderStyle()
+        public void BackOfficeRenumbersEachDayFromOneInTheOldSubOrderStyle()
         {
             frmMaster master = (frmMaster)TestProgram.Master;
             string name = "G6ManOrderDays" + Stamp;
@@ -790,7 +790,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E15_SpecialRequestInfoShowsARuleAndSavesAnyCategory()
+        public void SpecialRequestInfoShowsARuleAndSavesAnyCategory()
         {
             string sauces = "G6Sauces" + Stamp, sides = "G6Sides" + Stamp;
             long cat = 0;
@@ -851,7 +851,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void E16_TaxRateOfSystemSettingHoldsAfterTheNextStart()
+        public void TaxRateOfSystemSettingHoldsAfterTheNextStart()
         {
             string before = null;
             long cat = 0;

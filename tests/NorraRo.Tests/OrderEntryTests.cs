@@ -11,7 +11,7 @@ using Xunit;
 namespace NorraRo.Tests
 {
     /// <summary>
-    /// Order entry on the order page (jobs A1-A10), on a menu of its own: category 71001 with
+    /// Order entry on the order page, on a menu of its own: category 71001 with
     /// dishes G1D*, written to MariaDB and to the terminal's SQLite copy.
     /// </summary>
     [Collection("Program")]
@@ -237,7 +237,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A1_HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
+        public void HomePickUpButton_StartsAPickUpOrderAtTheCarryOutPrice()
         {
             frmSetOrder o = StartOrder(3);
             Assert.Equal("PickUp", TestProgram.Find<Label>(o, "lbOrderType").Text);
@@ -249,7 +249,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A2_DineInAtAFreeTable_HoldsTheTableWithItsGuests()
+        public void DineInAtAFreeTable_HoldsTheTableWithItsGuests()
         {
             frmSetOrder o = AtTable("G1T1", "3");
             Assert.True(o.Visible);
@@ -263,7 +263,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A3_DishCodeAndComboItems_AreAddedAtTheirPrices()
+        public void DishCodeAndComboItems_AreAddedAtTheirPrices()
         {
             frmSetOrder o = StartOrder(3);
             TestProgram.Click(o, "btQinput");
@@ -291,7 +291,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A4_ModifyADish_AddsTheSpecialAndItsFee()
+        public void ModifyADish_AddsTheSpecialAndItsFee()
         {
             frmSetOrder o = StartOrder(3);
             AddDish(o, "G1D2");
@@ -310,7 +310,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A5_SpecialDish_IsMadeOnceAndOrderedAtItsTypedPrice()
+        public void SpecialDish_IsMadeOnceAndOrderedAtItsTypedPrice()
         {
             frmSetOrder o = StartOrder(3);
             // The same special dish twice: the second time it is found again, not made anew.
@@ -335,7 +335,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A5b_SpecialDishPriceMistyped_IsAskedAgain()
+        public void SpecialDishPriceMistyped_IsAskedAgain()
         {
             frmSetOrder o = StartOrder(3);
             TestProgram.Answer(f =>
@@ -352,7 +352,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A6_QuantityRemoveVoidUnvoid()
+        public void QuantityRemoveVoidUnvoid()
         {
             frmSetOrder o = AtTable("G1T2", "2");
             AddDish(o, "G1D1");
@@ -378,7 +378,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A6d_SumDishQuantity_LeavesAVoidedLineOutOfTheSum()
+        public void SumDishQuantity_LeavesAVoidedLineOutOfTheSum()
         {
             frmSetOrder o = AtTable("G1T4", "2");
             AddDish(o, "G1D1");
@@ -393,7 +393,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A6b_SplitTagOnASentOrder_TagsUpToTheTappedDish()
+        public void SplitTagOnASentOrder_TagsUpToTheTappedDish()
         {
             frmSetOrder o = AtTable("G1T3", "2");
             AddDish(o, "G1D1");
@@ -409,7 +409,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A6e_AddOneToADishWhoseLinkedDishWasRemoved_RaisesOnlyThatDish()
+        public void AddOneToADishWhoseLinkedDishWasRemoved_RaisesOnlyThatDish()
         {
             frmSetOrder o = StartOrder(3);
             AddDish(o, "G1D3");
@@ -422,7 +422,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A6c_CategoryArrow_ReachesEveryCategoryOfALongSection()
+        public void CategoryArrow_ReachesEveryCategoryOfALongSection()
         {
             // A section of its own (71100) with 40 categories (71101-71140), removed again after:
             // 20 buttons a page, 18 of them categories, so page 2 ends at the 36th.
@@ -461,7 +461,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A7_OrderDiscount_TakesThePercentOffTheOrder()
+        public void OrderDiscount_TakesThePercentOffTheOrder()
         {
             frmSetOrder o = StartOrder(3);
             AddDish(o, "G1D1");
@@ -476,7 +476,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A8_DishDiscountFreeDishAndEmployeeMeal()
+        public void DishDiscountFreeDishAndEmployeeMeal()
         {
             // The order page reads this setting when it loads, so it loads again.
             Config("EnableEmployeeDish", "1");
@@ -501,7 +501,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A9_Coupon_TakesItsAmountOffWhatIsPaid()
+        public void Coupon_TakesItsAmountOffWhatIsPaid()
         {
             // The order page reads this setting when it loads, so it loads again.
             Config("CouponVersion", "1");
@@ -527,7 +527,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A10_DeliveryFeeTipOtherChargeAndTaxExemption_AreKeptOnTheOrder()
+        public void DeliveryFeeTipOtherChargeAndTaxExemption_AreKeptOnTheOrder()
         {
             Config("OtherChargeText", "G1 Service");
             Config("OtherChargeFixedValue", "1.25");

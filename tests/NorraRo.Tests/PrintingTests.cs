@@ -44,7 +44,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H1_SendAll_PrintsEachDishAtItsKitchenStationAndThePackageTicket()
+        public void SendAll_PrintsEachDishAtItsKitchenStationAndThePackageTicket()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "DeliveryPackagePrintCount", "IsPrintPackage" };
@@ -69,7 +69,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H1_SendAll_PrintsEveryKitchenCopyWholeWhenADishAlsoPrintsAlone()
+        public void SendAll_PrintsEveryKitchenCopyWholeWhenADishAlsoPrintsAlone()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll" };
@@ -93,7 +93,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H2_OrderRePrint_PrintsTheSentOrderToTheKitchenAgain()
+        public void OrderRePrint_PrintsTheSentOrderToTheKitchenAgain()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "NotNewOrderAfterSendAll", "RePrintNoNeedConfirm" };
@@ -111,7 +111,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H2_OrderRePrint_PrintsThePackageSlipAfterItsDriverHasLeft()
+        public void OrderRePrint_PrintsThePackageSlipAfterItsDriverHasLeft()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "NotNewOrderAfterSendAll", "RePrintNoNeedConfirm", "AutoDeliveryAssign", "IsPrintPackage", "DeliveryPackagePrintCount", "OnlyDineInWaiter" };
@@ -143,7 +143,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H7_KitchenMonitor_ChimesForANewOrderAndStepsTheDishThroughCookingToFinishAndFinishesTheOrder()
+        public void KitchenMonitor_ChimesForANewOrderAndStepsTheDishThroughCookingToFinishAndFinishesTheOrder()
         {
             // As the start-up opens it for DefaultLoadPage 4.
             frmMonitor monitor = new frmMonitor();
@@ -204,7 +204,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H7_KitchenMonitor_ListsEveryOrderOnSomePageWhenASplitPartIsHidden()
+        public void KitchenMonitor_ListsEveryOrderOnSomePageWhenASplitPartIsHidden()
         {
             frmMonitor monitor = null;
             System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
@@ -247,7 +247,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H9_PoleDisplay_ShowsEachDishPriceAndTotalOnItsPortInTurn()
+        public void PoleDisplay_ShowsEachDishPriceAndTotalOnItsPortInTurn()
         {
             // The port is a pipe that the display (cat) reads as it reads its serial line: every write, in the order it came.
             string port = Path.Combine(Path.GetTempPath(), "g7-pole-" + Guid.NewGuid().ToString("N"));
@@ -276,7 +276,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H5_ScheduledOrder_IsPrintedToTheKitchenByThePrinterWatcherWhenDue()
+        public void ScheduledOrder_IsPrintedToTheKitchenByThePrinterWatcherWhenDue()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "KitchenPrintCount", "PrintListOnSendAll", "PrinterStation" };
@@ -306,7 +306,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void H6_PrintQueue_GoesOnPastAPageThatFailsToPrint()
+        public void PrintQueue_GoesOnPastAPageThatFailsToPrint()
         {
             string[] ports = FilePrinters();
             string old = DeliveryTests.Setting("ESCModePrinter", "1");
@@ -330,7 +330,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H4_SendAll_PrintsOneEplLabelPerItem()
+        public void SendAll_PrintsOneEplLabelPerItem()
         {
             string port = Path.Combine(Path.GetTempPath(), "g7-label-" + Guid.NewGuid().ToString("N") + ".prn");
             string[] old = { DeliveryTests.Setting("IsPrintLabel", "1"), DeliveryTests.Setting("LabelPrinterPort", port) };
@@ -349,7 +349,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void H3_CashPayWithReceipt_PrintsTheReceipt()
+        public void CashPayWithReceipt_PrintsTheReceipt()
         {
             string[] ports = FilePrinters();
             string[] keys = { "ESCModePrinter", "NotNewOrderAfterSendAll" };

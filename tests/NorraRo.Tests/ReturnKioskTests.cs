@@ -9,7 +9,7 @@ using Xunit;
 namespace NorraRo.Tests
 {
     /// <summary>
-    /// Kiosk ordering, returns and paying existing orders (jobs A22, A23, B8-B10).
+    /// Kiosk ordering, returns and paying existing orders.
     /// </summary>
     [Collection("Program")]
     public class ReturnKioskTests
@@ -107,7 +107,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A23_KioskCustomerOrdersDishesAndSendsThem()
+        public void KioskCustomerOrdersDishesAndSendsThem()
         {
             bool asked = false;
             KioskOrder(5, new frmCustOrder(), delegate (Form f, string dish)
@@ -128,7 +128,7 @@ namespace NorraRo.Tests
         /// and Confirm keeps Bob's name.
         /// </summary>
         [Fact]
-        public void A23_KioskCustomerFormTakesTheNameOfTheFullNumber()
+        public void KioskCustomerFormTakesTheNameOfTheFullNumber()
         {
             const string bob = "8640274890", alice = "8640274111";
             Sql("delete from customer where phone1 in (@p0, @p1)", bob, alice);
@@ -167,7 +167,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A23_QuickKioskCustomerOrdersDishesAndSendsThem()
+        public void QuickKioskCustomerOrdersDishesAndSendsThem()
         {
             // The quick kiosk takes the dishes by code on its keypad.
             KioskOrder(6, new frmCustQuickOrder(), KeyIn);
@@ -179,7 +179,7 @@ namespace NorraRo.Tests
         /// order, and the sent order keeps its noodle.
         /// </summary>
         [Fact]
-        public void A23_QuickKioskCancelledWaiterLoginKeepsTheSentOrder()
+        public void QuickKioskCancelledWaiterLoginKeepsTheSentOrder()
         {
             Action restore = KitchenPrinterFile(System.IO.Path.GetFullPath("g3-kitchen.prn"))
                 + Config("WaiterManagerOnwerOrderForDineInNewEditPay", "1", "StayOnOrderPageAfterSendAll", "1");
@@ -280,7 +280,7 @@ namespace NorraRo.Tests
         [Theory]
         [InlineData("btManageOrder", "frmOpenOrder")]
         [InlineData("btnPay", "frmPayOrder")]
-        public void B9_PayAnOrderChosenFromTheOrderList(string homeButton, string listScreen)
+        public void PayAnOrderChosenFromTheOrderList(string homeButton, string listScreen)
         {
             int order = UnpaidOrder();
             PayByCash(order, homeButton, listScreen);
@@ -314,7 +314,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A22_ReturnItemsRefundsThemInCash()
+        public void ReturnItemsRefundsThemInCash()
         {
             string receipt = System.IO.Path.GetFullPath("g3-kitchen.prn");
             Action restore = KitchenPrinterFile(receipt) + Config("EnableReturnOrder", "1");
@@ -351,7 +351,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void A22_ReturnOfADishWhoseSideDishListsItBackAddsEachOnce()
+        public void ReturnOfADishWhoseSideDishListsItBackAddsEachOnce()
         {
             // G3KA1 and G3KA2 each name the other as an automatic side dish.
             foreach (string[] d in new[] { new[] { "G3KA1", "G3KA2" }, new[] { "G3KA2", "G3KA1" } })
@@ -384,7 +384,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void B8_PayAnOrderByScanningItsReceiptBarcode()
+        public void PayAnOrderByScanningItsReceiptBarcode()
         {
             Action restore = Config("IsBarCode", "1");
             try
@@ -410,7 +410,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void B10_ChangeThePaymentTypeOfAPaidOrder()
+        public void ChangeThePaymentTypeOfAPaidOrder()
         {
             int order = UnpaidOrder();
             PayByCash(order, "btManageOrder", "frmOpenOrder");
@@ -434,7 +434,7 @@ namespace NorraRo.Tests
 
         /// <summary>The pay list's change pay type, its staff login cancelled: the order is not left locked.</summary>
         [Fact]
-        public void B10_ChangePayTypeWithTheLoginCancelledLeavesTheOrderUnlocked()
+        public void ChangePayTypeWithTheLoginCancelledLeavesTheOrderUnlocked()
         {
             int order = UnpaidOrder();
             Sql("update orders set paystatus = 1 where OrderID = @p0", order);
@@ -454,7 +454,7 @@ namespace NorraRo.Tests
         /// is refused as locked, and its dishes stay on it.
         /// </summary>
         [Fact]
-        public void A20_SplitOfAnOrderLockedElsewhereKeepsItsDishes()
+        public void SplitOfAnOrderLockedElsewhereKeepsItsDishes()
         {
             int order = UnpaidOrder();
             Sql("update orderdetails set SplitID = 1 where OrderID = @p0", order);

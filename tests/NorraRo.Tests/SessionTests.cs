@@ -19,7 +19,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I2_ACardSwipedAtTheLoginLetsTheManagerIn()
+        public void ACardSwipedAtTheLoginLetsTheManagerIn()
         {
             int manager = DeliveryTests.NewEmployee(0, "p" + DeliveryTests.NewPhone());
             string card = "88" + manager;
@@ -38,7 +38,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I3_CashierLogsInWithPasswordAndOut()
+        public void CashierLogsInWithPasswordAndOut()
         {
             string pass = "c" + DeliveryTests.NewPhone();
             int cashier = DeliveryTests.NewEmployee(3, pass);
@@ -62,7 +62,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I4_SystemManagement_OpensForAManagerPassword()
+        public void SystemManagement_OpensForAManagerPassword()
         {
             string pass = "m" + DeliveryTests.NewPhone();
             int manager = DeliveryTests.NewEmployee(0, pass);
@@ -78,7 +78,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I5_HomeButton_LeavesTheOrderPageForTheHomeMenu()
+        public void HomeButton_LeavesTheOrderPageForTheHomeMenu()
         {
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
             Assert.True(order.Visible);
@@ -88,7 +88,7 @@ namespace NorraRo.Tests
         }
     
         [Fact]
-        public void I6_Exit_StaysOpenWhenTheManagerPasswordIsNotGiven()
+        public void Exit_StaysOpenWhenTheManagerPasswordIsNotGiven()
         {
             Form master = TestProgram.Master;
             string gate = DeliveryTests.Setting("ExitNeedAdminPassword", "1");
@@ -110,7 +110,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I7_OnlineSupport_OpensTheSupportPageInTheFrame()
+        public void OnlineSupport_OpensTheSupportPageInTheFrame()
         {
             Form master = TestProgram.Master;
             string page = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "g7-support.html");
@@ -127,7 +127,7 @@ namespace NorraRo.Tests
         }
 
         [Fact]
-        public void I8_LanguageButton_ShowsTheOrderInChineseAndBack()
+        public void LanguageButton_ShowsTheOrderInChineseAndBack()
         {
             DeliveryTests.Lite("insert or ignore into submenu (SubmenuID, MenuCatagoryID, EnDishName, CnDishName, Price1, Price2) values ('G7C', 907, 'G7 Rice', '米饭', 2, 2)");
             frmSetOrder order = DeliveryTests.NewDeliveryOrder();
