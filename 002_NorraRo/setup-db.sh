@@ -14,10 +14,10 @@ datadir=/var/lib/mysql
 cnf=/etc/mysql/mariadb.conf.d/90-norraro.cnf
 marker=$datadir/norraro-lower-case-1
 
-# The user and password exactly as the program has them (CNN.8.cs).
-user=$(sed -n 's/.*static string UserName *= *"\(.*\)";.*/\1/p' "$here/src/CNN.8.cs")
-pass=$(sed -n 's/.*static string UserPass *= *"\(.*\)";.*/\1/p' "$here/src/CNN.8.cs")
-[ -n "$user" ] && [ -n "$pass" ] || { echo "setup-db: UserName/UserPass not found in src/CNN.8.cs" >&2; exit 1; }
+# The user and password exactly as the program has them (CommonBase/CNN.SharedState.cs).
+user=$(sed -n 's/.*static string UserName *= *"\(.*\)";.*/\1/p' "$here/src/CommonBase/CNN.SharedState.cs")
+pass=$(sed -n 's/.*static string UserPass *= *"\(.*\)";.*/\1/p' "$here/src/CommonBase/CNN.SharedState.cs")
+[ -n "$user" ] && [ -n "$pass" ] || { echo "setup-db: UserName/UserPass not found in src/CommonBase/CNN.SharedState.cs" >&2; exit 1; }
 
 settings='[mysqld]
 bind-address = 127.0.0.1

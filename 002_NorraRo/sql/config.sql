@@ -79,7 +79,7 @@ CREATE TABLE IF NOT EXISTS printerprev (
   iscenter int(1) DEFAULT 0
 );
 
--- The MySQL server and databases (CNN.2.cs), the window, the style folder, the business day, the
+-- The MySQL server and databases (CNN.StartupConfig.cs), the window, the style folder, the business day, the
 -- taxes the start parses with Convert (GstTax, PstTax), English, the home menu as first screen,
 -- the menu grid (a 0 there divides by zero in the order screens), the station number every invoice
 -- and drawer log is written with (CashierID) and the printed English font size (10, the program's

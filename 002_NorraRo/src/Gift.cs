@@ -1,323 +1,511 @@
 using System;
-using System.Xml.Serialization;
+using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
+using System.Text;
 
 namespace NorraRo
 {
     /// <summary>
-    /// The reissue reply carries only the header and one balance segment, so it needs at least two
-    /// '&gt;'-separated segments.
+    /// Builds gift card request frames and writes them to a terminal over an SslStream or a
+    /// SerialPort. Each frame is STX, the header, FS-separated fields, ETX, and then one check
+    /// byte. Callers set Terminal_ID, Track2, Amount and the other field values before calling a
+    /// write method.
     /// </summary>
-    public class GiftReIssueResp
+    public class Gift
     {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string CardBalance;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private string VerbalResp2 = "CARD REISSUED";
-        private char DispWindInd = Convert.ToChar(">");
-
-        public GiftReIssueResp()
-        {
-            VerbalResp1 = "BAL  $=";
-
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-        }
-        public void saveCredinfo(string infoStr)
-        {
-
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            // The reply is split on '>', so segment 0 is everything before the first '>'. The
-            // response indicator is the single character at index 1 of that segment, and the
-            // authorization code is the six characters at indexes 12 to 17. A segment 0 shorter
-            // than 18 characters throws ArgumentOutOfRangeException, and a null infoStr throws
-            // before the split.
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // Substring(7) skips a seven-character label such as "BAL  $=", so "BAL  $=25.00"
-            // yields "25.00". A reply with no '>' leaves BB with one element, and BB[1] then
-            // throws IndexOutOfRangeException.
-            CardBalance = BB[1].Substring(7);
-
-        }
-
-    }
-    /// <summary>
-    /// The void reply needs at least three '&gt;'-separated segments: the header, the balance and
-    /// the voided amount.
-    /// </summary>
-    public class GiftVoidResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string CardBalance;
+        public string STX;
+        public string FS;
+        public string SS;
+        public string ETX;
+        public string LRC;
+        public string Terminal_ID;
+        public string Version;
+        /// <summary>
+        /// Each write method sets Wcc, Trans_code and, for one-key requests, OneKeycode. These
+        /// fields keep their values after the call returns.
+        /// </summary>
+        public char Wcc;
+        public string Trans_code;
+        public string Sequence;
+        public string Track2;
         public string Amount;
-        private string VerbalResp2;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
+        public string ApprovalNum;
 
-        public GiftVoidResp()
+        public int OrderID;
+        public int CustomerID;
+        public int InvoiceID;
+        public char Identifier = Convert.ToChar("C");
+        public char Vcc = Convert.ToChar("!");
+        public string TotalAmount;
+        public string Constant = "1";
+        public string OldAndNewNum = string.Empty;
+        public string OneKeycode = "1";
+        public byte ACK = 0x06;
+
+        public Gift()
         {
-            VerbalResp1 = "BAL  $=";
-            VerbalResp2 = "VOID $=";
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-        }
-        public void saveCredinfo(string infoStr)
-        {
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // In a void reply the balance comes before the voided amount. This is the reverse of
-            // the sale and reload replies, where the amount is segment 1 and the balance is
-            // segment 2.
-            CardBalance = BB[1].Substring(7);
-            // The amount is read only here, so Amount stays null until a reply is parsed, because
-            // the constructor never sets it.
-            Amount = BB[2].Substring(7);
-        }
-    }
-    public class GiftSaleKResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string Amount;
-        public string CardBalance;
-        public string FooterVer1;
-        public string FooterVer2;
-        public string Footerver3;
-        private string VerbalResp2;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
-        public string errmsg;
-        public int errCode;
-
-        public GiftSaleKResp()
-        {
-            VerbalResp1 = "SALE $=";
-            VerbalResp2 = "BAL  $=";
-
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            Amount = string.Empty;
-            FooterVer1 = string.Empty;
-            FooterVer2 = string.Empty;
-            Footerver3 = string.Empty;
-            CardBalance = string.Empty;
-        }
-        public void saveCredinfo(string infoStr)
-        {
-
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // Segment 1 holds the sale amount and segment 2 the balance. Both lose their
-            // seven-character label, so "SALE $=10.00" yields "10.00".
-            Amount = BB[1].Substring(7);
-            CardBalance = BB[2].Substring(7);
-            // Segment 3 is never read. The three footer lines are segments 4 to 6, taken whole
-            // with no label removed. A reply needs at least seven '>'-separated segments, or BB[6]
-            // throws IndexOutOfRangeException.
-            FooterVer1 = BB[4];
-            FooterVer2 = BB[5];
-            Footerver3 = BB[6];
-
+            STX = "\x02";
+            Version = CommonBase.CNN.VCVvalue;
+            // FS is char 28. It separates the fields inside the body of the frame.
+            FS = Convert.ToChar(28).ToString();
+            SS = "#";
+            ETX = Convert.ToChar(3).ToString();
+            // LRC starts as ETX only to hold the last slot of the frame. The write methods
+            // overwrite that slot with the computed check byte.
+            LRC = Convert.ToChar(3).ToString();
+            Terminal_ID = String.Empty;
+            Track2 = String.Empty;
+            Amount = String.Empty;
+            ApprovalNum = String.Empty;
         }
 
-    }
+        /// <summary>
+        /// Sends a sale (code 11) over the SslStream with the check byte already placed in the
+        /// bytes.
+        /// </summary>
+        public void writeGiftSaleW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "11";//Sale
+            // The field order is fixed: header, Wcc plus code, Track2, Amount, Constant. Adding or
+            // dropping an FS moves every field after it.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            Console.WriteLine("Terminal Request:" + Wcc + Trans_code);
 
-    public class GiftActKResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string CardBalance;
-        private string VerbalResp2;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
-        public string FooterVer1;
-        public string FooterVer2;
-        public string Footerver3;
-        public string errmsg;
-        public int errCode;
+            // ln counts chars. ASCII encoding gives exactly one byte per char (a non-ASCII char
+            // becomes '?'), so rd has ln bytes and the indices below match the string.
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            // The check starts at rd[1], so STX is left out of the XOR.
+            byte ch = rd[1];
 
-        public GiftActKResp()
-        {
-            VerbalResp1 = "CARD ACTIVATED  ";
-            VerbalResp2 = "BAL  $=";
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-            FooterVer1 = string.Empty;
-            FooterVer2 = string.Empty;
-            Footerver3 = string.Empty;
-        }
-        public void saveCredinfo(string infoStr)
-        {
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // Segment 1 is skipped. It is read only by the sale and reload parsers, where it holds
-            // the amount. The balance is segment 2 here, as in the sale, reload, balance and
-            // deactivation replies.
-            CardBalance = BB[2].Substring(7);
-            FooterVer1 = BB[4];
-            FooterVer2 = BB[5];
-            Footerver3 = BB[6];
-        }
-    }
-    public class GiftAddKResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        public string Amount;
-        private string VerbalResp1;
-        public string CardBalance;
-        private string VerbalResp2;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
-        public string FooterVer1;
-        public string FooterVer2;
-        public string Footerver3;
-
-        public GiftAddKResp()
-        {
-            VerbalResp1 = "ADD   =";
-            VerbalResp2 = "BAL  $=";
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-            Amount = string.Empty;
-            FooterVer1 = string.Empty;
-            FooterVer2 = string.Empty;
-            Footerver3 = string.Empty;
-        }
-        public void saveCredinfo(string infoStr)
-        {
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // A reload reply uses the same layout as a sale: amount in segment 1, balance in
-            // segment 2, and footers in segments 4 to 6.
-            Amount = BB[1].Substring(7);
-            CardBalance = BB[2].Substring(7);
-            FooterVer1 = BB[4];
-            FooterVer2 = BB[5];
-            Footerver3 = BB[6];
-        }
-    }
-    public class GiftBalanceKResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string CardBalance;
-        private string VerbalResp2;
-        public string FooterVer1;
-        public string FooterVer2;
-        public string Footerver3;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
-
-        public GiftBalanceKResp()
-        {
-            VerbalResp1 = "CARD";
-            // The constructor pads "CARD" to 12 characters, giving "CARD" followed by eight
-            // spaces.
-            VerbalResp1 = VerbalResp1.PadRight(12);
-            VerbalResp2 = "BAL  $=";
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-            FooterVer1 = string.Empty;
-            FooterVer2 = string.Empty;
-            Footerver3 = string.Empty;
+            // The loop stops at ln - 2, which is ETX. ETX is therefore included and the
+            // placeholder at ln - 1 is not. For example, 'C' (0x43) XOR '!' (0x21) gives 0x62, and
+            // each later byte is folded in the same way.
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            // This replaces the LRC placeholder, so the frame length stays at ln.
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
         }
 
-        public void saveCredinfo(string infoStr)
+        /// <summary>
+        /// Builds the same sale frame as the SslStream overload but sends it as a string through
+        /// the serial port.
+        /// </summary>
+        public void writeCreditSaleW(System.IO.Ports.SerialPort Mystream)
         {
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = Convert.ToChar(BB[0].Substring(1, 1));
-            AuthCode = BB[0].Substring(12, 6);
-            // A balance inquiry has no amount. Only the response indicator, authorization code,
-            // balance and footers are taken, and segments 1 and 3 are ignored.
-            CardBalance = BB[2].Substring(7);
-            FooterVer1 = BB[4];
-            FooterVer2 = BB[5];
-            Footerver3 = BB[6];
-        }
-    }
-    public class GiftDeActKResp
-    {
-        public char RespInd;
-        public string AuthCode;
-        private string VerbalResp1;
-        public string CardBalance;
-        private string VerbalResp2;
-        public string FooterVer1;
-        public string FooterVer2;
-        public string Footerver3;
-        private byte FS = 0x1c;
-        private string VerResp = "APPROVED ";
-        private char DispWindInd = Convert.ToChar(">");
+            Wcc = Convert.ToChar("G");
+            Trans_code = "11";//Sale
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
 
-        public GiftDeActKResp()
-        {
-            VerbalResp1 = "CARD DEACTIVATED";
-            VerbalResp2 = "BAL  $=";
-            RespInd = char.MinValue;
-            AuthCode = string.Empty;
-            CardBalance = string.Empty;
-            FooterVer1 = string.Empty;
-            FooterVer2 = string.Empty;
-            Footerver3 = string.Empty;
-
-        }
-        public void saveCredinfo(string infoStr)
-        {
-            string AA = infoStr;
-            string[] BB;
-            char[] Delimiter = { Convert.ToChar(DispWindInd) };
-            BB = AA.Split(Delimiter);
-            RespInd = (Convert.ToChar(BB[0].Substring(1, 1)));
-            AuthCode = BB[0].Substring(12, 6);
-            // A deactivation reply is parsed the same way as a balance inquiry, and the same
-            // seven-segment minimum applies.
-            CardBalance = BB[2].Substring(7);
-            FooterVer1 = BB[4];
-            FooterVer2 = BB[5];
-            Footerver3 = BB[6];
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
+            Mystream.Write(SenString);
         }
 
+        /// <summary>
+        /// Activate (code 12). Same layout as sale, including Amount.
+        /// </summary>
+        public void writeGiftActW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "12";//Activate
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftActW(System.IO.Ports.SerialPort Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "12";//Activate
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
+            Mystream.Write(SenString);
+        }
+
+        /// <summary>
+        /// Add balance (code 13). Same layout as sale, including Amount.
+        /// </summary>
+        public void writeGiftAddW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "13";//Add Balance
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftAddW(System.IO.Ports.SerialPort Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "13";//Add Balance
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
+            Mystream.Write(SenString);
+        }
+
+        public void writeGiftBInqW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "14";//Balance Inquiry
+            // A balance inquiry carries no amount, so two FS in a row leave that field empty while
+            // keeping the field count.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftBInqW(System.IO.Ports.SerialPort Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "14";//Balance Inquiry
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
+            Mystream.Write(SenString);
+        }
+
+        /// <summary>
+        /// Deactivate with refund (code 17). The amount field is left empty.
+        /// </summary>
+        public void writeGiftDeActRefundW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "17";//DeActivate with refund
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        /// <summary>
+        /// Deactivate without refund (code 15). The amount field is left empty.
+        /// </summary>
+        public void writeGiftDeActNoRefundW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "15";//DeActivate with no refund
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftReIssueW(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "16";
+            // Reissue puts OldAndNewNum where other requests put Track2. Track2 is not sent.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + OldAndNewNum + FS + FS + Constant + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftvoid(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "18";
+            // A void sends ApprovalNum in the last field instead of Constant, so ApprovalNum must
+            // be set before calling.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + ApprovalNum + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        /// <summary>
+        /// Builds the same frame as the SslStream overload of writeGiftSaleOneKey.
+        /// </summary>
+        public void writeGiftSaleOneKey1(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            // All one-key requests share code 24. The OneKeycode value in the last field selects
+            // the action: 1 sale, 2 add, 3 activate, 4 inquiry, 5 and 6 deactivate.
+            Trans_code = "24";
+            OneKeycode = "1";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftSaleOneKey(System.IO.Ports.SerialPort Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "1";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            SenString = SenString.Substring(0, SenString.Length - 1) + ((char)ch).ToString();
+            Mystream.Write(SenString);
+        }
+
+        public void writeGiftSaleOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "1";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftActOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "3";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftAddOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "2";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftInqOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "4";
+            // The one-key inquiry leaves the amount field empty.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftDeActRefundOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "5";
+            // The one-key deactivate with refund leaves the amount field empty.
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        public void writeGiftDeActNoRefundOneKey(System.Net.Security.SslStream Mystream)
+        {
+            Wcc = Convert.ToChar("G");
+            Trans_code = "24";
+            OneKeycode = "6";
+            string SenString = STX + Identifier + Terminal_ID + Vcc + Version + FS + Wcc + Trans_code + FS + Track2 + FS + Amount + FS + OneKeycode + ETX + LRC;
+            int ln = SenString.Length;
+            byte[] rd = new byte[ln + 1];
+            rd = System.Text.Encoding.ASCII.GetBytes(SenString);
+            byte ch = rd[1];
+
+            for (int ij = 2; ij <= ln - 2; ij++)
+            {
+                ch = (byte)(ch ^ rd[ij]);
+            }
+            rd[ln - 1] = ch;
+            Mystream.Write(rd);
+            Mystream.Flush();
+        }
+
+        /// <summary>
+        /// Takes Track2 from a raw swipe string. It returns false and leaves Track2 unchanged when
+        /// there are fewer than six pieces. A null argument throws.
+        /// </summary>
+        public bool ParseInfo(string Cardinfo)
+        {
+            string DelimStr = "%^?;=";
+            char[] Delimiter = DelimStr.ToCharArray();
+            // Any of % ^ ? ; = splits the string. For example, "%A^B^C?;D=E?" gives "", "A", "B",
+            // "C", "", "D", "E", "". Index 5 is "D", the text between ';' and '='.
+            string[] split = Cardinfo.Split(Delimiter);
+            if (split.Length >= 6)
+            {
+                Track2 = split[5];
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
     }
 }

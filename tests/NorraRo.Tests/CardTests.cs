@@ -185,7 +185,7 @@ namespace NorraRo.Tests
             service.LoadVIPPoint();
             bool points = VIPCardService.IsPoint;
             VIPCardService.IsPoint = true; // VIP payment by points switched on
-            // An order not yet saved (OrderID -1): its dishes are those the order page holds (frmSetOrder.17.cs:475).
+            // An order not yet saved (OrderID -1): its dishes are those the order page holds.
             DataTable dishes = new DataTable();
             CNN.GetOrderDetailInfo(-1, ref dishes);
             DataRow dish = dishes.NewRow();

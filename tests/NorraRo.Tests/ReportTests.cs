@@ -384,7 +384,7 @@ namespace NorraRo.Tests
             TestProgram.Answer(f => TestProgram.Click(f, "btExit"));
             Open(manage, "btMenuSet");
             manage.Close();
-            // The order page's Split with no split yet (frmSetOrder.23.cs:801): the choice of split, closed.
+            // The order page's Split with no split yet (btSplitOrder_Click): the choice of split, closed.
             int order = PaidOrder(Convert.ToDateTime(Scalar("select now()")), 941, 0, 10, 0.8, 5, 0);
             TestProgram.Answer(f => TestProgram.Click(f, "btClose"));
             Open("Split", () =>

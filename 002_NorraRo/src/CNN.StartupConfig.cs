@@ -306,7 +306,7 @@ namespace NorraRo
 
                 }
             }
-            // The options that CommonBase/CNN.4.cs reads from the app settings and setting.xml,
+            // The options that CommonBase/CNN.AppConfigSettings.cs reads from the app settings and setting.xml,
             // read here from the config table under the same keys.
             CNN.PrintOrderIDInCredit = boolConfig("PrintOrderIDInCredit");
             CNN.IfPrintAcountInCredit = boolConfig("IfPrintAcountInCredit");

@@ -7,8 +7,8 @@ namespace CommonBase
 {
     /// <summary>
     /// The settings, tables and helpers that callers of CNN (and of Common.Globals) use and that
-    /// no other piece declares. The settings are read in getsettinginfo (CommonBase/CNN.4.cs from
-    /// the app settings, NorraRo/CNN.2.cs from the config table).
+    /// no other piece declares. The settings are read in getsettinginfo (CommonBase/CNN.AppConfigSettings.cs from
+    /// the app settings, CNN.StartupConfig.cs from the config table).
     /// </summary>
     public partial class CNN
     {
