@@ -6,7 +6,7 @@
 #    jalnotolog, the user the program connects as (CNN.UserName/UserPass), and the schema;
 #  - Config.db and Jalnotote.db in OUTDIR, the folder NorraRo.exe runs from.
 # Safe to run again: it only initialises, starts or loads what is missing.
-# Usage: 002_NorraRo/setup-db.sh [OUTDIR]   (OUTDIR defaults to 002_NorraRo/bin/Debug/net48)
+# Usage: NorraRo/setup-db.sh [OUTDIR]   (OUTDIR defaults to NorraRo/bin/Debug/net48)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 out=${1:-$here/bin/Debug/net48}
