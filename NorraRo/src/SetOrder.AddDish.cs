@@ -13,31 +13,31 @@ namespace NorraRo
 	{
 		private void ProcessDetail()
 		{
-			string text = "";
+			string dishId = "";
 			string businessname = "";
-			int num = 0;
+			int dishIndex = 0;
 			bool combo = false;
 			bool hasspecial = false;
 			bool finished = false;
 			bool deleted = false;
-			int num2 = 0;
+			int menuCategoryId = 0;
 			int count = OrderDetailDataTable.Rows.Count;
 			comboArray.Clear();
-			int num3 = 0;
+			int lastComboCategoryId = 0;
 			if (count <= 0)
 			{
 				return;
 			}
 			// Walks from the newest row back, so combo items are gathered in comboArray before the
 			// combo head row above them is reached. Rows are added and removed inside the loop, so
-			// later steps use num4 as it was when the row was read.
-			for (int num4 = count - 1; num4 >= 0; num4--)
+			// later steps use rowIndex as it was when the row was read.
+			for (int rowIndex = count - 1; rowIndex >= 0; rowIndex--)
 			{
-				text = OrderDetailDataTable.Rows[num4]["DishID"].ToString();
-				num = Convert.ToInt32(OrderDetailDataTable.Rows[num4]["indexs"]);
-				deleted = CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[num4]["deleted"]);
-				finished = CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[num4]["finished"]);
-				if (!CommonBase.CNN.getDishName(text, CommonBase.CNN.langstr, ref businessname, ref combo, ref hasspecial, ref num2))
+				dishId = OrderDetailDataTable.Rows[rowIndex]["DishID"].ToString();
+				dishIndex = Convert.ToInt32(OrderDetailDataTable.Rows[rowIndex]["indexs"]);
+				deleted = CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[rowIndex]["deleted"]);
+				finished = CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[rowIndex]["finished"]);
+				if (!CommonBase.CNN.getDishName(dishId, CommonBase.CNN.langstr, ref businessname, ref combo, ref hasspecial, ref menuCategoryId))
 				{
 					continue;
 				}
@@ -50,9 +50,9 @@ namespace NorraRo
 					{
 						if (comboArray.Count > 0)
 						{
-							AddNewRow(num3);
-							MoveData(num4);
-							UpdateRow(num4 + 1, num3);
+							AddNewRow(lastComboCategoryId);
+							MoveData(rowIndex);
+							UpdateRow(rowIndex + 1, lastComboCategoryId);
 							OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
 							ShowList();
 							comboArray.Clear();
@@ -62,21 +62,21 @@ namespace NorraRo
 					{
 						// With only one row there is no combo head above it to close the group, so
 						// the group row is built here from the item's own menu category.
-						comboArray.Add(num);
-						if (num2 == 0)
+						comboArray.Add(dishIndex);
+						if (menuCategoryId == 0)
 						{
-							num2 = CommonBase.CNN.getmenucatid(text);
+							menuCategoryId = CommonBase.CNN.getmenucatid(dishId);
 						}
-						AddNewRow(num2);
-						MoveData(num4);
-						UpdateRow(0, num2);
+						AddNewRow(menuCategoryId);
+						MoveData(rowIndex);
+						UpdateRow(0, menuCategoryId);
 						OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
 						ShowList();
 						comboArray.Clear();
 					}
 					else
 					{
-						comboArray.Add(num);
+						comboArray.Add(dishIndex);
 					}
 				}
 				else if (comboArray.Count > 0)
@@ -90,27 +90,26 @@ namespace NorraRo
 						{
 							return;
 						}
-						if (num3 == 0)
+						if (lastComboCategoryId == 0)
 						{
-							num3 = CommonBase.CNN.getmenucatid(text);
+							lastComboCategoryId = CommonBase.CNN.getmenucatid(dishId);
 						}
 						// Walks the order from the newest row back. Returns true while fewer than
 						// two rows at the end of the order share category nextCat. The passed
 						// DishID is overwritten by each row's dish ID and is never read as given.
-						DataRow[] array = CommonBase.CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + num3 + "  and (categoryid<800 or  menuid like '" + sessionCurrentComboDishID + "%')");
-						if (array.Length == 0)
+						DataRow[] comboRows = CommonBase.CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + lastComboCategoryId + "  and (categoryid<800 or  menuid like '" + sessionCurrentComboDishID + "%')");
+						if (comboRows.Length == 0)
 						{
 							return;
 						}
 						// A category 800+ match is used only when this row's DishID contains the
 						// current combo dish ID. Otherwise processing stops and the queued items
 						// are kept.
-						if (!text.Contains(sessionCurrentComboDishID) && Convert.ToInt32(array[0]["categoryid"]) >= 800)
+						if (!dishId.Contains(sessionCurrentComboDishID) && Convert.ToInt32(comboRows[0]["categoryid"]) >= 800)
 						{
 							return;
 						}
-						string value = array[0]["menuid"].ToString();
-						updateComboItem(num, value);
+						updateComboItem(dishIndex, comboRows[0]["menuid"].ToString());
 						ShowList();
 						comboArray.Clear();
 						continue;
@@ -121,9 +120,9 @@ namespace NorraRo
 					{
 						continue;
 					}
-					AddNewRow(num3);
-					MoveData(num4);
-					UpdateRow(num4 + 1, num3);
+					AddNewRow(lastComboCategoryId);
+					MoveData(rowIndex);
+					UpdateRow(rowIndex + 1, lastComboCategoryId);
 					OrderDetailDataTable.Rows[OrderDetailDataTable.Rows.Count - 1]["clicked"] = true;
 					ShowList();
 					comboArray.Clear();
@@ -135,8 +134,8 @@ namespace NorraRo
 					// by position, which holds because the walk goes downward.
 					if (hasspecial && !deleted && !finished)
 					{
-						RemoveSpecial(num);
-						OrderDetailDataTable.Rows.Remove(OrderDetailDataTable.Rows[num4]);
+						RemoveSpecial(dishIndex);
+						OrderDetailDataTable.Rows.Remove(OrderDetailDataTable.Rows[rowIndex]);
 						OrderDetailDataTable.AcceptChanges();
 						comboArray.Clear();
 					}
@@ -145,7 +144,7 @@ namespace NorraRo
 				// pass uses that category.
 				if (combo && hasspecial)
 				{
-					num3 = num2;
+					lastComboCategoryId = menuCategoryId;
 				}
 			}
 		}
@@ -157,18 +156,18 @@ namespace NorraRo
 		/// </summary>
 		private bool canAdd()
 		{
-			string businessname = "";
+			string dishId = "";
 			string DishName = "";
 			bool has_special = false;
 			bool combo = false;
 			int count = OrderDetailDataTable.Rows.Count;
-			int num = 0;
-			int num2 = CommonBase.GlobalConstants.intMaxNumber;
-			for (int num3 = count - 1; num3 >= 0; num3--)
+			int comboItemCount = 0;
+			int comboMaxCount = CommonBase.GlobalConstants.intMaxNumber;
+			for (int rowIndex = count - 1; rowIndex >= 0; rowIndex--)
 			{
-				businessname = OrderDetailDataTable.Rows[num3]["DishID"].ToString();
-				Convert.ToInt32(OrderDetailDataTable.Rows[num3]["indexs"]);
-				if (CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[num3]["deleted"]) || !CommonBase.CNN.getDishName(businessname, CommonBase.CNN.langstr, ref DishName, ref combo, ref has_special))
+				dishId = OrderDetailDataTable.Rows[rowIndex]["DishID"].ToString();
+				Convert.ToInt32(OrderDetailDataTable.Rows[rowIndex]["indexs"]);
+				if (CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[rowIndex]["deleted"]) || !CommonBase.CNN.getDishName(dishId, CommonBase.CNN.langstr, ref DishName, ref combo, ref has_special))
 				{
 					continue;
 				}
@@ -176,13 +175,13 @@ namespace NorraRo
 				{
 					break;
 				}
-				if (num < 1)
+				if (comboItemCount < 1)
 				{
-					num2 = CommonBase.CNN.getComboMaxValid(businessname);
+					comboMaxCount = CommonBase.CNN.getComboMaxValid(dishId);
 				}
-				num++;
+				comboItemCount++;
 			}
-			if (num < CommonBase.GlobalConstants.intMaxNumber && num < num2)
+			if (comboItemCount < CommonBase.GlobalConstants.intMaxNumber && comboItemCount < comboMaxCount)
 			{
 				return true;
 			}
@@ -191,12 +190,12 @@ namespace NorraRo
 
 		private bool getSpecialInfo(string DishID, ref float addPrice, ref int allowNo, ref int categoryID)
 		{
-			DataRow[] array = CommonBase.CNN.spRequesetable.Select("submenuid='" + DishID + "'");
-			if (array.Length > 0)
+			DataRow[] specialRequestRows = CommonBase.CNN.spRequesetable.Select("submenuid='" + DishID + "'");
+			if (specialRequestRows.Length > 0)
 			{
-				addPrice = Convert.ToSingle(array[0]["price"]);
-				allowNo = Convert.ToInt32(array[0]["NoOfFree"]);
-				categoryID = Convert.ToInt32(array[0]["categoryid"]);
+				addPrice = Convert.ToSingle(specialRequestRows[0]["price"]);
+				allowNo = Convert.ToInt32(specialRequestRows[0]["NoOfFree"]);
+				categoryID = Convert.ToInt32(specialRequestRows[0]["categoryid"]);
 				return true;
 			}
 			return false;
@@ -204,12 +203,12 @@ namespace NorraRo
 
 		private bool isInCategory(int specialid, int categoryID)
 		{
-			DataRow dataRow = CommonBase.CNN.specialdatatable.Rows.Find(specialid);
-			if (dataRow == null)
+			DataRow specialRow = CommonBase.CNN.specialdatatable.Rows.Find(specialid);
+			if (specialRow == null)
 			{
 				return false;
 			}
-			if (Convert.ToInt32(dataRow["catagory"]) == categoryID)
+			if (Convert.ToInt32(specialRow["catagory"]) == categoryID)
 			{
 				return true;
 			}
@@ -223,40 +222,40 @@ namespace NorraRo
 		/// </summary>
 		private void ProcessSpecial()
 		{
-			int num = 0;
-			string expression = "";
+			int dishIndex = 0;
+			string dishId = "";
 			float addPrice = 0f;
 			int allowNo = 0;
 			int categoryID = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int freeCount = 0;
+			int specialId = 0;
 			for (int i = 0; i <= OrderDetailDataTable.Rows.Count - 1; i++)
 			{
-				num = Convert.ToInt32(OrderDetailDataTable.Rows[i]["indexs"]);
-				expression = Convert.ToString(OrderDetailDataTable.Rows[i]["DishID"]);
-				if (!getSpecialInfo(expression, ref addPrice, ref allowNo, ref categoryID))
+				dishIndex = Convert.ToInt32(OrderDetailDataTable.Rows[i]["indexs"]);
+				dishId = Convert.ToString(OrderDetailDataTable.Rows[i]["DishID"]);
+				if (!getSpecialInfo(dishId, ref addPrice, ref allowNo, ref categoryID))
 				{
 					continue;
 				}
-				DataRow[] array = SpecialDetailTable.Select("DishIDindex=" + num);
-				if (array.Length <= 0)
+				DataRow[] specialRows = SpecialDetailTable.Select("DishIDindex=" + dishIndex);
+				if (specialRows.Length <= 0)
 				{
 					continue;
 				}
-				num2 = 0;
-				for (int j = 0; j <= array.Length - 1; j++)
+				freeCount = 0;
+				for (int j = 0; j <= specialRows.Length - 1; j++)
 				{
-					num3 = Convert.ToInt32(array[j]["specialid"]);
-					if (isInCategory(num3, categoryID))
+					specialId = Convert.ToInt32(specialRows[j]["specialid"]);
+					if (isInCategory(specialId, categoryID))
 					{
-						if (num2 < allowNo)
+						if (freeCount < allowNo)
 						{
-							num2++;
-							array[j]["subfee"] = 0;
+							freeCount++;
+							specialRows[j]["subfee"] = 0;
 						}
 						else
 						{
-							array[j]["subfee"] = addPrice;
+							specialRows[j]["subfee"] = addPrice;
 						}
 					}
 				}
@@ -266,25 +265,25 @@ namespace NorraRo
 
 		private bool canAdd(string DishID, int nextCat)
 		{
-			int num = 0;
-			int num2 = 0;
+			int categoryId = 0;
+			int dishIndex = 0;
 			int count = OrderDetailDataTable.Rows.Count;
-			ArrayList arrayList = new ArrayList();
-			for (int num3 = count - 1; num3 >= 0; num3--)
+			ArrayList sameCategoryIndexes = new ArrayList();
+			for (int rowIndex = count - 1; rowIndex >= 0; rowIndex--)
 			{
-				DishID = OrderDetailDataTable.Rows[num3]["DishID"].ToString();
-				num2 = Convert.ToInt32(OrderDetailDataTable.Rows[num3]["indexs"]);
-				if (CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[num3]["deleted"]) || !CommonBase.CNN.getDishName(DishID, CommonBase.CNN.langstr, ref num))
+				DishID = OrderDetailDataTable.Rows[rowIndex]["DishID"].ToString();
+				dishIndex = Convert.ToInt32(OrderDetailDataTable.Rows[rowIndex]["indexs"]);
+				if (CommonBase.CNN.GetBoolean(OrderDetailDataTable.Rows[rowIndex]["deleted"]) || !CommonBase.CNN.getDishName(DishID, CommonBase.CNN.langstr, ref categoryId))
 				{
 					continue;
 				}
-				if (num != nextCat)
+				if (categoryId != nextCat)
 				{
 					break;
 				}
-				arrayList.Add(num2);
+				sameCategoryIndexes.Add(dishIndex);
 			}
-			if (arrayList.Count < 2)
+			if (sameCategoryIndexes.Count < 2)
 			{
 				return true;
 			}
@@ -311,30 +310,29 @@ namespace NorraRo
 			double dishprice = 0.0;
 			int specialcat = 0;
 			bool taxable = false;
-			int catagory = 0;
+			int nextCategory = 0;
 			bool hassetsub = false;
 			bool isbundle = false;
 			bool combo = false;
 			bool hasspecial = false;
-			int num = 0;
-			int num2 = 0;
+			int menuCategoryId = 0;
+			int nextCategoryCount = 0;
 			bool isColor = false;
 			bool isAccounted = false;
 			string dishDesc = "";
-			bool dishps = GetDishps(DishID, OrderType, ref dishprice, ref specialcat, ref taxable, ref catagory, ref combo, ref hassetsub, ref hasspecial, ref isbundle, ref num, ref num2, ref isColor, ref isAccounted, ref currentDishPrintSeq);
-			if (!dishps)
+			if (!GetDishps(DishID, OrderType, ref dishprice, ref specialcat, ref taxable, ref nextCategory, ref combo, ref hassetsub, ref hasspecial, ref isbundle, ref menuCategoryId, ref nextCategoryCount, ref isColor, ref isAccounted, ref currentDishPrintSeq))
 			{
 				return -1;
 			}
 			string strOrderBy = ((!CommonBase.CNN.blnShowSeq || !CommonBase.CNN.blnHasShowSeq) ? "submenuid" : "showseq");
 			string filterExpression = "parentid='" + DishID + "'";
-			DataRow[] array = CommonBase.CNN.menudatatable.Select(filterExpression, strOrderBy);
+			DataRow[] menuRows = CommonBase.CNN.menudatatable.Select(filterExpression, strOrderBy);
 			// A dish with child entries is a menu, not an order line. Two to four children open a
 			// pop-up panel near the cursor, kept inside the form, which is 224 by 168. A single
 			// child is added directly. More than four children are shown as a submenu page.
-			if (array.Length != 0)
+			if (menuRows.Length != 0)
 			{
-				if (array.Length >= 2 && array.Length <= 4)
+				if (menuRows.Length >= 2 && menuRows.Length <= 4)
 				{
 					Point point = PointToClient(Cursor.Position);
 					if (point.X + 224 > base.Size.Width)
@@ -355,16 +353,16 @@ namespace NorraRo
 					}
 					plSubMenu.Visible = true;
 					plSubMenu.BringToFront();
-					ShowSubMenuDishes(array, 1);
+					ShowSubMenuDishes(menuRows, 1);
 				}
 				else
 				{
-					if (array.Length == 1)
+					if (menuRows.Length == 1)
 					{
-						return AddDish(array[0]["submenuid"].ToString().Trim());
+						return AddDish(menuRows[0]["submenuid"].ToString().Trim());
 					}
 					menufilterstr = filterExpression;
-					ShowSubMenu(array, 1, false);
+					ShowSubMenu(menuRows, 1, false);
 				}
 				roleback = true;
 				ShowList();
@@ -385,20 +383,20 @@ namespace NorraRo
 				}
 				return 1;
 			}
-			// A dish with a category and a count above zero starts a run: the next num2 dishes
+			// A dish with a category and a count above zero starts a run: the next nextCategoryCount dishes
 			// from that category are counted in arrayNextCat. Once the count is reached, further
 			// dishes from it return 0. Any other dish ends the run.
-			if (catagory > 0)
+			if (nextCategory > 0)
 			{
-				if (num2 > 0)
+				if (nextCategoryCount > 0)
 				{
-					NextCatCount = num2;
+					NextCatCount = nextCategoryCount;
 					blnStartToCount = true;
 					arrayNextCat.Clear();
-					gNextCategory = catagory;
+					gNextCategory = nextCategory;
 				}
 			}
-			else if (num == gNextCategory && blnStartToCount)
+			else if (menuCategoryId == gNextCategory && blnStartToCount)
 			{
 				if (arrayNextCat.Count == NextCatCount)
 				{
@@ -418,9 +416,9 @@ namespace NorraRo
 			{
 				if (newComboFlag)
 				{
-					if (num != 0)
+					if (menuCategoryId != 0)
 					{
-						AddNewRow(num);
+						AddNewRow(menuCategoryId);
 					}
 					else
 					{
@@ -438,10 +436,10 @@ namespace NorraRo
 				sessionCurrentComboDishID = DishID;
 			}
 			DataView defaultView = OrderDetailDataTable.DefaultView;
-			int num4;
+			int newIndex;
 			if (defaultView.Count == 0)
 			{
-				num4 = 1;
+				newIndex = 1;
 			}
 			else
 			{
@@ -449,23 +447,23 @@ namespace NorraRo
 				// for an empty order. A dish already in the order (other than a combo item) is not
 				// given a new row. Its quantity grows by the scale weight for weighed items, or by
 				// one otherwise.
-				DataRowView dataRowView = defaultView[defaultView.Count - 1];
-				int num5 = Convert.ToInt32(dataRowView["indexs"]);
-				DataRow dataRow = SearchDish(DishID);
-				if (!CommonBase.GlobalFunctions.IsNothing(dataRow) && (!combo || !hasspecial))
+				DataRowView lastRow = defaultView[defaultView.Count - 1];
+				int lastIndex = Convert.ToInt32(lastRow["indexs"]);
+				DataRow existingRow = SearchDish(DishID);
+				if (!CommonBase.GlobalFunctions.IsNothing(existingRow) && (!combo || !hasspecial))
 				{
-					double num6 = Convert.ToDouble(dataRow["quantity"]);
+					double oldQuantity = Convert.ToDouble(existingRow["quantity"]);
 					dishDesc = CommonBase.CNN.get_DishDesc(DishID);
 					if (CommonBase.CNN.IsScaleItem(dishDesc))
 					{
-						double num7 = 0.0;
+						double scaleWeight = 0.0;
 						CommonBase.CNN.GetScaleWeight(iScaleInterval);
-						num7 = CommonBase.CNN.DScaleWeight;
-						dataRow["quantity"] = num6 + num7;
+						scaleWeight = CommonBase.CNN.DScaleWeight;
+						existingRow["quantity"] = oldQuantity + scaleWeight;
 					}
 					else
 					{
-						dataRow["quantity"] = num6 + 1.0;
+						existingRow["quantity"] = oldQuantity + 1.0;
 					}
 					ShowList();
 					if (CommonBase.CNN.CustDispWhenOrder)
@@ -485,10 +483,10 @@ namespace NorraRo
 					}
 					return 1;
 				}
-				num4 = num5 + 1;
+				newIndex = lastIndex + 1;
 			}
-			comboIndex = num4;
-			currentNewDishIndex = num4;
+			comboIndex = newIndex;
+			currentNewDishIndex = newIndex;
 			// A negative menu price means the price is entered by hand. Cancelling the entry
 			// returns 2 with no row added.
 			if (dishprice < 0.0)
@@ -508,62 +506,62 @@ namespace NorraRo
 			// returns -1 with no row added, but the index counters above have already advanced.
 			if (CommonBase.CNN.IsScaleItem(dishDesc))
 			{
-				double num8 = 0.0;
+				double quantity = 0.0;
 				CommonBase.CNN.GetScaleWeight(iScaleInterval);
-				num8 = CommonBase.CNN.DScaleWeight;
-				if (num8 == 0.0)
+				quantity = CommonBase.CNN.DScaleWeight;
+				if (quantity == 0.0)
 				{
 					frmQuanInput frmQuanInput = new frmQuanInput();
 					frmQuanInput.ShowDialog();
 					if (frmQuanInput.status)
 					{
-						num8 = double.Parse(frmQuanInput.value);
+						quantity = double.Parse(frmQuanInput.value);
 					}
 					frmQuanInput.Dispose();
-					if (num8 == 0.0)
+					if (quantity == 0.0)
 					{
 						return -1;
 					}
 				}
-				dishQuantity = num8;
+				dishQuantity = quantity;
 			}
 			// In substitute mode the row with index SubstituteNum takes the new dish and price,
 			// and keeps its quantity, fees and index. The mode is switched off after one use.
 			if (!IsSubStitute)
 			{
-				DataRow dataRow2 = OrderDetailDataTable.NewRow();
+				DataRow newRow = OrderDetailDataTable.NewRow();
 				ClearFlag();
-				dataRow2["quantity"] = dishQuantity;
-				dataRow2["indexs"] = num4;
-				dataRow2["OrderID"] = OrderID;
-				dataRow2["DishID"] = DishID;
-				dataRow2["fee"] = dSpFee;
-				dataRow2["dishprice"] = dishprice;
-				dataRow2["taxable"] = taxable;
-				dataRow2["finished"] = false;
-				dataRow2["deleted"] = false;
-				dataRow2["clicked"] = true;
-				dataRow2["freedish"] = false;
-				dataRow2["printseq"] = currentCategoryPrintSeq + currentDishPrintSeq;
-				dataRow2["IsColor"] = isColor;
-				dataRow2["IsAccounted"] = isAccounted;
-				dataRow2["IsSendall"] = 0;
-				dataRow2["IsPaid"] = 0;
-				dataRow2["Setlabel"] = ((!CommonBase.CNN.getDishLabelPrt(DishID)) ? 0 : 1);
-				OrderDetailDataTable.Rows.Add(dataRow2);
+				newRow["quantity"] = dishQuantity;
+				newRow["indexs"] = newIndex;
+				newRow["OrderID"] = OrderID;
+				newRow["DishID"] = DishID;
+				newRow["fee"] = dSpFee;
+				newRow["dishprice"] = dishprice;
+				newRow["taxable"] = taxable;
+				newRow["finished"] = false;
+				newRow["deleted"] = false;
+				newRow["clicked"] = true;
+				newRow["freedish"] = false;
+				newRow["printseq"] = currentCategoryPrintSeq + currentDishPrintSeq;
+				newRow["IsColor"] = isColor;
+				newRow["IsAccounted"] = isAccounted;
+				newRow["IsSendall"] = 0;
+				newRow["IsPaid"] = 0;
+				newRow["Setlabel"] = ((!CommonBase.CNN.getDishLabelPrt(DishID)) ? 0 : 1);
+				OrderDetailDataTable.Rows.Add(newRow);
 				OrderDetailDataTable.AcceptChanges();
 			}
 			else
 			{
-				DataRow[] array2 = OrderDetailDataTable.Select("indexs=" + SubstituteNum);
-				if (array2.Length != 1)
+				DataRow[] substituteRows = OrderDetailDataTable.Select("indexs=" + SubstituteNum);
+				if (substituteRows.Length != 1)
 				{
 					return -1;
 				}
-				array2[0]["DishID"] = DishID;
-				array2[0]["dishprice"] = dishprice;
-				array2[0]["IsSendall"] = 0;
-				array2[0]["IsPaid"] = 0;
+				substituteRows[0]["DishID"] = DishID;
+				substituteRows[0]["dishprice"] = dishprice;
+				substituteRows[0]["IsSendall"] = 0;
+				substituteRows[0]["IsPaid"] = 0;
 				btnSubst.BackColor = Color.BurlyWood;
 				IsSubStitute = false;
 			}
@@ -584,22 +582,22 @@ namespace NorraRo
 			}
 			iPnlistItemIndex2Show = OrderDetailDataTable.Rows.Count - 1;
 			ShowList();
-			if (catagory != 0)
+			if (nextCategory != 0)
 			{
-				filterExpression = "MenuCatagoryID=" + catagory;
-				array = CommonBase.CNN.menudatatable.Select(filterExpression, strOrderBy);
-				if (array.Length != 0)
+				filterExpression = "MenuCatagoryID=" + nextCategory;
+				menuRows = CommonBase.CNN.menudatatable.Select(filterExpression, strOrderBy);
+				if (menuRows.Length != 0)
 				{
 					// A bundle adds every dish of its category straight away. A failure on one
 					// dish is ignored so that the rest are still added. Any other category is
 					// offered as a submenu instead.
 					if (isbundle)
 					{
-						for (int i = 0; i <= array.Length - 1; i++)
+						for (int i = 0; i <= menuRows.Length - 1; i++)
 						{
 							try
 							{
-								AddDish(array[i]["submenuid"].ToString());
+								AddDish(menuRows[i]["submenuid"].ToString());
 							}
 							catch
 							{
@@ -608,15 +606,15 @@ namespace NorraRo
 					}
 					else
 					{
-						ShowSubMenu(array, 1, false);
+						ShowSubMenu(menuRows, 1, false);
 						menufilterstr = filterExpression;
 					}
 				}
 			}
 			if (roleback)
 			{
-				array = CommonBase.CNN.menudatatable.Select(menufilterstr, strOrderBy);
-				ShowSubMenu(array, menupagenum, false);
+				menuRows = CommonBase.CNN.menudatatable.Select(menufilterstr, strOrderBy);
+				ShowSubMenu(menuRows, menupagenum, false);
 			}
 			// Runs after the row is added so that the new combo item is grouped with its combo.
 			ProcessDetail();
@@ -627,7 +625,7 @@ namespace NorraRo
 				loadMethod();
 			}
 			// When the counted run has just filled up, the current menu button is fired again.
-			if (num == gNextCategory && blnStartToCount && arrayNextCat.Count == NextCatCount)
+			if (menuCategoryId == gNextCategory && blnStartToCount && arrayNextCat.Count == NextCatCount)
 			{
 				Myradiobutton_CheckedChanged(CurrentRadioButton, null);
 				blnStartToCount = false;
@@ -669,25 +667,25 @@ namespace NorraRo
 			}
 			else
 			{
-				DataRowView dataRowView = defaultView[defaultView.Count - 1];
-				int num = Convert.ToInt32(dataRowView["indexs"]);
-				NextIndex = num + 1;
+				DataRowView lastRow = defaultView[defaultView.Count - 1];
+				int lastIndex = Convert.ToInt32(lastRow["indexs"]);
+				NextIndex = lastIndex + 1;
 			}
-			DataRow dataRow = OrderDetailDataTable.NewRow();
+			DataRow newRow = OrderDetailDataTable.NewRow();
 			ClearFlag();
-			dataRow["quantity"] = 1;
-			dataRow["indexs"] = NextIndex;
-			dataRow["OrderID"] = OrderID;
-			dataRow["DishID"] = "999999";
-			dataRow["fee"] = 0;
-			dataRow["dishprice"] = price;
-			dataRow["taxable"] = true;
-			dataRow["finished"] = false;
-			dataRow["deleted"] = false;
-			dataRow["clicked"] = true;
-			dataRow["freedish"] = false;
-			dataRow["printseq"] = false;
-			OrderDetailDataTable.Rows.Add(dataRow);
+			newRow["quantity"] = 1;
+			newRow["indexs"] = NextIndex;
+			newRow["OrderID"] = OrderID;
+			newRow["DishID"] = "999999";
+			newRow["fee"] = 0;
+			newRow["dishprice"] = price;
+			newRow["taxable"] = true;
+			newRow["finished"] = false;
+			newRow["deleted"] = false;
+			newRow["clicked"] = true;
+			newRow["freedish"] = false;
+			newRow["printseq"] = false;
+			OrderDetailDataTable.Rows.Add(newRow);
 			OrderDetailDataTable.AcceptChanges();
 			// Keeps the list page index on the last page, at eight rows a page: 9 rows gives
 			// Ceiling(9 / 8.0) = 2, 16 rows gives 2, 17 rows gives 3.
@@ -713,10 +711,10 @@ namespace NorraRo
 
 		private void ResetShow()
 		{
-			int num = Convert.ToInt32(Math.Ceiling(Convert.ToInt32(OrderDetailDataTable.DefaultView.Count) / 8.0));
-			if (num < dindex)
+			int pageCount = Convert.ToInt32(Math.Ceiling(Convert.ToInt32(OrderDetailDataTable.DefaultView.Count) / 8.0));
+			if (pageCount < dindex)
 			{
-				dindex = num;
+				dindex = pageCount;
 			}
 			if (dindex <= 1)
 			{
@@ -732,20 +730,20 @@ namespace NorraRo
 			{
 				DataView defaultView = OrderDetailDataTable.DefaultView;
 				defaultView.Sort = "indexs";
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				int usedHeight = 0;
+				int itemHeight = 0;
+				int firstRow = 0;
 				reloadPnlistItemHeight();
 				// Finds the first row to show: the list is cut into pages that fit Pnlist's
 				// height, and drawing starts at the page that holds row iPnlistItemIndex2Show.
 				for (int i = 0; i <= arrPnlistItemHeight.Count - 1; i++)
 				{
-					num2 = Convert.ToInt32(arrPnlistItemHeight[i]);
-					num += num2;
-					if (num > Pnlist.Height)
+					itemHeight = Convert.ToInt32(arrPnlistItemHeight[i]);
+					usedHeight += itemHeight;
+					if (usedHeight > Pnlist.Height)
 					{
-						num3 = i;
-						num = num2;
+						firstRow = i;
+						usedHeight = itemHeight;
 						bnUp.Enabled = true;
 					}
 					else if (i >= iPnlistItemIndex2Show)
@@ -753,67 +751,67 @@ namespace NorraRo
 						break;
 					}
 				}
-				int num4 = 0;
+				int buttonTop = 0;
 				int width = Pnlist.Width - 2;
 				Pnlist.Controls.Clear();
 				GC.Collect();
 				string DishID = "";
 				string businessname = "";
-				int counter = 0;
+				int dishIndex = 0;
 				string text = "";
 				bool combo = false;
 				bool hassetsub = false;
-				string text2 = "";
-				string text3 = "";
-				num = 0;
-				int num5;
-				for (num5 = num3; num5 <= defaultView.Count - 1; num5++)
+				string dishDesc = "";
+				string plainSpecials = "";
+				usedHeight = 0;
+				int rowIndex;
+				for (rowIndex = firstRow; rowIndex <= defaultView.Count - 1; rowIndex++)
 				{
 					text = "";
-					text3 = "";
-					DataRowView dataRowView = defaultView[num5];
+					plainSpecials = "";
+					DataRowView dataRowView = defaultView[rowIndex];
 					DishID = dataRowView["DishID"].ToString();
-					bool boolean = CommonBase.CNN.GetBoolean(dataRowView["finished"]);
-					bool boolean2 = CommonBase.CNN.GetBoolean(dataRowView["deleted"]);
-					bool boolean3 = CommonBase.CNN.GetBoolean(dataRowView["freedish"]);
-					counter = Convert.ToInt32(dataRowView["indexs"]);
-					double num6 = Convert.ToDouble(dataRowView["quantity"]);
-					text2 = CommonBase.CNN.get_DishDesc(DishID);
-					bool flag = CommonBase.CNN.getDishName(DishID, CommonBase.CNN.langstr, ref businessname, ref combo, ref hassetsub);
+					bool finished = CommonBase.CNN.GetBoolean(dataRowView["finished"]);
+					bool deleted = CommonBase.CNN.GetBoolean(dataRowView["deleted"]);
+					bool freeDish = CommonBase.CNN.GetBoolean(dataRowView["freedish"]);
+					dishIndex = Convert.ToInt32(dataRowView["indexs"]);
+					double quantity = Convert.ToDouble(dataRowView["quantity"]);
+					dishDesc = CommonBase.CNN.get_DishDesc(DishID);
+					bool found = CommonBase.CNN.getDishName(DishID, CommonBase.CNN.langstr, ref businessname, ref combo, ref hassetsub);
 					// Rows whose dish can no longer be found are deleted from the view and not
 					// shown; the next row takes this position.
-					if (!flag)
+					if (!found)
 					{
 						dataRowView.Delete();
-						num5--;
+						rowIndex--;
 						continue;
 					}
-					DataRow[] array = SpecialDetailTable.Select("DishIDindex=" + counter, "addid");
+					DataRow[] specialRows = SpecialDetailTable.Select("DishIDindex=" + dishIndex, "addid");
 					CommonBase.CNN.ishot(ref businessname);
-					double num7 = 0.0;
-					for (int j = 0; j <= array.Length - 1; j++)
+					double specialFee = 0.0;
+					for (int j = 0; j <= specialRows.Length - 1; j++)
 					{
-						int num8 = Convert.ToInt32(array[j]["specialid"]);
+						int specialId = Convert.ToInt32(specialRows[j]["specialid"]);
 						string specialname = "";
-						CommonBase.CNN.getspecialname(num8, ref specialname, CommonBase.CNN.langstr);
-						int num9 = Convert.ToInt32(array[j]["methodid"]);
-						if (Convert.ToInt32(array[j]["item"]) == 1)
+						CommonBase.CNN.getspecialname(specialId, ref specialname, CommonBase.CNN.langstr);
+						int methodId = Convert.ToInt32(specialRows[j]["methodid"]);
+						if (Convert.ToInt32(specialRows[j]["item"]) == 1)
 						{
-							text += $" {CommonBase.CNN.getSpecialMethod(num9)} {specialname},";
+							text += $" {CommonBase.CNN.getSpecialMethod(methodId)} {specialname},";
 						}
 						else
 						{
-							text += $" {CommonBase.CNN.getSpecialMethod(num9)} {Convert.ToString(array[j]["item"])}X {specialname},";
+							text += $" {CommonBase.CNN.getSpecialMethod(methodId)} {Convert.ToString(specialRows[j]["item"])}X {specialname},";
 						}
-						text3 = text3 + " " + CommonBase.CNN.getSpecialMethod(num9) + " " + specialname + ",";
+						plainSpecials = plainSpecials + " " + CommonBase.CNN.getSpecialMethod(methodId) + " " + specialname + ",";
 						// The add-on fee is the sum over sub-choices of subfee times item count.
 						// Example: subfee 1 with item 3, plus subfee 2 with item 1, gives 5.
 						// subfee is read as a decimal amount.
-						num7 += (Convert.ToDouble(array[j]["subfee"]) * Convert.ToDouble(array[j]["item"]));
+						specialFee += (Convert.ToDouble(specialRows[j]["subfee"]) * Convert.ToDouble(specialRows[j]["item"]));
 					}
 					Button button = new Button();
-					string text4 = CommonBase.CNN.SpecialTextForOrder + text;
-					string text5 = text3;
+					string specialLine = CommonBase.CNN.SpecialTextForOrder + text;
+					string plainSpecialLine = plainSpecials;
 					string business = businessname;
 					if (business.LastIndexOf(',') != -1)
 					{
@@ -821,17 +819,17 @@ namespace NorraRo
 					}
 					if (combo)
 					{
-						text4 = CommonBase.CNN.rdstr(" ", 10) + text4;
-						text5 = CommonBase.CNN.rdstr(" ", 10) + text5;
+						specialLine = CommonBase.CNN.rdstr(" ", 10) + specialLine;
+						plainSpecialLine = CommonBase.CNN.rdstr(" ", 10) + plainSpecialLine;
 					}
 					string printprice;
 					string totalprice;
-					if (boolean3)
+					if (freeDish)
 					{
 						printprice = "  FREE  ";
 						totalprice = printprice;
 					}
-					else if (boolean2)
+					else if (deleted)
 					{
 						printprice = " VOIDED ";
 						totalprice = printprice;
@@ -846,10 +844,10 @@ namespace NorraRo
 						// An empty fee (below 0.01) on a row that has sub-choices is filled in
 						// from their total, both in the view and in the table row behind that
 						// view row.
-						if (array.Length > 0 && Convert.ToDouble(dataRowView["fee"]) < 0.01)
+						if (specialRows.Length > 0 && Convert.ToDouble(dataRowView["fee"]) < 0.01)
 						{
-							dataRowView["fee"] = num7;
-							dataRowView.Row["fee"] = num7;
+							dataRowView["fee"] = specialFee;
+							dataRowView.Row["fee"] = specialFee;
 							OrderDetailDataTable.AcceptChanges();
 						}
 						if (Convert.ToDouble(dataRowView["fee"]) < 0.01)
@@ -862,7 +860,7 @@ namespace NorraRo
 						}
 						// Line total is quantity times dish price plus the add-on fee once.
 						// Example: 2 x 4.50 + 1.00 = 10.00.
-						totalprice = CommonBase.CNN.rdm(num6 * Convert.ToDouble(dataRowView["dishprice"]) + Convert.ToDouble(dataRowView["fee"]));
+						totalprice = CommonBase.CNN.rdm(quantity * Convert.ToDouble(dataRowView["dishprice"]) + Convert.ToDouble(dataRowView["fee"]));
 					}
 					// Button colour shows the row's state in this order: selected, voided and
 					// finished, finished, not scheduled, then scheduled. A future print time shows
@@ -872,15 +870,15 @@ namespace NorraRo
 						button.BackColor = selectedcolor;
 						if (!dataRowView["printtime"].Equals(DBNull.Value))
 						{
-							text4 = "Printer Schedule: " + dataRowView["printtime"].ToString();
-							text5 = text4;
+							specialLine = "Printer Schedule: " + dataRowView["printtime"].ToString();
+							plainSpecialLine = specialLine;
 						}
 					}
-					else if (boolean2 && boolean)
+					else if (deleted && finished)
 					{
 						button.BackColor = color1;
 					}
-					else if (boolean)
+					else if (finished)
 					{
 						button.BackColor = finishedcolor;
 					}
@@ -895,15 +893,15 @@ namespace NorraRo
 						if (!dataRowView["printtime"].Equals(DBNull.Value) && Convert.ToDateTime(dataRowView["printtime"]).CompareTo(now) > 0)
 						{
 							button.BackColor = printcolor;
-							text4 = CommonBase.CNN.SpecialTextForOrder + text;
-							text5 = text3;
+							specialLine = CommonBase.CNN.SpecialTextForOrder + text;
+							plainSpecialLine = plainSpecials;
 						}
 					}
 					double discount = Convert.ToDouble(dataRowView["discount"]);
-					string text6 = "";
+					string discountText = "";
 					if (discount > 0.0)
 					{
-						text6 = text6 + " (Disc:" + CommonBase.CNN.rdm(discount).Trim() + ")";
+						discountText = discountText + " (Disc:" + CommonBase.CNN.rdm(discount).Trim() + ")";
 					}
 					if (DishID == "999999")
 					{
@@ -911,14 +909,14 @@ namespace NorraRo
 					}
 					else
 					{
-						text = CommonBase.CNN.rdstr(num6.ToString(), 5) + text2 + " X" + printprice + " " + businessname + text6 + CommonBase.GlobalConstants.CRLF;
-						text = text + text4;
+						text = CommonBase.CNN.rdstr(quantity.ToString(), 5) + dishDesc + " X" + printprice + " " + businessname + discountText + CommonBase.GlobalConstants.CRLF;
+						text = text + specialLine;
 						if (CommonBase.CNN.SampleOrderList)
 						{
-							text = text2 + business + text6 + " " + totalprice + CommonBase.GlobalConstants.CRLF;
-							if (text5.Trim().Length > 0)
+							text = dishDesc + business + discountText + " " + totalprice + CommonBase.GlobalConstants.CRLF;
+							if (plainSpecialLine.Trim().Length > 0)
 							{
-								text = text + "(" + text5;
+								text = text + "(" + plainSpecialLine;
 								if (Convert.ToDouble(dataRowView["fee"]) > 0.01)
 								{
 									text = text + " +" + CommonBase.CNN.rdm(Convert.ToDouble(dataRowView["fee"])).Trim();
@@ -931,27 +929,27 @@ namespace NorraRo
 					{
 						text = CommonBase.CNN.rdstr(" ", 10) + text;
 					}
-					num2 = Convert.ToInt32(arrPnlistItemHeight[num5]);
-					CommonBase.CNN.SetMyButton(button, num5.ToString(), text, 0, num4, new Size(width, num2), 100 + num5, FlatStyle.Flat, bnfont);
+					itemHeight = Convert.ToInt32(arrPnlistItemHeight[rowIndex]);
+					CommonBase.CNN.SetMyButton(button, rowIndex.ToString(), text, 0, buttonTop, new Size(width, itemHeight), 100 + rowIndex, FlatStyle.Flat, bnfont);
 					button.TextAlign = ContentAlignment.TopLeft;
 					if (CommonBase.CNN.IsPrintLabel && CommonBase.CNN.GetBoolean(dataRowView["Setlabel"]))
 					{
 						button.Image = pbYes.Image;
 						button.ImageAlign = ContentAlignment.BottomRight;
 					}
-					num4 += num2;
-					num += num2;
+					buttonTop += itemHeight;
+					usedHeight += itemHeight;
 					// The row that overflows the panel is not added, and drawing stops there. bndn
 					// stays enabled unless every row has been drawn.
-					if (num > Pnlist.Height)
+					if (usedHeight > Pnlist.Height)
 					{
 						break;
 					}
 					Pnlist.Controls.Add(button);
 					button.Click += listbnclick;
 				}
-				addBlankButtons(num4);
-				if (num5 == defaultView.Count)
+				addBlankButtons(buttonTop);
+				if (rowIndex == defaultView.Count)
 				{
 					bndn.Enabled = false;
 				}
@@ -959,14 +957,14 @@ namespace NorraRo
 				{
 					bndn.Enabled = true;
 				}
-				double num10 = 0.0;
+				double itemCount = 0.0;
 				// The item count is the sum of quantities, so weighed items add their weight and
 				// not 1.
-				for (num5 = 0; num5 <= defaultView.Count - 1; num5++)
+				for (rowIndex = 0; rowIndex <= defaultView.Count - 1; rowIndex++)
 				{
-					num10 += Convert.ToDouble(defaultView[num5]["quantity"]);
+					itemCount += Convert.ToDouble(defaultView[rowIndex]["quantity"]);
 				}
-				lbItems.Text = num10.ToString();
+				lbItems.Text = itemCount.ToString();
 			}
 		}
 
@@ -974,16 +972,16 @@ namespace NorraRo
 		{
 			// Blank rows fill the rest of the panel. Each is two text lines of bnfont plus 5
 			// pixels tall.
-			int num = Convert.ToInt32(CreateGraphics().MeasureString("Aa", bnfont).Height * 2f + 5f);
+			int buttonHeight = Convert.ToInt32(CreateGraphics().MeasureString("Aa", bnfont).Height * 2f + 5f);
 			int width = Pnlist.Width - 2;
 			Button button;
-			while (current + num < Pnlist.Height)
+			while (current + buttonHeight < Pnlist.Height)
 			{
 				button = new Button();
 				button.BackColor = color2;
-				CommonBase.CNN.SetMyButton(button, "", "", 0, current, new Size(width, num), 1000, FlatStyle.Flat, bnfont);
+				CommonBase.CNN.SetMyButton(button, "", "", 0, current, new Size(width, buttonHeight), 1000, FlatStyle.Flat, bnfont);
 				button.TextAlign = ContentAlignment.TopLeft;
-				current += num;
+				current += buttonHeight;
 				Pnlist.Controls.Add(button);
 			}
 		}

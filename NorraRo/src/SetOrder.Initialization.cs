@@ -509,13 +509,13 @@ namespace NorraRo
 						dnew["TodaysID"] = this.TodaysID;
 						dnew["customerid"] = this.cid;
 						dnew["WaiterID"] = this.loginWaiterID;
-						dnew["OrderType"] = (object)OrderType;
+						dnew["OrderType"] = OrderType;
 						dnew["dcharge"] = this.dcharge;
 						dnew["Tables"] = "";
 						dnew["locked"] = true;
 						dnew["numPerson"] = myNumPerson;
-                        dnew["OrderIsVoid"] = (object)OrderIsVoid;
-                        dnew["ServiceCharge"] = (object)phone_service_charge;
+                        dnew["OrderIsVoid"] = OrderIsVoid;
+                        dnew["ServiceCharge"] = phone_service_charge;
 
 						CommonBase.CNN.ordertable.Rows.Add(dnew);
 						CommonBase.CNN.ordertable.AcceptChanges();

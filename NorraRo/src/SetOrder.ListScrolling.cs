@@ -11,14 +11,14 @@ namespace NorraRo
         /// </summary>
         private void bndn_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
+            int usedHeight = 0;
+            int itemHeight = 0;
             for (int i = this.iPnlistItemIndex2Show; i <= (this.arrPnlistItemHeight.Count - 1); i++)
             {
-                num2 = Convert.ToInt32(this.arrPnlistItemHeight[i]);
-                num += num2;
+                itemHeight = Convert.ToInt32(this.arrPnlistItemHeight[i]);
+                usedHeight += itemHeight;
                 this.iPnlistItemIndex2Show = i;
-                if (num > this.Pnlist.Height)
+                if (usedHeight > this.Pnlist.Height)
                 {
                     break;
                 }
@@ -32,13 +32,13 @@ namespace NorraRo
         /// </summary>
         private void bnUp_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
+            int usedHeight = 0;
+            int itemHeight = 0;
             for (int i = this.iPnlistItemIndex2Show - 1; i >= 0; i--)
             {
-                num2 = Convert.ToInt32(this.arrPnlistItemHeight[i]);
-                num += num2;
-                if (num > this.Pnlist.Height)
+                itemHeight = Convert.ToInt32(this.arrPnlistItemHeight[i]);
+                usedHeight += itemHeight;
+                if (usedHeight > this.Pnlist.Height)
                 {
                     break;
                 }

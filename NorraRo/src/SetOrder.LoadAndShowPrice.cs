@@ -314,7 +314,7 @@ namespace NorraRo
                         {
                             // The tiny amount is added before rounding to 2 places so that values
                             // stored just under a cent round up and do not drop a cent.
-                            dcharge = (double)dchargeamount + 0.00001;
+                            dcharge = dchargeamount + 0.00001;
                             dcharge = Math.Round(dcharge, 2);
                         }
                         else if (dcharge < 0.00002)
@@ -433,10 +433,10 @@ namespace NorraRo
         /// </summary>
         private void SaveDataRowToDB(DataRow myDataRow, bool b)
         {
-            bool flag;
-            flag = myDataRow.RowState == DataRowState.Unchanged;
+            bool wasUnchanged;
+            wasUnchanged = myDataRow.RowState == DataRowState.Unchanged;
             myDataRow["clicked"] = b;
-            if (flag)
+            if (wasUnchanged)
             {
                 myDataRow.AcceptChanges();
             }

@@ -163,8 +163,7 @@ namespace NorraRo
 			if (this.OrderID > 0)
 			{
 				// A paid order cannot take a discount, so the check stops before any login prompt.
-				bool flag = CommonBase.CNN.GetBoolean(CommonBase.CNN.ordertable.Rows[0]["PayStatus"]);
-				if (flag)
+				if (CommonBase.CNN.GetBoolean(CommonBase.CNN.ordertable.Rows[0]["PayStatus"]))
 				{
 					MessageBox.Show("This Order is Paided!");
 					return;
@@ -211,30 +210,30 @@ namespace NorraRo
 				}
 			}
 
-			double num = this.PayableSum;
+			double payableTotal = this.PayableSum;
 			if (!this.chktaxable.Checked)
 			{
-				num += this.PayableTax;
+				payableTotal += this.PayableTax;
 			}
-			double num2 = this.getNotDiscountAmount(this.OrderDetailDataTable);
+			double notDiscountAmount = this.getNotDiscountAmount(this.OrderDetailDataTable);
 			// The dialog's base amount leaves out lines in non-discountable categories. For
 			// example, with PayableSum 50 and 12 of non-discountable dishes, the dialog works on
 			// 38.
-			frmDiscount frmDiscount = new frmDiscount(this.PayableSum - num2);
+			frmDiscount frmDiscount = new frmDiscount(this.PayableSum - notDiscountAmount);
 			frmDiscount.ShowDialog();
 			if (frmDiscount.exitstatus && this.Discount != frmDiscount.getamount)
 			{
 				if (this.OrderID > 0)
 				{
-					double num3 = Convert.ToDouble(CommonBase.CNN.ordertable.Rows[0]["Paidamount"]);
+					double paidAmount = Convert.ToDouble(CommonBase.CNN.ordertable.Rows[0]["Paidamount"]);
 					// For a saved order, the discount must be less than the shown total minus the
 					// amount already paid. For example, a total of 30 with 10 paid allows under
 					// 20.
-					if (Convert.ToDouble(this.lbconclusion.Text) - num3 < frmDiscount.getamount)
+					if (Convert.ToDouble(this.lbconclusion.Text) - paidAmount < frmDiscount.getamount)
 					{
-						if (Convert.ToDouble(this.lbconclusion.Text) - num3 > 0.0)
+						if (Convert.ToDouble(this.lbconclusion.Text) - paidAmount > 0.0)
 						{
-							MessageBox.Show("Can NOT Discount,It MUST Less then " + CommonBase.GlobalFunctions.StringFormat(Convert.ToDouble(this.lbconclusion.Text) - num3, "0.00") + " !");
+							MessageBox.Show("Can NOT Discount,It MUST Less then " + CommonBase.GlobalFunctions.StringFormat(Convert.ToDouble(this.lbconclusion.Text) - paidAmount, "0.00") + " !");
 						}
 						else
 						{
@@ -308,31 +307,31 @@ namespace NorraRo
 
 		private double getNotDiscountAmount(DataTable oddetailtb)
 		{
-			double num = 0.0;
-			string text = "";
+			double notDiscountAmount = 0.0;
+			string menuCategoryId = "";
 			// The "1=1" filter selects every row, including deleted ones, which are skipped below.
-			DataRow[] array = oddetailtb.Select("1=1");
+			DataRow[] allRows = oddetailtb.Select("1=1");
 			// An empty category list means every dish is discountable, so the result is 0.
 			if (CommonBase.CNN.NotDiscountMenuCata != "")
 			{
-				DataRow[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				DataRow[] rows = allRows;
+				for (int i = 0; i < rows.Length; i++)
 				{
-					DataRow dataRow = array2[i];
-					text = CommonBase.CNN.getmenucatid(dataRow["DishID"].ToString()).ToString();
-					text = text.Trim();
+					DataRow dataRow = rows[i];
+					menuCategoryId = CommonBase.CNN.getmenucatid(dataRow["DishID"].ToString()).ToString();
+					menuCategoryId = menuCategoryId.Trim();
 					// Entries in the list are compared exactly against the trimmed category id, so
 					// spaces around the commas stop a match.
-					string[] array3 = CommonBase.CNN.NotDiscountMenuCata.Split(',');
+					string[] notDiscountCategories = CommonBase.CNN.NotDiscountMenuCata.Split(',');
 					// Deleted lines and free dishes never count toward the non-discountable
 					// amount.
-					if (!CommonBase.CNN.GetBoolean(dataRow["deleted"]) && !CommonBase.CNN.GetBoolean(dataRow["freedish"]) && this.isInArry(array3, text))
+					if (!CommonBase.CNN.GetBoolean(dataRow["deleted"]) && !CommonBase.CNN.GetBoolean(dataRow["freedish"]) && this.isInArry(notDiscountCategories, menuCategoryId))
 					{
-						num += Convert.ToDouble(dataRow["dishprice"]) * Convert.ToDouble(dataRow["quantity"]);
+						notDiscountAmount += Convert.ToDouble(dataRow["dishprice"]) * Convert.ToDouble(dataRow["quantity"]);
 					}
 				}
 			}
-			return num;
+			return notDiscountAmount;
 		}
 
 		private bool isInArry(string[] DisCata, string CataID)
@@ -463,20 +462,20 @@ namespace NorraRo
 			}
 			frmCnInfo.bSaveCustomInformation = true;
 			frmCnInfo.BnOrderIsNotV = true;
-			string text;
+			string closeButtonText;
 			if (CommonBase.CNN.langstr == "en-US")
 			{
-				text = "Confirm";
+				closeButtonText = "Confirm";
 			}
 			else
 			{
-				text = "确认";
+				closeButtonText = "确认";
 			}
 			if (CommonBase.CNN.ReceiptStyle == "3" && this.OrderType != 0)
 			{
 				frmCnInfo.Style3();
 			}
-			frmCnInfo.bnClose.Text = text;
+			frmCnInfo.bnClose.Text = closeButtonText;
 			frmCnInfo.ShowDialog();
 			this.cphone = frmCnInfo.CustomerPhone;
 			this.cname = frmCnInfo.CustomerName;
@@ -496,12 +495,12 @@ namespace NorraRo
 				IDbConnection dbConnection = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
 				this.OrderDetailDataTable = new DataTable();
 				CommonBase.CNN.GetOrderDetailInfo(ref dbConnection, frmCnInfo.SameOrderID, ref this.OrderDetailDataTable);
-				DataColumn dataColumn = new DataColumn("clicked", typeof(bool));
-				dataColumn.DefaultValue = false;
-				this.OrderDetailDataTable.Columns.Add(dataColumn);
-				DataColumn dataColumn2 = new DataColumn("discount", typeof(double));
-				dataColumn2.DefaultValue = 0;
-				this.OrderDetailDataTable.Columns.Add(dataColumn2);
+				DataColumn clickedColumn = new DataColumn("clicked", typeof(bool));
+				clickedColumn.DefaultValue = false;
+				this.OrderDetailDataTable.Columns.Add(clickedColumn);
+				DataColumn discountColumn = new DataColumn("discount", typeof(double));
+				discountColumn.DefaultValue = 0;
+				this.OrderDetailDataTable.Columns.Add(discountColumn);
 				dbConnection.Close();
 				for (int i = 0; i < this.OrderDetailDataTable.Rows.Count; i++)
 				{
@@ -570,16 +569,16 @@ namespace NorraRo
 			frmCnInfo frmCnInfo = new frmCnInfo(this.cid, this.cphone);
 			frmCnInfo.bSaveCustomInformation = true;
 			frmCnInfo.BnOrderIsNotV = true;
-			string text;
+			string closeButtonText;
 			if (CommonBase.CNN.langstr == "en-US")
 			{
-				text = "Confirm";
+				closeButtonText = "Confirm";
 			}
 			else
 			{
-				text = "确认";
+				closeButtonText = "确认";
 			}
-			frmCnInfo.bnClose.Text = text;
+			frmCnInfo.bnClose.Text = closeButtonText;
 			frmCnInfo.ShowDialog();
 			this.cphone = frmCnInfo.CustomerPhone;
 			this.cname = frmCnInfo.CustomerName;
@@ -596,12 +595,12 @@ namespace NorraRo
 				IDbConnection dbConnection = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
 				this.OrderDetailDataTable = new DataTable();
 				CommonBase.CNN.GetOrderDetailInfo(ref dbConnection, frmCnInfo.SameOrderID, ref this.OrderDetailDataTable);
-				DataColumn dataColumn = new DataColumn("clicked", typeof(bool));
-				dataColumn.DefaultValue = false;
-				this.OrderDetailDataTable.Columns.Add(dataColumn);
-				DataColumn dataColumn2 = new DataColumn("discount", typeof(double));
-				dataColumn2.DefaultValue = 0;
-				this.OrderDetailDataTable.Columns.Add(dataColumn2);
+				DataColumn clickedColumn = new DataColumn("clicked", typeof(bool));
+				clickedColumn.DefaultValue = false;
+				this.OrderDetailDataTable.Columns.Add(clickedColumn);
+				DataColumn discountColumn = new DataColumn("discount", typeof(double));
+				discountColumn.DefaultValue = 0;
+				this.OrderDetailDataTable.Columns.Add(discountColumn);
 				dbConnection.Close();
 				for (int i = 0; i < this.OrderDetailDataTable.Rows.Count; i++)
 				{
@@ -631,10 +630,10 @@ namespace NorraRo
 			{
 				// Zero, negative or unparsable guest counts never change GuestNumber. Unparsable
 				// text is replaced with the current count.
-				int num = int.Parse(this.txtnumP.Text);
-				if (num > 0)
+				int guestCount = int.Parse(this.txtnumP.Text);
+				if (guestCount > 0)
 				{
-					this.GuestNumber = num;
+					this.GuestNumber = guestCount;
 				}
 			}
 			catch (Exception)
@@ -645,14 +644,14 @@ namespace NorraRo
 
 		private void setorder_Closing(object sender, CancelEventArgs e)
 		{
-			int num = 0;
+			int closeResult = 0;
 			// close_order runs only for an order id of 0 or more with a loaded detail table. A
 			// non-zero result aborts the close.
 			if (this.OrderID >= 0 && this.OrderDetailDataTable != null)
 			{
-				num = this.close_order();
+				closeResult = this.close_order();
 			}
-			if (num != 0)
+			if (closeResult != 0)
 			{
 				// When called without event args, the failure is reported through succCloseOrder
 				// because there is nothing to cancel.
@@ -723,12 +722,12 @@ namespace NorraRo
 		{
 			frmSpecialDish spDish = new frmSpecialDish();
 			spDish.ShowDialog();
-			string text = spDish.spDishID;
+			string spDishId = spDish.spDishID;
 			spDish.Dispose();
 
-			if (text != string.Empty)
+			if (spDishId != string.Empty)
 			{
-				this.AddDish(text);
+				this.AddDish(spDishId);
 				this.orderPayment = new OrderPayment(CommonBase.CNN.ordertable, this.invoicetable, this.OrderDetailDataTable);
 			}
 		}
@@ -766,10 +765,10 @@ namespace NorraRo
 
 			this.scheduletime = DateTime.Now;
 			frmPrintSchedule frmPrintSchedule = new frmPrintSchedule();
-			int num = frmPrintSchedule.getload(ref this.scheduletime);
+			int scheduleResult = frmPrintSchedule.getload(ref this.scheduletime);
 			// Result 1 stamps the chosen time on the selected lines and saves the order. Result 3
 			// clears their print time. Any other result changes nothing.
-			if (num == 1)
+			if (scheduleResult == 1)
 			{
 				SetOrder.modifier move = new SetOrder.modifier(this.setprinttime);
 				this.SearchModifiedDish(move);
@@ -780,7 +779,7 @@ namespace NorraRo
 			}
 			else
 			{
-				if (num == 3)
+				if (scheduleResult == 3)
 				{
 					SetOrder.modifier move2 = new SetOrder.modifier(this.rmprinttime);
 					this.SearchModifiedDish(move2);
@@ -797,16 +796,16 @@ namespace NorraRo
 		/// </summary>
 		private void SplitDish(ArrayList arraylistindex)
 		{
-			foreach (int num in arraylistindex)
+			foreach (int dishIndex in arraylistindex)
 			{
-				DataRow dataRow = this.OrderDetailDataTable.Rows.Find(num);
-				double num2 = Convert.ToDouble(dataRow["quantity"]);
-				if (num2 > 1.0)
+				DataRow detailRow = this.OrderDetailDataTable.Rows.Find(dishIndex);
+				double quantity = Convert.ToDouble(detailRow["quantity"]);
+				if (quantity > 1.0)
 				{
-					dataRow["quantity"] = num2 - 1.0;
+					detailRow["quantity"] = quantity - 1.0;
 					// The reduced original is saved before the new row is created and inserted.
-					this.SaveDataRowToDB(dataRow, false);
-					DataRow newrow = CommonBase.CNN.splitorder(dataRow, num, this.OrderDetailDataTable, this.SpecialDetailTable, 1.0, this.OrderID);
+					this.SaveDataRowToDB(detailRow, false);
+					DataRow newrow = CommonBase.CNN.splitorder(detailRow, dishIndex, this.OrderDetailDataTable, this.SpecialDetailTable, 1.0, this.OrderID);
 					this.SaveDataRowToDB(newrow, true);
 				}
 			}
@@ -866,25 +865,25 @@ namespace NorraRo
 				}
 				else
 				{
-					string text = "0";
+					string tipRateText = "0";
 					if (CommonBase.CNN.TipPercentIncludeTax)
 					{
 						// An amount is turned into a rate. For example, a tip of 5 on 40 unpaid
 						// plus 10 delivery gives 10%. Whether tax is in the base depends on
 						// TipPercentIncludeTax.
-						text = Convert.ToString(double.Parse(frmTipRate.value) / (this.orderPayment.getUnpaidTotal() + this.dcharge) * 100.0);
+						tipRateText = Convert.ToString(double.Parse(frmTipRate.value) / (this.orderPayment.getUnpaidTotal() + this.dcharge) * 100.0);
 					}
 					else
 					{
-						text = Convert.ToString(double.Parse(frmTipRate.value) / (this.orderPayment.getUnpaidTotalWithoutTax() + this.dcharge) * 100.0);
+						tipRateText = Convert.ToString(double.Parse(frmTipRate.value) / (this.orderPayment.getUnpaidTotalWithoutTax() + this.dcharge) * 100.0);
 					}
-					this.txtTipRate.Text = text;
-					this._Tip = Convert.ToDouble(text);
+					this.txtTipRate.Text = tipRateText;
+					this._Tip = Convert.ToDouble(tipRateText);
 				}
-				double num;
+				double tipAmount;
 				if (frmTipRate.ByAmount)
 				{
-					num = double.Parse(frmTipRate.value);
+					tipAmount = double.Parse(frmTipRate.value);
 				}
 				else
 				{
@@ -892,26 +891,26 @@ namespace NorraRo
 					{
 						// A rate is turned into an amount on the same base. For example, 15% of
 						// (40 + 10) gives 7.5.
-						num = (this.orderPayment.getUnpaidTotal() + this.dcharge) * this._Tip / 100.0;
+						tipAmount = (this.orderPayment.getUnpaidTotal() + this.dcharge) * this._Tip / 100.0;
 					}
 					else
 					{
-						num = (this.orderPayment.getUnpaidTotalWithoutTax() + this.dcharge) * this._Tip / 100.0;
+						tipAmount = (this.orderPayment.getUnpaidTotalWithoutTax() + this.dcharge) * this._Tip / 100.0;
 					}
 				}
 				// Only a saved order writes the gratuity and rate to the database. Otherwise they
 				// are kept in memory.
 				if (this.OrderID > 0)
 				{
-					DataRow dataRow = CommonBase.CNN.ordertable.Rows[0];
-					dataRow["Gratuity"] = num;
-					this.dGratuity = num;
+					DataRow orderRow = CommonBase.CNN.ordertable.Rows[0];
+					orderRow["Gratuity"] = tipAmount;
+					this.dGratuity = tipAmount;
 					CommonBase.CNN.ordertable.AcceptChanges();
 					IDbConnection dbConnection = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
 					string query = string.Concat(new object[]
 					{
 						"update orders set Gratuity=",
-						CommonBase.GlobalFunctions.StringFormat(num, "0.0000"),
+						CommonBase.GlobalFunctions.StringFormat(tipAmount, "0.0000"),
 						", tipRateBeforePay =",
 						this._Tip,
 						" where OrderID=",
@@ -920,7 +919,7 @@ namespace NorraRo
 					CommonBase.GlobalLib.UpdateDB(dbConnection, query, null);
 					dbConnection.Close();
 				}
-				this.dGratuity = num;
+				this.dGratuity = tipAmount;
 				this.ShowPrice();
 			}
 			frmTipRate.Dispose();
@@ -947,7 +946,7 @@ namespace NorraRo
 					return;
 				}
 			}
-			double num;
+			double tipRate;
 			try
 			{
 				// Empty text is treated as 0, and unparsable text resets to 0. Only a positive
@@ -956,14 +955,14 @@ namespace NorraRo
 				{
 					this.txtTipRate.Text = "0";
 				}
-				num = double.Parse(this.txtTipRate.Text);
+				tipRate = double.Parse(this.txtTipRate.Text);
 			}
 			catch (Exception)
 			{
-				num = 0.0;
+				tipRate = 0.0;
 				this.txtTipRate.Text = "0";
 			}
-			if (num > 0.0)
+			if (tipRate > 0.0)
 			{
 				this.isTipRateBeforePay = true;
 				this._Tip = Convert.ToDouble(this.txtTipRate.Text);
@@ -981,23 +980,23 @@ namespace NorraRo
 			frmNumInputD.ShowDialog();
 			if (frmNumInputD.status)
 			{
-				double value = double.Parse(frmNumInputD.value);
+				double specialPrice = double.Parse(frmNumInputD.value);
 				// The selection is read before the split and kept for fee recalculation. A second
 				// read is passed to SplitDish.
 				ArrayList dishIndexID = this.GetDishIndexID(false);
 				ArrayList dishIndexID2 = this.GetDishIndexID(false);
 				this.SplitDish(dishIndexID2);
 				// The special price is written to the last row of the special-detail table.
-				DataRow dataRow = this.SpecialDetailTable.Rows[this.SpecialDetailTable.Rows.Count - 1];
-				dataRow["subfee"] = value;
+				DataRow lastSpecialRow = this.SpecialDetailTable.Rows[this.SpecialDetailTable.Rows.Count - 1];
+				lastSpecialRow["subfee"] = specialPrice;
 				this.SpecialDetailTable.AcceptChanges();
-				double num = 0.0;
-				double num2 = 0.0;
-				foreach (int num3 in dishIndexID)
+				double fee = 0.0;
+				double totalFee = 0.0;
+				foreach (int dishIndex in dishIndexID)
 				{
-					num = 0.0;
-					this.RecaculateFee(num3, ref num);
-					num2 += num;
+					fee = 0.0;
+					this.RecaculateFee(dishIndex, ref fee);
+					totalFee += fee;
 				}
 				this.setflag(dishIndexID2);
 				this.ShowList();
@@ -1015,7 +1014,7 @@ namespace NorraRo
 						}
 						else
 						{
-							CommonBase.CNN.customerdisplay(num2, this.lbconclusion.Text, "Special Fee");
+							CommonBase.CNN.customerdisplay(totalFee, this.lbconclusion.Text, "Special Fee");
 						}
 					}
 				}

@@ -758,8 +758,8 @@ namespace NorraRo {
 			myDataRow["indexs"] = NextIndex;
 			myDataRow["OrderID"] = OrderID;
 			//    add dish
-			myDataRow["DishID"] = (object)"999999";
-			myDataRow["fee"] = (object)0;
+			myDataRow["DishID"] = "999999";
+			myDataRow["fee"] = 0;
 			//按指定的价格设定价格
 			myDataRow["dishprice"] = price;
 			myDataRow["taxable"] = true;
@@ -850,7 +850,7 @@ namespace NorraRo {
 				bDeleted = CommonBase.CNN.GetBoolean(drv["deleted"]);
 				flagfree = CommonBase.CNN.GetBoolean(drv["freedish"]);
 				iIndex = System.Convert.ToInt32(drv["indexs"]);
-				double num = System.Convert.ToDouble(drv["quantity"]);
+				double quantity = System.Convert.ToDouble(drv["quantity"]);
 				string str = CommonBase.CNN.get_DishDesc(key_name);
 				string desc = "Special:" + special_string;
 
@@ -1063,7 +1063,7 @@ namespace NorraRo {
 				bool bDeleted = CommonBase.CNN.GetBoolean(drv["deleted"]);
 				bool flagfree = CommonBase.CNN.GetBoolean(drv["freedish"]);
 				int iIndex = System.Convert.ToInt32(drv["indexs"]);
-				double num = System.Convert.ToDouble(drv["quantity"]);
+				double quantity = System.Convert.ToDouble(drv["quantity"]);
 				desc = "Special:" + special_string;
 
 				string price = CommonBase.CNN.rdm(System.Convert.ToDouble(drv["dishprice"]));
@@ -1408,15 +1408,15 @@ namespace NorraRo {
 			DataRow myDataRow = CommonBase.CNN.ordertable.Rows[0];
 			myDataRow["Subtotal"] = this.PayableSum;
 			myDataRow["numPerson"] = GuestNumber;
-			myDataRow["finished"] = (object)true;
-			myDataRow["Discount"] = (object)0;
+			myDataRow["finished"] = true;
+			myDataRow["Discount"] = 0;
 			myDataRow["Tax"] = this.PayableTax;
 			myDataRow["taxable"] = !this.chktaxable.Checked;
-			myDataRow["locked"] = (object)true;
+			myDataRow["locked"] = true;
 			myDataRow["CustomerID"] = this.cid;
-			myDataRow["dcharge"] = (object)0;
-			myDataRow["discount"] = (object)0;
-			myDataRow["tipRateBeforePay"] = (object)0;
+			myDataRow["dcharge"] = 0;
+			myDataRow["discount"] = 0;
+			myDataRow["tipRateBeforePay"] = 0;
 			myDataRow.AcceptChanges();
 		}
 
@@ -2262,7 +2262,7 @@ namespace NorraRo {
 		/// the digit as hundredths. Example: "1.23" then 4 gives 12.3 + 0.04 = 12.34. Text that
 		/// does not parse counts as 0, so the first digit 5 shows "0.05".
 		/// </summary>
-		private void addinput(int num) {
+		private void addinput(int digit) {
 			double mvalue;
 
 
@@ -2274,7 +2274,7 @@ namespace NorraRo {
 
 			// Rounding to two places removes the floating-point noise from the multiply. Without
 			// it, the text could show stray digits after many presses.
-			mvalue = mvalue * 10 + .01 * num;
+			mvalue = mvalue * 10 + .01 * digit;
 
 			TextBoxQuickCasher.Text = string.Format("{0:0.00}", Math.Round(mvalue, 2));
 
