@@ -53,22 +53,22 @@ namespace NorraRo
             {
                 name = rw["EnDishName"].ToString();
             }
-            // Substring(num + 1) skips exactly one character, so only a single-character separator
+            // Substring(separatorIndex + 1) skips exactly one character, so only a single-character separator
             // is removed cleanly. With "/" the name "A/B" gives "B" here and "A" for LangStatus 1.
             if (Lang3 && (LangStatus == 3))
             {
-                int num = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(num + 1);
+                    name = name.Substring(separatorIndex + 1);
                 }
             }
             if (Lang3 && (LangStatus == 1))
             {
-                int num2 = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num2 != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(0, num2);
+                    name = name.Substring(0, separatorIndex);
                 }
             }
             return true;
@@ -103,18 +103,18 @@ namespace NorraRo
                     cnDishName = boolConfig("SampleChimeseTexT") ? TurnSampleCH(rw["CnDishName"].ToString()) : rw["cnDishName"].ToString();
                     if (Lang3 && (LangStatus == 3))
                     {
-                        int num = cnDishName.IndexOf(config("ThirdLanguageSeparator"));
-                        if (num != -1)
+                        int separatorIndex = cnDishName.IndexOf(config("ThirdLanguageSeparator"));
+                        if (separatorIndex != -1)
                         {
-                            cnDishName = cnDishName.Substring(num + 1);
+                            cnDishName = cnDishName.Substring(separatorIndex + 1);
                         }
                     }
                     if (Lang3 && (LangStatus == 1))
                     {
-                        int num2 = cnDishName.IndexOf(config("ThirdLanguageSeparator"));
-                        if (num2 != -1)
+                        int separatorIndex = cnDishName.IndexOf(config("ThirdLanguageSeparator"));
+                        if (separatorIndex != -1)
                         {
-                            cnDishName = cnDishName.Substring(0, num2);
+                            cnDishName = cnDishName.Substring(0, separatorIndex);
                         }
                     }
                 }
@@ -175,18 +175,18 @@ namespace NorraRo
             }
             if (Lang3 && (LangStatus == 3))
             {
-                int num = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(num + 1);
+                    name = name.Substring(separatorIndex + 1);
                 }
             }
             if (Lang3 && (LangStatus == 1))
             {
-                int num2 = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num2 != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(0, num2);
+                    name = name.Substring(0, separatorIndex);
                 }
             }
             return true;
@@ -231,18 +231,18 @@ namespace NorraRo
             }
             if (Lang3 && (LangStatus == 3))
             {
-                int num = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(num + 1);
+                    name = name.Substring(separatorIndex + 1);
                 }
             }
             if (Lang3 && (LangStatus == 1))
             {
-                int num2 = name.IndexOf(config("ThirdLanguageSeparator"));
-                if (num2 != -1)
+                int separatorIndex = name.IndexOf(config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1)
                 {
-                    name = name.Substring(0, num2);
+                    name = name.Substring(0, separatorIndex);
                 }
             }
             return true;
@@ -284,10 +284,10 @@ namespace NorraRo
         /// </summary>
         public static Color getCataColor(string categoryID)
         {
-            Color tomato = Color.Khaki;
+            Color categoryColor = Color.Khaki;
             if (categoryID.Trim().Length == 0)
             {
-                return tomato;
+                return categoryColor;
             }
             if (menudatatable.Rows.Count == 0)
             {
@@ -295,27 +295,27 @@ namespace NorraRo
             }
             // categoryID goes straight into the filter expression, so it must be a numeric
             // category ID.
-            DataRow[] rowArray = menudatatable.Select("MenuCatagoryID =" + categoryID, "Showseq");
-            if (rowArray.Length > 0)
+            DataRow[] dishRows = menudatatable.Select("MenuCatagoryID =" + categoryID, "Showseq");
+            if (dishRows.Length > 0)
             {
-                string str = rowArray[0]["EnDishName"].ToString();
-                if (ishot(ref str) == 1)
+                string dishName = dishRows[0]["EnDishName"].ToString();
+                if (ishot(ref dishName) == 1)
                 {
                     return Color.Tomato;
                 }
-                int num = isDishColor(ref str);
+                int colorIndex = isDishColor(ref dishName);
                 // isDishColor returns 8 when no colour applies. Otherwise the DishColorArr entry
                 // must be "r,g,b"; any other shape keeps the default colour.
-                if (num != 8)
+                if (colorIndex != 8)
                 {
-                    string[] strArray = DishColorArr[num].Split(",".ToCharArray());
-                    if (strArray.Length == 3)
+                    string[] rgbParts = DishColorArr[colorIndex].Split(",".ToCharArray());
+                    if (rgbParts.Length == 3)
                     {
-                        tomato = Color.FromArgb(Convert.ToInt32(strArray[0]), Convert.ToInt32(strArray[1]), Convert.ToInt32(strArray[2]));
+                        categoryColor = Color.FromArgb(Convert.ToInt32(rgbParts[0]), Convert.ToInt32(rgbParts[1]), Convert.ToInt32(rgbParts[2]));
                     }
                 }
             }
-            return tomato;
+            return categoryColor;
         }
 
         /// <summary>
@@ -324,34 +324,34 @@ namespace NorraRo
         /// </summary>
         public static string getCataColorTag(string categoryID)
         {
-            string str = "";
-            string str2 = config("MenuCatagoryColor");
-            string[] strArray2;
-            if (str2.Length > 0)
+            string tag = "";
+            string colorSetting = config("MenuCatagoryColor");
+            string[] entries;
+            if (colorSetting.Length > 0)
             {
-                strArray2 = str2.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                entries = colorSetting.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
-                return str;
+                return tag;
             }
-            for (int i = 0; i < strArray2.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
                 // Putting "|" in front of both sides means category "3" cannot match an entry for
                 // "13".
-                string str3 = "|" + strArray2[i].Trim();
-                if (str3.IndexOf("|" + categoryID.Trim() + ":") != -1)
+                string entry = "|" + entries[i].Trim();
+                if (entry.IndexOf("|" + categoryID.Trim() + ":") != -1)
                 {
-                    str = str3.Replace("|" + categoryID.Trim(), "");
-                    return str;
+                    tag = entry.Replace("|" + categoryID.Trim(), "");
+                    return tag;
                 }
             }
-            return str;
+            return tag;
         }
 
         public static Color getCataColor2(string categoryID)
         {
-            Color tomato = Color.Khaki;
+            Color categoryColor = Color.Khaki;
             string cataColorTag = getCataColorTag(categoryID);
             // The ":h" tag marks a hot category and always shows Tomato, ahead of any colour
             // lookup.
@@ -361,24 +361,24 @@ namespace NorraRo
             }
             if (cataColorTag.Trim().Length == 0)
             {
-                return tomato;
+                return categoryColor;
             }
             try
             {
-                int num = isDishColor(ref cataColorTag);
-                if (num != 8)
+                int colorIndex = isDishColor(ref cataColorTag);
+                if (colorIndex != 8)
                 {
-                    string[] strArray = DishColorArr[num].Split(",".ToCharArray());
-                    if (strArray.Length == 3)
+                    string[] rgbParts = DishColorArr[colorIndex].Split(",".ToCharArray());
+                    if (rgbParts.Length == 3)
                     {
-                        tomato = Color.FromArgb(Convert.ToInt32(strArray[0]), Convert.ToInt32(strArray[1]), Convert.ToInt32(strArray[2]));
+                        categoryColor = Color.FromArgb(Convert.ToInt32(rgbParts[0]), Convert.ToInt32(rgbParts[1]), Convert.ToInt32(rgbParts[2]));
                     }
                 }
             }
             catch
             {
             }
-            return tomato;
+            return categoryColor;
         }
 
         /// <summary>
@@ -388,15 +388,15 @@ namespace NorraRo
         /// </summary>
         public static int getComboMaxValid(string pSubmenuid)
         {
-            int num = 0;
+            int maxItemCount = 0;
             MyDBC mydbc = new MyDBC();
             try
             {
                 string safeId = MySqlHelper.EscapeString(pSubmenuid);
-                string str = "select max(maxitemcount) as maxitemcount from (  select ifnull(max(ci.itemcount),0) as maxitemcount   from comboinfo  ci, submenu  sm , submenu  sm2   where sm.menucatagoryid = sm2.nextcat   and sm2.menucatagoryid = ci.categoryid   and sm.submenuid='" + safeId + "' union  select ifnull(max(ci.itemcount),0) as maxitemcount   from comboinfo  ci, submenu  sm   where sm.menucatagoryid =  ci.categoryid   and sm.submenuid='" + safeId + "') temptable1";
+                string sqlstr = "select max(maxitemcount) as maxitemcount from (  select ifnull(max(ci.itemcount),0) as maxitemcount   from comboinfo  ci, submenu  sm , submenu  sm2   where sm.menucatagoryid = sm2.nextcat   and sm2.menucatagoryid = ci.categoryid   and sm.submenuid='" + safeId + "' union  select ifnull(max(ci.itemcount),0) as maxitemcount   from comboinfo  ci, submenu  sm   where sm.menucatagoryid =  ci.categoryid   and sm.submenuid='" + safeId + "') temptable1";
                 DataTable tb = new DataTable();
-                mydbc.TableFill(mydbc.Mysqlconn, str, ref tb);
-                num = Convert.ToInt32(tb.Rows[0]["maxitemcount"]);
+                mydbc.TableFill(mydbc.Mysqlconn, sqlstr, ref tb);
+                maxItemCount = Convert.ToInt32(tb.Rows[0]["maxitemcount"]);
             }
             catch (Exception)
             {
@@ -404,7 +404,7 @@ namespace NorraRo
             mydbc.Mysqlconn.Close();
             mydbc.Mysqlconn.Dispose();
             mydbc = null;
-            return num;
+            return maxItemCount;
         }
 
         /// <summary>
@@ -413,9 +413,9 @@ namespace NorraRo
         /// </summary>
         public static bool isSubItem(string DishID)
         {
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool comboDish = false;
+            bool hidden = false;
+            bool subItem = false;
             if (menudatatable.Rows.Count == 0)
             {
                 loadSubMenutable();
@@ -440,10 +440,10 @@ namespace NorraRo
             }
             try
             {
-                flag = GetBoolean(rw["iscombodish"]);
-                flag2 = GetBoolean(rw["hide"]);
-                flag3 = GetBoolean(rw["issubitem"]);
-                if (flag && flag3)
+                comboDish = GetBoolean(rw["iscombodish"]);
+                hidden = GetBoolean(rw["hide"]);
+                subItem = GetBoolean(rw["issubitem"]);
+                if (comboDish && subItem)
                 {
                     return true;
                 }
@@ -457,9 +457,9 @@ namespace NorraRo
 
         public static bool isMainCombo(string DishID)
         {
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool comboDish = false;
+            bool hidden = false;
+            bool subItem = false;
             if (menudatatable.Rows.Count == 0)
             {
                 loadSubMenutable();
@@ -480,10 +480,10 @@ namespace NorraRo
             }
             try
             {
-                flag = GetBoolean(rw["iscombodish"]);
-                flag2 = GetBoolean(rw["hide"]);
-                flag3 = GetBoolean(rw["issubitem"]);
-                if (flag && (!flag3))
+                comboDish = GetBoolean(rw["iscombodish"]);
+                hidden = GetBoolean(rw["hide"]);
+                subItem = GetBoolean(rw["issubitem"]);
+                if (comboDish && (!subItem))
                 {
                     return true;
                 }
@@ -571,9 +571,9 @@ namespace NorraRo
 
         public static string GetCustomerOtNotes(int customerid)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
+            string notesId = "";
+            string eNotes = "";
+            string cNotes = "";
             MyDBC mydbc = new MyDBC();
             DataTable tb = new DataTable();
             string sqlstr = "select * from   customer   where  customerid=" + customerid;
@@ -587,19 +587,19 @@ namespace NorraRo
             }
             try
             {
-                str = tb.Rows[0]["notesID"].ToString().Trim();
+                notesId = tb.Rows[0]["notesID"].ToString().Trim();
             }
             catch (Exception)
             {
-                str = "";
+                notesId = "";
             }
             // notesID is placed into the SQL as text, so it must hold a number for the query to
             // run.
-            if (str.Length > 0)
+            if (notesId.Length > 0)
             {
-                string str5 = "select * from customernotes where notesID = " + str;
+                string notesSql = "select * from customernotes where notesID = " + notesId;
                 DataTable tb2 = new DataTable();
-                mydbc.TableFill(mydbc.Mysqlconn, str5, ref tb2);
+                mydbc.TableFill(mydbc.Mysqlconn, notesSql, ref tb2);
                 mydbc.Mysqlconn.Close();
                 mydbc.Mysqlconn.Dispose();
                 mydbc = null;
@@ -607,31 +607,31 @@ namespace NorraRo
                 {
                     try
                     {
-                        str2 = tb2.Rows[0]["eNotes"].ToString().Trim();
+                        eNotes = tb2.Rows[0]["eNotes"].ToString().Trim();
                     }
                     catch (Exception)
                     {
-                        str2 = "";
+                        eNotes = "";
                     }
                     try
                     {
-                        str3 = tb2.Rows[0]["cNotes"].ToString().Trim();
+                        cNotes = tb2.Rows[0]["cNotes"].ToString().Trim();
                     }
                     catch (Exception)
                     {
-                        str3 = "";
+                        cNotes = "";
                     }
                     // PackagePrintLanguage "0" picks eNotes and "1" picks cNotes. Any other value
                     // gives both, as "cNotes(eNotes)".
                     if (config("PackagePrintLanguage") == "0")
                     {
-                        return str2;
+                        return eNotes;
                     }
                     if (config("PackagePrintLanguage") == "1")
                     {
-                        return str3;
+                        return cNotes;
                     }
-                    return (str3 + "(" + str2 + ")");
+                    return (cNotes + "(" + eNotes + ")");
                 }
                 return "";
             }
@@ -644,8 +644,8 @@ namespace NorraRo
         public static void saveCustomerDcharge(int customerid, double dcharge)
         {
             MyDBC mydbc = new MyDBC();
-            string str2 = "update customer  set dcharge = " + dcharge + " where customerid=" + customerid;
-            mydbc.UpdateDB(mydbc.Mysqlconn, str2, null);
+            string sqlstr = "update customer  set dcharge = " + dcharge + " where customerid=" + customerid;
+            mydbc.UpdateDB(mydbc.Mysqlconn, sqlstr, null);
             mydbc.Mysqlconn.Close();
             mydbc.Mysqlconn.Dispose();
             mydbc = null;
@@ -668,36 +668,36 @@ namespace NorraRo
         /// </summary>
         public static string get_caddr(int customerid)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
+            string cphone = "";
+            string cnote = "";
+            string cnote2 = "";
+            string caddr = "";
+            string ccity = "";
+            string czip = "";
+            string cname = "";
             double fdcharge = 0.0;
             if (customerid == -1)
             {
                 return "";
             }
-            GetCustomerInfo(ref customerid, ref str, ref str2, ref str3, ref str4, ref str5, ref str6, ref str7, ref fdcharge);
-            return str4.Trim();
+            GetCustomerInfo(ref customerid, ref cphone, ref cnote, ref cnote2, ref caddr, ref ccity, ref czip, ref cname, ref fdcharge);
+            return caddr.Trim();
         }
 
         public static string CustomerAddr(int customerid)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
+            string cphone = "";
+            string cnote = "";
+            string cnote2 = "";
+            string caddr = "";
+            string ccity = "";
+            string czip = "";
+            string cname = "";
             double fdcharge = 0.0;
-            GetCustomerInfo(ref customerid, ref str, ref str2, ref str3, ref str4, ref str5, ref str6, ref str7, ref fdcharge);
+            GetCustomerInfo(ref customerid, ref cphone, ref cnote, ref cnote2, ref caddr, ref ccity, ref czip, ref cname, ref fdcharge);
             // Street and city are joined with a space and zip follows a comma, as in "12 Main St
             // Springfield,12345". Trim removes the gaps when parts are empty.
-            return (str4 + " " + str5 + "," + str6).Trim();
+            return (caddr + " " + ccity + "," + czip).Trim();
         }
 
         /// <summary>
@@ -854,8 +854,8 @@ namespace NorraRo
                 }
                 distance.Dispose();
                 MyDBC mydbc = new MyDBC();
-                string str2 = " Update customer  set directio= '" + MySqlHelper.EscapeString(directio ?? "") + "',Distance='" + result + "'  where  customerid = " + cid + " ;";
-                mydbc.UpdateDB(mydbc.Mysqlconn, str2, null);
+                string sqlstr = " Update customer  set directio= '" + MySqlHelper.EscapeString(directio ?? "") + "',Distance='" + result + "'  where  customerid = " + cid + " ;";
+                mydbc.UpdateDB(mydbc.Mysqlconn, sqlstr, null);
                 mydbc.Mysqlconn.Close();
                 mydbc.Mysqlconn.Dispose();
                 mydbc = null;
@@ -882,19 +882,19 @@ namespace NorraRo
         /// </summary>
         public static double caculateMustTax(DataView orderdetailview, ref double taxamount, string[] MustTaxCata)
         {
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
-            double num6 = 0.0;
-            double num7 = 0.0;
-            double num8 = 0.0;
-            double num9 = 0.0;
-            double num = 0.0;
+            double taxableSum = 0.0;
+            double taxableSum1 = 0.0;
+            double taxableSum2 = 0.0;
+            double taxableSum3 = 0.0;
+            double taxDue = 0.0;
+            double taxDue1 = 0.0;
+            double taxDue2 = 0.0;
+            double taxDue3 = 0.0;
+            double selectedTax = 0.0;
             foreach (DataRowView view in orderdetailview)
             {
-                double num11 = Convert.ToDouble(view["dishprice"]);
-                double num12 = Convert.ToDouble(view["quantity"]);
+                double price = Convert.ToDouble(view["dishprice"]);
+                double quantity = Convert.ToDouble(view["quantity"]);
                 int dishType = getTaxType(Convert.ToString(view["DishID"]));
                 if ((!GetBoolean(view["deleted"]) && !GetBoolean(view["freedish"])) && MustTaxCata.Contains(getmenucatid(Convert.ToString(view["DishID"])).ToString()))
                 {
@@ -902,62 +902,62 @@ namespace NorraRo
                     {
                         if (dishType == 0)
                         {
-                            num2 += Convert.ToDouble(view["fee"]) + (num11 * num12);
+                            taxableSum += Convert.ToDouble(view["fee"]) + (price * quantity);
                         }
                         else if (dishType == 1)
                         {
-                            num3 += Convert.ToDouble(view["fee"]) + (num11 * num12);
+                            taxableSum1 += Convert.ToDouble(view["fee"]) + (price * quantity);
                         }
                         else if (dishType == 2)
                         {
-                            num4 += Convert.ToDouble(view["fee"]) + (num11 * num12);
+                            taxableSum2 += Convert.ToDouble(view["fee"]) + (price * quantity);
                         }
                         else if (dishType == 3)
                         {
-                            num5 += Convert.ToDouble(view["fee"]) + (num11 * num12);
+                            taxableSum3 += Convert.ToDouble(view["fee"]) + (price * quantity);
                         }
                     }
                     else if (dishType == 0)
                     {
-                        num2 += (Convert.ToDouble(view["fee"]) + num11) * num12;
+                        taxableSum += (Convert.ToDouble(view["fee"]) + price) * quantity;
                     }
                     else if (dishType == 1)
                     {
-                        num3 += (Convert.ToDouble(view["fee"]) + num11) * num12;
+                        taxableSum1 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                     }
                     else if (dishType == 2)
                     {
-                        num4 += (Convert.ToDouble(view["fee"]) + num11) * num12;
+                        taxableSum2 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                     }
                     else if (dishType == 3)
                     {
-                        num5 += (Convert.ToDouble(view["fee"]) + num11) * num12;
+                        taxableSum3 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                     }
                 }
             }
             // Same half-cent rounding as in caculateorderfee: 0.125 becomes 0.13.
-            num6 = Math.Round((TAX * num2) + 0.0001, 2);
-            num7 = Math.Round((TAX1 * num3) + 0.0001, 2);
-            num8 = Math.Round((TAX2 * num4) + 0.0001, 2);
-            num9 = Math.Round((TAX3 * num5) + 0.0001, 2);
-            taxamount = ((num6 + num7) + num8) + num9;
+            taxDue = Math.Round((TAX * taxableSum) + 0.0001, 2);
+            taxDue1 = Math.Round((TAX1 * taxableSum1) + 0.0001, 2);
+            taxDue2 = Math.Round((TAX2 * taxableSum2) + 0.0001, 2);
+            taxDue3 = Math.Round((TAX3 * taxableSum3) + 0.0001, 2);
+            taxamount = ((taxDue + taxDue1) + taxDue2) + taxDue3;
             if (config("TAXnAddInSubtoalForShowAndPrint") == "0")
             {
-                num = num6;
+                selectedTax = taxDue;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "1")
             {
-                num = num7;
+                selectedTax = taxDue1;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "2")
             {
-                num = num8;
+                selectedTax = taxDue2;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "3")
             {
-                num = num9;
+                selectedTax = taxDue3;
             }
-            return num;
+            return selectedTax;
         }
 
         /// <summary>
@@ -968,19 +968,19 @@ namespace NorraRo
         public static double caculateorderfee(DataView orderdetailview, ref double sum, ref double taxamount)
         {
             sum = 0.0;
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
-            double num6 = 0.0;
-            double num7 = 0.0;
-            double num8 = 0.0;
-            double num9 = 0.0;
+            double taxableSum = 0.0;
+            double taxableSum1 = 0.0;
+            double taxableSum2 = 0.0;
+            double taxableSum3 = 0.0;
+            double taxDue = 0.0;
+            double taxDue1 = 0.0;
+            double taxDue2 = 0.0;
+            double taxDue3 = 0.0;
+            double selectedTax = 0.0;
             foreach (DataRowView view in orderdetailview)
             {
-                double num10 = Convert.ToDouble(view["dishprice"]);
-                double num11 = Convert.ToDouble(view["quantity"]);
+                double price = Convert.ToDouble(view["dishprice"]);
+                double quantity = Convert.ToDouble(view["quantity"]);
                 int dishType = getTaxType(Convert.ToString(view["DishID"]));
                 if (!GetBoolean(view["deleted"]) && !GetBoolean(view["freedish"]))
                 {
@@ -988,49 +988,49 @@ namespace NorraRo
                     // Price 10, quantity 2, fee 1 gives 21 here and 22 in the other branch.
                     if (boolConfig("SqecialQtyAlone"))
                     {
-                        sum += Convert.ToDouble(view["fee"]) + (num10 * num11);
+                        sum += Convert.ToDouble(view["fee"]) + (price * quantity);
                         // A tax type outside 0 to 3 still counts toward sum but falls into no tax
                         // bucket, so it is never taxed.
                         if (GetBoolean(view["taxable"]))
                         {
                             if (dishType == 0)
                             {
-                                num += Convert.ToDouble(view["fee"]) + (num10 * num11);
+                                taxableSum += Convert.ToDouble(view["fee"]) + (price * quantity);
                             }
                             else if (dishType == 1)
                             {
-                                num2 += Convert.ToDouble(view["fee"]) + (num10 * num11);
+                                taxableSum1 += Convert.ToDouble(view["fee"]) + (price * quantity);
                             }
                             else if (dishType == 2)
                             {
-                                num3 += Convert.ToDouble(view["fee"]) + (num10 * num11);
+                                taxableSum2 += Convert.ToDouble(view["fee"]) + (price * quantity);
                             }
                             else if (dishType == 3)
                             {
-                                num4 += Convert.ToDouble(view["fee"]) + (num10 * num11);
+                                taxableSum3 += Convert.ToDouble(view["fee"]) + (price * quantity);
                             }
                         }
                     }
                     else
                     {
-                        sum += (Convert.ToDouble(view["fee"]) + num10) * num11;
+                        sum += (Convert.ToDouble(view["fee"]) + price) * quantity;
                         if (GetBoolean(view["taxable"]))
                         {
                             if (dishType == 0)
                             {
-                                num += (Convert.ToDouble(view["fee"]) + num10) * num11;
+                                taxableSum += (Convert.ToDouble(view["fee"]) + price) * quantity;
                             }
                             else if (dishType == 1)
                             {
-                                num2 += (Convert.ToDouble(view["fee"]) + num10) * num11;
+                                taxableSum1 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                             }
                             else if (dishType == 2)
                             {
-                                num3 += (Convert.ToDouble(view["fee"]) + num10) * num11;
+                                taxableSum2 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                             }
                             else if (dishType == 3)
                             {
-                                num4 += (Convert.ToDouble(view["fee"]) + num10) * num11;
+                                taxableSum3 += (Convert.ToDouble(view["fee"]) + price) * quantity;
                             }
                         }
                     }
@@ -1038,29 +1038,29 @@ namespace NorraRo
             }
             // The extra 0.0001 makes an exact half cent round up, where Math.Round alone would
             // round it to even. A tax of 0.125 becomes 0.13 instead of 0.12.
-            num5 = Math.Round((TAX * num) + 0.0001, 2);
-            num6 = Math.Round((TAX1 * num2) + 0.0001, 2);
-            num7 = Math.Round((TAX2 * num3) + 0.0001, 2);
-            num8 = Math.Round((TAX3 * num4) + 0.0001, 2);
+            taxDue = Math.Round((TAX * taxableSum) + 0.0001, 2);
+            taxDue1 = Math.Round((TAX1 * taxableSum1) + 0.0001, 2);
+            taxDue2 = Math.Round((TAX2 * taxableSum2) + 0.0001, 2);
+            taxDue3 = Math.Round((TAX3 * taxableSum3) + 0.0001, 2);
             // taxamount always holds all four rates, even though only one of them is returned.
-            taxamount = ((num5 + num6) + num7) + num8;
+            taxamount = ((taxDue + taxDue1) + taxDue2) + taxDue3;
             if (config("TAXnAddInSubtoalForShowAndPrint") == "0")
             {
-                num9 = num5;
+                selectedTax = taxDue;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "1")
             {
-                num9 = num6;
+                selectedTax = taxDue1;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "2")
             {
-                num9 = num7;
+                selectedTax = taxDue2;
             }
             if (config("TAXnAddInSubtoalForShowAndPrint") == "3")
             {
-                num9 = num8;
+                selectedTax = taxDue3;
             }
-            return num9;
+            return selectedTax;
         }
     }
 }

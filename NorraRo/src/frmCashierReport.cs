@@ -1937,26 +1937,26 @@ namespace NorraRo
         public void ReportBySection2(double ssTax)
         {
             MyDBC myDBC1 = new MyDBC();
-            string str = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee)* quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory, submenu  s2 where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=s2.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and orders.timstamp<" + this.et + " and s2.parentid <>0 and s2.parentid = submenu.submenuid  and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
+            string subItemSql = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee)* quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory, submenu  s2 where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=s2.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and orders.timstamp<" + this.et + " and s2.parentid <>0 and s2.parentid = submenu.submenuid  and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
             if (isHistory)
             {
-                str = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee)* quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory, submenu  s2 where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=s2.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and  ordershistory.timstamp<" + this.et + " and s2.parentid <>0 and s2.parentid = submenu.submenuid  and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
+                subItemSql = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee)* quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory, submenu  s2 where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=s2.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and  ordershistory.timstamp<" + this.et + " and s2.parentid <>0 and s2.parentid = submenu.submenuid  and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
             }
-            string str2 = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and  orders.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID <>0 and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
+            string mainDishSql = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and  orders.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID <>0 and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
             if (isHistory)
             {
-                str2 = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and   ordershistory.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID <>0 and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
+                mainDishSql = "SELECT enname as ename,cncatagoryname as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and   ordershistory.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID <>0 and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
             }
-            string str3 = "SELECT " + '"' + "Quick Cahier" + '"' + " as ename," + '"' + "Quick Cahier" + '"' + " as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and orders.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID =0 and submenu.submenuid='999999' and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
+            string quickCashierSql = "SELECT " + '"' + "Quick Cahier" + '"' + " as ename," + '"' + "Quick Cahier" + '"' + " as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM  orderdetails,submenu,orders,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and (orders.paystatus =1 or orders.paidamount >0 ) and orders.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID =0 and submenu.submenuid='999999' and  orderdetails.deleted =0 and  orderdetails.freedish=0  group by MenuCatagoryID ";
             if (isHistory)
             {
-                str3 = "SELECT " + '"' + "Quick Cahier" + '"' + " as ename," + '"' + "Quick Cahier" + '"' + " as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and ordershistory.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID =0 and submenu.submenuid='999999' and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
+                quickCashierSql = "SELECT " + '"' + "Quick Cahier" + '"' + " as ename," + '"' + "Quick Cahier" + '"' + " as cname, sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,menucatagory.section FROM   orderdetailshistory,submenu,ordersHistory,menucatagory where menucatagory.MenuCatagoryID=submenu.MenuCatagoryID and    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 ) and ordershistory.timstamp<" + this.et + " and submenu.parentid =0 and submenu.MenuCatagoryID =0 and submenu.submenuid='999999' and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0  group by MenuCatagoryID ";
             }
 
             // The union of the three queries is regrouped by section. A section with no sales has
             // no row.
             string sumStr = "select  sections.enname as ename,  sections.cnname as cname,sum(subtotal1) as subtotal,sum(quantitiy1) as quantitiy ,section from ( " +
-              str + " union " + str2 + " union " + str3 + " ) temporders ,sections where  temporders.section =  sections.roomid group by section";
+              subItemSql + " union " + mainDishSql + " union " + quickCashierSql + " ) temporders ,sections where  temporders.section =  sections.roomid group by section";
 
             DataTable myDataTable3 = new DataTable();
             myDBC1.TableFill(myDBC1.Mysqlconn, sumStr, ref myDataTable3);
@@ -1970,25 +1970,25 @@ namespace NorraRo
             {
                 return;
             }
-            DataRow[] robotsdc = myDataTable3.Select(" quantitiy >0 ", "section");
-            double[] taxrates = new double[robotsdc.Length];
-            if (robotsdc.Length > 0)
+            DataRow[] sectionRows = myDataTable3.Select(" quantitiy >0 ", "section");
+            double[] taxrates = new double[sectionRows.Length];
+            if (sectionRows.Length > 0)
             {
                 DateTime pTimeStamp = MainLib.GetServerDateTime();
                 this.ListBox1.Items.Add("");
                 this.ListBox1.Items.Add(CNN.funcLang("Section") + " (" + CNN.funcLang("Paided") + "):");
                 this.ListBox1.Items.Add(Globals.rdstr("#" + CNN.funcLang("Qty"), 6) + Globals.rdstr(CNN.funcLang("SaleTotal"), 9) + " " + CNN.funcLang("EnName [CnName]"));
 
-                for (int m = 0; m < robotsdc.Length; m++)
+                for (int m = 0; m < sectionRows.Length; m++)
                 {
-                    string ename = robotsdc[m]["ename"].ToString();
-                    string cname = robotsdc[m]["cname"].ToString();
-                    double quantity = Convert.ToDouble(robotsdc[m]["quantitiy"]);
-                    double subtotal = Convert.ToDouble(robotsdc[m]["subtotal"]);
+                    string ename = sectionRows[m]["ename"].ToString();
+                    string cname = sectionRows[m]["cname"].ToString();
+                    double quantity = Convert.ToDouble(sectionRows[m]["quantitiy"]);
+                    double subtotal = Convert.ToDouble(sectionRows[m]["subtotal"]);
 
                     this.ListBox1.Items.Add(Globals.rdstr(Globals.StringFormat(quantity, "0.00").Replace(".00", ""), 6) + " " +
                                              Globals.rdstr(Globals.StringFormat(subtotal, "$0.00"), 9) + " " + ename + " [" + cname + "]");
-                    taxrates[m] = getTaxRate(robotsdc[m]["section"].ToString());
+                    taxrates[m] = getTaxRate(sectionRows[m]["section"].ToString());
                 }
                 if (CNN.config("SectionTaxReport").Length > 0)
                 {
@@ -1996,14 +1996,14 @@ namespace NorraRo
                     this.ListBox1.Items.Add("TAX for:");
                     int n = 0;
                     double tss = 0;
-                    for (int m = 0; m < robotsdc.Length; m++)
+                    for (int m = 0; m < sectionRows.Length; m++)
                     {
                         if (taxrates[m] > 0)
                         {
                             n++;
-                            string ename = robotsdc[m]["ename"].ToString();
-                            string cname = robotsdc[m]["cname"].ToString();
-                            double subtotal = Convert.ToDouble(robotsdc[m]["subtotal"]);
+                            string ename = sectionRows[m]["ename"].ToString();
+                            string cname = sectionRows[m]["cname"].ToString();
+                            double subtotal = Convert.ToDouble(sectionRows[m]["subtotal"]);
                             this.ListBox1.Items.Add(ename + " [" + cname + "] :" + Globals.rdstr(Globals.StringFormat(subtotal * taxrates[m], "$0.00"), 10).Trim() +
                                                     "(" + CNN.funcLang("Tax Rate") + ":" + (taxrates[m] * 100).ToString().Trim() + "%)");
 
@@ -2012,7 +2012,7 @@ namespace NorraRo
                     }
                     // "Other Dishs" shows tax not explained by the section rates, only when some
                     // section has no rate and the remainder is positive.
-                    if (n < robotsdc.Length && ssTax - tss > 0)
+                    if (n < sectionRows.Length && ssTax - tss > 0)
                     {
                         this.ListBox1.Items.Add(CNN.funcLang("Other Dishs") + ":" + Globals.rdstr(Globals.StringFormat(ssTax - tss, "$0.00"), 10).Trim());
                     }
@@ -2024,13 +2024,13 @@ namespace NorraRo
         {
             MyDBC myDBC1 = new MyDBC();
 
-            string str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid from  orderdetails,submenu,orders  where   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and orders.timstamp<" + this.et + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid ";
+            string sql = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid from  orderdetails,submenu,orders  where   orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + this.st + " and orders.timstamp<" + this.et + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid ";
             if (isHistory)
             {
-                str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid from   orderdetailshistory,submenu,ordersHistory  where    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and  ordershistory.timstamp<" + this.et + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid ";
+                sql = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid from   orderdetailshistory,submenu,ordersHistory  where    orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + this.st + " and  ordershistory.timstamp<" + this.et + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid ";
             }
             DataTable myDataTable3 = new DataTable();
-            myDBC1.TableFill(myDBC1.Mysqlconn, str, ref myDataTable3);
+            myDBC1.TableFill(myDBC1.Mysqlconn, sql, ref myDataTable3);
 
             myDBC1.Mysqlconn.Close();
             myDBC1.Mysqlconn.Dispose();
@@ -2120,7 +2120,7 @@ namespace NorraRo
             if (edd > endtmpdt) edd = endtmpdt;
 
             MyDBC myDBC1 = new MyDBC();
-            string str = "";
+            string sql = "";
             DataTable myDataTable3 = new DataTable();
 
             string strCurrentCashiermachine = "";
@@ -2134,13 +2134,13 @@ namespace NorraRo
             // The loop ends when the next chunk would start at or after the end.
             while (edd <= endtmpdt && tmpdt < endtmpdt)
             {
-                str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,orders.ordertype from  orderdetails,submenu,orders  where    orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid, orders.ordertype ";
+                sql = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,orders.ordertype from  orderdetails,submenu,orders  where    orderdetails.DishID=submenu.submenuid and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0  and  orderdetails.freedish=0 group by submenu.submenuid, orders.ordertype ";
                 if (isHistory)
                 {
-                    str = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,ordersHistory.ordertype from   orderdetailshistory,submenu,ordersHistory  where     orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine2 + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid, ordersHistory.ordertype ";
+                    sql = "select submenu.submenuid,sum((dishprice+fee) * quantity) as subtotal1,sum(quantity) as quantitiy1 ,submenu.MenuCatagoryID,submenu.parentid ,0 as sectionid ,ordersHistory.ordertype from   orderdetailshistory,submenu,ordersHistory  where     orderdetailshistory.DishID=submenu.submenuid and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + strCurrentCashiermachine2 + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0  and   orderdetailshistory.freedish=0 group by submenu.submenuid, ordersHistory.ordertype ";
                 }
                 DataTable myDataTableTmp = new DataTable();
-                myDBC1.TableFill(myDBC1.Mysqlconn, str, ref myDataTableTmp);
+                myDBC1.TableFill(myDBC1.Mysqlconn, sql, ref myDataTableTmp);
 
                 // The first non-empty chunk is copied so the target table gets its columns. Later
                 // chunks are added row by row.
@@ -2253,13 +2253,13 @@ namespace NorraRo
             }
             // Special dishes have ids starting with XXXSP. They are not tied to a section, so they
             // are added only to the overall net sale.
-            str = "select   sum((OrderDetails.dishprice+OrderDetails.fee) *  orderdetails.quantity) as subtotal1,sum(OrderDetails.quantity) as quantitiy1  from  orderdetails,orders  where  orderdetails.DishID like 'XXXSP%'and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0 and  orderdetails.freedish=0  ";
+            sql = "select   sum((OrderDetails.dishprice+OrderDetails.fee) *  orderdetails.quantity) as subtotal1,sum(OrderDetails.quantity) as quantitiy1  from  orderdetails,orders  where  orderdetails.DishID like 'XXXSP%'and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" + CNN.GetDateStr(tmpdt) + " and orders.timstamp<" + CNN.GetDateStr(edd) + "  and (orders.paystatus =1 or orders.paidamount >0 )   and  orderdetails.deleted =0 and  orderdetails.freedish=0  ";
             if (isHistory)
             {
-                str = "select   sum((OrderDetailsHistory.dishprice+OrderDetailsHistory.fee) *   orderdetailshistory.quantity) as subtotal1,sum(OrderDetailsHistory.quantity) as quantitiy1  from   orderdetailshistory,ordersHistory  where   orderdetailshistory.DishID like 'XXXSP%'and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0 and   orderdetailshistory.finished=1   ";
+                sql = "select   sum((OrderDetailsHistory.dishprice+OrderDetailsHistory.fee) *   orderdetailshistory.quantity) as subtotal1,sum(OrderDetailsHistory.quantity) as quantitiy1  from   orderdetailshistory,ordersHistory  where   orderdetailshistory.DishID like 'XXXSP%'and  ordershistory.OrderID=orderdetailsHistory.OrderID  and  ordershistory.timstamp>=" + CNN.GetDateStr(tmpdt) + " and  ordershistory.timstamp<" + CNN.GetDateStr(edd) + "  and (ordersHistory.paystatus =1 or  ordershistory.paidamount >0 )   and   orderdetailshistory.deleted =0 and   orderdetailshistory.freedish=0 and   orderdetailshistory.finished=1   ";
             }
             DataTable myDataTable4 = new DataTable();
-            myDBC1.TableFill(myDBC1.Mysqlconn, str, ref myDataTable4);
+            myDBC1.TableFill(myDBC1.Mysqlconn, sql, ref myDataTable4);
 
             myDBC1.Mysqlconn.Close();
             myDBC1.Mysqlconn.Dispose();
@@ -2484,22 +2484,22 @@ namespace NorraRo
         {
             if (DetailTxt3.Length == 0 || DetailCataIDs3.Length == 0) return;
             MyDBC myDBC1 = new MyDBC();
-            string str = "";
+            string sql = "";
             DataTable myDataTable3 = new DataTable();
-            str = "SELECT  orderdetails.dishid,orderdetails.quantity,(  orderdetails.quantity *  orderdetails.dishprice) as SaleAmount,orders.timstamp,orders.todaysid,"
+            sql = "SELECT  orderdetails.dishid,orderdetails.quantity,(  orderdetails.quantity *  orderdetails.dishprice) as SaleAmount,orders.timstamp,orders.todaysid,"
               + "submenu.EnDishName,submenu.CnDishName FROM  orderdetails,orders,submenu "
               + " where  orderdetails.deleted=0 and  orderdetails.dishid =submenu.submenuid   and    orderdetails.orderid =orders.orderid"
               + " and orders.timstamp>=" + this.st + " and orders.timstamp<" + this.et
               + " and Orders.paystatus =1 and Orders.ordertype =" + OrderTypeID;
             if (isHistory)
             {
-                str = "SELECT   orderdetailshistory.dishid,orderdetailsHistory.quantity,(   orderdetailshistory.quantity *   orderdetailshistory.dishprice) as SaleAmount,ordersHistory.timstamp,ordersHistory.todaysid,"
+                sql = "SELECT   orderdetailshistory.dishid,orderdetailsHistory.quantity,(   orderdetailshistory.quantity *   orderdetailshistory.dishprice) as SaleAmount,ordersHistory.timstamp,ordersHistory.todaysid,"
               + "submenu.EnDishName,submenu.CnDishName FROM   orderdetailshistory,ordersHistory,submenu "
               + " where   orderdetailshistory.deleted=0 and   orderdetailshistory.dishid =submenu.submenuid   and     orderdetailshistory.orderid =ordersHistory.orderid"
               + " and  ordershistory.timstamp>=" + this.st + " and  ordershistory.timstamp<" + this.et
               + " and  ordershistory.paystatus =1 and  ordershistory.ordertype =" + OrderTypeID;
             }
-            myDBC1.TableFill(myDBC1.Mysqlconn, str, ref myDataTable3);
+            myDBC1.TableFill(myDBC1.Mysqlconn, sql, ref myDataTable3);
 
             myDBC1.Mysqlconn.Close();
             myDBC1.Mysqlconn.Dispose();

@@ -41,30 +41,30 @@ namespace NorraRo
 
         private bool updateOrderData(IDbConnection conn)
         {
-            double num;
+            double paidAmount;
             if (!this.IsSubOrder)
             {
                 DataRow row = this.orderTable.Rows[0];
                 // The tolerance of -0.01 lets a payment one cent short still count as full. For
                 // example, 21.595 against 21.60 gives -0.005, which is at least -0.01, so the
                 // order is marked paid.
-                bool flag = (this.paymentamount - this.totalamount) >= -0.01;
+                bool orderPaid = (this.paymentamount - this.totalamount) >= -0.01;
                 // When the label reads "Rest:", the amount shown is still owed rather than change,
                 // so nothing is subtracted. Otherwise the change handed back is taken off so
                 // paidamount holds only what was kept.
                 if (this.lbchange.Text == "Rest:")
                 {
-                    num = (this.paymentamount + this.paidtotal) + this.paidTipsTotal;
+                    paidAmount = (this.paymentamount + this.paidtotal) + this.paidTipsTotal;
                 }
                 else
                 {
-                    num = ((this.paymentamount + this.paidtotal) - this.change) + this.paidTipsTotal;
+                    paidAmount = ((this.paymentamount + this.paidtotal) - this.change) + this.paidTipsTotal;
                 }
                 // The sum is rounded through the shared formatter before storage, so the row and
                 // the database hold the same figure as the display.
-                num = Convert.ToDouble(GlobalFunctions.StringFormat(num, ""));
-                row["paystatus"] = flag;
-                row["paidamount"] = num;
+                paidAmount = Convert.ToDouble(GlobalFunctions.StringFormat(paidAmount, ""));
+                row["paystatus"] = orderPaid;
+                row["paidamount"] = paidAmount;
                 row["Discount"] = this.Discount;
                 row["subtotal"] = this.ordertotal;
                 row["taxable"] = !this.chktaxable.Checked;
@@ -73,7 +73,7 @@ namespace NorraRo
                 // AcceptChanges commits the in-memory row so it is not treated as pending. The
                 // database is written separately by the next statement.
                 this.orderTable.AcceptChanges();
-                string commandText = string.Concat(new object[] { "update orders set Subtotal=", this.ordertotal, ", Tax=", this.taxtotal, ", paidamount=", num, ", Discount=", this.Discount, ", locked=", this.orderTable.Rows[0]["locked"].ToString(), ", PayStatus=", flag, ",tipratebeforepay=", this._TipRate * 100.0, "  where OrderID= ", this.OrderID });
+                string commandText = string.Concat(new object[] { "update orders set Subtotal=", this.ordertotal, ", Tax=", this.taxtotal, ", paidamount=", paidAmount, ", Discount=", this.Discount, ", locked=", this.orderTable.Rows[0]["locked"].ToString(), ", PayStatus=", orderPaid, ",tipratebeforepay=", this._TipRate * 100.0, "  where OrderID= ", this.OrderID });
                 try
                 {
                     GlobalLib.UpdateDB(conn, commandText);
@@ -85,18 +85,18 @@ namespace NorraRo
                 // updatedflag is set even when the update failed and the error box was shown. This
                 // stops the closing handler from writing the order a second time.
                 this.updatedflag = true;
-                return flag;
+                return orderPaid;
             }
             // The split part counts as paid when the payment is no more than one cent short of
             // SubOrderTotal. The cent of slack absorbs floating-point rounding.
-            bool flag2 = (this.paymentamount - this.SubOrderTotal) >= -0.01;
+            bool subOrderPaid = (this.paymentamount - this.SubOrderTotal) >= -0.01;
             if (this.lbchange.Text == "Rest:")
             {
-                num = this.paymentamount + this.paidtotal;
+                paidAmount = this.paymentamount + this.paidtotal;
             }
             else
             {
-                num = (this.paymentamount + this.paidtotal) - this.change;
+                paidAmount = (this.paymentamount + this.paidtotal) - this.change;
             }
             // Split payments are added to the stored order total with paidamount+ rather than
             // overwritten. This lets several sub-orders add up on one order row. The row is then
@@ -107,28 +107,28 @@ namespace NorraRo
                 GlobalLib.UpdateDB(conn, cmdtext);
                 cmdtext = "select * from orders where  OrderID= " + this.OrderID;
                 this.orderTable = GlobalLib.TableFill(conn, cmdtext);
-                DataRow[] rowArray = this.subOrderTable.Select("subOrderID='" + this.SubOrderID + "'");
-                num = Convert.ToDouble(GlobalFunctions.StringFormat(num, ""));
-                rowArray[0]["paystatus"] = flag2;
-                rowArray[0]["paidamount"] = num;
-                rowArray[0]["Discount"] = this.Discount;
-                rowArray[0]["locked"] = true;
+                DataRow[] subOrderRows = this.subOrderTable.Select("subOrderID='" + this.SubOrderID + "'");
+                paidAmount = Convert.ToDouble(GlobalFunctions.StringFormat(paidAmount, ""));
+                subOrderRows[0]["paystatus"] = subOrderPaid;
+                subOrderRows[0]["paidamount"] = paidAmount;
+                subOrderRows[0]["Discount"] = this.Discount;
+                subOrderRows[0]["locked"] = true;
                 this.subOrderTable.AcceptChanges();
-                cmdtext = string.Concat(new object[] { "update suborders set  paidamount=", num, ",  PayStatus=", flag2, ",locked = false  where OrderID= ", this.OrderID, " and subOrderID=@subOrderID" });
+                cmdtext = string.Concat(new object[] { "update suborders set  paidamount=", paidAmount, ",  PayStatus=", subOrderPaid, ",locked = false  where OrderID= ", this.OrderID, " and subOrderID=@subOrderID" });
                 using (IDbCommand command = CreateCommand(conn, cmdtext, "@subOrderID", this.SubOrderID))
                 {
                     command.ExecuteNonQuery();
                 }
-                DataRow row2 = this.orderTable.Rows[0];
+                DataRow orderRow = this.orderTable.Rows[0];
                 // The order counts as fully paid once the summed split payments come within one
                 // cent of subtotal plus tax minus discount plus delivery charge. For example,
                 // 20.00 + 1.60 - 0 + 0 - 0.01 = 21.59, so paid amounts of 21.60 or more set
                 // paystatus.
-                if (Convert.ToDouble(row2["paidamount"]) > (((Convert.ToDouble(row2["subtotal"]) + Convert.ToDouble(row2["Tax"])) - Convert.ToDouble(row2["Discount"])) + Convert.ToDouble(row2["dcharge"])) - 0.01)
+                if (Convert.ToDouble(orderRow["paidamount"]) > (((Convert.ToDouble(orderRow["subtotal"]) + Convert.ToDouble(orderRow["Tax"])) - Convert.ToDouble(orderRow["Discount"])) + Convert.ToDouble(orderRow["dcharge"])) - 0.01)
                 {
-                    row2["paystatus"] = true;
+                    orderRow["paystatus"] = true;
                     this.SubOrderPayStatus = true;
-                    row2.AcceptChanges();
+                    orderRow.AcceptChanges();
                     cmdtext = "update orders set paystatus=true where OrderID=" + this.OrderID;
                     GlobalLib.UpdateDB(conn, cmdtext);
                 }
@@ -142,7 +142,7 @@ namespace NorraRo
                 MessageBox.Show("Update Order Error...");
             }
             this.updatedflag = true;
-            return flag2;
+            return subOrderPaid;
         }
 
         private bool outputdb()
@@ -181,7 +181,7 @@ namespace NorraRo
             }
             // The sub-order overload also ties the invoice to SubOrderID. The returned id is used
             // for the gift card log and PaymentArray.
-            int num = !this.IsSubOrder ? CNN.createinvoice(ref conn, upamount, this._TipAmount, this.paymenttype, this.OrderID) : CNN.createinvoice(ref conn, upamount, this._TipAmount, this.paymenttype, this.OrderID, this.SubOrderID);
+            int invoiceId = !this.IsSubOrder ? CNN.createinvoice(ref conn, upamount, this._TipAmount, this.paymenttype, this.OrderID) : CNN.createinvoice(ref conn, upamount, this._TipAmount, this.paymenttype, this.OrderID, this.SubOrderID);
             // For gift card payments, type 6, the balance is reduced first and then re-read. This
             // way the log row records the balance after this sale.
             if (this.paymenttype == 6)
@@ -199,19 +199,19 @@ namespace NorraRo
                     dTable.Load(reader);
                 }
                 // This assumes the card id exists. If no row comes back, Rows[0] throws.
-                double num2 = Convert.ToDouble(dTable.Rows[0]["balance"]);
-                commandText = "insert into GiftcardLog(CardID, OperateTime, OperateType, CardAmount, Balance, WaiterID,InvoiceID,cashierid) values(@cardid,current_timestamp,'S'," + upamount.ToString() + "," + num2.ToString() + "," + this.WaiterID + "," + num + "," + CNN.cashierid + ")";
+                double balance = Convert.ToDouble(dTable.Rows[0]["balance"]);
+                commandText = "insert into GiftcardLog(CardID, OperateTime, OperateType, CardAmount, Balance, WaiterID,InvoiceID,cashierid) values(@cardid,current_timestamp,'S'," + upamount.ToString() + "," + balance.ToString() + "," + this.WaiterID + "," + invoiceId + "," + CNN.cashierid + ")";
                 using (IDbCommand command = CreateCommand(conn, commandText, "@cardid", this.mGiftCardNo))
                 {
                     command.ExecuteNonQuery();
                 }
             }
-            this.CurrentInvoiceID = num;
-            this.PaymentArray.Add(num);
+            this.CurrentInvoiceID = invoiceId;
+            this.PaymentArray.Add(invoiceId);
             int count = this.ListView1.Items.Count;
             // This cycles the image index 0, 1, 2 by the item count modulo 3. For example, a count
             // of 7 gives 7 - 2*3 = 1.
-            int imageIndex = (count == 0) ? 0 : (count - (Convert.ToInt32(Math.Floor((double)(((double)count) / 3.0))) * 3));
+            int imageIndex = (count == 0) ? 0 : (count - (Convert.ToInt32(Math.Floor(((double)count) / 3.0)) * 3));
             this.ListView1.Items.Add(count.ToString(), imageIndex);
             this.ListView1.Items[count].Text = "$" + upamount.ToString() + " " + CNN.shashpayment[this.paymenttype];
             this.Button1.Visible = true;
@@ -223,13 +223,13 @@ namespace NorraRo
             }
             // The order is updated only after the invoice and gift card writes. The table is freed
             // only when this payment completes the order or sub-order.
-            bool flag = this.updateOrderData(conn);
-            if (flag)
+            bool paidInFull = this.updateOrderData(conn);
+            if (paidInFull)
             {
                 this.UpdateOrderNtable(conn);
             }
             conn.Close();
-            return flag;
+            return paidInFull;
         }
 
         private void UpdateOrderNtable(IDbConnection conn)

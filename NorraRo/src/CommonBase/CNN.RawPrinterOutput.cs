@@ -149,9 +149,9 @@ namespace CommonBase
                         // Each part of Content separated by "/" is printed on its own line. Each
                         // line moves ypos by the head font height, not the content font height.
                         ps = cont.Split("/".ToCharArray());
-                        foreach (string ppp in ps)
+                        foreach (string part in ps)
                         {
-                            cont = ppp;
+                            cont = part;
                             rc = new RectangleF(0, ypos, intPrintAreaWidth, ypos + headheight);
                             e.DrawString(cont, contfont, Brushes.Black, rc, fmt);
                             ypos += lineheight;
@@ -306,7 +306,7 @@ namespace CommonBase
                 // This takes the larger of two values: the largest combo item count for the
                 // submenu's own category, and for categories that link to it through nextcat. Each
                 // side falls back to 0, so the result is never null.
-                string str = "select max(maxitemcount) as maxitemcount from " +
+                string sql = "select max(maxitemcount) as maxitemcount from " +
                         "(  select ifnull(max(ci.itemcount),0) as maxitemcount " +
                         "  from comboinfo ci, submenu sm , submenu sm2 " +
                         "  where sm.menucatagoryid = sm2.nextcat " +
@@ -319,7 +319,7 @@ namespace CommonBase
                         "  and sm.submenuid='" + EscapeSqlLiteral(pSubmenuid) + "'" +
                         ") temptable1";
 
-                DataTable dt = GlobalLib.TableFill(conn, str, null);
+                DataTable dt = GlobalLib.TableFill(conn, sql, null);
                 icount = Convert.ToInt32(dt.Rows[0]["maxitemcount"]);
 
             }
@@ -612,9 +612,9 @@ namespace CommonBase
         public static string CreateRndNum(int NumCount)
         {
             string Nums = "1,2,3,4,5,6";
-            string[] strArray = Nums.Split(',');
-            string str = "";
-            int num2 = -1;
+            string[] digits = Nums.Split(',');
+            string randomDigits = "";
+            int previousIndex = -1;
             byte[] buffer = new byte[1];
             using (RandomNumberGenerator random = RandomNumberGenerator.Create())
             {
@@ -628,19 +628,19 @@ namespace CommonBase
                     // Rejecting bytes 252 to 255 leaves 252 equally likely values, a multiple of
                     // 6, so each digit from 1 to 6 is equally likely. Without this loop the low
                     // digits would come up slightly more often.
-                    int num3 = buffer[0] % 6;
+                    int digitIndex = buffer[0] % 6;
                     // Two equal digits in a row are never allowed. On a repeat the whole string is
                     // rebuilt from scratch by recursion, so a long NumCount can recurse many times
                     // before a run with no repeats comes out.
-                    if (num2 == num3)
+                    if (previousIndex == digitIndex)
                     {
                         return CreateRndNum(NumCount);
                     }
-                    num2 = num3;
-                    str = str + strArray[num3];
+                    previousIndex = digitIndex;
+                    randomDigits = randomDigits + digits[digitIndex];
                 }
             }
-            return str;
+            return randomDigits;
         }
         public static bool isFindIn(string Data, string fID)
         {
@@ -1254,10 +1254,10 @@ namespace CommonBase
             // 0.
             if (OrderID == -1) return _PayStatus;
             IDbConnection conn = GlobalLib.InitDB(GetConnectionString());
-            string tem = "select  PayStatus from  orders  where OrderID= " + OrderID;
+            string sql = "select  PayStatus from  orders  where OrderID= " + OrderID;
             try
             {
-                GlobalLib.readfill(conn, ref _PayStatus, tem);
+                GlobalLib.readfill(conn, ref _PayStatus, sql);
             }
             catch
             {
