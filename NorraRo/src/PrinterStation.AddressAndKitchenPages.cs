@@ -35,8 +35,8 @@ namespace NorraRo
             // Languages 0 to 3 are handled below. Any other configured value falls back to 1.
             if (lang < 0 || lang > 3) lang = 1;
 
-            ArrayList a;
-            a = gblprinterrow[k];
+            ArrayList dishRows;
+            dishRows = gblprinterrow[k];
 
             string sMode = CNN.SplitMode(OrderID);
             string sOrderFrom = CNN.SplitFrom(OrderID);
@@ -163,7 +163,7 @@ namespace NorraRo
             String Str;
             double pqty;
             Int32 i;
-            double t;
+            double dishPrice;
 
             int k = int.Parse(DocName);
             int lang = System.Convert.ToInt32(CNN.printertb.Rows[k]["language"]);
@@ -173,8 +173,8 @@ namespace NorraRo
 
 
 
-            ArrayList a;
-            a = gblprinterrow[k];
+            ArrayList dishRows;
+            dishRows = gblprinterrow[k];
 
             string sMode = CNN.SplitMode(OrderID);
             string sOrderFrom = CNN.SplitFrom(OrderID);
@@ -345,9 +345,9 @@ namespace NorraRo
             // found in the queued rows.
             Common.PrintModule.AddData(ref tbPrint, "TAG:Price Start.", FontName[1], 4);
 
-            for (i = 0; i < a.Count; i++)
+            for (i = 0; i < dishRows.Count; i++)
             {
-                DataRow dr = (DataRow)a[i];
+                DataRow dr = (DataRow)dishRows[i];
                 // A finished row has been sent before. If it is also deleted it gets a void tag;
                 // if not, it may get a reprint tag. An unfinished deleted row gets a void tag only
                 // when PrintVoidInformationToKitchen is on.
@@ -435,7 +435,7 @@ namespace NorraRo
 
                 Didx = System.Convert.ToInt32(dr["indexs"]);
                 pqty = System.Convert.ToDouble(dr["quantity"]);
-                t = System.Convert.ToDouble(dr["dishprice"]);
+                dishPrice = System.Convert.ToDouble(dr["dishprice"]);
                 double fee = System.Convert.ToDouble(dr["fee"]);
                 bool freedish = CNN.GetBoolean(dr["freedish"]);
                 bool IsColor = CNN.GetBoolean(dr["IsColor"]);
@@ -514,11 +514,11 @@ namespace NorraRo
                 {
                     // Price × quantity + fee. For example, 10 × 2 + 1 = 21, and with 3.00 of
                     // extras the line shows 18. A deleted dish is counted as 0.
-                    tmpDishPrice = t * pqty + fee;
+                    tmpDishPrice = dishPrice * pqty + fee;
 
                     if (spprice > 0)
                     {
-                        tmpDishPrice = t * pqty + fee - spprice;
+                        tmpDishPrice = dishPrice * pqty + fee - spprice;
                     }
                 }
 
@@ -566,7 +566,7 @@ namespace NorraRo
                     MenuPrintSet(Quantity, GlobalFunctions.RemoveComma(endishlistAM), docole, t_Print, ref tbPrint, CNN.getPreFontName("kitchen", "dishen1"), CNN.getPreFontSize("kitchen", "dishen1"), CNN.getPreFontStyle("kitchen", "dishen1"), CNN.getPreFontCenter("kitchen", "dishen1"), IsColor);
                     if (tmpStrForDescription != "")//有说明，按称重菜的格式打印
                     {
-                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, t);
+                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, dishPrice);
                         Common.PrintModule.AddData(ref tbPrint, Str, CNN.getPreFontName("kitchen", "specialen1"), CNN.getPreFontSize("kitchen", "specialen1"), CNN.getPreFontStyle("kitchen", "specialen1"), CNN.getPreFontCenter("kitchen", "specialen1"));
 
                     }
@@ -581,7 +581,7 @@ namespace NorraRo
                     MenuPrintSet(Quantity, GlobalFunctions.RemoveComma(cndishlistAM), docole, t_Print, ref tbPrint, CNN.getPreFontName("kitchen", "dishec1"), CNN.getPreFontSize("kitchen", "dishcn1"), CNN.getPreFontStyle("kitchen", "dishcn1"), CNN.getPreFontCenter("kitchen", "dishcn1"), IsColor);
                     if (tmpStrForDescription != "")//有说明，按称重菜的格式打印
                     {
-                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, t);
+                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, dishPrice);
                         Common.PrintModule.AddData(ref tbPrint, Str, CNN.getPreFontName("kitchen", "specialcn1"), CNN.getPreFontSize("kitchen", "specialcn1"), CNN.getPreFontStyle("kitchen", "specialcn1"), CNN.getPreFontCenter("kitchen", "specialcn1"));
 
                     }
@@ -594,7 +594,7 @@ namespace NorraRo
                     MenuPrintSet(Quantity, GlobalFunctions.RemoveComma(jpdishlistAM), docole, t_Print, ref tbPrint, CNN.getPreFontName("kitchen", "dishec1"), CNN.getPreFontSize("kitchen", "dishcn1"), CNN.getPreFontStyle("kitchen", "dishcn1"), CNN.getPreFontCenter("kitchen", "dishcn1"), IsColor);
                     if (tmpStrForDescription != "")//有说明，按称重菜的格式打印
                     {
-                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, t);
+                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, dishPrice);
                         Common.PrintModule.AddData(ref tbPrint, Str, CNN.getPreFontName("kitchen", "specialcn1"), CNN.getPreFontSize("kitchen", "specialcn1"), CNN.getPreFontStyle("kitchen", "specialcn1"), CNN.getPreFontCenter("kitchen", "specialcn1"));
 
                     }
@@ -623,7 +623,7 @@ namespace NorraRo
                     }
                     if (tmpStrForDescription != "")//有说明，按称重菜的格式打印
                     {
-                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, t);
+                        Str = CNN.SetScalePrintString(tmpStrForDescription, pqty, dishPrice);
                         Common.PrintModule.AddData(ref tbPrint, Str, CNN.getPreFontName("kitchen", "specialen1"), CNN.getPreFontSize("kitchen", "specialen1"), CNN.getPreFontStyle("kitchen", "specialen1"), CNN.getPreFontCenter("kitchen", "specialen1"));
 
                     }
@@ -649,7 +649,7 @@ namespace NorraRo
 
                 int dishBlank = CNN.intConfig("KitchenDishBlank");
                 // The configured gap goes between dishes only, not after the last one.
-                if (i < a.Count - 1 && dishBlank > 0)
+                if (i < dishRows.Count - 1 && dishBlank > 0)
                 {
                     Common.PrintModule.AddData(ref tbPrint, " ", FontName[1], dishBlank);
                 }

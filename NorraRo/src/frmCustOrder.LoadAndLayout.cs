@@ -288,10 +288,9 @@ namespace NorraRo
             ShowList();
             // The style folder sits next to the executable. Image.FromFile throws if btnVip.png is
             // missing for the current PosStyle, and that stops the rest of the load.
-            String str2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
-            String str = str2 + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
-            String str3 = str + "btnVip.png";
-            pictCustomer.Image = Image.FromFile(str3);
+            String styleRoot = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "style") + System.IO.Path.DirectorySeparatorChar;
+            String stylePath = styleRoot + CNN.PosStyle + System.IO.Path.DirectorySeparatorChar;
+            pictCustomer.Image = Image.FromFile(stylePath + "btnVip.png");
             pictCustomer.Width = pictCustomer.Image.Width;
             pictCustomer.Height = pictCustomer.Image.Height;
             btExit.Text = ((CNN.DefaultLoadPage == 0 || CNN.DefaultLoadPage == 2) ? CNN.funcLang("Exit") : CNN.funcLang("Close"));
@@ -312,12 +311,12 @@ namespace NorraRo
             String displayOption = CNN.config("HideSomeButtonInSetOrder");
             if (displayOption.Length > 0)
             {
-                string[] str8 = displayOption.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                if (str8.Length > 0)
+                string[] hiddenControlNames = displayOption.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                if (hiddenControlNames.Length > 0)
                 {
-                    for (int j = 0; j < str8.Length; j++)
+                    for (int j = 0; j < hiddenControlNames.Length; j++)
                     {
-                        Control[] cs = this.Controls.Find(str8[j], true);
+                        Control[] cs = this.Controls.Find(hiddenControlNames[j], true);
                         if (cs.Length > 0)
                         {
                             cs[0].Visible = false;
@@ -566,11 +565,11 @@ namespace NorraRo
                 int today = Convert.ToInt32(DateTime.Today.DayOfWeek);
 
                 //获取要显示的餐点分类 选择相关Category
-                DataRow[] rowss = CNN.menucattable.Select(" disabled=0 and menucatagoryID >0 and (NotShowWeekDays is null or  NotShowWeekDays Not Like '%" + today.ToString().Trim() + "%') ");
+                DataRow[] todaysCategories = CNN.menucattable.Select(" disabled=0 and menucatagoryID >0 and (NotShowWeekDays is null or  NotShowWeekDays Not Like '%" + today.ToString().Trim() + "%') ");
                 // When only one category, or none, is active today, or every menu item shows on
                 // one page, the category area is hidden. A category is left out on days whose
                 // weekday number appears in NotShowWeekDays.
-                if (rowss.Length <= 1 || CNN.boolConfig("ShowAllMenuOnOnePage"))
+                if (todaysCategories.Length <= 1 || CNN.boolConfig("ShowAllMenuOnOnePage"))
                 palCata.Width = 0;
             }
             int w,h;

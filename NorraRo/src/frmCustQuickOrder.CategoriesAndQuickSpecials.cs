@@ -188,8 +188,7 @@ namespace NorraRo
 
         private void Myradiobutton_Clicked(object sender, EventArgs e)
         {
-            Control[] temp = this.Controls.Find("palMenu", true);
-            Control palMenu = ((Panel)temp[0]);
+            Control palMenu = ((Panel)this.Controls.Find("palMenu", true)[0]);
             palMenu.Visible = true;
             palCata.Visible = false;
             palSection.Visible = false;
@@ -214,8 +213,7 @@ namespace NorraRo
             string strCataID = "";
             try
             {
-                object obj = thisbutton.Tag;
-                strCataID = (string)obj;
+                strCataID = (string)thisbutton.Tag;
             }
             catch
             {
@@ -568,8 +566,7 @@ namespace NorraRo
 
         public void Setmenucontrol(int pagenum, int lindex, int totalpages)
         {
-            Control[] temp = this.Controls.Find("palMenu", true);
-            Control palMenu = ((Panel)temp[0]);
+            Control palMenu = ((Panel)this.Controls.Find("palMenu", true)[0]);
 
             // Prev/next sit over the last two cells of the last dish row; in vertical style prev
             // moves one row up in the last column.
@@ -604,8 +601,7 @@ namespace NorraRo
 
         public void Setspcontrol(int pagenum, int lindex, int totalpages)
         {
-            Control[] temp = this.Controls.Find("palMenu", true);
-            Control palMenu = ((Panel)temp[0]);
+            Control palMenu = ((Panel)this.Controls.Find("palMenu", true)[0]);
 
             btnSpPrevPage.Left = palMenu.Left + btWidth * (MenuCols - 2);
             // The special paging buttons sit over the last two cells of the grid's bottom row.
@@ -899,9 +895,9 @@ namespace NorraRo
                 plSubMenu.Controls.Add(bt0);
                 bt0.Click += SpMode_click;
             }
-            string text1 = CNN.funcLang("Cancel");
+            string cancelText = CNN.funcLang("Cancel");
             Button CloseSpMethod = new Button();
-            Globals.SetMyButton(CloseSpMethod, "btnSubMenuClose", text1,
+            Globals.SetMyButton(CloseSpMethod, "btnSubMenuClose", cancelText,
                    btWidth + 20, btHeight * (rows - 1), btWidth + 20, btHeight, 3,
                    FlatStyle.Popup, menuFont);
             CloseSpMethod.BackColor = Color.Aquamarine;

@@ -34,15 +34,15 @@ namespace NorraRo
 				this.GetInfo();
 			}
             
-			string text;
+			string displayPort;
 			try
 			{
-				text = CNN.config("customerdisplayport");
+				displayPort = CNN.config("customerdisplayport");
 				// The port name is used only if it is plain letters and digits, because it goes
 				// straight into a shell "mode" command.
-				if (text.Length > 0 && System.Text.RegularExpressions.Regex.IsMatch(text, "^[A-Za-z0-9]+$"))
+				if (displayPort.Length > 0 && System.Text.RegularExpressions.Regex.IsMatch(displayPort, "^[A-Za-z0-9]+$"))
 				{
-					CNN.Execute("mode " + text + ":96,n,8,1", 1);
+					CNN.Execute("mode " + displayPort + ":96,n,8,1", 1);
 				}
 			}
 			catch
@@ -85,13 +85,12 @@ namespace NorraRo
 
 		private void NewShow()
 		{
-            Control[] palMen = this.Controls.Find("palMenu" , true);
-            Control pals = ((Panel)palMen[0]);
+            Control menuPanel = ((Panel)this.Controls.Find("palMenu" , true)[0]);
             
 			
 			if (CNN.intConfig("MenuShowStyle") == 1)
 			{
-				((Panel)pals).Visible = false;
+				((Panel)menuPanel).Visible = false;
 				this.palCata.Visible = true;
 				this.palSection.Visible = true;
 				this.btRowNum = CNN.btRowNum;
@@ -123,23 +122,23 @@ namespace NorraRo
 				frmIteminput.ShowDialog();
 				if (frmIteminput.status)
 				{
-					int value = frmIteminput.value;
+					int itemCount = frmIteminput.value;
 					// The new amount always goes on the option added last (highest addid) of the
 					// last selected dish, while the fee is recomputed for every selected dish.
-					DataRow[] array = this.SpecialDetailTable.Select("DishIDindex=" + this.dishindexlist[this.dishindexlist.Count - 1].ToString(), "addid");
-					double num = 0.0;
-					double num2 = 0.0;
-					if (array.Length > 0)
+					DataRow[] specialRows = this.SpecialDetailTable.Select("DishIDindex=" + this.dishindexlist[this.dishindexlist.Count - 1].ToString(), "addid");
+					double dishFee = 0.0;
+					double totalFee = 0.0;
+					if (specialRows.Length > 0)
 					{
 						// Nothing is written when that dish has no option rows, but the list is
 						// still redrawn.
-						array[array.Length - 1]["item"] = value;
+						specialRows[specialRows.Length - 1]["item"] = itemCount;
 						this.SpecialDetailTable.AcceptChanges();
 						foreach (int i in this.dishindexlist)
 						{
-							num = 0.0;
-							this.RecaculateFee(i, ref num);
-							num2 += num;
+							dishFee = 0.0;
+							this.RecaculateFee(i, ref dishFee);
+							totalFee += dishFee;
 						}
 					}
 					this.ShowList();
@@ -158,7 +157,7 @@ namespace NorraRo
 				{
 					// double.Parse throws on input it cannot read as a number, so the dialog must
 					// return a numeric string.
-					double num = double.Parse(frmNumInput.value);
+					double newPrice = double.Parse(frmNumInput.value);
 					// Only the last row matching the current option and the last selected dish
 					// gets the new price; the other selected dishes are only recalculated.
 					string filterExpression = string.Concat(new object[]
@@ -168,18 +167,18 @@ namespace NorraRo
 						" and DishIDindex=",
 						this.dishindexlist[this.dishindexlist.Count - 1].ToString()
 					});
-					DataRow[] array = this.SpecialDetailTable.Select(filterExpression);
-					if (array.Length > 0)
+					DataRow[] specialRows = this.SpecialDetailTable.Select(filterExpression);
+					if (specialRows.Length > 0)
 					{
-						array[array.Length - 1]["subfee"] = num;
+						specialRows[specialRows.Length - 1]["subfee"] = newPrice;
 						this.SpecialDetailTable.AcceptChanges();
-						double num2 = 0.0;
-						double num3 = 0.0;
+						double dishFee = 0.0;
+						double totalFee = 0.0;
 						foreach (int i in this.dishindexlist)
 						{
-							num2 = 0.0;
-							this.RecaculateFee(i, ref num2);
-							num3 += num2;
+							dishFee = 0.0;
+							this.RecaculateFee(i, ref dishFee);
+							totalFee += dishFee;
 						}
 						this.ShowList();
 					}
@@ -189,18 +188,18 @@ namespace NorraRo
 
 		/// <summary>
 		/// Moves each selected dish up one place; a dish already at position 1 stays. The selection
-		/// holds 1-based positions, so num-1 is the row and num-2 the row above.
+		/// holds 1-based positions, so position-1 is the row and position-2 the row above.
 		/// </summary>
 		private void btup_Click(object sender, EventArgs e)
 		{
 			ArrayList dishIndexID = this.GetDishIndexID(false);
 			if (dishIndexID.Count > 0)
 			{
-				foreach (int num in dishIndexID)
+				foreach (int position in dishIndexID)
 				{
-					if (num > 1)
+					if (position > 1)
 					{
-						this.SwapRow(num - 1, num - 2);
+						this.SwapRow(position - 1, position - 2);
 					}
 				}
 				this.OrderDetailDataTable.AcceptChanges();
@@ -217,14 +216,14 @@ namespace NorraRo
 		/// </summary>
 		private void SwapRow(int index1, int index2)
 		{
-			DataRow dataRow = this.OrderDetailDataTable.NewRow();
-			DataRow dataRow2 = this.OrderDetailDataTable.NewRow();
-			dataRow.ItemArray = this.OrderDetailDataTable.Rows[index1].ItemArray;
-			dataRow2.ItemArray = this.OrderDetailDataTable.Rows[index2].ItemArray;
-			dataRow["indexs"] = 888;
-			dataRow2["indexs"] = 999;
-			this.OrderDetailDataTable.Rows[index1].ItemArray = dataRow2.ItemArray;
-			this.OrderDetailDataTable.Rows[index2].ItemArray = dataRow.ItemArray;
+			DataRow firstCopy = this.OrderDetailDataTable.NewRow();
+			DataRow secondCopy = this.OrderDetailDataTable.NewRow();
+			firstCopy.ItemArray = this.OrderDetailDataTable.Rows[index1].ItemArray;
+			secondCopy.ItemArray = this.OrderDetailDataTable.Rows[index2].ItemArray;
+			firstCopy["indexs"] = 888;
+			secondCopy["indexs"] = 999;
+			this.OrderDetailDataTable.Rows[index1].ItemArray = secondCopy.ItemArray;
+			this.OrderDetailDataTable.Rows[index2].ItemArray = firstCopy.ItemArray;
 			this.OrderDetailDataTable.Rows[index1]["indexs"] = index1 + 1;
 			this.OrderDetailDataTable.Rows[index2]["indexs"] = index2 + 1;
 			this.OrderDetailDataTable.AcceptChanges();
@@ -241,34 +240,31 @@ namespace NorraRo
 		/// </summary>
 		private void SwapRowSp(int index1, int index2)
 		{
-			int num = 999;
-			DataRow[] array = this.SpecialDetailTable.Select("DishIDindex=" + (index1 + 1).ToString());
-			DataRow[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			int parkingIndex = 999;
+			DataRow[] firstSpecials = this.SpecialDetailTable.Select("DishIDindex=" + (index1 + 1).ToString());
+			DataRow[] parkedSpecials = firstSpecials;
+			for (int i = 0; i < parkedSpecials.Length; i++)
 			{
-				DataRow dataRow = array2[i];
-				dataRow["DishIDindex"] = num;
+				parkedSpecials[i]["DishIDindex"] = parkingIndex;
 			}
-			DataRow[] array3 = this.SpecialDetailTable.Select("DishIDindex=" + (index2 + 1).ToString());
-			DataRow[] array4 = array3;
-			for (int j = 0; j < array4.Length; j++)
+			DataRow[] secondSpecials = this.SpecialDetailTable.Select("DishIDindex=" + (index2 + 1).ToString());
+			DataRow[] movedSpecials = secondSpecials;
+			for (int j = 0; j < movedSpecials.Length; j++)
 			{
-				DataRow dataRow2 = array4[j];
-				dataRow2["DishIDindex"] = index1 + 1;
+				movedSpecials[j]["DishIDindex"] = index1 + 1;
 			}
 			// Reuses the array taken before the first loop, not a new Select on 999, so only this
 			// swap's parked rows are moved.
-			array2 = array;
-			for (int k = 0; k < array2.Length; k++)
+			parkedSpecials = firstSpecials;
+			for (int k = 0; k < parkedSpecials.Length; k++)
 			{
-				DataRow dataRow3 = array2[k];
-				dataRow3["DishIDindex"] = index2 + 1;
+				parkedSpecials[k]["DishIDindex"] = index2 + 1;
 			}
 			this.SpecialDetailTable.AcceptChanges();
 		}
 
 		/// <summary>
-		/// Moves each selected dish down one place; a dish at the last position (num == row count)
+		/// Moves each selected dish down one place; a dish at the last position (position == row count)
 		/// stays.
 		/// </summary>
 		private void btdn_Click(object sender, EventArgs e)
@@ -278,11 +274,11 @@ namespace NorraRo
 			{
 				dishIndexID.Sort();
 				dishIndexID.Reverse();
-				foreach (int num in dishIndexID)
+				foreach (int position in dishIndexID)
 				{
-					if (num < this.OrderDetailDataTable.Rows.Count)
+					if (position < this.OrderDetailDataTable.Rows.Count)
 					{
-							this.SwapRow(num - 1, num);
+							this.SwapRow(position - 1, position);
 					}
 				}
 				this.OrderDetailDataTable.AcceptChanges();
@@ -302,7 +298,7 @@ namespace NorraRo
 			{
 				return;
 			}
-			bool flag = false;
+			bool managerApproved = false;
 			for (int i = 0; i < this.OrderDetailDataTable.Rows.Count; i++)
 			{
 				if (!CNN.GetBoolean(this.OrderDetailDataTable.Rows[i]["finished"]) && (this.OrderID <= -1 || !CNN.GetBoolean(CNN.ordertable.Rows[0]["isPrintChecked"])))
@@ -310,12 +306,12 @@ namespace NorraRo
 					this.OrderDetailDataTable.Rows[i]["quantity"] = 0;
 					// Option rows are found by 1-based position, so i + 1 matches the dish in row
 					// i.
-					DataRow[] array = this.SpecialDetailTable.Select("DishIDindex=" + (i + 1).ToString());
-					int num = 0;
-					while (num <= array.Length - 1)
+					DataRow[] specialRows = this.SpecialDetailTable.Select("DishIDindex=" + (i + 1).ToString());
+					int specialIndex = 0;
+					while (specialIndex <= specialRows.Length - 1)
 					{
-						array[num].Delete();
-						num++;
+						specialRows[specialIndex].Delete();
+						specialIndex++;
 					}
 				}
 				else
@@ -323,14 +319,14 @@ namespace NorraRo
 					// The manager password is asked at most once per call. If it fails, rows
 					// already changed earlier in the loop stay changed but are never accepted or
 					// processed.
-					if (CNN.boolConfig("DeleteDishNeedManagerPassword") && !flag)
+					if (CNN.boolConfig("DeleteDishNeedManagerPassword") && !managerApproved)
 					{
 						CNN.isLogin = false;
 						if (!LoginLib.SuperLogin())
 						{
 							return;
 						}
-						flag = true;
+						managerApproved = true;
 					}
 					this.OrderDetailDataTable.Rows[i]["deleted"] = !CNN.GetBoolean(this.OrderDetailDataTable.Rows[i]["deleted"]);
 					this.isHasVoidDish = true;
@@ -372,8 +368,8 @@ namespace NorraRo
 			{
 				return;
 			}
-			DataRow[] array = this.OrderDetailDataTable.Select(" finished = 1 ");
-			if (array.Length == this.OrderDetailDataTable.Rows.Count)
+			DataRow[] finishedRows = this.OrderDetailDataTable.Select(" finished = 1 ");
+			if (finishedRows.Length == this.OrderDetailDataTable.Rows.Count)
 			{
 				MyDBC myDBC = new MyDBC();
 				string sql = "update  orders set finished = 1   where OrderID= " + this.OrderID;
@@ -491,10 +487,9 @@ namespace NorraRo
 						printDocument.Print();
 						CNN.LabelCombDishID = "";
 					}
-					string labelCombDishID = CNN.LabelCombDishID;
 					CNN.LabelCombDishID = string.Concat(new string[]
 					{
-						labelCombDishID,
+						CNN.LabelCombDishID,
 						this.Labledatatable.Rows[i]["quantity"].ToString(),
 						"|",
 						this.Labledatatable.Rows[i]["SubMenuID"].ToString(),
@@ -522,8 +517,8 @@ namespace NorraRo
 		/// </summary>
 		private void printLabel_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			float num = 0f;
 			float ypos = 0f;
+			float xpos = 0f;
 			int lang = Convert.ToInt32(CNN.printertb.Rows[CNN.intConfig("LabelPrinterID")]["language"]);
 			Font font = new Font(CNN.config("LabelFontName"), (float)CNN.intConfig("LabelFontSize"));
 			string rightstr = "# " + CNN.LabelTodaysID;
@@ -539,59 +534,59 @@ namespace NorraRo
 					")"
 				});
 			}
-			CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
-			string text = "";
-			string rightstr2 = "";
-			CNN.getDishName(CNN.LabelDishID, ref text, ref rightstr2);
+			CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
+			string cnDishName = "";
+			string enDishName = "";
+			CNN.getDishName(CNN.LabelDishID, ref cnDishName, ref enDishName);
 			if (lang == 0)
 			{
-				rightstr = rightstr2;
-				CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
-				this.printLabel_SP(sender, e, ypos, ref num, lang, CNN.LabelDishIndex);
+				rightstr = enDishName;
+				CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
+				this.printLabel_SP(sender, e, xpos, ref ypos, lang, CNN.LabelDishIndex);
 				return;
 			}
 			if (lang == 1)
 			{
-				rightstr = text;
-				CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
-				this.printLabel_SP(sender, e, ypos, ref num, lang, CNN.LabelDishIndex);
+				rightstr = cnDishName;
+				CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
+				this.printLabel_SP(sender, e, xpos, ref ypos, lang, CNN.LabelDishIndex);
 				return;
 			}
-			rightstr = rightstr2;
-			CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
-			this.printLabel_SP(sender, e, ypos, ref num, lang, CNN.LabelDishIndex);
+			rightstr = enDishName;
+			CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
+			this.printLabel_SP(sender, e, xpos, ref ypos, lang, CNN.LabelDishIndex);
 		}
 
 		private void printLabel_PrintPage2(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			float num = 0f;
 			float ypos = 0f;
+			float xpos = 0f;
 			int lang = Convert.ToInt32(CNN.printertb.Rows[CNN.intConfig("LabelPrinterID")]["language"]);
 			Font font = new Font(CNN.config("LabelFontName"), (float)CNN.intConfig("LabelFontSize"));
 			Font font2 = new Font(CNN.config("LabelFontName"), (float)(CNN.intConfig("LabelFontSize") - 2));
 			if (CNN.LabelCombDishID.Trim().Length > 0)
 			{
-				string[] array = CNN.LabelCombDishID.Trim().Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+				string[] comboEntries = CNN.LabelCombDishID.Trim().Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 				string rightstr = "# " + this.Labledatatable.Rows[0]["todaysid"].ToString();
-				CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
+				CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
 				// The first entry is the combo head, printed by name only. Later entries are
 				// sub-items, printed as "Nx name" with their options. Entries with fewer than
 				// three parts are skipped.
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < comboEntries.Length; i++)
 				{
-					string[] array2 = array[i].Trim().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-					if (array2.Length > 2)
+					string[] entryParts = comboEntries[i].Trim().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+					if (entryParts.Length > 2)
 					{
-						CNN.getDishName(array2[1], ref rightstr);
+						CNN.getDishName(entryParts[1], ref rightstr);
 						if (i == 0)
 						{
-							CNN.writeLine2e(e.Graphics, rightstr, font, 1, ypos, ref num, false);
+							CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
 						}
 						else
 						{
-							rightstr = array2[0] + "x " + rightstr;
-							CNN.writeLine2e(e.Graphics, rightstr, font2, 1, ypos, ref num, false);
-							this.printLabel_SP(sender, e, ypos, ref num, 0, array2[2]);
+							rightstr = entryParts[0] + "x " + rightstr;
+							CNN.writeLine2e(e.Graphics, rightstr, font2, 1, xpos, ref ypos, false);
+							this.printLabel_SP(sender, e, xpos, ref ypos, 0, entryParts[2]);
 						}
 					}
 				}
@@ -604,47 +599,47 @@ namespace NorraRo
 		/// </summary>
 		private void printLabel_SP(object sender, System.Drawing.Printing.PrintPageEventArgs e, float xpos, ref float ypos, int LabelPrintLang, string DishIndex)
 		{
-			DataRow[] array = this.SpecialDetailTable.Select("oid=" + this.OrderID + " and DishIDindex=" + DishIndex, "addid");
+			DataRow[] specialRows = this.SpecialDetailTable.Select("oid=" + this.OrderID + " and DishIDindex=" + DishIndex, "addid");
 			Font font = new Font(CNN.config("LabelFontName"), (float)(CNN.intConfig("LabelFontSize") - 3));
-			DataRow[] array2 = array;
-			int num = 0;
-			while (num < array2.Length)
+			DataRow[] rowsToPrint = specialRows;
+			int specialIndex = 0;
+			while (specialIndex < rowsToPrint.Length)
 			{
-				DataRow dataRow = array2[num];
-				int num2 = Convert.ToInt32(dataRow["specialid"]);
-				int mid = Convert.ToInt32(dataRow["methodid"]);
-				double num3 = Convert.ToDouble(dataRow["subfee"]);
-				int num4 = Convert.ToInt32(dataRow["item"]);
-				string text = "";
-				CNN.getspecialname(num2, ref text, true);
-				string text2;
-				if (num3 * (double)num4 > 0.0)
+				DataRow specialRow = rowsToPrint[specialIndex];
+				int specialId = Convert.ToInt32(specialRow["specialid"]);
+				int mid = Convert.ToInt32(specialRow["methodid"]);
+				double subFee = Convert.ToDouble(specialRow["subfee"]);
+				int itemCount = Convert.ToInt32(specialRow["item"]);
+				string specialName = "";
+				CNN.getspecialname(specialId, ref specialName, true);
+				string priceText;
+				if (subFee * (double)itemCount > 0.0)
 				{
-					text2 = Globals.StringFormat(num3 * (double)num4, "0.00");
+					priceText = Globals.StringFormat(subFee * (double)itemCount, "0.00");
 				}
 				else
 				{
-					text2 = string.Empty;
+					priceText = string.Empty;
 				}
 				string rightstr = "   ";
-				if (num4 > 1)
+				if (itemCount > 1)
 				{
 					rightstr = string.Concat(new string[]
 					{
 						"   ",
 						CNN.getSpecialMethod(mid, LabelPrintLang),
 						" ",
-						num4.ToString().Trim(),
+						itemCount.ToString().Trim(),
 						" ",
-						text
+						specialName
 					});
 				}
 				else
 				{
-					rightstr = "   " + CNN.getSpecialMethod(mid, LabelPrintLang) + " " + text;
+					rightstr = "   " + CNN.getSpecialMethod(mid, LabelPrintLang) + " " + specialName;
 				}
 				CNN.writeLine2e(e.Graphics, rightstr, font, 1, xpos, ref ypos, false);
-				num++;
+				specialIndex++;
 			}
 		}
 
@@ -655,61 +650,60 @@ namespace NorraRo
 		/// </summary>
 		private string printLabel_SP(int LabelPrintLang, string DishIndex, ref int inum, int curri)
 		{
-			string str = "";
-			DataRow[] array = this.SpecialDetailTable.Select("oid=" + this.OrderID + " and DishIDindex=" + DishIndex, "addid");
-			bool flag = LabelPrintLang != 1;
-			int num = 0;
-			DataRow[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			string eplLines = "";
+			DataRow[] specialRows = this.SpecialDetailTable.Select("oid=" + this.OrderID + " and DishIDindex=" + DishIndex, "addid");
+			bool isEnglish = LabelPrintLang != 1;
+			int lineCount = 0;
+			DataRow[] rowsToPrint = specialRows;
+			for (int i = 0; i < rowsToPrint.Length; i++)
 			{
-				DataRow dataRow = array2[i];
-				num++;
-				int num2 = Convert.ToInt32(dataRow["specialid"]);
-				int mid = Convert.ToInt32(dataRow["methodid"]);
-				double num3 = Convert.ToDouble(dataRow["subfee"]);
-				int num4 = Convert.ToInt32(dataRow["item"]);
-				string text = "";
-				CNN.getspecialname(num2, ref text, flag);
-				string text2;
-				if (num3 * (double)num4 > 0.0)
+				DataRow specialRow = rowsToPrint[i];
+				lineCount++;
+				int specialId = Convert.ToInt32(specialRow["specialid"]);
+				int mid = Convert.ToInt32(specialRow["methodid"]);
+				double subFee = Convert.ToDouble(specialRow["subfee"]);
+				int itemCount = Convert.ToInt32(specialRow["item"]);
+				string specialName = "";
+				CNN.getspecialname(specialId, ref specialName, isEnglish);
+				string priceText;
+				if (subFee * (double)itemCount > 0.0)
 				{
-					text2 = Globals.StringFormat(num3 * (double)num4, "0.00");
+					priceText = Globals.StringFormat(subFee * (double)itemCount, "0.00");
 				}
 				else
 				{
-					text2 = string.Empty;
+					priceText = string.Empty;
 				}
 				string rightstr = "   ";
-				if (num4 > 1)
+				if (itemCount > 1)
 				{
 					rightstr = string.Concat(new string[]
 					{
 						"   ",
 						CNN.getSpecialMethod(mid, LabelPrintLang),
 						" ",
-						num4.ToString().Trim(),
+						itemCount.ToString().Trim(),
 						" ",
-						text
+						specialName
 					});
 				}
 				else
 				{
-					rightstr = "   " + CNN.getSpecialMethod(mid, LabelPrintLang) + " " + text;
+					rightstr = "   " + CNN.getSpecialMethod(mid, LabelPrintLang) + " " + specialName;
 				}
-				string text3 = str;
-				str = string.Concat(new string[]
+				eplLines = string.Concat(new string[]
 				{
-					text3,
+					eplLines,
 					"A60,",
-					(30 + (num + curri) * 30).ToString(),
+					(30 + (lineCount + curri) * 30).ToString(),
 					",0,4,1,1,N,\"",
 					rightstr,
 					"\"",
 					Environment.NewLine
 				});
 			}
-			inum = num;
-			return str;
+			inum = lineCount;
+			return eplLines;
 		}
 
 		/// <summary>
@@ -725,62 +719,62 @@ namespace NorraRo
 			myDBC.Mysqlconn.Dispose();
 			myDBC = null;
 			string dishname = "";
-			int num = 0;
+			int optionLines = 0;
 			for (int i = 0; i < this.Labledatatable.Rows.Count; i++)
 			{
-				int num2 = Convert.ToInt32(this.Labledatatable.Rows[i]["quantity"]);
-				for (int j = 1; j <= num2; j++)
+				int quantity = Convert.ToInt32(this.Labledatatable.Rows[i]["quantity"]);
+				for (int j = 1; j <= quantity; j++)
 				{
 					CNN.getDishName(this.Labledatatable.Rows[i]["SubMenuID"].ToString(), true, ref dishname);
-					string text = "EPL2" + Environment.NewLine + "ZB" + Environment.NewLine + CNN.config("LabelEPLQComm") + Environment.NewLine + "OP" + Environment.NewLine + "OFf" + Environment.NewLine;
-					text = text + "N" + Environment.NewLine;
-					text = string.Concat(new string[]
+					string eplText = "EPL2" + Environment.NewLine + "ZB" + Environment.NewLine + CNN.config("LabelEPLQComm") + Environment.NewLine + "OP" + Environment.NewLine + "OFf" + Environment.NewLine;
+					eplText = eplText + "N" + Environment.NewLine;
+					eplText = string.Concat(new string[]
 					{
-						text,
+						eplText,
 						"A30,0,0,4,1,1,N,\"# ",
 						this.Labledatatable.Rows[i]["TodaysID"].ToString(),
 						"\"",
 						Environment.NewLine
 					});
-					text = string.Concat(new string[]
+					eplText = string.Concat(new string[]
 					{
-						text,
+						eplText,
 						"A120,0,0,4,1,1,N,\"(",
 						j.ToString(),
 						"/",
-						num2.ToString(),
+						quantity.ToString(),
 						")\"",
 						Environment.NewLine
 					});
-					text = string.Concat(new string[]
+					eplText = string.Concat(new string[]
 					{
-						text,
+						eplText,
 						"A20,30,0,4,1,1,N,\"",
 						dishname,
 						"\"",
 						Environment.NewLine
 					});
-					text += this.printLabel_SP(0, this.Labledatatable.Rows[i]["indexs"].ToString(), ref num, 0);
-					text = text + "P1" + Environment.NewLine;
+					eplText += this.printLabel_SP(0, this.Labledatatable.Rows[i]["indexs"].ToString(), ref optionLines, 0);
+					eplText = eplText + "P1" + Environment.NewLine;
 					// If LabelPrinterPort parses as an IP address the label goes over TCP; any
 					// other value, or any failure in tcpPrint, falls back to the serial port.
 					try
 					{
 						IPAddress.Parse(CNN.config("LabelPrinterPort"));
-						this.tcpPrint(text);
+						this.tcpPrint(eplText);
 					}
 					catch
 					{
-						this.LabelEachPrint(text);
+						this.LabelEachPrint(eplText);
 					}
 				}
 			}
 		}
 
 		/// <summary>
-		/// Combo labels for EPL. Sub-item y positions add up the sub-items before them (num - 1)
-		/// and the option lines already written (num2). Example: the first sub-item goes at y 30;
-		/// if it had 2 options, the next one goes at 30 + (1 + 2)*30 = 120.
+		/// Combo labels for EPL. Sub-item y positions add up the sub-items before them
+		/// (subItemNumber - 1) and the option lines already written (optionLinesSoFar). Example: the
+		/// first sub-item goes at y 30; if it had 2 options, the next one goes at 30 + (1 + 2)*30 = 120.
 		/// </summary>
 		private void printLabel2(int pOrderId)
 		{
@@ -793,48 +787,48 @@ namespace NorraRo
 			if (this.Labledatatable.Rows.Count > 0)
 			{
 				string dishname = "";
-				string text = "EPL2" + Environment.NewLine + "ZB" + Environment.NewLine + CNN.config("LabelEPLQComm") + Environment.NewLine + "OP" + Environment.NewLine + "OFf" + Environment.NewLine;
-				text = text + "N" + Environment.NewLine;
-				text = string.Concat(new string[]
+				string eplHeader = "EPL2" + Environment.NewLine + "ZB" + Environment.NewLine + CNN.config("LabelEPLQComm") + Environment.NewLine + "OP" + Environment.NewLine + "OFf" + Environment.NewLine;
+				eplHeader = eplHeader + "N" + Environment.NewLine;
+				eplHeader = string.Concat(new string[]
 				{
-					text,
+					eplHeader,
 					"A30,0,0,4,1,1,N,\"# ",
 					this.Labledatatable.Rows[0]["TodaysID"].ToString(),
 					"\"",
 					Environment.NewLine
 				});
-				string text2 = text;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				string eplLabel = eplHeader;
+				int subItemNumber = 0;
+				int optionLinesSoFar = 0;
+				int optionCount = 0;
 				for (int i = 0; i < this.Labledatatable.Rows.Count; i++)
 				{
-					num++;
+					subItemNumber++;
 					if (i > 0 && !CNN.GetBoolean(this.Labledatatable.Rows[i]["isSubItem"]))
 					{
 						// A new combo head resets the counters and prints the label gathered so
 						// far, then starts again from the shared header.
-						num = 1;
-						num3 = 0;
-						num2 = 0;
-						text2 = text2 + "P1" + Environment.NewLine;
+						subItemNumber = 1;
+						optionCount = 0;
+						optionLinesSoFar = 0;
+						eplLabel = eplLabel + "P1" + Environment.NewLine;
 						try
 						{
 							IPAddress.Parse(CNN.config("LabelPrinterPort"));
-							this.tcpPrint(text2);
+							this.tcpPrint(eplLabel);
 						}
 						catch
 						{
-							this.LabelEachPrint(text2);
+							this.LabelEachPrint(eplLabel);
 						}
-						text2 = text;
+						eplLabel = eplHeader;
 					}
 					CNN.getDishName(this.Labledatatable.Rows[i]["SubMenuID"].ToString(), true, ref dishname);
 					if (!CNN.GetBoolean(this.Labledatatable.Rows[i]["isSubItem"]))
 					{
-						text2 = string.Concat(new string[]
+						eplLabel = string.Concat(new string[]
 						{
-							text2,
+							eplLabel,
 							"A20,30,0,4,1,1,N,\"",
 							dishname,
 							"\"",
@@ -843,30 +837,30 @@ namespace NorraRo
 					}
 					else
 					{
-						text2 = string.Concat(new string[]
+						eplLabel = string.Concat(new string[]
 						{
-							text2,
+							eplLabel,
 							"A40,",
-							(30 + (num - 1 + num2) * 30).ToString(),
+							(30 + (subItemNumber - 1 + optionLinesSoFar) * 30).ToString(),
 							",0,4,1,1,N,\"",
 							dishname,
 							"\"",
 							Environment.NewLine
 						});
-						text2 += this.printLabel_SP(0, this.Labledatatable.Rows[i]["indexs"].ToString(), ref num3, num - 1 + num2);
-						num2 += num3;
+						eplLabel += this.printLabel_SP(0, this.Labledatatable.Rows[i]["indexs"].ToString(), ref optionCount, subItemNumber - 1 + optionLinesSoFar);
+						optionLinesSoFar += optionCount;
 					}
 					if (i == this.Labledatatable.Rows.Count - 1)
 					{
-						text2 = text2 + "P1" + Environment.NewLine;
+						eplLabel = eplLabel + "P1" + Environment.NewLine;
 						try
 						{
 							IPAddress.Parse(CNN.config("LabelPrinterPort"));
-							this.tcpPrint(text2);
+							this.tcpPrint(eplLabel);
 						}
 						catch
 						{
-							this.LabelEachPrint(text2);
+							this.LabelEachPrint(eplLabel);
 						}
 					}
 				}
@@ -921,7 +915,7 @@ namespace NorraRo
 			{
 				return false;
 			}
-			byte[] array = this.Str2Byte(cmd);
+			byte[] bytes = this.Str2Byte(cmd);
 			bool result = false;
 			string ipString = CNN.config("LabelPrinterPort");
 			int port = 9100;
@@ -933,7 +927,7 @@ namespace NorraRo
 				tcpClient.ReceiveTimeout = 1000;
 				if (tcpClient.Connected)
 				{
-					tcpClient.Client.Send(array);
+					tcpClient.Client.Send(bytes);
 					result = true;
 				}
 			}
@@ -979,25 +973,25 @@ namespace NorraRo
 		private void Spdelclick(object sender, EventArgs e)
 		{
 			Button button = (Button)sender;
-			string text = button.Tag.ToString().Trim();
-			int num = text.IndexOf("_");
-			if (num > 0)
+			string tagText = button.Tag.ToString().Trim();
+			int separatorIndex = tagText.IndexOf("_");
+			if (separatorIndex > 0)
 			{
-				string text2 = text.Substring(0, num);
-				string text3 = text.Substring(num + 1);
-				string filterExpression = "specialid=" + text3 + " and DishIDindex=" + text2;
-				DataRow[] array = this.SpecialDetailTable.Select(filterExpression);
-				if (array.Length > 0)
+				string dishIndex = tagText.Substring(0, separatorIndex);
+				string specialId = tagText.Substring(separatorIndex + 1);
+				string filterExpression = "specialid=" + specialId + " and DishIDindex=" + dishIndex;
+				DataRow[] specialRows = this.SpecialDetailTable.Select(filterExpression);
+				if (specialRows.Length > 0)
 				{
-					array[array.Length - 1].Delete();
+					specialRows[specialRows.Length - 1].Delete();
 					this.SpecialDetailTable.AcceptChanges();
-					double num2 = 0.0;
-					double num3 = 0.0;
+					double dishFee = 0.0;
+					double totalFee = 0.0;
 					foreach (int index in this.dishindexlist)
 					{
-						num2 = 0.0;
-						this.RecaculateFee(index, ref num2);
-						num3 += num2;
+						dishFee = 0.0;
+						this.RecaculateFee(index, ref dishFee);
+						totalFee += dishFee;
 					}
 					this.ShowList();
 				}

@@ -89,8 +89,8 @@ namespace NorraRo
 			{
 				if (CataRows < btRowNum)
 				{
-					((RadioButton)(object)getControl("Ca" + (pagesize - 1)).GetValue(0)).Enabled = false;
-					((RadioButton)(object)getControl("Ca" + (pagesize - 2)).GetValue(0)).Enabled = false;
+					((RadioButton)getControl("Ca" + (pagesize - 1)).GetValue(0)).Enabled = false;
+					((RadioButton)getControl("Ca" + (pagesize - 2)).GetValue(0)).Enabled = false;
 				}
 				// When the categories overflow one page, the last two grid cells are kept for the
 				// previous and next buttons, so a page holds pagesize-2 categories. For example,
@@ -113,13 +113,13 @@ namespace NorraRo
 				lIndex = iTotal - 1;
 			}
 			bnnecat.Enabled = lIndex < iTotal - 1;
-			int i = 0;
+			int categoryId = 0;
 			string name;
 			int catedex = 0;
 			for (int index = fIndex; index <= lIndex; index++)
 			{
 				DataRow dRow = dr[index];
-				i = Convert.ToInt32(dRow["MenuCatagoryID"]);
+				categoryId = Convert.ToInt32(dRow["MenuCatagoryID"]);
 				if (CNN.enLang)
 				{
 					name = dRow["EnName"].ToString();
@@ -133,7 +133,7 @@ namespace NorraRo
 				{
 					tagstring = dRow["printseq"].ToString();
 				}
-				setMyradioSet(i.ToString(), name, tagstring, catedex);
+				setMyradioSet(categoryId.ToString(), name, tagstring, catedex);
 				catedex++;
 			}
 			// Fills the cells left over on a short last page with blank buttons. A blank button
@@ -148,25 +148,25 @@ namespace NorraRo
 
 		public void setMyradioSet(string CataID, string text, string tagstring, int curr)
 		{
-			RadioButton n = (RadioButton)(object)getControl("Ca" + curr).GetValue(0);
-			n.Tag = CataID;
-			n.Text = text;
+			RadioButton categoryButton = (RadioButton)getControl("Ca" + curr).GetValue(0);
+			categoryButton.Tag = CataID;
+			categoryButton.Text = text;
 			if (CNN.intConfig("MenuShowStyle") == 1)
 			{
-				n.BackColor = CNN.getCataColor(CataID);
+				categoryButton.BackColor = CNN.getCataColor(CataID);
 			}
 			else if (CNN.config("MenuCatagoryColor").Length > 0)
 			{
-				n.BackColor = CNN.getCataColor2(CataID);
+				categoryButton.BackColor = CNN.getCataColor2(CataID);
 			}
 			if (!(text == ""))
 			{
 				// Handlers are added every time a page is drawn, but none are removed. A button
 				// reused across pages can therefore hold the same handler more than once.
-				n.CheckedChanged += new System.EventHandler(Myradiobutton_CheckedChanged);
+				categoryButton.CheckedChanged += new System.EventHandler(Myradiobutton_CheckedChanged);
 				if (CNN.intConfig("MenuShowStyle") == 1)
 				{
-					n.Click += new System.EventHandler(Myradiobutton_Clicked);
+					categoryButton.Click += new System.EventHandler(Myradiobutton_Clicked);
 				}
 			}
 			// Checking the first cell selects the page's first category. The handler is also
@@ -174,8 +174,8 @@ namespace NorraRo
 			// and CheckedChanged would not fire.
 			if (curr == 0)
 			{
-				n.Checked = true;
-				Myradiobutton_CheckedChanged(n, null);
+				categoryButton.Checked = true;
+				Myradiobutton_CheckedChanged(categoryButton, null);
 			}
 		}
 
@@ -210,8 +210,7 @@ namespace NorraRo
 			string catecode = "";
 			try
 			{
-				object rdobj = thisbutton.Tag;
-				catecode = (string)rdobj;
+				catecode = (string)thisbutton.Tag;
 			}
 			catch
 			{
@@ -331,18 +330,18 @@ namespace NorraRo
 				// whenever the list overflowed the full grid.
 				Setmenucontrol(myRows, pagenum, lIndex, Total);
 			}
-			int index3 = 0;
+			int cellIndex = 0;
 			for (int index = fIndex; index <= lIndex; index++)
 			{
 				DataRow myRow = myDataRows[index];
 				name = myRow["subMenuID"].ToString();
 				text = (CNN.enLang ? myRow["enDishName"].ToString() : (CNN.boolConfig("SampleChimeseTexT") ? CNN.TurnSampleCH(myRow["CnDishName"].ToString()) : myRow["CnDishName"].ToString()));
-                setMybnSm(name, text.Trim(), index3, 1);
-				index3++;
+                setMybnSm(name, text.Trim(), cellIndex, 1);
+				cellIndex++;
 			}
 			// Blank dish cells are wired to NewMenu_click, so tapping an empty slot starts a new
 			// dish.
-			for (int index = index3; index < myRows * myCols; index++)
+			for (int index = cellIndex; index < myRows * myCols; index++)
 			{
                 setMybnSm("", "", index, 3);
 			}
@@ -376,7 +375,7 @@ namespace NorraRo
 			{
 				lIndex = Total - 1;
 			}
-			int index3 = 0;
+			int cellIndex = 0;
 			for (int index = fIndex; index <= lIndex; index++)
 			{
 				DataRow myRow = myDataRows[index];
@@ -393,10 +392,10 @@ namespace NorraRo
 				{
 					text = mymethod + " " + specialname;
 				}
-				setMybnSP(id.ToString(), text, index3, 2);
-				index3++;
+				setMybnSP(id.ToString(), text, cellIndex, 2);
+				cellIndex++;
 			}
-			for (int index = index3; index < myRows * myCols; index++)
+			for (int index = cellIndex; index < myRows * myCols; index++)
 			{
 				setMybnSP("", "", index, 4);
 			}
@@ -437,17 +436,17 @@ namespace NorraRo
 
 		public void setMybnSm(string name, string text, int myindex, int type)
 		{
-			Button n = (Button)(object)getControl("bn" + myindex).GetValue(0);
-			SETmybut1(n, name, text, type);
+			Button dishButton = (Button)getControl("bn" + myindex).GetValue(0);
+			SETmybut1(dishButton, name, text, type);
 			// In style 1 the last cell of the dish area is replaced by a Main Menu button that
 			// goes back to the section view.
 			if (CNN.intConfig("MenuShowStyle") == 1 && myindex == subMenuRows * MenuCols - 1)
 			{
-				n.Text = CNN.funcLang("Main Menu");
-				n.BackColor = Color.BurlyWood;
-				myButtonClear(n);
-				n.Click -= new System.EventHandler(MainMenu_clicked);
-				n.Click += new System.EventHandler(MainMenu_clicked);
+				dishButton.Text = CNN.funcLang("Main Menu");
+				dishButton.BackColor = Color.BurlyWood;
+				myButtonClear(dishButton);
+				dishButton.Click -= new System.EventHandler(MainMenu_clicked);
+				dishButton.Click += new System.EventHandler(MainMenu_clicked);
 			}
 		}
 
@@ -458,9 +457,9 @@ namespace NorraRo
 
 		public void setMybnSP(string name, string text, int myindex, int type)
 		{
-			Button n = (Button)(object)getControl("Sp" + myindex)[0];
-			n.Tag = name;
-			SETmybut1(n, name, text, type);
+			Button specialButton = (Button)(object)getControl("Sp" + myindex)[0];
+			specialButton.Tag = name;
+			SETmybut1(specialButton, name, text, type);
 		}
 
 		public void SETmybut1(Button mubtton, string name, string text, int type)
@@ -867,15 +866,14 @@ namespace NorraRo
 			}
 			DataView dv = OrderDetailDataTable.DefaultView;
 			int count = dv.Count;
-			int mynew;
+			int newDishIndex;
 			if (dv.Count == 0)
 			{
-				mynew = 1;
+				newDishIndex = 1;
 			}
 			else
 			{
-				DataRowView drTemp = dv[dv.Count - 1];
-				int temp = Convert.ToInt32(drTemp["indexs"]);
+				int lastDishIndex = Convert.ToInt32(dv[dv.Count - 1]["indexs"]);
 				DataRow dRow = SearchDish(DishID);
 				// Picking a dish already in the order increases its quantity instead of adding a
 				// row: by the scale weight for weighed items, otherwise by 1. Combo items always
@@ -906,10 +904,10 @@ namespace NorraRo
 				}
 				// New rows take the last row's indexs plus one, so indexes assume the default
 				// view's last row has the highest value.
-				mynew = (temp + 1);
+				newDishIndex = (lastDishIndex + 1);
 			}
-			comboIndex = mynew;
-			currentNewDishIndex = mynew;
+			comboIndex = newDishIndex;
+			currentNewDishIndex = newDishIndex;
 			dishString = CNN.get_DishDesc(DishID);
 			if (CNN.IsScaleItem(dishString))
 			{

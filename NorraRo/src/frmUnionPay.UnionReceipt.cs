@@ -30,19 +30,19 @@ namespace NorraRo
       this.CouponAmount = 0.0;
       DateTime serverDateTime = MainLib.GetServerDateTime();
       this.lbUnionPay.Items.Clear();
-      this.lbUnionPay.Items.Add((object) CNN.resname);
-      this.lbUnionPay.Items.Add((object) CNN.streetname);
-      this.lbUnionPay.Items.Add((object) (CNN.cityname + "," + CNN.statename + " " + CNN.zipcode));
-      this.lbUnionPay.Items.Add((object) CNN.telinfo);
+      this.lbUnionPay.Items.Add(CNN.resname);
+      this.lbUnionPay.Items.Add(CNN.streetname);
+      this.lbUnionPay.Items.Add(CNN.cityname + "," + CNN.statename + " " + CNN.zipcode);
+      this.lbUnionPay.Items.Add(CNN.telinfo);
       if (CNN.faxinfo != string.Empty)
-        this.lbUnionPay.Items.Add((object) CNN.faxinfo);
-      this.lbUnionPay.Items.Add((object) ("Date: " + (object) serverDateTime.Date));
+        this.lbUnionPay.Items.Add(CNN.faxinfo);
+      this.lbUnionPay.Items.Add("Date: " + serverDateTime.Date);
       // Only orders flagged with a nonzero isUnion are merged. Every per-order pass below runs
       // over this same array, so the last index is always the final union order.
       DataRow[] unionRows = this.orderTable.Select(" isUnion <> 0 ");
       // BefAllTotal is read before the loop. Every proportional share below divides by it.
       this.BefAllTotal = this.getBeforeTotal(unionRows);
-      this.lbUnionPay.Items.Add((object) "");
+      this.lbUnionPay.Items.Add("");
       int orderIndex = 0;
       double sharedGratuity = 0.0;
       double sharedDiscount = 0.0;
@@ -79,21 +79,21 @@ namespace NorraRo
           splitChr = CNN.getSplitChr(OrderID, splitFrom);
         if (orderType == 0)
           deliveryCharge = Math.Round(Convert.ToDouble(orderRow["dcharge"]) + 0.0001, 2);
-        this.lbUnionPay.Items.Add((object) ("######      Order #" + orderRow["TodaysID"].ToString() + splitChr + "  " + (CNN.enLang ? CNN.OrdertypesEn[orderType] : CNN.OrdertypesCn[orderType])));
+        this.lbUnionPay.Items.Add("######      Order #" + orderRow["TodaysID"].ToString() + splitChr + "  " + (CNN.enLang ? CNN.OrdertypesEn[orderType] : CNN.OrdertypesCn[orderType]));
         if (splitMode == "1")
-          this.lbUnionPay.Items.Add((object) ("(Split by Amount from :#" + (object) CNN.getTodaysID(Convert.ToInt32(splitFrom)) + ")"));
+          this.lbUnionPay.Items.Add("(Split by Amount from :#" + CNN.getTodaysID(Convert.ToInt32(splitFrom)) + ")");
         if (Convert.ToInt32(orderRow["waiterid"]) != -1)
-          this.lbUnionPay.Items.Add((object) ("Waiter: " + CNN.getWaiterName(Convert.ToInt32(orderRow["waiterid"]))));
+          this.lbUnionPay.Items.Add("Waiter: " + CNN.getWaiterName(Convert.ToInt32(orderRow["waiterid"])));
         if (orderRow["Tables"].ToString().Trim() != string.Empty)
-          this.lbUnionPay.Items.Add((object) ("Table: " + orderRow["Tables"].ToString()));
+          this.lbUnionPay.Items.Add("Table: " + orderRow["Tables"].ToString());
         if (Convert.ToInt32(orderRow["customerid"]) != -1)
         {
-          this.lbUnionPay.Items.Add((object) ("Customer :" + orderRow["name"].ToString()));
-          this.lbUnionPay.Items.Add((object) ("Phone: " + orderRow["phone1"].ToString()));
-          this.lbUnionPay.Items.Add((object) orderRow["street"].ToString());
-          this.lbUnionPay.Items.Add((object) (orderRow["city"].ToString() + "," + orderRow["zip"].ToString()));
+          this.lbUnionPay.Items.Add("Customer :" + orderRow["name"].ToString());
+          this.lbUnionPay.Items.Add("Phone: " + orderRow["phone1"].ToString());
+          this.lbUnionPay.Items.Add(orderRow["street"].ToString());
+          this.lbUnionPay.Items.Add(orderRow["city"].ToString() + "," + orderRow["zip"].ToString());
         }
-        sql = "select * from invoice  where OrderID=" + (object) OrderID;
+        sql = "select * from invoice  where OrderID=" + OrderID;
         myDbc.TableFill(myDbc.Mysqlconn, sql, ref this.InvoiceTable2);
         CNN.GetOrderDetailInfo(OrderID, ref this.orderdetailtable);
         CNN.GetSpecialDetailInfo(OrderID, ref this.SpecialDetailTable);
@@ -118,7 +118,7 @@ namespace NorraRo
           double fee = Convert.ToDouble(dataView[index]["Fee"]);
           double quantity = Convert.ToDouble(dataView[index]["quantity"]);
           totalQuantity += quantity;
-          string localName = "";
+          string dishName = "";
           double dishPrice = Convert.ToDouble(dataView[index]["dishprice"]);
           double amount = (dishPrice + fee) * quantity;
           dishDesc = CNN.get_DishDesc(dishId);
@@ -133,47 +133,47 @@ namespace NorraRo
               taxableAmount += amount;
           }
           string line = string.Empty;
-          if (CNN.getDishName(dishId, ref localName))
+          if (CNN.getDishName(dishId, ref dishName))
           {
             // Dish names are padded to 20 columns, less the count from Globals.ChineseNum. Split
             // lines use 17 columns to leave room for the "/count" suffix.
-            line = " " + Globals.rdstr(quantity.ToString() + dishDesc, 5) + "X " + Globals.rdstr(localName, 20 - Globals.ChineseNum(localName)) + Globals.rdm(amount);
+            line = " " + Globals.rdstr(quantity.ToString() + dishDesc, 5) + "X " + Globals.rdstr(dishName, 20 - Globals.ChineseNum(dishName)) + Globals.rdm(amount);
             if (splitMode == "1")
-              line = " " + Globals.rdstr(quantity.ToString() + dishDesc, 5) + "X " + Globals.rdstr(localName, 17 - Globals.ChineseNum(localName)) + Globals.rdm(amount) + "/" + splitCount.ToString().Trim();
-            this.lbUnionPay.Items.Add((object) line);
-            CNN.ishot(ref localName);
+              line = " " + Globals.rdstr(quantity.ToString() + dishDesc, 5) + "X " + Globals.rdstr(dishName, 17 - Globals.ChineseNum(dishName)) + Globals.rdm(amount) + "/" + splitCount.ToString().Trim();
+            this.lbUnionPay.Items.Add(line);
+            CNN.ishot(ref dishName);
           }
           if (CNN.GetBoolean(dataView[index]["deleted"]))
           {
             line = Globals.rdstr("VOIDED", 40) + "-" + Globals.rdm(amount);
-            this.lbUnionPay.Items.Add((object) line);
+            this.lbUnionPay.Items.Add(line);
           }
           else if (CNN.GetBoolean(dataView[index]["freedish"]))
           {
             line = Globals.rdstr("FREE", 40) + "-" + Globals.rdm(amount);
-            this.lbUnionPay.Items.Add((object) line);
+            this.lbUnionPay.Items.Add(line);
           }
           // Items in the configured no-discount categories are summed into NotDiscountAmount.
           // Voided and free items are left out of that sum.
           if (!CNN.GetBoolean(dataView[index]["deleted"]) && !CNN.GetBoolean(dataView[index]["freedish"]) && this.isInArry(notDiscountCatas, CNN.getmenucatid(dishId).ToString().Trim()))
             this.NotDiscountAmount += amount;
-          DataRow[] specialRows = this.SpecialDetailTable.Select("DishIDindex=" + (object) dishIndex, "addid");
+          DataRow[] specialRows = this.SpecialDetailTable.Select("DishIDindex=" + dishIndex, "addid");
           if (specialRows.Length != 0)
           {
-            line = "   " + Globals.rdm(dishPrice) + "  " + localName;
-            this.lbUnionPay.Items.Add((object) line);
-            for (int index1 = 0; index1 <= specialRows.Length - 1; ++index1)
+            line = "   " + Globals.rdm(dishPrice) + "  " + dishName;
+            this.lbUnionPay.Items.Add(line);
+            for (int specialIndex = 0; specialIndex <= specialRows.Length - 1; ++specialIndex)
             {
-              int specialId = Convert.ToInt32(specialRows[index1]["specialid"]);
-              int methodId = Convert.ToInt32(specialRows[index1]["methodid"]);
-              double subFee = Convert.ToDouble(specialRows[index1]["subfee"]);
-              int itemCount = Convert.ToInt32(specialRows[index1]["item"]);
-              string localName1 = "";
-              CNN.getspecialname(specialId, ref localName1, CNN.enLang);
-              line = "   " + Globals.rdm(subFee * itemCount) + "  " + (object) itemCount + "X " + CNN.specialMethod[methodId].TrimEnd(new char[0]) + " " + localName1.TrimEnd(new char[0]) + " ";
+              int specialId = Convert.ToInt32(specialRows[specialIndex]["specialid"]);
+              int methodId = Convert.ToInt32(specialRows[specialIndex]["methodid"]);
+              double subFee = Convert.ToDouble(specialRows[specialIndex]["subfee"]);
+              int itemCount = Convert.ToInt32(specialRows[specialIndex]["item"]);
+              string specialName = "";
+              CNN.getspecialname(specialId, ref specialName, CNN.enLang);
+              line = "   " + Globals.rdm(subFee * itemCount) + "  " + itemCount + "X " + CNN.specialMethod[methodId].TrimEnd(new char[0]) + " " + specialName.TrimEnd(new char[0]) + " ";
               if (splitMode == "1")
-                line = "   " + Globals.rdm(subFee * itemCount) + "  " + (object) itemCount + "X " + CNN.specialMethod[methodId].TrimEnd(new char[0]) + " " + localName1.TrimEnd(new char[0]) + "/" + splitCount.ToString().Trim();
-              this.lbUnionPay.Items.Add((object) line);
+                line = "   " + Globals.rdm(subFee * itemCount) + "  " + itemCount + "X " + CNN.specialMethod[methodId].TrimEnd(new char[0]) + " " + specialName.TrimEnd(new char[0]) + "/" + splitCount.ToString().Trim();
+              this.lbUnionPay.Items.Add(line);
             }
           }
           if (quantity > 1.0)
@@ -186,22 +186,22 @@ namespace NorraRo
         double orderTotal = subtotal + tax + deliveryCharge - discount - paidAmount;
         if (CNN.intConfig("CouponVersion") > 0)
           orderTotal -= couponTotal;
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("Total   #", 9) + ":" + Globals.rdint(totalQuantity)));
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("Sub Total", 9) + ":" + Globals.rdm(subtotal)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("Total   #", 9) + ":" + Globals.rdint(totalQuantity));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("Sub Total", 9) + ":" + Globals.rdm(subtotal));
         double orderTax = 0.0;
-        double Tax1 = 0.0;
+        double itemSum = 0.0;
         // With IsTaxAfterDiscount, tax is recomputed on the discounted items. A NaN result is
         // treated as zero tax.
         if (CNN.boolConfig("IsTaxAfterDiscount"))
         {
           double Discount = 0.0 + discount;
-          CNN.caculateorderfeeEx(dataView, Discount, ref Tax1, ref orderTax);
+          CNN.caculateorderfeeEx(dataView, Discount, ref itemSum, ref orderTax);
           if (double.IsNaN(orderTax))
             orderTax = 0.0;
           tax = orderTax;
         }
         else
-          CNN.caculateorderfee(dataView, ref Tax1, ref orderTax);
+          CNN.caculateorderfee(dataView, ref itemSum, ref orderTax);
         // Tax for a split-by-amount piece is its share of the parent's tax.
         if (splitMode == "1")
           orderTax /= (double) splitCount;
@@ -231,22 +231,22 @@ namespace NorraRo
         // In Canada mode, only the GST part of the tax is shown, split by rate. For example, tax
         // 13.00 with GST 5 and PST 8 shows 5.00.
         if (CNN.boolConfig("CanadaTax"))
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 1) + Globals.rdstr("Taxable amount:", 15) + Globals.rdm(taxableAmount) + Globals.rdstr(" GST ", 4) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax * CNN.doubConfig("GstTax") / (CNN.doubConfig("GstTax") + CNN.doubConfig("PstTax")))));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 1) + Globals.rdstr("Taxable amount:", 15) + Globals.rdm(taxableAmount) + Globals.rdstr(" GST ", 4) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax * CNN.doubConfig("GstTax") / (CNN.doubConfig("GstTax") + CNN.doubConfig("PstTax"))));
         else
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 1) + Globals.rdstr("Taxable amount:", 15) + Globals.rdm(taxableAmount) + Globals.rdstr(" ", 1) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 1) + Globals.rdstr("Taxable amount:", 15) + Globals.rdm(taxableAmount) + Globals.rdstr(" ", 1) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax));
         // Tax-free still lists the tax as a negative line. The row's Tax and the order total drop
         // it further down.
         if (this.chktaxable.Checked && tax > 0.001)
         {
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("Tax Free", 9) + ":" + Globals.rdm(-tax)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("Tax Free", 9) + ":" + Globals.rdm(-tax));
         }
         else if (!this.chktaxable.Checked && CNN.boolConfig("EnableTaxForDeliveryFee") && orderType == 0 && deliveryCharge > 0.001 && tax < 0.01)
         {
           tax = deliveryCharge * CNN.TAX3;
           orderTax = tax;
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("TAX", 3) + ":" + Globals.rdm(tax));
         }
-        orderRow["PreDiscount"] = (object) 0;
+        orderRow["PreDiscount"] = 0;
         if (discount > 0.001 || this.PreDiscount > 0.001)
         {
           // The last union order takes whatever is left of PreDiscount instead of its rounded
@@ -254,17 +254,17 @@ namespace NorraRo
           // 3.33, 3.33 and 3.34.
           if (orderIndex == unionRows.Length - 1)
           {
-            orderRow["PreDiscount"] = (object) (this.PreDiscount - sharedDiscount);
+            orderRow["PreDiscount"] = this.PreDiscount - sharedDiscount;
           }
           else
           {
             // Each order gets the form-level PreDiscount in proportion to its orderTotal over
             // BefAllTotal. BefAllTotal must be nonzero whenever a pre-discount, coupon or gratuity
             // is being shared; otherwise the ratio becomes NaN or infinity.
-            orderRow["PreDiscount"] = (object) Math.Round(this.PreDiscount * (orderTotal / this.BefAllTotal), 2);
+            orderRow["PreDiscount"] = Math.Round(this.PreDiscount * (orderTotal / this.BefAllTotal), 2);
             sharedDiscount += Math.Round(this.PreDiscount * (orderTotal / this.BefAllTotal), 2);
           }
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("Discount", 9) + ":" + Globals.rdm(-discount - Convert.ToDouble(orderRow["PreDiscount"]))));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("Discount", 9) + ":" + Globals.rdm(-discount - Convert.ToDouble(orderRow["PreDiscount"])));
         }
         if (CNN.intConfig("CouponVersion") > 0 && couponTotal + this.CurrentCouponAmount * (orderTotal / this.BefAllTotal) > 0.001)
         {
@@ -272,45 +272,45 @@ namespace NorraRo
           // with the remainder going to the last order.
           if (orderIndex == unionRows.Length - 1)
           {
-            orderRow["Precoupon"] = (object) (this.CurrentCouponAmount - sharedCoupon);
+            orderRow["Precoupon"] = this.CurrentCouponAmount - sharedCoupon;
           }
           else
           {
-            orderRow["Precoupon"] = (object) Math.Round(this.CurrentCouponAmount * (orderTotal / this.BefAllTotal), 2);
+            orderRow["Precoupon"] = Math.Round(this.CurrentCouponAmount * (orderTotal / this.BefAllTotal), 2);
             sharedCoupon += Math.Round(this.CurrentCouponAmount * (orderTotal / this.BefAllTotal), 2);
           }
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 10) + Globals.rdstr("Coupon", 9) + ":" + Globals.rdm(-couponTotal - Convert.ToDouble(orderRow["Precoupon"]))));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 10) + Globals.rdstr("Coupon", 9) + ":" + Globals.rdm(-couponTotal - Convert.ToDouble(orderRow["Precoupon"])));
         }
         if (deliveryCharge > 0.001)
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 4) + Globals.rdstr("Delivery Charge", 15) + ":" + Globals.rdm(deliveryCharge)));
-        orderRow["PreGratuity"] = (object) 0;
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 4) + Globals.rdstr("Delivery Charge", 15) + ":" + Globals.rdm(deliveryCharge));
+        orderRow["PreGratuity"] = 0;
         if (gratuity > 0.001 || this.PreGratuity > 0.001)
         {
           // The gratuity uses the same scheme: a proportional rounded share, with the remainder
           // going to the last order so the shares sum to PreGratuity.
           if (orderIndex == unionRows.Length - 1)
           {
-            orderRow["PreGratuity"] = (object) (this.PreGratuity - sharedGratuity);
+            orderRow["PreGratuity"] = this.PreGratuity - sharedGratuity;
           }
           else
           {
-            orderRow["PreGratuity"] = (object) Math.Round(this.PreGratuity * (orderTotal / this.BefAllTotal), 2);
+            orderRow["PreGratuity"] = Math.Round(this.PreGratuity * (orderTotal / this.BefAllTotal), 2);
             sharedGratuity += Math.Round(this.PreGratuity * (orderTotal / this.BefAllTotal), 2);
           }
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 19 - CNN.config("TextForTip").Length) + CNN.config("TextForTip") + ":" + Globals.rdm(gratuity + Convert.ToDouble(orderRow["PreGratuity"]))));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 19 - CNN.config("TextForTip").Length) + CNN.config("TextForTip") + ":" + Globals.rdm(gratuity + Convert.ToDouble(orderRow["PreGratuity"])));
         }
         // A stored other charge takes precedence. Only when it is zero and the box is checked is
         // the charge calculated here and written back to the row.
         if (otherCharge > 0.0 && CNN.config("OtherChargeText").Length > 0)
         {
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(otherCharge)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(otherCharge));
         }
         else if (CNN.config("OtherChargeText").Length > 0 && this.chOtherCharge.Checked)
         {
           // The calculated charge is written into the row so later steps use the same value.
           otherCharge = this.CalOtherCharge(subtotal, splitMode == "1", OrderID);
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(otherCharge)));
-          orderRow["OtherCharge"] = (object) otherCharge;
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(otherCharge));
+          orderRow["OtherCharge"] = otherCharge;
         }
         if (paidAmount > 0.001)
         {
@@ -322,59 +322,59 @@ namespace NorraRo
             // A positive invoice amount is a payment with its tip. A zero or negative amount is
             // listed as a credit or return, shown as a positive figure.
             if (payAmount > 0.0)
-              this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 3) + Globals.rdstr("Paid by " + CNN.shashpayment[payType], 11) + "(Tip):" + Globals.rdm(payAmount) + "(" + Globals.StringFormat(payTip, "0.00") + ")"));
+              this.lbUnionPay.Items.Add(Globals.rdstr(" ", 3) + Globals.rdstr("Paid by " + CNN.shashpayment[payType], 11) + "(Tip):" + Globals.rdm(payAmount) + "(" + Globals.StringFormat(payTip, "0.00") + ")");
             else
-              this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 3) + Globals.rdstr("Credit(Return)", 13) + ":" + Globals.rdm(-payAmount)));
+              this.lbUnionPay.Items.Add(Globals.rdstr(" ", 3) + Globals.rdstr("Credit(Return)", 13) + ":" + Globals.rdm(-payAmount));
           }
         }
-        orderRow["Tax"] = (object) tax;
+        orderRow["Tax"] = tax;
         // Tax-free orders store zero tax, but AllTax still adds the computed tax so the union
         // section can show it as a negative tax-free line.
         if (this.chktaxable.Checked)
         {
           orderTotal = subtotal + deliveryCharge - discount - paidAmount + otherCharge;
-          orderRow["Tax"] = (object) 0;
+          orderRow["Tax"] = 0;
         }
         else
           orderTotal = subtotal + tax + deliveryCharge - discount - paidAmount + otherCharge;
         // PrePayAmount includes the shared gratuity and discount but not the shared coupon, while
         // the displayed order total below also subtracts the coupon share.
-        orderRow["PrePayAmount"] = (object) (orderTotal + this.PreGratuity * (orderTotal / this.BefAllTotal) - this.PreDiscount * (orderTotal / this.BefAllTotal));
-        this.lbUnionPay.Items.Add((object) "-----------------------------------");
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr("    Order #" + orderRow["TodaysID"].ToString() + "  Total", 19) + ":" + Globals.rdm(orderTotal + this.PreGratuity * (orderTotal / this.BefAllTotal) - this.PreDiscount * (orderTotal / this.BefAllTotal) - this.CurrentCouponAmount * (orderTotal / this.BefAllTotal))));
+        orderRow["PrePayAmount"] = orderTotal + this.PreGratuity * (orderTotal / this.BefAllTotal) - this.PreDiscount * (orderTotal / this.BefAllTotal);
+        this.lbUnionPay.Items.Add("-----------------------------------");
+        this.lbUnionPay.Items.Add(Globals.rdstr("    Order #" + orderRow["TodaysID"].ToString() + "  Total", 19) + ":" + Globals.rdm(orderTotal + this.PreGratuity * (orderTotal / this.BefAllTotal) - this.PreDiscount * (orderTotal / this.BefAllTotal) - this.CurrentCouponAmount * (orderTotal / this.BefAllTotal)));
         this.AllOrderTotal += orderTotal;
         this.AllTax += tax;
         this.AllDcharge += deliveryCharge;
         this.AllDiscount += discount;
         this.AllTip += gratuity;
         this.AllOtherCharge += otherCharge;
-        this.lbUnionPay.Items.Add((object) "");
+        this.lbUnionPay.Items.Add("");
         ++orderIndex;
       }
-      this.lbUnionPay.Items.Add((object) "===================================");
-      this.lbUnionPay.Items.Add((object) "Union  orders :");
-      this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 3) + Globals.rdstr("Union Sub Total", 15) + ":" + Globals.rdm(this.AllSubTotal)));
+      this.lbUnionPay.Items.Add("===================================");
+      this.lbUnionPay.Items.Add("Union  orders :");
+      this.lbUnionPay.Items.Add(Globals.rdstr(" ", 3) + Globals.rdstr("Union Sub Total", 15) + ":" + Globals.rdm(this.AllSubTotal));
       if (this.AllTax > 0.001)
       {
         if (this.chktaxable.Checked)
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 11) + Globals.rdstr("Tax Free", 8) + ":" + Globals.rdm(-this.AllTax)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 11) + Globals.rdstr("Tax Free", 8) + ":" + Globals.rdm(-this.AllTax));
         else
-          this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 16) + Globals.rdstr("Tax", 3) + ":" + Globals.rdm(this.AllTax)));
+          this.lbUnionPay.Items.Add(Globals.rdstr(" ", 16) + Globals.rdstr("Tax", 3) + ":" + Globals.rdm(this.AllTax));
       }
       if (this.AllDcharge > 0.001)
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 4) + Globals.rdstr("Delivery Charge", 15) + ":" + Globals.rdm(this.AllDcharge)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 4) + Globals.rdstr("Delivery Charge", 15) + ":" + Globals.rdm(this.AllDcharge));
       if (this.AllDiscount > 0.001 || this.PreDiscount > 0.001)
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 11) + Globals.rdstr("Discount", 8) + ":" + Globals.rdm(-this.AllDiscount - this.PreDiscount)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 11) + Globals.rdstr("Discount", 8) + ":" + Globals.rdm(-this.AllDiscount - this.PreDiscount));
       if (CNN.intConfig("CouponVersion") > 0 && this.CouponAmount + this.CurrentCouponAmount > 0.001)
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 11) + Globals.rdstr("Coupon", 8) + ":" + Globals.rdm(-this.CouponAmount - this.CurrentCouponAmount)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 11) + Globals.rdstr("Coupon", 8) + ":" + Globals.rdm(-this.CouponAmount - this.CurrentCouponAmount));
       if (this.AllTip > 0.001 || this.PreGratuity > 0.001)
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 19 - CNN.config("TextForTip").Length) + CNN.config("TextForTip") + ":" + Globals.rdm(this.AllTip + this.PreGratuity)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 19 - CNN.config("TextForTip").Length) + CNN.config("TextForTip") + ":" + Globals.rdm(this.AllTip + this.PreGratuity));
       // tipAmt combines the per-order gratuities with the shared PreGratuity, and it is used in
       // every union total below.
       this.tipAmt = this.AllTip + this.PreGratuity;
       if (this.AllOtherCharge > 0.0 && CNN.config("OtherChargeText").Length > 0)
-        this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(this.AllOtherCharge)));
-      this.lbUnionPay.Items.Add((object) (Globals.rdstr(" ", 1) + Globals.rdstr("Union  orders Total", 18) + ":" + Globals.rdm(this.AllOrderTotal + this.tipAmt - this.PreDiscount - this.CurrentCouponAmount)));
+        this.lbUnionPay.Items.Add(Globals.rdstr(" ", 19 - CNN.config("OtherChargeText").Length) + CNN.config("OtherChargeText") + ":" + Globals.rdm(this.AllOtherCharge));
+      this.lbUnionPay.Items.Add(Globals.rdstr(" ", 1) + Globals.rdstr("Union  orders Total", 18) + ":" + Globals.rdm(this.AllOrderTotal + this.tipAmt - this.PreDiscount - this.CurrentCouponAmount));
       this.lbUAmount.Text = this.AllOrderTotal > 0.0 ? "Union  orders Amount : $" + Globals.rdm(this.AllOrderTotal + this.tipAmt - this.PreDiscount - this.CurrentCouponAmount).Trim() : "";
       this.lbUAmount.Visible = this.AllOrderTotal > 0.0 && !this.palPay.Visible;
       // The unpaid amount is only filled when there are union orders. Copying it to txtinput
@@ -398,7 +398,7 @@ namespace NorraRo
       if (percentage == 0.0)
         str = "";
       else
-        str = "(" + string.Format("{0:0.00}", (object) percentage) + "%)";
+        str = "(" + string.Format("{0:0.00}", percentage) + "%)";
       return str;
     }
 
