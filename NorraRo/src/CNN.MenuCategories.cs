@@ -423,7 +423,7 @@ namespace NorraRo
 				{
 					roomcount ++;
 				}
-				topLevelmenucount =(int)(roomcount /2);
+				topLevelmenucount =roomcount /2;
 			}
 			return topLevelmenucount;
 		}
@@ -954,21 +954,21 @@ namespace NorraRo
 		/// <returns></returns>
 		public static bool IsScaleItem(string itemDesc)
 		{
-			bool flag=false ;
+			bool isWeighed=false ;
             if (!CNN.boolConfig("isScale")) 
             {
-                return flag;
+                return isWeighed;
             }
 
 			string strUnit=CNN.config("ScaleUnit");  //Scale Check Name
 			if (strUnit.Length ==0)
-				return flag;
+				return isWeighed;
 
             if (itemDesc.IndexOf(strUnit) !=-1  )    //称重菜
 			{
-				flag=true ;
+				isWeighed=true ;
 			}
-			return flag;
+			return isWeighed;
 		}
 		/// <summary>
 		/// Clears the last reading, waits a fixed 500 ms, then polls the port up to 5 times. The

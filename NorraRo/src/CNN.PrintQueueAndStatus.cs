@@ -78,10 +78,10 @@ namespace NorraRo
         /// </summary>
         public static double caculateorderfeeEx(DataView orderdetailview, double discount, ref double sum, ref double taxamount)
         {
-            double n = caculateorderfee(orderdetailview, ref sum, ref taxamount);
+            double selectedTax = caculateorderfee(orderdetailview, ref sum, ref taxamount);
             double rate = sum > 0 ? Math.Min(discount, sum) / sum : 0;
             taxamount = Math.Round(taxamount * (1 - rate) + 0.0001, 2);
-            return Math.Round(n * (1 - rate) + 0.0001, 2);
+            return Math.Round(selectedTax * (1 - rate) + 0.0001, 2);
         }
 
         public static double caculateorderfee(DataRow[] rows, ref double sum, ref double taxamount)
@@ -468,7 +468,7 @@ namespace NorraRo
                     CreateNewOrder(ref newOrderID, ordertype, tables, Convert.ToInt32(o["WaiterID"]), Convert.ToInt32(o["customerid"]));
                     splitIndex = 1;
                     ExecParam("insert into splitinfor(OrderID,NewID,SplitMode) values (@p0,@p1,0)", OrderID, newOrderID);
-                    if (ordertype == 1 && tables != "") ExecParam("insert into orderntable(OrderID,tbID,status) values (@p0,@p1,0)", newOrderID, tables);
+                    if (ordertype == GlobalConstants.ORDER_TYPE_DINE_IN && tables != "") ExecParam("insert into orderntable(OrderID,tbID,status) values (@p0,@p1,0)", newOrderID, tables);
                 }
                 int indexs = Convert.ToInt32(dr["indexs"]);
                 ExecParam("update orderdetails set OrderID=@p0,indexs=@p1,SplitID=0 where OrderID=@p2 and indexs=@p3", newOrderID, splitIndex, OrderID, indexs);
@@ -490,7 +490,7 @@ namespace NorraRo
                 caculateorderfee(details.DefaultView, ref sum, ref tax);
                 ExecParam("update orders set Subtotal=@p0,Tax=@p1,taxable=@p2,Discount=@p3,dcharge=@p4,tipRateBeforePay=@p5,Gratuity=@p6,finished=@p7,CustName=@p8,numperson=1 where OrderID=@p9",
                     sum, tax, o["taxable"], Convert.ToDouble(o["Discount"]) * (subTotal == 0 ? 0 : sum / subTotal),
-                    ordertype == 0 ? dcharge / orderIDs.Length : 0, tipRate, sum * tipRate / 100, o["finished"],
+                    ordertype == GlobalConstants.ORDER_TYPE_DELIVERY ? dcharge / orderIDs.Length : 0, tipRate, sum * tipRate / 100, o["finished"],
                     GetBoolean(o["CustName"]) ? "1" : "", id);
             }
         }

@@ -179,7 +179,7 @@ namespace NorraRo
 		/// </summary>
 		public static bool isDishOutTime(string DishID)
 		{
-			bool flag=false;
+			bool isOut=false;
 		
 			DataRow dr = CNN.menudatatable.Rows.Find(DishID);
             DataTable old;
@@ -222,19 +222,19 @@ namespace NorraRo
                     dr= CNN.menucattable.Rows.Find(mcid);
                     if (dr == null)
                     {
-                        flag = true;
+                        isOut = true;
                     }
                     else
                     {
-                        flag = false;
+                        isOut = false;
                     }
 				}
 			}
 			catch(Exception)
 			{
-				flag= true;
+				isOut= true;
 			}
-			return flag;
+			return isOut;
 		}
         /// <summary>
         /// 取得order的订单信息，并将order锁定，以免多处操作，出现异常。
@@ -1756,7 +1756,7 @@ namespace NorraRo
 		/// </summary>
 		public static bool oktodele()
 		{
-			bool flag=false;
+			bool ok=false;
 			MyDBC myDBC1 =new MyDBC();
 			string mysn1=CNN.maccpuhdd;
 			DataTable dtWSN = new DataTable();
@@ -1776,21 +1776,21 @@ namespace NorraRo
 				if (st.Trim().Length > 0)
 				{
 					System.Windows.Forms.MessageBox.Show("You must close other computers POS " + st + " before you can do this Operate in this server.");
-					flag=false;
+					ok=false;
 				}
 				else 
 				{
-					flag=true;
+					ok=true;
 				}
 			}
 			else
 			{
-				flag= true;
+				ok= true;
 			}
 			((myDBC1.Mysqlconn)).Close();
 			((myDBC1.Mysqlconn)).Dispose();
 			myDBC1 = null;
-			return flag;
+			return ok;
 		}
 	
 		/// <summary>

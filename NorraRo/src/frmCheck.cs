@@ -196,13 +196,13 @@ namespace NorraRo
 
 		private string stringCenter(string str,int totallength)
 		{
-			string str1;
+			string padding;
 			int strlen = str.Length;
 			// Integer division rounds the padding down. For example, "Tip" in 33 columns gets (33
 			// - 3) / 2 = 15 leading spaces, and an odd remainder shifts the text one column left.
 			int iblank = Convert.ToInt32((totallength-strlen)/2);
-			str1 = CommonBase.CNN.rdstr(" ",iblank);
-			return str1+str;
+			padding = CommonBase.CNN.rdstr(" ",iblank);
+			return padding+str;
 		}
 
 

@@ -129,13 +129,13 @@ namespace NorraRo
 			} catch (Exception) {
 				temp = 0;
 			}
-			double num1;
+			double digit;
 			try {
-				num1 = double.Parse(num);
+				digit = double.Parse(num);
 			} catch (Exception) {
-				num1 = 0;
+				digit = 0;
 			}
-			temp = temp * 10 + num1 * 0.01;
+			temp = temp * 10 + digit * 0.01;
 			txtInput.Text = string.Format("{0:0.00}", Math.Round(temp, 2));
 		}
 		private void bnC_Click(object sender, EventArgs e)

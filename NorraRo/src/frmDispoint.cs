@@ -759,9 +759,9 @@ namespace NorraRo
         /// </summary>
         private void bnback_Click(object sender, System.EventArgs e)
         {
-            int num = txtInput.Text.Length;
-            if (num > 0)
-                txtInput.Text = txtInput.Text.Remove(num - 1, 1);
+            int length = txtInput.Text.Length;
+            if (length > 0)
+                txtInput.Text = txtInput.Text.Remove(length - 1, 1);
         }
 
 

@@ -76,19 +76,19 @@ namespace NorraRo
         /// </summary>
         private string getCreditPostAndTip()
         {
-            string t = CNN.IsMPS ? "credittransinfomps" : "credittransinfo";
-            string a = CNN.IsMPS ? "AmountAuthorize" : "Amount";
+            string creditTable = CNN.IsMPS ? "credittransinfomps" : "credittransinfo";
+            string amountColumn = CNN.IsMPS ? "AmountAuthorize" : "Amount";
             bool withHistory = (CNN.AutoPostHistory || CNN.ReportIncludeHistory) && isHistory;
             IDbConnection vCnnExin = GlobalLib.InitDB(CNN.GetConnectionString());
             double total = 0;
-            foreach (string h in withHistory ? new string[] { "", "history" } : new string[] { "" })
+            foreach (string suffix in withHistory ? new string[] { "", "history" } : new string[] { "" })
             {
                 IDbCommand cmd = vCnnExin.CreateCommand();
                 if (CNN.creditcardpayment)
-                    cmd.CommandText = " select sum(" + t + h + "." + a + ") from invoice" + h + ", " + t + h + " where invoice" + h + ".paytime>=@st and invoice" + h + ".paytime<@et"
-                        + " and " + t + h + ".invoiceid=invoice" + h + ".invoiceid and " + t + h + ".trancode = 'PreAuthCapture' ";
+                    cmd.CommandText = " select sum(" + creditTable + suffix + "." + amountColumn + ") from invoice" + suffix + ", " + creditTable + suffix + " where invoice" + suffix + ".paytime>=@st and invoice" + suffix + ".paytime<@et"
+                        + " and " + creditTable + suffix + ".invoiceid=invoice" + suffix + ".invoiceid and " + creditTable + suffix + ".trancode = 'PreAuthCapture' ";
                 else
-                    cmd.CommandText = " select sum(amount+Tip) from invoice" + h + " where paytime>=@st and paytime<@et"
+                    cmd.CommandText = " select sum(amount+Tip) from invoice" + suffix + " where paytime>=@st and paytime<@et"
                         + " and (paymenttype = 1 or paymenttype = 2 or paymenttype = 3 or paymenttype = 4) ";
                 foreach (string[] p in new string[][] { new string[] { "@st", st }, new string[] { "@et", et } })
                 {

@@ -47,12 +47,12 @@ namespace NorraRo
             this.Update();
             // 0 sends over the network link, 1 through the modem, with the second server or
             // number as fallback, like a swiped sale.
-            if (CommonBase.CreditFunction.myCreditSetting.CreditConnectValue == 0)
+            if (CommonBase.CreditFunction.myCreditSetting.CreditConnectValue == CommonBase.CreditConnection.LAN)
             {
                 if (!RunClient(CommonBase.CreditFunction.myCreditSetting.Server, false))
                     RunClient(CommonBase.CreditFunction.myCreditSetting.Server2, false);
             }
-            else if (CommonBase.CreditFunction.myCreditSetting.CreditConnectValue == 1)
+            else if (CommonBase.CreditFunction.myCreditSetting.CreditConnectValue == CommonBase.CreditConnection.MODEM)
             {
                 if (!RunModemClient(CommonBase.CreditFunction.MyModemSerialSetting.PhoneNum))
                     RunModemClient(CommonBase.CreditFunction.MyModemSerialSetting.PhoneNum2);

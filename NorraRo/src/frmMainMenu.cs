@@ -118,7 +118,8 @@ namespace NorraRo
             int OrderType = (int)((Control)sender).Tag;
             // Dine-in goes to the table map unless DineInSkipTableSelect; buffet only with
             // HomeBuffetJumpTablePage.
-            if ((OrderType == 1 && !CNN.boolConfig("DineInSkipTableSelect")) || (OrderType == 4 && CNN.boolConfig("HomeBuffetJumpTablePage")))
+            if ((OrderType == GlobalConstants.ORDER_TYPE_DINE_IN && !CNN.boolConfig("DineInSkipTableSelect"))
+                || (OrderType == GlobalConstants.ORDER_TYPE_BUFFET && CNN.boolConfig("HomeBuffetJumpTablePage")))
             {
                 if ((CNN.boolConfig("DineInNeedPassword") || CNN.boolConfig("WaiterManagerOnwerOrderForDineInNewEditPay"))
                     && !CNN.boolConfig("LoadTablePageNoNeedPassword") && !HasWaiterLogin())

@@ -262,26 +262,26 @@ namespace NorraRo
 
 
 
-                    string str9 = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"])).Trim();
+                    string orderTypeName = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"])).Trim();
                     // Order type names can carry a second and third language, split by
                     // ThirdLanguageSeparator. LangStatus 3 keeps the text after the first
                     // separator and 1 keeps the text before it. Only one character is skipped past
                     // the index, so the separator is taken as a single character.
                     if (CNN.Lang3 && CNN.LangStatus == 3)
                     {
-                        int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                        if (ind != -1) str9 = str9.Substring(ind + 1);
+                        int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                        if (ind != -1) orderTypeName = orderTypeName.Substring(ind + 1);
                     }
                     if (CNN.Lang3 && CNN.LangStatus == 1)
                     {
-                        int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                        if (ind != -1) str9 = str9.Substring(0, ind);
+                        int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                        if (ind != -1) orderTypeName = orderTypeName.Substring(0, ind);
                     }
                     if (chTax.Checked)
                     {
 
                         ListBox1.Items.Add(
-                            Globals.rdstr(str9, 10 - Globals.ChineseNum(str9))
+                            Globals.rdstr(orderTypeName, 10 - Globals.ChineseNum(orderTypeName))
                              + Globals.rdstr("(" + Convert.ToInt32(dtable.Rows[j]["items"]) + ")", 9)
                              + Globals.rdm(Convert.ToDouble(dtable.Rows[j]["sumAmount"])) + " "
                              + Globals.rdm(Convert.ToDouble(dtable.Rows[j]["sumTax"]))
@@ -294,7 +294,7 @@ namespace NorraRo
                         // Share of net sale. An order type with 250 out of a 1000 net sale shows
                         // 25%.
                         ListBox1.Items.Add(
-                            Globals.rdstr(str9, 10 - Globals.ChineseNum(str9))
+                            Globals.rdstr(orderTypeName, 10 - Globals.ChineseNum(orderTypeName))
                              + Globals.rdstr("(" + Convert.ToInt32(dtable.Rows[j]["items"]) + ")", 9)
                              + Globals.rdm(Convert.ToDouble(dtable.Rows[j]["sumAmount"])) + " "
                              + Globals.rdm(Convert.ToDouble(dtable.Rows[j]["sumAmount"]) * 100 / sumAmount) + "%"
@@ -489,13 +489,13 @@ namespace NorraRo
                         ListBox1.Items.Add(" ");
                         ListBox1.Items.Add(" *** " + CNN.funcLang("Hours Order Report") + " ***");
                     }
-                    DateTime tdate = (DateTime)startDate.AddHours(CNN.iStartHour);
+                    DateTime tdate = startDate.AddHours(CNN.iStartHour);
                     string orderstime = st;
                     string orderetime = et;
                     double hourtotal = 0, hourtips = 0;
                     for (int i1 = 0; i1 < hours; i1++)
                     {
-                        tdate = ((DateTime)startDate.AddHours(CNN.iStartHour + i1));
+                        tdate = startDate.AddHours(CNN.iStartHour + i1);
                         // Month and day are zero-padded, but the hour is not, so hour 9 is written
                         // as 9:00:00. Each hour window ends at :59:59 with a strict less-than.
                         orderstime = "'" + tdate.Year.ToString() + "-" + ((tdate.Month).ToString().Length == 1 ? "0" + (tdate.Month).ToString() : (tdate.Month).ToString()) + "-" + ((tdate.Day).ToString().Length == 1 ? "0" + (tdate.Day).ToString() : (tdate.Day).ToString()) + " " + tdate.Hour + ":00:00'";
@@ -563,18 +563,18 @@ namespace NorraRo
                             if (dv.Count > 0)
                             {
                                 ListBox1.Items.Add("");
-                                string str9 = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"]));
+                                string orderTypeName = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"]));
                                 if (CNN.Lang3 && CNN.LangStatus == 3)
                                 {
-                                    int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                                    if (ind != -1) str9 = str9.Substring(ind + 1);
+                                    int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                                    if (ind != -1) orderTypeName = orderTypeName.Substring(ind + 1);
                                 }
                                 if (CNN.Lang3 && CNN.LangStatus == 1)
                                 {
-                                    int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                                    if (ind != -1) str9 = str9.Substring(0, ind);
+                                    int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                                    if (ind != -1) orderTypeName = orderTypeName.Substring(0, ind);
                                 }
-                                ListBox1.Items.Add("--- " + str9 + " ---");
+                                ListBox1.Items.Add("--- " + orderTypeName + " ---");
                                 // Order type 0 gets a "[Street]" heading. Its lines show a
                                 // customer address tag instead of the table column.
                                 if (Convert.ToInt32(dtable.Rows[j]["ordertype"]) == 0)
@@ -714,18 +714,18 @@ namespace NorraRo
                             if (dv.Count > 0)
                             {
                                 ListBox1.Items.Add("");
-                                string str9 = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"]));
+                                string orderTypeName = CNN.OrdertypeName(Convert.ToInt32(dtable.Rows[j]["ordertype"]));
                                 if (CNN.Lang3 && CNN.LangStatus == 3)
                                 {
-                                    int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                                    if (ind != -1) str9 = str9.Substring(ind + 1);
+                                    int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                                    if (ind != -1) orderTypeName = orderTypeName.Substring(ind + 1);
                                 }
                                 if (CNN.Lang3 && CNN.LangStatus == 1)
                                 {
-                                    int ind = str9.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                                    if (ind != -1) str9 = str9.Substring(0, ind);
+                                    int ind = orderTypeName.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                                    if (ind != -1) orderTypeName = orderTypeName.Substring(0, ind);
                                 }
-                                ListBox1.Items.Add("--- " + str9 + " ---");
+                                ListBox1.Items.Add("--- " + orderTypeName + " ---");
                                 if (Convert.ToInt32(dtable.Rows[j]["ordertype"]) == 0)
                                 {
                                     ListBox1.Items.Add("    [Street]");
@@ -937,9 +937,9 @@ namespace NorraRo
                     // The leftover tax, paid tax minus the tax computed per section, is printed as
                     // "Other Dishs" only when some section has no rate and the leftover is
                     // positive.
-                    if (c1 < rw.Length && (double)ssTax - taxtotal1 > 0)
+                    if (c1 < rw.Length && ssTax - taxtotal1 > 0)
                     {
-                        ListBox1.Items.Add(CNN.funcLang("Other Dishs") + ":" + Globals.rdstr(Globals.StringFormat((double)ssTax - taxtotal1, "$0.00"), 10).Trim());
+                        ListBox1.Items.Add(CNN.funcLang("Other Dishs") + ":" + Globals.rdstr(Globals.StringFormat(ssTax - taxtotal1, "$0.00"), 10).Trim());
                     }
 
                 }
@@ -1100,9 +1100,9 @@ namespace NorraRo
                 }
                 // The leftover tax line appears only when at least one section has no rate and
                 // paid tax exceeds the computed sum.
-                if (c1 < CNN.roomdatatable.Rows.Count && (double)ssTax - taxtotal1 > 0)
+                if (c1 < CNN.roomdatatable.Rows.Count && ssTax - taxtotal1 > 0)
                 {
-                    ListBox1.Items.Add("Other Dishs:" + Globals.rdstr(Globals.StringFormat((double)ssTax - taxtotal1, "$0.00"), 10).Trim());
+                    ListBox1.Items.Add("Other Dishs:" + Globals.rdstr(Globals.StringFormat(ssTax - taxtotal1, "$0.00"), 10).Trim());
                 }
 
             }

@@ -845,7 +845,7 @@ namespace NorraRo
                             strQty = CNN.rdstr("", 4);
                         }
                     }
-                    string str2 = string.Empty;
+                    string strSpecial = string.Empty;
                     CNN.writeLine2e(e.Graphics, strQty, PrintDocument1_PrintPage_1_bodyfnt, 0, siglinewidth, ref yPos, false);
 
                     if (dishname.Length < 25)
@@ -886,13 +886,13 @@ namespace NorraRo
 
                             if (icount == 1)
                             {
-                                str2 = "   " + CNN.specialMethod[dethid] + " " + specialname + "  " + CNN.rdm(substcost * icount) + "   ";
+                                strSpecial = "   " + CNN.specialMethod[dethid] + " " + specialname + "  " + CNN.rdm(substcost * icount) + "   ";
                             }
                             else
                             {
-                                str2 = "   " + CNN.specialMethod[dethid] + " " + icount + " " + specialname + "  " + CNN.rdm(substcost * icount) + "   ";
+                                strSpecial = "   " + CNN.specialMethod[dethid] + " " + icount + " " + specialname + "  " + CNN.rdm(substcost * icount) + "   ";
                             }
-                            CNN.writeLine2e(e.Graphics, str2, PrintDocument1_PrintPage_1_specialFnt, 1, siglinewidth, ref yPos, false);
+                            CNN.writeLine2e(e.Graphics, strSpecial, PrintDocument1_PrintPage_1_specialFnt, 1, siglinewidth, ref yPos, false);
                         }
                     }
                 }

@@ -817,7 +817,7 @@ namespace NorraRo
 				fil="menucatid= " + MenuID + " and disabled=" + disable;
 			}
 			System.Data.DataRow[] rows = table.Select(fil,fieldName);	
-			int num =rows.Length ;
+			int specialCount =rows.Length ;
 			if(rows.Length==0)
 			{
 				ClearPanel(pl);
@@ -825,7 +825,7 @@ namespace NorraRo
 			}
 			ClearPanel(pl);
 			int begin = (intPageNo-1)*24;
-			if(begin>num-1)
+			if(begin>specialCount-1)
 			{
 				return -1;
 			}
@@ -838,17 +838,17 @@ namespace NorraRo
 				bnNewPre.Visible =(intPageNo>1);
 			}
 			int end = intPageNo*24-1;
-			if(end>num-1)
+			if(end>specialCount-1)
 			{
-				end = num-1;
+				end = specialCount-1;
 			}
 			if(disable)
 			{
-				bnnecat.Visible=(end<num-1);
+				bnnecat.Visible=(end<specialCount-1);
 			}
 			else
 			{
-				bnNewNext.Visible=(end<num-1);
+				bnNewNext.Visible=(end<specialCount-1);
 			}
 			pl.Controls.Clear();
 			for(int count =begin;count<=end;count++)
@@ -1111,10 +1111,10 @@ namespace NorraRo
 				CatOrderby = "MenuCatagoryID";
 			}
 			DataRow[] rows =CNN.menucattable.Select("section= " + Section + " and disabled=0",CatOrderby);
-			int num = rows.Length;
+			int categoryCount = rows.Length;
 			//set left right button
 			//Show Next or Back button only if there are too many categories that require to show next/back button
-			if(num>MaxRows)
+			if(categoryCount>MaxRows)
 			{
 				MaxRows = MaxRows -2;
 				bnNext.Visible = true;
@@ -1132,11 +1132,11 @@ namespace NorraRo
 			int begin = (menupagenum-1)*MaxRows;
 			bnPrev.Enabled = (menupagenum>1);
 			int end = menupagenum*MaxRows-1;
-			if(end > num-1)
+			if(end > categoryCount-1)
 			{
-				end = num-1;
+				end = categoryCount-1;
 			}
-			bnNext.Enabled = (end<(num-1));
+			bnNext.Enabled = (end<(categoryCount-1));
 			
 			int x = 0;
 			string name;

@@ -25,8 +25,10 @@ namespace NorraRo
             // The form only closes on Cancel or after an approved return.
             if (isCancelled)
                 return;
-            string num = myCreditSaleRest.ACcountNum;
-            int paymenttype = num.StartsWith("6011") ? 4 : (num.StartsWith("34") || num.StartsWith("37")) ? 3 : num.StartsWith("5") ? 2 : 1;
+            string accountNum = myCreditSaleRest.ACcountNum;
+            int paymenttype = accountNum.StartsWith("6011") ? (int)CommonBase.PaymentType.PT_Discover
+                : (accountNum.StartsWith("34") || accountNum.StartsWith("37")) ? (int)CommonBase.PaymentType.PT_Amex
+                : accountNum.StartsWith("5") ? (int)CommonBase.PaymentType.PT_Master : (int)CommonBase.PaymentType.PT_Visa;
             myCreditSaleRest.InvoiceID = CNN.createinvoice(-amount, 0, paymenttype, myCreditSaleRest.OrderID);
             CommonBase.CreditFunction.UpdateReturnInfomation(myResp, myCreditSaleRest);
         }

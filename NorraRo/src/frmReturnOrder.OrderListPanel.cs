@@ -153,13 +153,13 @@ namespace NorraRo
                         // = 5, index 7 goes to column 1 (left = btWidth), row 2 (top = 2 *
                         // btHeight).
                         iLeft = Convert.ToInt32(System.Math.Floor((double)(i / MenuRows2)) * btWidth);
-                        iTop = ((int)(i % MenuRows2)) * btHeight;
+                        iTop = (i % MenuRows2) * btHeight;
                     }
                     else
                     {
                         // Horizontal layout fills left to right, then down: with MenuCols = 4,
                         // index 7 goes to column 3, row 1.
-                        iLeft = ((int)(i % MenuCols)) * btWidth;
+                        iLeft = (i % MenuCols) * btWidth;
                         iTop = Convert.ToInt32(System.Math.Floor((double)(i / MenuCols)) * btHeight);
                     }
 
@@ -182,11 +182,11 @@ namespace NorraRo
                     if (CNN.boolConfig("VerticalStyleMenu"))
                     {
                         iLeft = Convert.ToInt32(System.Math.Floor((double)(i / MenuRows2)) * btWidth);
-                        iTop = ((int)(i % MenuRows2)) * btHeight;
+                        iTop = (i % MenuRows2) * btHeight;
                     }
                     else
                     {
-                        iLeft = ((int)(i % MenuCols)) * btWidth;
+                        iLeft = (i % MenuCols) * btWidth;
                         iTop = Convert.ToInt32(System.Math.Floor((double)(i / MenuCols)) * btHeight);
                     }
 
@@ -261,7 +261,7 @@ namespace NorraRo
 
 			// Eat-in types 1 and 4 use the eat-in section id and other types use carry-out. With
 			// one room or none, section 1 is used. Ids 1–6 map to buttons Section0–Section5.
-			int sectionid =  ((OrderType ==1)||(OrderType ==4)) ?GlobalConstants.intSectionIdforEatin:GlobalConstants.intSectionIdforCarryout;
+			int sectionid =  ((OrderType ==GlobalConstants.ORDER_TYPE_DINE_IN)||(OrderType ==GlobalConstants.ORDER_TYPE_BUFFET)) ?GlobalConstants.intSectionIdforEatin:GlobalConstants.intSectionIdforCarryout;
 			if (!(m>1)) sectionid=1;
 			       
 			if (sectionRows >= 1)  //secton 存在
@@ -346,12 +346,12 @@ namespace NorraRo
             String displayOption = CNN.config("HideSomeButtonInSetOrder");
             if (displayOption.Length > 0)
             {
-                string[] str8 = displayOption.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                if (str8.Length > 0)
+                string[] hiddenNames = displayOption.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                if (hiddenNames.Length > 0)
                 {
-                    for (int j = 0; j < str8.Length; j++)
+                    for (int j = 0; j < hiddenNames.Length; j++)
                     {
-                        Control[] cs = this.Controls.Find(str8[j], true);
+                        Control[] cs = this.Controls.Find(hiddenNames[j], true);
                         if (cs.Length > 0)
                         {
                             cs[0].Visible = false;
@@ -487,7 +487,7 @@ namespace NorraRo
 					System.Windows.Forms.Label lbTitle= new System.Windows.Forms.Label();
 					lbTitle.BackColor =color2;
 					Common.Globals.SetMyLabel (lbTitle,"Title",CNN.funcLang("Menu"),
-						1,0,(int)iButtonWidth,HeightTitle,(int) EventControlIDRange.OrderCtrlPnlistTitle,
+						1,0,iButtonWidth,HeightTitle,(int) EventControlIDRange.OrderCtrlPnlistTitle,
 						FlatStyle.Flat,OrderMenuFont);
 					lbTitle.TextAlign =System.Drawing.ContentAlignment.MiddleCenter;
 					Pnlist.Controls.Add(lbTitle);
@@ -956,7 +956,7 @@ namespace NorraRo
 							menuname,
 							1,
 							LocateY,
-							(int)iButtonWidth,
+							iButtonWidth,
 							iButtonHeight+rowcount,
 							(int)EventControlIDRange.OrderCtrlPnlist + i,
 							FlatStyle.Flat,OrderMenuFont) ;
@@ -1293,21 +1293,21 @@ namespace NorraRo
             Label lb2 = new Label();
             lb2.BackColor = color2;
             Globals.SetMyLabel(lb2, "Title", CNN.funcLang("Menu"), 1, 0, this.iButtonWidth, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb2.TextAlign = ContentAlignment.MiddleCenter;
             Pnlist.Controls.Add(lb2);
 
             Label lb3 = new Label();
             lb3.BackColor = color2;
             Globals.SetMyLabel(lb3, "Qty", CNN.funcLang("Qty"), iButtonWidth, 0, this.WidthQty, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb3.TextAlign = ContentAlignment.MiddleCenter;
             Pnlist.Controls.Add(lb3);
 
             Label lb4 = new Label();
             lb4.BackColor = color2;
             Globals.SetMyLabel(lb4, "Price", CNN.funcLang("Price"), iButtonWidth + WidthQty, 0, this.WidthPrice, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb4.TextAlign = ContentAlignment.MiddleCenter;
             Pnlist.Controls.Add(lb4);
 
@@ -1322,14 +1322,14 @@ namespace NorraRo
                 // "Price" plus the row index, with TabIndex bases 80, 5000 and 6000 so the three
                 // columns never share an index.
                 Globals.SetMyButton(b, "Me" + i.ToString(), "\r\n", iLeft, iTop, iButtonWidth, this.iButtonHeight,
-                    80 + i, FlatStyle.Flat, this.OrderMenuFont);
+                    (int)EventControlIDRange.OrderCtrlPnlist + i, FlatStyle.Flat, this.OrderMenuFont);
                 b.TextAlign = ContentAlignment.TopLeft;
                 Pnlist.Controls.Add(b);
 
                 Button b1 = new Button();
                 b1.BackColor = color2;
                 Globals.SetMyButton(b1, "Qty" + i.ToString(), "", iLeft + iButtonWidth, iTop, WidthQty, this.iButtonHeight,
-                    5000 + i, FlatStyle.Flat, this.OrderMenuFont);
+                    (int)EventControlIDRange.OrderCtrlPnlistQty + i, FlatStyle.Flat, this.OrderMenuFont);
                 b1.TextAlign = ContentAlignment.MiddleCenter;
                 Pnlist.Controls.Add(b1);
 
@@ -1337,7 +1337,7 @@ namespace NorraRo
                 Button b2 = new Button();
                 b2.BackColor = color2;
                 Globals.SetMyButton(b2, "Price" + i.ToString(), "", iLeft + iButtonWidth + WidthQty, iTop,
-                    WidthPrice, this.iButtonHeight, 6000 + i, FlatStyle.Flat, this.OrderMenuFont);
+                    WidthPrice, this.iButtonHeight, (int)EventControlIDRange.OrderCtrlPnlistPrice + i, FlatStyle.Flat, this.OrderMenuFont);
                 b2.TextAlign = ContentAlignment.MiddleCenter;
                 Pnlist.Controls.Add(b2);
             }
@@ -1357,21 +1357,21 @@ namespace NorraRo
             Label lb2 = new Label();
             lb2.BackColor = color2;
             Globals.SetMyLabel(lb2, "Title", CNN.funcLang("Menu"), 1, 0, this.iButtonWidth, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb2.TextAlign = ContentAlignment.MiddleCenter;
             PnListbk.Controls.Add(lb2);
 
             Label lb3 = new Label();
             lb3.BackColor = color2;
             Globals.SetMyLabel(lb3, "Qty", CNN.funcLang("Qty"), iButtonWidth, 0, this.WidthQty, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb3.TextAlign = ContentAlignment.MiddleCenter;
             PnListbk.Controls.Add(lb3);
 
             Label lb4 = new Label();
             lb4.BackColor = color2;
             Globals.SetMyLabel(lb4, "Price", CNN.funcLang("Price"), iButtonWidth + WidthQty, 0, this.WidthPrice, this.HeightTitle,
-                79, FlatStyle.Flat, this.OrderMenuFont);
+                (int)EventControlIDRange.OrderCtrlPnlistTitle, FlatStyle.Flat, this.OrderMenuFont);
             lb4.TextAlign = ContentAlignment.MiddleCenter;
             PnListbk.Controls.Add(lb4);
 
@@ -1383,7 +1383,7 @@ namespace NorraRo
                 Button b = new Button();
                 b.BackColor = color2;
                 Globals.SetMyButton(b, "Me" + i.ToString(), "\r\n", iLeft, iTop, iButtonWidth, this.iButtonHeight,
-                    80 + i, FlatStyle.Flat, this.OrderMenuFont);
+                    (int)EventControlIDRange.OrderCtrlPnlistBK + i, FlatStyle.Flat, this.OrderMenuFont);
                 b.TextAlign = ContentAlignment.TopLeft;
                 // MenuListStyle 1 merges the three columns into one wide name button and adds no
                 // Qty or Price cells.
@@ -1395,14 +1395,14 @@ namespace NorraRo
                     Button b1 = new Button();
                     b1.BackColor = color2;
                     Globals.SetMyButton(b1, "Qty" + i.ToString(), "", iLeft + iButtonWidth, iTop, WidthQty, this.iButtonHeight,
-                        5000 + i, FlatStyle.Flat, this.OrderMenuFont);
+                        (int)EventControlIDRange.OrderCtrlPnlistQtyBK + i, FlatStyle.Flat, this.OrderMenuFont);
                     b1.TextAlign = ContentAlignment.MiddleCenter;
                     PnListbk.Controls.Add(b1);
 
                     Button b2 = new Button();
                     b2.BackColor = color2;
                     Globals.SetMyButton(b2, "Price" + i.ToString(), "", iLeft + iButtonWidth + WidthQty, iTop,
-                        WidthPrice, this.iButtonHeight, 6000 + i, FlatStyle.Flat, this.OrderMenuFont);
+                        WidthPrice, this.iButtonHeight, (int)EventControlIDRange.OrderCtrlPnlistPriceBK + i, FlatStyle.Flat, this.OrderMenuFont);
                     b2.TextAlign = ContentAlignment.MiddleCenter;
                     PnListbk.Controls.Add(b2);
                 }
@@ -1499,7 +1499,7 @@ namespace NorraRo
             lbOrderType.Text = CNN.enLang ? CNN.OrdertypesEn[OrderType] : CNN.OrdertypesCn[OrderType];
             // Dine-in orders (type 1) show the configured table id in parentheses after the order
             // type.
-            if (CNN.config("CustOrderTableID") != "" && OrderType == 1)
+            if (CNN.config("CustOrderTableID") != "" && OrderType == GlobalConstants.ORDER_TYPE_DINE_IN)
                 lbOrderType.Text = lbOrderType.Text + "(" + CNN.config("CustOrderTableID") + ")";
 
 
@@ -1577,7 +1577,7 @@ namespace NorraRo
 					"\r\n",
 					1,
 					LocateY,
-					(int)iButtonWidth,
+					iButtonWidth,
 					iButtonHeight,
 					(int)EventControlIDRange.OrderCtrlPnlistBK + current,
 					FlatStyle.Flat,OrderMenuFont) ;
@@ -1798,7 +1798,7 @@ namespace NorraRo
 			}
 
 			// Tag holds the roomid set in ShowSectionBt and must parse as an int.
-			int num=int.Parse(((RadioButton)sender).Tag.ToString());
+			int roomId=int.Parse(((RadioButton)sender).Tag.ToString());
 			
 			if (sectionRows >= 1) 
 			{
@@ -1828,7 +1828,7 @@ namespace NorraRo
 			isFirstTime="";
 
 			ClearSubMenu();
-			SetSection(num);
+			SetSection(roomId);
 
 		
 

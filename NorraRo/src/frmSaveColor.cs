@@ -38,15 +38,15 @@ namespace NorraRo
 
         private void btSave_Click(object sender, EventArgs e)
         {
-            string str1 = "";
+            string buttonColors = "";
             for (int k = 0; k < flColors.Controls.Count; k++)
             {
                 Color c = flColors.Controls[k].BackColor;
                 CNN.defColor[k] = c;
-                str1 += (k > 0 ? "|" : "") + c.R + "," + c.G + "," + c.B;
+                buttonColors += (k > 0 ? "|" : "") + c.R + "," + c.G + "," + c.B;
             }
-            CNN.SaveSetting("ButtonColor", str1);
-            CNN.DishColorArr = str1.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            CNN.SaveSetting("ButtonColor", buttonColors);
+            CNN.DishColorArr = buttonColors.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             Close();
         }
 

@@ -653,11 +653,9 @@ namespace NorraRo
 			// throw.
 			CommonBase.GlobalFunctions.SafeSettingXmlRead(dataSet);
 			dataTable = dataSet.Tables["mypaytable"];
-			System.Data.DataTable dataTable2 = dataTable;
 			// Rows.Find needs a primary key. Setting one on "name" throws if two rows share a
 			// name.
-			System.Data.DataColumn[] obj = new System.Data.DataColumn[1] { dataTable.Columns["name"] };
-			dataTable2.PrimaryKey = obj;
+			dataTable.PrimaryKey = new System.Data.DataColumn[1] { dataTable.Columns["name"] };
 			// A missing row makes Find return null and the indexer throw, so every core row must
 			// exist. Each "val" must also convert to a boolean, for example "True" or "false".
 			chVisa.Checked = System.Convert.ToBoolean(dataTable.Rows.Find("Visa")["val"]);
@@ -745,9 +743,7 @@ namespace NorraRo
 			// change, and everything else in the file is written back as read.
 			CommonBase.GlobalFunctions.SafeSettingXmlRead(dataSet);
 			dataTable = dataSet.Tables["mypaytable"];
-			System.Data.DataTable dataTable2 = dataTable;
-			System.Data.DataColumn[] obj = new System.Data.DataColumn[1] { dataTable.Columns["name"] };
-			dataTable2.PrimaryKey = obj;
+			dataTable.PrimaryKey = new System.Data.DataColumn[1] { dataTable.Columns["name"] };
 			dataTable.Rows.Find("Visa")["val"] = chVisa.Checked;
 			dataTable.Rows.Find("Mast")["val"] = chMast.Checked;
 			dataTable.Rows.Find("AE")["val"] = chAE.Checked;

@@ -598,12 +598,12 @@ namespace NorraRo
         /// </summary>
         public int getDetailSplitNum(int SubSplitID)
         {
-            int num = 0;
+            int count = 0;
             for (int i = 0; i <= OrderDetailDataTable.DefaultView.Count - 1; ++i)
             {
-                if (Convert.ToInt32(OrderDetailDataTable.DefaultView[i]["SplitID"]) == SubSplitID) num++;
+                if (Convert.ToInt32(OrderDetailDataTable.DefaultView[i]["SplitID"]) == SubSplitID) count++;
             }
-            return num;
+            return count;
         }
 
         private void lblDelievery_Click(object sender, System.EventArgs e)
@@ -650,8 +650,8 @@ namespace NorraRo
                 if (frm.status)
                 {
                     EditSuatu = true;
-                    string str1 = frm.value.Trim();
-                    dcharge = (str1 == "" ? 0 : Convert.ToDouble(str1));
+                    string feeText = frm.value.Trim();
+                    dcharge = (feeText == "" ? 0 : Convert.ToDouble(feeText));
                     inputdcharge = dcharge;
                     boolIndchar = true;
                     //2011/10/11:save as the Customer's dcharge
@@ -748,8 +748,8 @@ namespace NorraRo
                 }
                 else
                 {
-                    string str1 = frm.value.Trim();
-                    double dResult = str1 == "" ? 0 : Convert.ToDouble(str1);
+                    string tipText = frm.value.Trim();
+                    double dResult = tipText == "" ? 0 : Convert.ToDouble(tipText);
 
                     if (frm.ByAmount)
                     {

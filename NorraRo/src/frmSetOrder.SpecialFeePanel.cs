@@ -306,11 +306,11 @@ namespace NorraRo
                                 labelsp.TextAlign = ContentAlignment.MiddleLeft;
                                 gbSpFee.Controls.Add(labelsp);
 
-                                TextBox text2 = new TextBox();
-                                SetTextBox(text2, "SpTxt" + spid.ToString(), Common.Globals.rdm(fee).Trim(), 50 + iButtonWidth, (iLine + iLineSp) * ButtonHeight + 5, 60, ButtonHeight, dishindex + "_" + spid.ToString(), OperateBtFont);
-                                gbSpFee.Controls.Add(text2);
-                                text2.Enter += new System.EventHandler(SpFeeEnter);
-                                text2.TextChanged += new System.EventHandler(SpFeeTextChanged);
+                                TextBox txtSpFee = new TextBox();
+                                SetTextBox(txtSpFee, "SpTxt" + spid.ToString(), Common.Globals.rdm(fee).Trim(), 50 + iButtonWidth, (iLine + iLineSp) * ButtonHeight + 5, 60, ButtonHeight, dishindex + "_" + spid.ToString(), OperateBtFont);
+                                gbSpFee.Controls.Add(txtSpFee);
+                                txtSpFee.Enter += new System.EventHandler(SpFeeEnter);
+                                txtSpFee.TextChanged += new System.EventHandler(SpFeeTextChanged);
 
                                 // A quantity mark such as "x2" is only shown when the special is
                                 // counted more than once.
@@ -344,8 +344,8 @@ namespace NorraRo
                                 if ((iLineSp == 0 && !CNN.boolConfig("AddSpecialShowFeePanel")) ||
                                     (iLineSp == dr.Length - 1 && CNN.boolConfig("AddSpecialShowFeePanel")))
                                 {
-                                    text2.Focus();
-                                    numKey1.InputControl = text2;
+                                    txtSpFee.Focus();
+                                    numKey1.InputControl = txtSpFee;
                                     numKey1.Enabled = true;
                                 }
 

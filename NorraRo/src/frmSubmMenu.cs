@@ -48,7 +48,7 @@ namespace NorraRo
         }
 
         /// <summary>
-        /// Adds one of the dish at the next line index, at the pick-up price (order type 2, as the
+        /// Adds one of the dish at the next line index, at the price of order type 2 (wait, as the
         /// kiosk payment saves it), and marks it the only selected line.
         /// </summary>
         private void addDish(string DishID)

@@ -12,7 +12,7 @@ namespace NorraRo
     public partial class frmTableSetting : frmtableSelect
     {
         private static frmTableSetting singleFrm;
-        protected int tableOrderType = 1;
+        protected int tableOrderType = GlobalConstants.ORDER_TYPE_DINE_IN;
         protected int newOrderID = 0;
         protected int cid = 0;
         private frmChangeOrderType changeForm = null;
@@ -24,7 +24,7 @@ namespace NorraRo
 
         public static frmTableSetting GetInstance()
         {
-            return GetInstance(1);
+            return GetInstance(GlobalConstants.ORDER_TYPE_DINE_IN);
         }
 
         public static frmTableSetting GetInstance(int OrderType)
@@ -38,7 +38,7 @@ namespace NorraRo
 
         public static frmTableSetting GetInstance(frmChangeOrderType owner)
         {
-            frmTableSetting frm = GetInstance(1);
+            frmTableSetting frm = GetInstance(GlobalConstants.ORDER_TYPE_DINE_IN);
             frm.changeForm = owner;
             return frm;
         }

@@ -17,7 +17,7 @@ namespace NorraRo
         private creditNFC myCredSaleInfoNFC = new creditNFC();
         private VIPCardService.VipPoint vipPoint;
         private ArrayList CouponList = new ArrayList();
-        private int paymenttype = 5;  //1:Visa;2:MC;3:AE;4:DS;5:cash
+        private int paymenttype = (int)PayType.Cash;  //1:Visa;2:MC;3:AE;4:DS;5:cash
         private int EDCTypeNFC = 1;
         private int CardPayType = 1;
         private int cid = -1;
@@ -104,7 +104,7 @@ namespace NorraRo
                 bt.Location = new Point(5 + n % cols * W, 25 + n / cols * H);
                 bt.Size = new Size(W - 4, H - 4);
                 bt.Text = "#" + row["TodaysID"] + " " + (CNN.enLang ? CNN.OrdertypesEn[iOrderType] : CNN.OrdertypesCn[iOrderType])
-                    + "\r\n" + (iOrderType == 1 ? row["Tables"].ToString() : row["name"].ToString())
+                    + "\r\n" + (iOrderType == GlobalConstants.ORDER_TYPE_DINE_IN ? row["Tables"].ToString() : row["name"].ToString())
                     + "\r\n" + Globals.StringFormat(getBeforeTotal(new DataRow[] { row }), "$0.00");
                 bt.Click += delegate
                 {

@@ -229,7 +229,7 @@ namespace NorraRo
             }
             if (isNewOrder)
             {
-                if (CNN.OrderType != 1 && CNN.OrderType != 4) CNN.OrderType = 1;
+                if (CNN.OrderType != GlobalConstants.ORDER_TYPE_DINE_IN && CNN.OrderType != GlobalConstants.ORDER_TYPE_BUFFET) CNN.OrderType = GlobalConstants.ORDER_TYPE_DINE_IN;
                 CNN.OrderForm.NewOrder();
                 CNN.OrderForm.TablesID = strTableName;
                 if (numPerson > 0) CNN.OrderForm.numperson = numPerson;

@@ -42,7 +42,7 @@ namespace WelroRel
         {
             SessionContext = comVxnAdaptor.BeginSession();
             Send(SessionContext, strMessage);
-            SessionStatus = StatusCode == 0 && SessionContext != null;
+            SessionStatus = StatusCode == VxnAdaptor.VXN_OK && SessionContext != null;
         }
 
         public void ContTransaction(string strMessage)

@@ -23,8 +23,8 @@ namespace PrintModule
         public Font getFont(Font baseFont, int iStyle)
         {
             FontStyle fs = FontStyle.Regular;
-            if ((iStyle & 1) != 0) fs |= FontStyle.Bold;
-            if ((iStyle & 2) != 0) fs |= FontStyle.Underline;
+            if ((iStyle & BasicPrinter.STYLE_BOLD) != 0) fs |= FontStyle.Bold;
+            if ((iStyle & BasicPrinter.STYLE_UNDERLINE) != 0) fs |= FontStyle.Underline;
             return new Font(baseFont, fs);
         }
     }
