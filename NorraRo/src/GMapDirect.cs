@@ -84,8 +84,8 @@ namespace NorraRo
                     // The xulrunner folder is resolved next to the running executable, and XPCOM
                     // has to be initialized before a GeckoWebBrowser is created.
                     int index = Application.ExecutablePath.LastIndexOf("\\");
-                    string tmp = Application.ExecutablePath.Substring(0, index);
-                    string xulrunnerFolder = tmp + "\\xulrunner";
+                    string exeFolder = Application.ExecutablePath.Substring(0, index);
+                    string xulrunnerFolder = exeFolder + "\\xulrunner";
                     Gecko.Xpcom.Initialize(xulrunnerFolder);
 
                     GeckoBrowser = new Gecko.GeckoWebBrowser();
@@ -140,17 +140,17 @@ namespace NorraRo
 
             /////////客人地址与店铺地址距离 add 2011-11-18
             // 商店位置
-            string[] str1 = CNN.GeoLocation.Trim().Split("|".ToCharArray());
+            string[] storeLocation = CNN.GeoLocation.Trim().Split("|".ToCharArray());
             // 送单地址
-            string[] str2 = new string[2] { "", "" };
+            string[] deliveryLocation = new string[2] { "", "" };
             
             // 经度|纬度 计算距离
-            if (str1[0].Trim().Length > 0 && str1[1].Trim().Length > 0 && str2[0].Trim().Length > 0 && str2[1].Trim().Length > 0)
+            if (storeLocation[0].Trim().Length > 0 && storeLocation[1].Trim().Length > 0 && deliveryLocation[0].Trim().Length > 0 && deliveryLocation[1].Trim().Length > 0)
             {
-                double dLat1 = double.Parse(str1[0]);
-                double dLong1 = double.Parse(str1[1]);
-                double dLat2 = double.Parse(str2[0]);
-                double dLong2 = double.Parse(str2[1]);
+                double dLat1 = double.Parse(storeLocation[0]);
+                double dLong1 = double.Parse(storeLocation[1]);
+                double dLat2 = double.Parse(deliveryLocation[0]);
+                double dLong2 = double.Parse(deliveryLocation[1]);
                 double dDistance = CNN.CalcDistance(dLat1, dLong1, dLat2, dLong2);
                 this.lbdistance.Text =Globals.StringFormat(dDistance, "0.00");
             }   
@@ -166,7 +166,7 @@ namespace NorraRo
             // 打印路况
             try
             {
-                string script = "";  // 获取document的DA
+                string directionsText = "";  // 获取document的DA
                 
                 // The same config key chosen at load decides which browser is read here, so the
                 // key must not change while the form is open, or the other browser field is still
@@ -176,41 +176,41 @@ namespace NorraRo
                     // Every "mi" and "ft" in the panel text gets a line break after it, so each
                     // step ends after its distance; this also splits any word containing those
                     // letters.
-                    script = GeckoBrowser.Document.GetElementById("directionpanel").TextContent.Replace("mi", "mi\r\n").Replace("ft", "ft\r\n");
+                    directionsText = GeckoBrowser.Document.GetElementById("directionpanel").TextContent.Replace("mi", "mi\r\n").Replace("ft", "ft\r\n");
                 }else{
-                   script = ((Node)webBrowser1.Document.GetElementById("directionpanel")).TextContent.Replace("mi","mi\r\n").Replace("ft","ft\r\n");
+                   directionsText = ((Node)webBrowser1.Document.GetElementById("directionpanel")).TextContent.Replace("mi","mi\r\n").Replace("ft","ft\r\n");
                 }
 
                 //符合用户地址格式则截取信息
-                int start = script.IndexOf(CNN.streetname);
+                int start = directionsText.IndexOf(CNN.streetname);
                 // Text before the first occurrence of CNN.streetname is dropped; a match at
                 // position 0 or no match leaves the text unchanged.
-                if (start > 0) script = script.Substring(start);
+                if (start > 0) directionsText = directionsText.Substring(start);
 
                 // Only the text before the customer's street line is kept: the cut ends at the
                 // first newline after the last occurrence of the street, so lines after it are
                 // dropped. If the street does not appear after position 0, the else branch is used
                 // instead.
-                int dasicharindex = script.LastIndexOf(street);//客人地址最后一次出现位置
-                int temp = 0;//最后一次出现客人地址的最后一行的纯地址长度
+                int streetIndex = directionsText.LastIndexOf(street);//客人地址最后一次出现位置
+                int newlineIndex = 0;//最后一次出现客人地址的最后一行的纯地址长度
                 string daStr1 = "";// 前一段
                                
-                if (dasicharindex > 0)
+                if (streetIndex > 0)
                 {
-                    daStr1 = script.Substring(dasicharindex);//从客人地址最后一次出现位置开始截取字符串
-                    temp = daStr1.IndexOf('\n');//最后一次出现客人地址的最后一行的纯地址长度
-                    this.textBox1.Text = script.Substring(0, dasicharindex + temp); //去掉客人地址中有坐标部分
+                    daStr1 = directionsText.Substring(streetIndex);//从客人地址最后一次出现位置开始截取字符串
+                    newlineIndex = daStr1.IndexOf('\n');//最后一次出现客人地址的最后一行的纯地址长度
+                    this.textBox1.Text = directionsText.Substring(0, streetIndex + newlineIndex); //去掉客人地址中有坐标部分
                 }
                 else
                 {
                     // When the street is not found, the text is cut at the last newline before the
                     // first "©20" marker. If that marker is absent, IndexOf returns -1 and
                     // Substring throws, which the catch below reports in a message box.
-                    dasicharindex = script.Length;
-                    int daykindex = script.IndexOf("©20");//最终地图中出现版权年份 符号
-                    daStr1 = script.Substring(0, daykindex);
-                    temp = daStr1.LastIndexOf('\n');
-                    this.textBox1.Text = script.Substring(0, temp);
+                    streetIndex = directionsText.Length;
+                    int copyrightIndex = directionsText.IndexOf("©20");//最终地图中出现版权年份 符号
+                    daStr1 = directionsText.Substring(0, copyrightIndex);
+                    newlineIndex = daStr1.LastIndexOf('\n');
+                    this.textBox1.Text = directionsText.Substring(0, newlineIndex);
                 }
 
                 // ESC mode sends the plain text to the port of the configured bag printer row;

@@ -67,31 +67,31 @@ namespace NorraRo
 
             // This is the print language code. 0 prints the second name, 1 the first, 3 the third,
             // and 2 prints both in the order set by LangSeqPrint.
-            String prtittxt2 = CNN.getPreContent("PrintCheckLanguage");
-            String ordertypeCn = CNN.OrdertypesCn[OrderType]; int tagindex1;
+            String printLanguage = CNN.getPreContent("PrintCheckLanguage");
+            String ordertypeCn = CNN.OrdertypesCn[OrderType]; int separatorIndex;
             // Order type names hold two languages joined by the separator. The third language
             // keeps the part after it, and any other language keeps the part before it.
             if (CNN.Lang3 && CNN.boolConfig("ThirdLanguagePrintCheck"))
             {
-                prtittxt2 = "3";  tagindex1 = ordertypeCn.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                if (tagindex1 != -1) ordertypeCn = ordertypeCn.Substring(tagindex1 + 1);
+                printLanguage = "3";  separatorIndex = ordertypeCn.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1) ordertypeCn = ordertypeCn.Substring(separatorIndex + 1);
             }
             else
             {
-                tagindex1 = ordertypeCn.IndexOf(CNN.config("ThirdLanguageSeparator"));
-                if (tagindex1 != -1) ordertypeCn = ordertypeCn.Substring(0, tagindex1);
+                separatorIndex = ordertypeCn.IndexOf(CNN.config("ThirdLanguageSeparator"));
+                if (separatorIndex != -1) ordertypeCn = ordertypeCn.Substring(0, separatorIndex);
             }
             
             if (CNN.GetBoolean(CNN.getPreContent("TodaysIDincheck")))
             {
-                s = (prtittxt2 == "0" ? CNN.OrdertypesEn[OrderType] : ordertypeCn) + "   #" + TodaysID.ToString().Trim() + SplitChr;
+                s = (printLanguage == "0" ? CNN.OrdertypesEn[OrderType] : ordertypeCn) + "   #" + TodaysID.ToString().Trim() + SplitChr;
                 // Dine-in orders leave out the order number unless DineInTypeOrderNo is set.
                 if (OrderType == 1 && !CNN.GetBoolean(CNN.getPreContent("DineInTypeOrderNo"))) {
-                    s = prtittxt2 == "0" ? CNN.OrdertypesEn[OrderType] : ordertypeCn;
+                    s = printLanguage == "0" ? CNN.OrdertypesEn[OrderType] : ordertypeCn;
                 }
             }
             else {
-                s = prtittxt2 == "0"? CNN.OrdertypesEn[OrderType] : ordertypeCn;
+                s = printLanguage == "0"? CNN.OrdertypesEn[OrderType] : ordertypeCn;
             }
             // A negative total, when returns are on, replaces the order type heading with a return
             // label.
@@ -136,10 +136,10 @@ namespace NorraRo
                         // The note is cut into 24-character lines. The last line holds the rest.
                         // Example: a 50-character note prints 24, 24 and 2. A length that divides
                         // evenly leaves an empty last line.
-                        int num = cnote.Length / 24; int p;
-                        if (num > 0)
+                        int fullLines = cnote.Length / 24; int p;
+                        if (fullLines > 0)
                         {
-                            for (p = 0; p < num ; p++)
+                            for (p = 0; p < fullLines ; p++)
                             {
                                 s = cnote.Substring(p * 24, 24);
                                 Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "printnote"), CNN.getPreFontSize("check", "printnote"), CNN.getPreFontStyle("check", "printnote"), CNN.getPreFontCenter("check", "printnote"));
@@ -202,8 +202,8 @@ namespace NorraRo
 
             if (OrderType == 4)//Buffet Time
             {
-                DateTime dt = MainLib.GetServerDateTime();
-                var tsofTheOrder = dt - orderTime;
+                DateTime now = MainLib.GetServerDateTime();
+                var tsofTheOrder = now - orderTime;
                 // The buffet time-left line prints only in the first couple of minutes, or when
                 // the elapsed minutes equal the warning time exactly. At any other moment no line
                 // prints. TimeSpan Hours drops whole days.
@@ -228,18 +228,16 @@ namespace NorraRo
                 {
                     CNN.GetOrderDetailInfo2(Convert.ToInt32(SplitFrom), ref orderDetailDb); //read order list
                 }
-                foreach (DataRow erow in orderDetailDb.Rows)
+                foreach (DataRow detailRow in orderDetailDb.Rows)
                 {
-                    DataRow row = erow;
-                    gblpackagerow.Add(row);
+                    gblpackagerow.Add(detailRow);
                 }
             }
             else
             {
-                foreach (DataRow erow in podr)
+                foreach (DataRow detailRow in podr)
                 {
-                    DataRow row = erow;
-                    gblpackagerow.Add(row);
+                    gblpackagerow.Add(detailRow);
                 }
             }
             double PrintedQuantity = 0; double tprice;
@@ -263,22 +261,22 @@ namespace NorraRo
                     double fee = Convert.ToDouble(drDishInfo["fee"]);
                     Boolean IsColor = CNN.GetBoolean(drDishInfo["Iscolor"]);
                     s = CNN.get_DishDesc(dishid);
-                    string f1 = ""; string f2 = ""; string f3 = "";
-                    CNN.get_DishName(dishid, ref f1, ref f2, ref f3);
+                    string nameCn = ""; string nameEn = ""; string name3 = "";
+                    CNN.get_DishName(dishid, ref nameCn, ref nameEn, ref name3);
 
                     // A split bag row prints only its second name at package font size. It skips
                     // the price, extras and language handling.
                     if (dishid == CNN.splitbagid)
                     {
-                        Common.PrintModule.AddData(ref ProTb, f2, FontName[1], fontsizepac);
+                        Common.PrintModule.AddData(ref ProTb, nameEn, FontName[1], fontsizepac);
                         continue;
                     }
 
-                    CNN.ishot(ref f1); CNN.ishot(ref f2); CNN.ishot(ref f3); f1 = f1.Trim();
+                    CNN.ishot(ref nameCn); CNN.ishot(ref nameEn); CNN.ishot(ref name3); nameCn = nameCn.Trim();
 
                     if (CNN.isSubItem(dishid))
                     {
-                        f1 = GlobalConstants.preStringOfSubItem + f1; f2 = GlobalConstants.preStringOfSubItem + f2; f3 = GlobalConstants.preStringOfSubItem + f3; IsSubItem = true;
+                        nameCn = GlobalConstants.preStringOfSubItem + nameCn; nameEn = GlobalConstants.preStringOfSubItem + nameEn; name3 = GlobalConstants.preStringOfSubItem + name3; IsSubItem = true;
                     }
                     else
                     {
@@ -287,11 +285,11 @@ namespace NorraRo
 
                     // A name ending in ":" plus one more character loses its last two characters.
                     // Names shorter than two characters are left alone.
-                    if (f2.Length > 1) { if (f2.Substring(f2.Length - 2, 1) == ":") f2 = f2.Substring(0, f2.Length - 2); } //trim the useless char ":"
-                    if (f1.Length > 1) { if (f1.Substring(f1.Length - 2, 1) == ":") f1 = f1.Substring(0, f1.Length - 2); }
-                    if (f3.Length > 1) { if (f3.Substring(f3.Length - 2, 1) == ":") f3 = f3.Substring(0, f3.Length - 2); }
+                    if (nameEn.Length > 1) { if (nameEn.Substring(nameEn.Length - 2, 1) == ":") nameEn = nameEn.Substring(0, nameEn.Length - 2); } //trim the useless char ":"
+                    if (nameCn.Length > 1) { if (nameCn.Substring(nameCn.Length - 2, 1) == ":") nameCn = nameCn.Substring(0, nameCn.Length - 2); }
+                    if (name3.Length > 1) { if (name3.Substring(name3.Length - 2, 1) == ":") name3 = name3.Substring(0, name3.Length - 2); }
 
-                    string xstr = "";
+                    string qtyPrefix = "";
                     // Extra items are matched by order and dish index and sorted by addid so they
                     // print in the order they were added.
                     DataRow[] psdr = psdb.Select("oid=" + OrderID + " and DishIDindex=" + DishIDindex, "addid"); // sort by insert
@@ -299,8 +297,8 @@ namespace NorraRo
                     foreach (DataRow drx in psdr)
                     {
                         double subfee = Convert.ToDouble(drx["subfee"]);
-                        int amountx = Convert.ToInt32(drx["item"]);
-                        extraPrice += subfee * amountx;
+                        int itemCount = Convert.ToInt32(drx["item"]);
+                        extraPrice += subfee * itemCount;
                     }
                     // This is always false here because deleted rows are skipped above, so tprice
                     // always comes from the price.
@@ -319,64 +317,64 @@ namespace NorraRo
 
                     // Single quantities and scale items get three spaces in place of a count,
                     // which keeps the names lined up.
-                    xstr = ((quantity == 1 && !CNN.boolConfig("Print1xFor1Dish")) || CNN.IsScaleItem(s)) ? "   " : Common.Globals.rdstr(quantity.ToString(), 5).Trim() + AfterNumber + " ";
-                    String tstr = IsFree ? "FREE" : (SplitMode == "1" ? Common.Globals.rdm(tprice) + "/" + thisOrderIndex.ToString().Trim() : Common.Globals.rdm(tprice));
-                    if (CNN.GetBoolean(CNN.getPreContent("PackageNoDetailFee")) && OrderType == 0) tstr = "";
+                    qtyPrefix = ((quantity == 1 && !CNN.boolConfig("Print1xFor1Dish")) || CNN.IsScaleItem(s)) ? "   " : Common.Globals.rdstr(quantity.ToString(), 5).Trim() + AfterNumber + " ";
+                    String priceText = IsFree ? "FREE" : (SplitMode == "1" ? Common.Globals.rdm(tprice) + "/" + thisOrderIndex.ToString().Trim() : Common.Globals.rdm(tprice));
+                    if (CNN.GetBoolean(CNN.getPreContent("PackageNoDetailFee")) && OrderType == 0) priceText = "";
 
-                    if (CNN.boolConfig("NoPrintZeroPrice") && tstr.Trim() == "0.00") tstr = "";
-                    if (CNN.GetBoolean(drDishInfo["deleted"])) tstr = prtittxt2 == "1" ? "(" + CNN.VoidedDishTagPrintCnText + ")" : "(VOID)";
+                    if (CNN.boolConfig("NoPrintZeroPrice") && priceText.Trim() == "0.00") priceText = "";
+                    if (CNN.GetBoolean(drDishInfo["deleted"])) priceText = printLanguage == "1" ? "(" + CNN.VoidedDishTagPrintCnText + ")" : "(VOID)";
 
                     // The quantity moves after the price as "(xN)", and the leading quantity
                     // column is cleared.
-                    if (CNN.boolConfig("QuantityPrintAfterPrice")) { if (quantity > 1) tstr = tstr + "(x" + Common.Globals.rdstr(quantity.ToString(), 5).Trim() + ")"; xstr = ""; }
+                    if (CNN.boolConfig("QuantityPrintAfterPrice")) { if (quantity > 1) priceText = priceText + "(x" + Common.Globals.rdstr(quantity.ToString(), 5).Trim() + ")"; qtyPrefix = ""; }
 
                     #region language
-                    if (prtittxt2 == "0")
+                    if (printLanguage == "0")
                     {
-                        MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f2), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
+                        MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameEn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
                         if (s != "") { s = CNN.SetScalePrintString(s, quantity, dprice); Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "specialen1"), CNN.getPreFontSize("check", "specialen1"), CNN.getPreFontStyle("check", "specialen1"), CNN.getPreFontCenter("check", "specialen1")); }
                         if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 0, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialen1"), CNN.getPreFontSize("check", "specialen1"), CNN.getPreFontStyle("check", "specialen1"), CNN.getPreFontCenter("check", "specialen1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                     }
-                    else if (prtittxt2 == "1")
+                    else if (printLanguage == "1")
                     {
-                        MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f1), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
+                        MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameCn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
                         if (s != "") { s = CNN.SetScalePrintString(s, quantity, dprice); Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1")); }
                         if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 1, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                     }
-                    else if (prtittxt2 == "3")
+                    else if (printLanguage == "3")
                     {
-                        MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f3), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
+                        MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(name3), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
                         if (s != "") { s = CNN.SetScalePrintString(s, quantity, dprice); Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1")); }
                         if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 3, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                     }
-                    else if (prtittxt2 == "2")
+                    else if (printLanguage == "2")
                     {
                         if (CNN.intConfig("LangSeqPrint") == 1)
                         {
-                            if (CNN.GetBoolean(drDishInfo["deleted"])) tstr = "(" + CNN.VoidedDishTagPrintCnText + ")";
-                            MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f1), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
+                            if (CNN.GetBoolean(drDishInfo["deleted"])) priceText = "(" + CNN.VoidedDishTagPrintCnText + ")";
+                            MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameCn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
                             if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 1, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                         }
                         else
                         {
-                            if (CNN.GetBoolean(drDishInfo["deleted"])) tstr = "(VOID)";
-                            MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f2), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
+                            if (CNN.GetBoolean(drDishInfo["deleted"])) priceText = "(VOID)";
+                            MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameEn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
                             if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 0, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialen1"), CNN.getPreFontSize("check", "specialen1"), CNN.getPreFontStyle("check", "specialen1"), CNN.getPreFontCenter("check", "specialen1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                         }
                         if (s != "") { s = CNN.SetScalePrintString(s, quantity, dprice); Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "specialen1"), CNN.getPreFontSize("check", "specialen1"), CNN.getPreFontStyle("check", "specialen1"), CNN.getPreFontCenter("check", "specialen1")); }
                         // In two-language mode only the first name line carries the price. The
                         // second line carries only a void tag.
-                        tstr = "";
+                        priceText = "";
                         if (CNN.intConfig("LangSeqPrint") == 1)
                         {
-                            if (CNN.GetBoolean(drDishInfo["deleted"])) tstr = "(VOID)";
-                            MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f2), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
+                            if (CNN.GetBoolean(drDishInfo["deleted"])) priceText = "(VOID)";
+                            MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameEn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishen1"), CNN.getPreFontSize("check", "dishen1"), CNN.getPreFontStyle("check", "dishen1"), CNN.getPreFontCenter("check", "dishen1"), IsColor);
                             if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 0, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialen1"), CNN.getPreFontSize("check", "specialen1"), CNN.getPreFontStyle("check", "specialen1"), CNN.getPreFontCenter("check", "specialen1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                         }
                         else
                         {
-                            if (CNN.GetBoolean(drDishInfo["deleted"])) tstr = "(" + CNN.VoidedDishTagPrintCnText + ")";
-                            MenuPrintSet(xstr, GlobalFunctions.RemoveComma(f1), tstr, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
+                            if (CNN.GetBoolean(drDishInfo["deleted"])) priceText = "(" + CNN.VoidedDishTagPrintCnText + ")";
+                            MenuPrintSet(qtyPrefix, GlobalFunctions.RemoveComma(nameCn), priceText, lenpac, ref ProTb, CNN.getPreFontName("check", "dishec1"), CNN.getPreFontSize("check", "dishcn1"), CNN.getPreFontStyle("check", "dishcn1"), CNN.getPreFontCenter("check", "dishcn1"), IsColor);
                             if (!CNN.boolConfig("NotPrintSpecialInCheck")) SpMenuPrintSet(psdr, 1, IsSubItem, ref ProTb, CNN.getPreFontName("check", "specialcn1"), CNN.getPreFontSize("check", "specialcn1"), CNN.getPreFontStyle("check", "specialcn1"), CNN.getPreFontCenter("check", "specialcn1"), CNN.boolConfig("NeedPrintColor"), SplitMode, thisOrderIndex);
                         }
                     }
@@ -424,18 +422,18 @@ namespace NorraRo
             // The tip is worked out on the subtotal plus delivery charge, before tax and discount.
             // Example: (40 + 5) × 0.15 = 6.75.
             tipamount = Math.Round((total + dcharge) * tipRate, 2);
-            bool check1 = tipRate > 0;
+            bool printTip = tipRate > 0;
             // A paid order here means more than 0.009 already paid. The 0.001 and 0.009 cutoffs
             // soak up rounding in double sums, so a balance of a fraction of a cent counts as
             // nothing.
             if (CNN.boolConfig("PaidCheckTipOnlyPrintInPaymentType") || orderPaidAmount <= 0.009)
             {
-                if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") || orderPaidAmount >= 0.001) check1 = false;
+                if (CNN.boolConfig("UnpaidPackageCheckNotPrinrTip") || orderPaidAmount >= 0.001) printTip = false;
             }
             // The dine-in setting runs after the two settings above and wins over both, so a
             // dine-in check with a tip rate always shows the tip line.
-            if (CNN.boolConfig("DineInPackageChecktPrinrTip") && OrderType == 1) check1 = tipRate > 0;
-            if (check1) { txt = Common.Globals.rdm(tipamount); TotalPrintSet(CNN.config("TextForTip"), txt, ref ProTb, CNN.getPreFontName("check", "Tip"), CNN.getPreFontSize("check", "Tip"), CNN.getPreFontStyle("check", "Tip"), CNN.getPreFontCenter("check", "Tip")); }
+            if (CNN.boolConfig("DineInPackageChecktPrinrTip") && OrderType == 1) printTip = tipRate > 0;
+            if (printTip) { txt = Common.Globals.rdm(tipamount); TotalPrintSet(CNN.config("TextForTip"), txt, ref ProTb, CNN.getPreFontName("check", "Tip"), CNN.getPreFontSize("check", "Tip"), CNN.getPreFontStyle("check", "Tip"), CNN.getPreFontCenter("check", "Tip")); }
 
             if (OtherCharge > 0 && CNN.config("OtherChargeText").Length > 0) { txt = Common.Globals.rdm(OtherCharge); TotalPrintSet(CNN.config("OtherChargeText"), txt, ref ProTb, CNN.getPreFontName("check", "Tip"), CNN.getPreFontSize("check", "Tip"), CNN.getPreFontStyle("check", "Tip"), CNN.getPreFontCenter("check", "Tip")); }
             else { OtherCharge = 0; }
@@ -500,24 +498,24 @@ namespace NorraRo
                             // and 6 are handled below.
                             if (CNN.boolConfig("TerminalPayWithAcctNo") && payment_flg < 5)
                             {
-                                string str4 = CNN.getTermPayAcctNo(invoiceID);
-                                if (str4.Length > 0)
+                                string accountNumber = CNN.getTermPayAcctNo(invoiceID);
+                                if (accountNumber.Length > 0)
                                 {
                                     var tripleDES = new TripleDES(); 
-                                    str4 = tripleDES.Decrypt(str4).Trim();
-                                    if (str4.Length > 0)
+                                    accountNumber = tripleDES.Decrypt(accountNumber).Trim();
+                                    if (accountNumber.Length > 0)
                                     {
                                         // Only the last four characters of the decrypted account
                                         // number are printed, behind a fixed mask. Values of four
                                         // characters or fewer are printed as they are.
-                                        if (str4.Length > 4) { str4 = "XXXXXXXXXXXX" + str4.Substring(str4.Length - 4); }
-                                        TotalPrintSet("(Account Number:" + str4 + ")", "", ref ProTb, CNN.getPreFontName("check", "Paidby"), CNN.getPreFontSize("check", "Paidby"), CNN.getPreFontStyle("check", "Paidby"), CNN.getPreFontCenter("check", "Paidby"));
+                                        if (accountNumber.Length > 4) { accountNumber = "XXXXXXXXXXXX" + accountNumber.Substring(accountNumber.Length - 4); }
+                                        TotalPrintSet("(Account Number:" + accountNumber + ")", "", ref ProTb, CNN.getPreFontName("check", "Paidby"), CNN.getPreFontSize("check", "Paidby"), CNN.getPreFontStyle("check", "Paidby"), CNN.getPreFontCenter("check", "Paidby"));
                                         if (CNN.boolConfig("TerminalPayWithExpDate"))
                                         {
-                                            string str5 = CNN.getTermPayExpDate(invoiceID);
-                                            if (str5.Length > 0)
+                                            string expDate = CNN.getTermPayExpDate(invoiceID);
+                                            if (expDate.Length > 0)
                                             {
-                                                TotalPrintSet("(Exp Date:" + str5 + ")", "", ref ProTb, CNN.getPreFontName("check", "Paidby"), CNN.getPreFontSize("check", "Paidby"), CNN.getPreFontStyle("check", "Paidby"), CNN.getPreFontCenter("check", "Paidby"));
+                                                TotalPrintSet("(Exp Date:" + expDate + ")", "", ref ProTb, CNN.getPreFontName("check", "Paidby"), CNN.getPreFontSize("check", "Paidby"), CNN.getPreFontStyle("check", "Paidby"), CNN.getPreFontCenter("check", "Paidby"));
                                             }
                                         }
                                     }
@@ -570,13 +568,13 @@ namespace NorraRo
                 {
 
                     Common.PrintModule.AddData(ref ProTb, " ", FontName[1], 10);
-                    int lenx = Convert.ToInt32((CNN.PrintChrPix / CNN.getPreFontSize("credit", "creditTip")));
-                    string s1 = "________";
-                    s = Common.Globals.rdstr("Tip:  ", lenx - s1.Length) + s1;
+                    int charsPerLine = Convert.ToInt32((CNN.PrintChrPix / CNN.getPreFontSize("credit", "creditTip")));
+                    string tipBlank = "________";
+                    s = Common.Globals.rdstr("Tip:  ", charsPerLine - tipBlank.Length) + tipBlank;
                     Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("credit", "creditTip"), CNN.getPreFontSize("credit", "creditTip"), CNN.getPreFontStyle("credit", "creditTip"), CNN.getPreFontCenter("credit", "creditTip"));
                     Common.PrintModule.AddData(ref ProTb, " ", FontName[1], 10);
-                    string tot1 = "________";
-                    s = Common.Globals.rdstr("Total:", lenx - tot1.Length) + tot1;
+                    string totalBlank = "________";
+                    s = Common.Globals.rdstr("Total:", charsPerLine - totalBlank.Length) + totalBlank;
                     Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("credit", "creditTotal"), CNN.getPreFontSize("credit", "creditTotal"), CNN.getPreFontStyle("credit", "creditTotal"), CNN.getPreFontCenter("credit", "creditTotal"));
                 }
                 if(CNN.boolConfig("NotPrintTipInCashReceipt") && PrtTips_for_gift_card_flg) { } 
@@ -584,16 +582,16 @@ namespace NorraRo
                     Common.PrintModule.AddData(ref ProTb, "Tip Guide:", CNN.getPreFontName("check", "message4"), CNN.getPreFontSize("check", "message4"), CNN.getPreFontStyle("check", "message4"), CNN.getPreFontCenter("check", "message4"));
                     // The tip percents come from one setting split on "|". Empty pieces are
                     // dropped, so "15||20|" gives two entries.
-                    string[] stemp2 = CNN.config("TipPercentInCheck").Trim().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    s = ""; string stemp3 = " ";
+                    string[] tipPercents = CNN.config("TipPercentInCheck").Trim().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    s = ""; string percentGap = " ";
                     // With more than three entries the space after "=" and ";" is left out so the
                     // line stays short.
-                    if (stemp2.Length > 3) stemp3 = "";
+                    if (tipPercents.Length > 3) percentGap = "";
 
-                    for (int i = 0; i < (stemp2.Length); i++)
+                    for (int i = 0; i < (tipPercents.Length); i++)
                     {
-                        s = s + stemp2[i] + "%=" + stemp3 + Common.Globals.rdm(Math.Round(printTotalAmountCha * 0.01 * Convert.ToDouble(stemp2[i]) + 0.0001, 2)).Trim();
-                        if (i < (stemp2.Length - 1)) s = s + ";" + stemp3;
+                        s = s + tipPercents[i] + "%=" + percentGap + Common.Globals.rdm(Math.Round(printTotalAmountCha * 0.01 * Convert.ToDouble(tipPercents[i]) + 0.0001, 2)).Trim();
+                        if (i < (tipPercents.Length - 1)) s = s + ";" + percentGap;
                     }
 
                     Common.PrintModule.AddData(ref ProTb, s, CNN.getPreFontName("check", "message5"), CNN.getPreFontSize("check", "message5"), CNN.getPreFontStyle("check", "message5"), CNN.getPreFontCenter("check", "message5"));

@@ -443,10 +443,10 @@ namespace NorraRo
                         PosCredit.Track2 = Track2;
                         PosCredit.ACcountNum = ACcountNum;
                         PosCredit.ExpDate = ExpDate;
-                        string value = dataTable.Rows[0]["IsVoid"].ToString().Trim();
+                        string isVoidText = dataTable.Rows[0]["IsVoid"].ToString().Trim();
                         // The void flag is read from the column as text, and only "1" counts as
                         // voided.
-                        PosCredit.IsVoid = (value == "1");
+                        PosCredit.IsVoid = (isVoidText == "1");
                         PosCredit.CardType = Convert.ToString(dataTable.Rows[0]["CardType"]);
                         PosCredit.TransactionIDVCode = Convert.ToString(dataTable.Rows[0]["TransactionIDVCode"]);
                         PosCredit.VarLenFIDValue = Convert.ToString(dataTable.Rows[0]["VarLenFIDValue"]);
@@ -548,28 +548,28 @@ namespace NorraRo
                         ACcountNum = tripleDES.Decrypt(Convert.ToString(dataTable.Rows[0]["AcctNo"]));
                         ExpDate = Convert.ToString(dataTable.Rows[0]["ExpDate"]);
                         Track2 = (IsKeyin ? "" : ACcountNum + "=" + ExpDate.Substring(2, 2) + ExpDate.Substring(0, 2));
-                        string text = Convert.ToString(dataTable.Rows[0]["OperatorID"]);
+                        string operatorId = Convert.ToString(dataTable.Rows[0]["OperatorID"]);
                         // An empty or zero operator from the row becomes "001"; the try block
                         // below catches anything else that is not a positive number.
-                        text = ((text == "" || text == "0") ? "001" : text);
+                        operatorId = ((operatorId == "" || operatorId == "0") ? "001" : operatorId);
                         try
                         {
-                            if (Convert.ToInt32(text) < 1)
+                            if (Convert.ToInt32(operatorId) < 1)
                             {
-                                text = "001";
+                                operatorId = "001";
                             }
                         }
                         catch
                         {
-                            text = "001";
+                            operatorId = "001";
                         }
                         CVVData = Convert.ToString(dataTable.Rows[0]["CVVData"]).Trim();
-                        string text2 = Convert.ToString(dataTable.Rows[0]["RecordNo"]);
-                        string str = Convert.ToString(dataTable.Rows[0]["AvsAddress"]);
-                        string text3 = Convert.ToString(dataTable.Rows[0]["AvsZip"]);
+                        string storedRecordNo = Convert.ToString(dataTable.Rows[0]["RecordNo"]);
+                        string storedAvsAddress = Convert.ToString(dataTable.Rows[0]["AvsAddress"]);
+                        string storedAvsZip = Convert.ToString(dataTable.Rows[0]["AvsZip"]);
                         TransactionIDVCode = Convert.ToString(dataTable.Rows[0]["TransactionIDVCode"]);
                         VarLenFIDValue = Convert.ToString(dataTable.Rows[0]["VarLenFIDValue"]);
-                        double num = Convert.ToDouble(dataTable.Rows[0]["AmountAuthorize"]);
+                        double authorizedAmount = Convert.ToDouble(dataTable.Rows[0]["AmountAuthorize"]);
                         GlobalFunctions.WriteWarningLog("Begin Credit Return:AuthCode:" + AuthCode);
                         // The second invoice is updated if it already exists and inserted
                         // otherwise, so repeating a return reuses the same row.
@@ -590,11 +590,11 @@ namespace NorraRo
                         "', AmountPurchase = '",
                         AmountPurchase,
                         "', AmountGratuity = '0',TimStamp = current_timestamp,AvsZip ='",
-                        SqlEscape(text3),
+                        SqlEscape(storedAvsZip),
                         "'  ,TranCode = 'ReturnReady', RecordNo = '",
-                        SqlEscape(text2),
+                        SqlEscape(storedRecordNo),
                         "', OperatorID = ",
-                        text,
+                        operatorId,
                         ",Track2 = '",
                         (IsKeyin ? "" : tripleDES.Encrypt(Track2)),
                         "',CVVData = '",
@@ -627,11 +627,11 @@ namespace NorraRo
                             "','",
                             AmountPurchase.ToString(),
                             "',0 ,current_timestamp,'",
-                             SqlEscape(text3),
+                             SqlEscape(storedAvsZip),
                             "','ReturnReady','",
-                            SqlEscape(text2),
+                            SqlEscape(storedRecordNo),
                             "',",
-                            text,
+                            operatorId,
                             ",'",
                             (IsKeyin ? "" : tripleDES.Encrypt(Track2)),
                             "','",
@@ -664,7 +664,7 @@ namespace NorraRo
                         PosCredit.CvvData = CVVData;
                         PosCredit.TransactionIDVCode = TransactionIDVCode;
                         PosCredit.VarLenFIDValue = VarLenFIDValue;
-                        PosCredit.OperatorID = text;
+                        PosCredit.OperatorID = operatorId;
                         PosCredit.Reversals();
                         IpnMessage = PosCredit.ipnMessage;
                         GlobalFunctions.WriteWarningLog(IpnMessage);
@@ -739,23 +739,23 @@ namespace NorraRo
                         // YYMM after the "=".
                         Track2 = ACcountNum + "=" + ExpDate.Substring(2, 2) + ExpDate.Substring(0, 2);
                     }
-                    string text = Convert.ToString(dataTable.Rows[0]["OperatorID"]);
-                    text = ((text == "" || text == "0") ? "001" : text);
+                    string operatorId = Convert.ToString(dataTable.Rows[0]["OperatorID"]);
+                    operatorId = ((operatorId == "" || operatorId == "0") ? "001" : operatorId);
                     try
                     {
-                        if (Convert.ToInt32(text) < 1)
+                        if (Convert.ToInt32(operatorId) < 1)
                         {
-                            text = "001";
+                            operatorId = "001";
                         }
                     }
                     catch
                     {
-                        text = "001";
+                        operatorId = "001";
                     }
                     CVVData = Convert.ToString(dataTable.Rows[0]["CVVData"]).Trim();
-                    string text2 = Convert.ToString(dataTable.Rows[0]["RecordNo"]);
-                    string str = Convert.ToString(dataTable.Rows[0]["AvsAddress"]);
-                    string text3 = Convert.ToString(dataTable.Rows[0]["AvsZip"]);
+                    string storedRecordNo = Convert.ToString(dataTable.Rows[0]["RecordNo"]);
+                    string storedAvsAddress = Convert.ToString(dataTable.Rows[0]["AvsAddress"]);
+                    string storedAvsZip = Convert.ToString(dataTable.Rows[0]["AvsZip"]);
                     TransactionIDVCode = Convert.ToString(dataTable.Rows[0]["TransactionIDVCode"]);
                     VarLenFIDValue = Convert.ToString(dataTable.Rows[0]["VarLenFIDValue"]);
                     // The original authorised amount becomes the amount of the reversal row.
@@ -778,11 +778,11 @@ namespace NorraRo
                         "', AmountPurchase = '",
                         AmountPurchase,
                         "', AmountGratuity = '0',TimStamp = current_timestamp,AvsZip ='",
-                        SqlEscape(text3),
+                        SqlEscape(storedAvsZip),
                         "'  ,TranCode = 'ReturnReady', RecordNo = '",
-                        SqlEscape(text2),
+                        SqlEscape(storedRecordNo),
                         "', OperatorID = ",
-                        text,
+                        operatorId,
                         ",Track2 = '",
                         "fullRecersal","',CVVData = '",
                         SqlEscape(CVVData),
@@ -814,12 +814,12 @@ namespace NorraRo
                             "','",
                             AmountPurchase.ToString(),
                             "',0 ,current_timestamp,'",
-                             SqlEscape(text3),
+                             SqlEscape(storedAvsZip),
                             "','ReturnReady','",
 
-                            SqlEscape(text2),
+                            SqlEscape(storedRecordNo),
                             "',",
-                            text,
+                            operatorId,
                             ",'",
                             "fullRecersal",
                             "','",
@@ -851,7 +851,7 @@ namespace NorraRo
                     PosCredit.CvvData = CVVData;
                     PosCredit.TransactionIDVCode = TransactionIDVCode;
                     PosCredit.VarLenFIDValue = VarLenFIDValue;
-                    PosCredit.OperatorID = text;
+                    PosCredit.OperatorID = operatorId;
                     PosCredit.Reversals();
                     IpnMessage = PosCredit.ipnMessage;
                     GlobalFunctions.WriteWarningLog(IpnMessage);
@@ -921,7 +921,7 @@ namespace NorraRo
                 GlobalFunctions.WriteWarningLog("Begin Credit Refunds:");
                 // There is no existence check, so calling this twice for the same InvoiceID2
                 // inserts a second row.
-                string value = string.Concat(new object[]
+                string insertSql = string.Concat(new object[]
                 {
             "insert into credittransinfomps(InvoiceID, AcctNo, ExpDate, CardType, AmountPurchase, AmountAuthorize, AmountGratuity,TimStamp,  TranCode, CVVData,TransactionIDVCode,VarLenFIDValue,isVoid ) values(",
                     InvoiceID2,
@@ -943,8 +943,8 @@ namespace NorraRo
                     SqlEscape(VarLenFIDValue),
                     "',0)"
                 });
-                GlobalLib.UpdateDB(dbConnection, value, null);
-                CNN.SureCreditIPN(InvoiceID2, tripleDES.Encrypt(ACcountNum), value);
+                GlobalLib.UpdateDB(dbConnection, insertSql, null);
+                CNN.SureCreditIPN(InvoiceID2, tripleDES.Encrypt(ACcountNum), insertSql);
                 GlobalFunctions.WriteWarningLog(string.Concat(new string[]
                 {
             "End Credit Refunds:Result:",
@@ -1083,13 +1083,13 @@ namespace NorraRo
             IDbConnection dbConnection = GlobalLib.InitDB(CNN.GetConnectionString());
             // Swipe data is never stored, only the marker "Swiped", and an empty column means
             // keyed entry.
-            string value = (Track2 == "") ? "" : "Swiped";
-            string value2 = "";
+            string track2Marker = (Track2 == "") ? "" : "Swiped";
+            string encryptedCvv = "";
             // The CVV is stored, encrypted, only when the setting allows it; otherwise the column
             // is blank.
             if (CNN.IPNSaveCvv)
             {
-                value2 = tripleDES.Encrypt(CVVData);
+                encryptedCvv = tripleDES.Encrypt(CVVData);
             }
             int invoice_id;
             if (TransModel == "Return")
@@ -1138,9 +1138,9 @@ namespace NorraRo
                     "', OperatorID = ",
                     OperatorID,
                     ",Track2 = '",
-                    value,
+                    track2Marker,
                     "',CVVData = '",
-                    value2,
+                    encryptedCvv,
                     "',AvsAddress = '",
                     SqlEscape(AvsAddress),
                     "',AcqRefData = '",
@@ -1179,9 +1179,9 @@ namespace NorraRo
                     "',",
                     OperatorID,
                     ",'",
-                    value,
+                    track2Marker,
                     "','",
-                    value2,
+                    encryptedCvv,
                     "','",
                     SqlEscape(AvsAddress),
                     "','",
@@ -1249,10 +1249,10 @@ namespace NorraRo
                 // 17 is the length of "partial approval:". Whatever follows it is read as the
                 // approved amount. For example, "...partial approval:12.50" gives 12.50, and that
                 // value replaces both AmountAuthorize and AmountPurchase.
-                string value = StatusMessage.Substring(StatusMessage.IndexOf("partial approval:") + 17);
+                string partialAmountText = StatusMessage.Substring(StatusMessage.IndexOf("partial approval:") + 17);
                 // This parse uses the current culture, while the value is written back with the
                 // invariant culture. A comma-decimal locale could read the text differently.
-                partialapproval = Convert.ToDouble(value);
+                partialapproval = Convert.ToDouble(partialAmountText);
                 cmdText = cmdText + ", AmountAuthorize = " + partialapproval.ToString(CultureInfo.InvariantCulture) + " ";
                 cmdText = cmdText + ", AmountPurchase = " + partialapproval.ToString(CultureInfo.InvariantCulture) + " ";
             }
@@ -1294,11 +1294,11 @@ namespace NorraRo
                     TripleDES tripleDES = new TripleDES();
                     // Track2 is never stored here, only the marker "Swiped". Later readers treat
                     // an empty Track2 column as keyed entry.
-                    string value = (Track2 == "") ? "" : "Swiped";
-                    string value2 = "";
+                    string track2Marker = (Track2 == "") ? "" : "Swiped";
+                    string encryptedCvv = "";
                     if (CNN.IPNSaveCvv)
                     {
-                        value2 = tripleDES.Encrypt(CVVData);
+                        encryptedCvv = tripleDES.Encrypt(CVVData);
                     }
                     GlobalFunctions.WriteWarningLog(string.Concat(new string[]
                     {
@@ -1337,9 +1337,9 @@ namespace NorraRo
                         "',",
                         OperatorID,
                         ",'",
-                        value,
+                        track2Marker,
                         "','",
-                        value2,
+                        encryptedCvv,
                         "','",
                         SqlEscape(AvsAddress),
                         "','",
@@ -1372,43 +1372,42 @@ namespace NorraRo
         /// </summary>
         public bool ParseInfo(string Cardinfo)
         {
-            string value = "%^?;=";
-            string[] array = Cardinfo.Split(value.ToCharArray());
-            if (array.Length >= 8)
+            string delimiters = "%^?;=";
+            string[] fields = Cardinfo.Split(delimiters.ToCharArray());
+            if (fields.Length >= 8)
             {
-                string value2 = ";";
-                string[] array2 = Cardinfo.Split(value2.ToCharArray());
-                creditIPN _creditIPN = this;
-                string[] array3 = null;
-                string[] array4 = null;
+                string separator = ";";
+                string[] tracks = Cardinfo.Split(separator.ToCharArray());
+                string[] parts = null;
+                string[] panAndExpiry = null;
                 // Track 2 is the text after the first ';'; the end sentinel and anything after it
                 // are removed.
-                string text = array2[1];
+                string track2Text = tracks[1];
                 char[] trimChars = new char[] { '?' };
-                _creditIPN.Track2 = text.TrimEnd(trimChars);
+                Track2 = track2Text.TrimEnd(trimChars);
                 if (Track2.IndexOf("?") != -1)
                 {
-                    value2 = "?";
-                    array3 = Track2.Split(value2.ToCharArray());
-                    Track2 = array3[0];
+                    separator = "?";
+                    parts = Track2.Split(separator.ToCharArray());
+                    Track2 = parts[0];
                 }
-                value2 = "=";
+                separator = "=";
                 // Track 2 must contain '='. The PAN comes before it, and the expiry begins right
                 // after it.
-                array4 = Track2.Split(value2.ToCharArray());
-                ACcountNum = array4[0];
+                panAndExpiry = Track2.Split(separator.ToCharArray());
+                ACcountNum = panAndExpiry[0];
                 // Track data holds the expiry as YYMM; this swaps it to the MMYY form stored in
                 // ExpDate. For example, a field starting "2708" gives ExpDate "0827".
-                ExpDate = array4[1].Substring(2, 2) + array4[1].Substring(0, 2);
-                value2 = "/ ";
+                ExpDate = panAndExpiry[1].Substring(2, 2) + panAndExpiry[1].Substring(0, 2);
+                separator = "/ ";
                 // Field 2 of track 1 is the holder name, split on '/' or space. The first part is
                 // the last name and the second is the first name. When there is only one part, the
                 // first name is empty.
-                array3 = array[2].Split(value2.ToCharArray());
-                LastName = array3[0];
-                if (array3.Length > 1)
+                parts = fields[2].Split(separator.ToCharArray());
+                LastName = parts[0];
+                if (parts.Length > 1)
                 {
-                    FirstName = array3[1];
+                    FirstName = parts[1];
                 }
                 else
                 {
@@ -1485,10 +1484,10 @@ namespace NorraRo
             if (Cardinfo.Length >= 8)
             {
                 Track2 = Cardinfo;
-                string value = "=";
-                string[] array = Track2.Split(value.ToCharArray());
-                ACcountNum = array[0];
-                ExpDate = array[1].Substring(2, 2) + array[1].Substring(0, 2);
+                string separator = "=";
+                string[] panAndExpiry = Track2.Split(separator.ToCharArray());
+                ACcountNum = panAndExpiry[0];
+                ExpDate = panAndExpiry[1].Substring(2, 2) + panAndExpiry[1].Substring(0, 2);
                 return true;
             }
             return false;

@@ -575,14 +575,14 @@ namespace NorraRo
 			// The business day runs from 06:00 to 06:00. Before 06:00 the window is yesterday
 			// 06:00 to today 06:00; from 06:00 on it is today 06:00 to tomorrow 06:00. Example: at
 			// 03:00, sales from the previous morning still show.
-			int temp=0;
+			int dayStartHour=0;
 			string result;
 
-			temp=System.Convert.ToDateTime("6 am").Hour;
+			dayStartHour=System.Convert.ToDateTime("6 am").Hour;
 
 			// Date parts are not zero-padded, so month 3, day 5 gives "-3-5 6:00:00". The database
 			// must accept this literal form.
-			if (DateTime.Now.Hour>=temp)
+			if (DateTime.Now.Hour>=dayStartHour)
 				result = " and paytime>='"+ DateTime.Today.Year + "-" + DateTime.Today.Month + "-" +DateTime.Today.Day + " " + System.Convert.ToDateTime("6 am").Hour + ":00:00' and  paytime<' "+ DateTime.Today.AddDays(1).Year + "-" + DateTime.Today.AddDays(1).Month + "-" + DateTime.Today.AddDays(1).Day + " " + System.Convert.ToDateTime("6 am").Hour + ":00:00'  ";
 			else
 				result = " and paytime>='"+ DateTime.Today.AddDays(-1).Year + "-" + DateTime.Today.AddDays(-1).Month + "-" +DateTime.Today.AddDays(-1).Day + " " + System.Convert.ToDateTime("6 am").Hour + ":00:00' and  paytime<' "+ DateTime.Today.Year + "-" + DateTime.Today.Month + "-" + DateTime.Today.Day + " " + System.Convert.ToDateTime("6 am").Hour + ":00:00'  ";
@@ -606,26 +606,26 @@ namespace NorraRo
 			// for the totals. It opens and closes its own connection.
 			IDbConnection localconnection=null;
 			localconnection=CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());			
-			string str;
+			string sql;
 
             // On TDC the list shows both code 51 and code 52 rows; otherwise only code 51.
             if (CommonBase.CNN.IsTDC)
             {
                 //TDC needs only 52 transaction
-                str = "SELECT invoice.*,orders.WaiterID, orders.TodaysID,credittransinfo.amount as camount,Credittransinfo.postamount,credittransinfo.IsPostAuth,credittransinfo.Isvoid, creditinfo.cclastfor FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number  and (substr(trancode,2)='52' or substr(trancode,2)='51')" + filter() + "order by invoice.InvoiceID";
+                sql = "SELECT invoice.*,orders.WaiterID, orders.TodaysID,credittransinfo.amount as camount,Credittransinfo.postamount,credittransinfo.IsPostAuth,credittransinfo.Isvoid, creditinfo.cclastfor FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number  and (substr(trancode,2)='52' or substr(trancode,2)='51')" + filter() + "order by invoice.InvoiceID";
             }
             else
             {
-                str = "SELECT invoice.*,orders.WaiterID, orders.TodaysID,credittransinfo.amount as camount,Credittransinfo.postamount,credittransinfo.IsPostAuth,credittransinfo.Isvoid, creditinfo.cclastfor FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number  and substr(trancode,2)='51'" + filter() + "order by invoice.InvoiceID"; 
+                sql = "SELECT invoice.*,orders.WaiterID, orders.TodaysID,credittransinfo.amount as camount,Credittransinfo.postamount,credittransinfo.IsPostAuth,credittransinfo.Isvoid, creditinfo.cclastfor FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number  and substr(trancode,2)='51'" + filter() + "order by invoice.InvoiceID"; 
             }
           
-			orderTable=CommonBase.GlobalLib.TableFill(localconnection,str,null);
+			orderTable=CommonBase.GlobalLib.TableFill(localconnection,sql,null);
 			// InvoiceID becomes the key, so each invoice must join to exactly one credittransinfo
 			// row. A duplicate makes this assignment throw.
 			orderTable.PrimaryKey = new DataColumn[]{orderTable.Columns["InvoiceID"]};
 
-			str = "SELECT * from credittransinfo";
-			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,str,null);
+			sql = "SELECT * from credittransinfo";
+			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,sql,null);
 			string batchnum;
 			try
 			{
@@ -642,45 +642,45 @@ namespace NorraRo
 				batchnum="0000";
 				tempbatch = "0000";
 			}
-			string str2;
-			str2="SELECT ";
-			str2+="invoice.*,";
-			str2+="orders.WaiterID, ";
-			str2+="orders.TodaysID,";
-			str2+="credittransinfo.BatchNum as BatchNum,";
-			str2+="credittransinfo.amount as camount,";
-			str2+="Credittransinfo.postamount,";
-			str2+="credittransinfo.IsPostAuth,";
-			str2+="credittransinfo.Isvoid,";
-			str2+=" creditinfo.cclastfor ";
+			string purchaseSql;
+			purchaseSql="SELECT ";
+			purchaseSql+="invoice.*,";
+			purchaseSql+="orders.WaiterID, ";
+			purchaseSql+="orders.TodaysID,";
+			purchaseSql+="credittransinfo.BatchNum as BatchNum,";
+			purchaseSql+="credittransinfo.amount as camount,";
+			purchaseSql+="Credittransinfo.postamount,";
+			purchaseSql+="credittransinfo.IsPostAuth,";
+			purchaseSql+="credittransinfo.Isvoid,";
+			purchaseSql+=" creditinfo.cclastfor ";
 
-			str2+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
-			str2+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
+			purchaseSql+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
+			purchaseSql+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
 			// Purchases are the batch's non-void rows with code 52, or with post code 60.
-			str2+="  and (substr(trancode,2)='52' or substr(posttrancode,2)='60') ";
-			str2+=filter();
-			str2+="order by invoice.InvoiceID";
-			myPurchaseDataTable=CommonBase.GlobalLib.TableFill(localconnection,str2,null);
-			string str5;
-			str5="SELECT ";
-			str5+="invoice.*,";
-			str5+="orders.WaiterID, ";
-			str5+="orders.TodaysID,";
-			str5+="credittransinfo.BatchNum as BatchNum,";
-			str5+="credittransinfo.amount as camount,";
-			str5+="Credittransinfo.postamount,";
-			str5+="credittransinfo.IsPostAuth,";
-			str5+="credittransinfo.Isvoid,";
-			str5+=" creditinfo.cclastfor ";
+			purchaseSql+="  and (substr(trancode,2)='52' or substr(posttrancode,2)='60') ";
+			purchaseSql+=filter();
+			purchaseSql+="order by invoice.InvoiceID";
+			myPurchaseDataTable=CommonBase.GlobalLib.TableFill(localconnection,purchaseSql,null);
+			string returnSql;
+			returnSql="SELECT ";
+			returnSql+="invoice.*,";
+			returnSql+="orders.WaiterID, ";
+			returnSql+="orders.TodaysID,";
+			returnSql+="credittransinfo.BatchNum as BatchNum,";
+			returnSql+="credittransinfo.amount as camount,";
+			returnSql+="Credittransinfo.postamount,";
+			returnSql+="credittransinfo.IsPostAuth,";
+			returnSql+="credittransinfo.Isvoid,";
+			returnSql+=" creditinfo.cclastfor ";
 
-			str5+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
-			str5+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
+			returnSql+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
+			returnSql+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
 			// Returns are the batch's non-void code 30 rows.
-			str5+=" and substr(trancode,2)='30' ";
-            str5 += filter();
-            str5+="order by invoice.InvoiceID";
+			returnSql+=" and substr(trancode,2)='30' ";
+            returnSql += filter();
+            returnSql+="order by invoice.InvoiceID";
 		
-			myReturnDataTable=CommonBase.GlobalLib.TableFill(localconnection,str5,null);
+			myReturnDataTable=CommonBase.GlobalLib.TableFill(localconnection,returnSql,null);
 			localconnection.Close();
 		}
 		/// <summary>
@@ -693,31 +693,31 @@ namespace NorraRo
 			// at least one row.
 			IDbConnection localconnection = null;
 			localconnection=CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString()); 
-			string str;
+			string sql;
 			//Get the not posted transactions in current batch 
-			str = "SELECT * from credittransinfo";
-			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,str,null);
+			sql = "SELECT * from credittransinfo";
+			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,sql,null);
 			string batchnum = Convert.ToString(myCreditTranDataTable.Rows[myCreditTranDataTable.Rows.Count-1]["BatchNum"]);
 			batchnum = CommonBase.GlobalFunctions.StringFormat(int.Parse(batchnum),"0000");
-			string str2;
-			str2="SELECT ";
-			str2+="invoice.*,";
-			str2+="orders.WaiterID, ";
-			str2+="orders.TodaysID,";
-			str2+="credittransinfo.BatchNum as BatchNum,";
-			str2+="credittransinfo.amount as camount,";
-			str2+="Credittransinfo.postamount,";
-			str2+="credittransinfo.TranCode,";
-			str2+="credittransinfo.IsPostAuth,";
-			str2+="credittransinfo.Isvoid,";
-			str2+=" creditinfo.cclastfor ";
+			string autoAddTipSql;
+			autoAddTipSql="SELECT ";
+			autoAddTipSql+="invoice.*,";
+			autoAddTipSql+="orders.WaiterID, ";
+			autoAddTipSql+="orders.TodaysID,";
+			autoAddTipSql+="credittransinfo.BatchNum as BatchNum,";
+			autoAddTipSql+="credittransinfo.amount as camount,";
+			autoAddTipSql+="Credittransinfo.postamount,";
+			autoAddTipSql+="credittransinfo.TranCode,";
+			autoAddTipSql+="credittransinfo.IsPostAuth,";
+			autoAddTipSql+="credittransinfo.Isvoid,";
+			autoAddTipSql+=" creditinfo.cclastfor ";
 
-			str2+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
-			str2+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
-			str2+="  and (substr(trancode,2)='52' or substr(trancode,2)='51') ";
-			str2+=filter();
-			str2+="order by invoice.InvoiceID";
-			myAutoAddTipDataTable=CommonBase.GlobalLib.TableFill(localconnection,str2,null);
+			autoAddTipSql+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
+			autoAddTipSql+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
+			autoAddTipSql+="  and (substr(trancode,2)='52' or substr(trancode,2)='51') ";
+			autoAddTipSql+=filter();
+			autoAddTipSql+="order by invoice.InvoiceID";
+			myAutoAddTipDataTable=CommonBase.GlobalLib.TableFill(localconnection,autoAddTipSql,null);
 			localconnection.Close();
 		}
 		/// <summary>
@@ -960,15 +960,16 @@ namespace NorraRo
 		}
 		/// <summary>
 		/// When tips need a password and no role 0 login has passed yet, the user must log in as
-		/// the order's waiter or as role 0. The invoice must be in orderTable, or temp[0] throws.
+		/// the order's waiter or as role 0. The invoice must be in orderTable, or invoiceRows[0]
+		/// throws.
 		/// </summary>
 		protected virtual void modify(int InvoidID,int TodaysID)
 		{
 			if (CommonBase.CNN.blnNeedPasswordForTip && !IsLogin)
 			{
-				DataRow[] temp;
-				temp = orderTable.Select("InvoiceID="+InvoidID);
-				int OriginalWaiterID = Convert.ToInt32(temp[0]["WaiterID"]);
+				DataRow[] invoiceRows;
+				invoiceRows = orderTable.Select("InvoiceID="+InvoidID);
+				int OriginalWaiterID = Convert.ToInt32(invoiceRows[0]["WaiterID"]);
 				if (!IsAuthenticated(OriginalWaiterID))
 				{
 					return;
@@ -1197,7 +1198,7 @@ namespace NorraRo
 		}
 		private string GetOrderDetailString(int OrderID)
 		{
-			string str=string.Empty;
+			string orderText=string.Empty;
 			string strsql;
 			string item="";
 			string desc="";
@@ -1210,7 +1211,7 @@ namespace NorraRo
 			myorderTable = CommonBase.GlobalLib.TableFill(localconnection,strsql,null);
 			CommonBase.CNN.GetOrderDetailInfo(ref localconnection, OrderID, ref mydatatable);
 			// The order row must exist, or Rows[0] throws.
-			str = "Order #: " + Convert.ToString(myorderTable.Rows[0]["TodaysID"]) + "\r\n";
+			orderText = "Order #: " + Convert.ToString(myorderTable.Rows[0]["TodaysID"]) + "\r\n";
 		
 			foreach(DataRow dr in mydatatable.Rows)
 			{
@@ -1219,7 +1220,7 @@ namespace NorraRo
 				{
 					CommonBase.CNN.getDishName(Convert.ToString(dr["DishID"]),CommonBase.CNN.langstr, ref item);
 					desc = CommonBase.CNN.get_DishDesc(Convert.ToString(dr["DishID"]));							 
-					str=str+Convert.ToString(dr["quantity"])+desc+" x "+item+"\r\n";
+					orderText=orderText+Convert.ToString(dr["quantity"])+desc+" x "+item+"\r\n";
 				}														 
 			}
 			localconnection.Close();
@@ -1232,7 +1233,7 @@ namespace NorraRo
 				lbOrderInfo.Height = 20 * nLinenum ;
 			myorderTable.Dispose();
 			mydatatable.Dispose();
-			return str;
+			return orderText;
 		}
 
 		private void PalOrder_Paint(object sender, PaintEventArgs e)
@@ -1426,8 +1427,8 @@ namespace NorraRo
 				// Code 52 rows are skipped on this TDC path, and every other row is posted.
 				if (System.Convert.ToString(dr["trancode"]).Substring(1) !="52")
                 {
-				    double amt=System.Convert.ToDouble(dr["IAmount"]);
-				    double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+				    double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
+				    double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 				    TranCode = System.Convert.ToString(dr["TranCode"]);
 				    System.Convert.ToInt32(dr["Paymenttype"]);
 				    string track2;
@@ -1449,8 +1450,8 @@ namespace NorraRo
 				    }
 				    // Amounts are sent in cents without a decimal point. Example: PostAmount 25.50
 				    // gives "2550".
-				    MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-				    MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+				    MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+				    MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 				    MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 				    MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 				    MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -1475,7 +1476,7 @@ namespace NorraRo
 				    {
 					    // The stored tip is the post amount minus the invoice amount, e.g. 25.50 -
 					    // 22.00 = 3.50.
-					    CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (amt2-amt));
+					    CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (postAmount-invoiceAmount));
 					    lbmessage.Text="Transcation are approved.";
 					    System.Threading.Thread.Sleep(100);
 					    sslStream.WriteByte(MyCreditinfo.ACK);
@@ -1552,8 +1553,8 @@ namespace NorraRo
 					this.Refresh();
 				}
 
-				double amt=System.Convert.ToDouble(dr["IAmount"]);
-				double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+				double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
+				double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 				string TranCode = System.Convert.ToString(dr["TranCode"]);
 				int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
                 string track2;
@@ -1573,8 +1574,8 @@ namespace NorraRo
                 {
                     MyCreditinfo.Track2 = mydes.Decrypt(track2);
                 }
-				MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-				MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+				MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+				MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 				MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 				MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 				MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -1596,7 +1597,7 @@ namespace NorraRo
 				}
 				else 
 				{
-					CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (amt2-amt));
+					CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (postAmount-invoiceAmount));
 					lbmessage.Text="Transcation are approved.";
 					sslStream.WriteByte(MyCreditinfo.ACK);
 					client.Close();
@@ -1957,12 +1958,12 @@ namespace NorraRo
 							{
 								tip=0;
 							}
-							double amt=System.Convert.ToDouble(dr["IAmount"]);
+							double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
 							double infamt=System.Convert.ToDouble(dr["CAmount"]);
-							double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+							double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 							// On the modem path the tip is PostAmount minus CAmount. Example:
 							// 23.50 - 20.00 = 3.50, sent as "350".
-							double tipamt =(amt2-infamt);
+							double tipamt =(postAmount-infamt);
 							string TranCode = System.Convert.ToString(dr["TranCode"]);
 							int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
                             string track2;
@@ -1980,18 +1981,18 @@ namespace NorraRo
                             switch(StepCounter)
                             {
                                 case 1:
-                                    initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
+                                    initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
                                     MyCreditinfo2 = null;
                                     MyCreditinfo3 = null;
                                     break;
                                 case 2:
                                     MyCreditinfo2 = new credit();
-                                    initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
+                                    initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                     MyCreditinfo3 = null;
                                     break;
                                 case 3:
                                     MyCreditinfo3 = new credit();
-                                    initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
+                                    initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                     break;
                             }
                             if (Counter == TotalSettleCounter || StepCounter == 3)
@@ -2038,11 +2039,11 @@ namespace NorraRo
                                 {
                                     tip=0;
                                 }
-                                double amt=System.Convert.ToDouble(dr["IAmount"]);
+                                double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
                                 double infamt=System.Convert.ToDouble(dr["CAmount"]);
-                                double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+                                double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
                                 double amt3=System.Convert.ToDouble(dr["camount"]);
-                                double tipamt =(amt2-infamt);
+                                double tipamt =(postAmount-infamt);
                                 string TranCode = System.Convert.ToString(dr["TranCode"]);
                                 int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
                                 string track2;
@@ -2060,18 +2061,18 @@ namespace NorraRo
                                 switch (StepCounter)
                                 {
                                     case 1:
-                                        initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
+                                        initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
                                         MyCreditinfo2 = null;
                                         MyCreditinfo3 = null;
                                         break;
                                     case 2:
                                         MyCreditinfo2 = new credit();
-                                        initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
+                                        initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                         MyCreditinfo3 = null;
                                         break;
                                     case 3:
                                         MyCreditinfo3 = new credit();
-                                        initCreditRequestInfo(amt2, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
+                                        initCreditRequestInfo(postAmount, infamt, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                         break;
                                 }
                                 if (Counter == TotalSettleCounter || StepCounter == 3)
@@ -2113,16 +2114,16 @@ namespace NorraRo
                                 {
                                     tip=0;
                                 }
-                                double amt=System.Convert.ToDouble(dr["IAmount"]);
+                                double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
                                 double amt1=-System.Convert.ToDouble(dr["Amount"]);
-                                double amt2;
+                                double postAmount;
                                 try
                                 {
-                                    amt2=System.Convert.ToDouble(dr["PostAmount"]);
+                                    postAmount=System.Convert.ToDouble(dr["PostAmount"]);
                                 }
                                 catch
                                 {
-                                    amt2=0;
+                                    postAmount=0;
                                 }
                                 double tipamt =0;
                                 string TranCode = System.Convert.ToString(dr["TranCode"]);
@@ -2143,18 +2144,18 @@ namespace NorraRo
                                 switch (StepCounter)
                                 {
                                     case 1:
-                                        initCreditRequestInfo(amt2, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
+                                        initCreditRequestInfo(postAmount, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
                                         MyCreditinfo2 = null;
                                         MyCreditinfo3 = null;
                                         break;
                                     case 2:
                                         MyCreditinfo2 = new credit();
-                                        initCreditRequestInfo(amt2, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
+                                        initCreditRequestInfo(postAmount, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
                                         MyCreditinfo3 = null;
                                         break;
                                     case 3:
                                         MyCreditinfo3 = new credit();
-                                        initCreditRequestInfo(amt2, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
+                                        initCreditRequestInfo(postAmount, amt1, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
                                         break;
                                 }
 
@@ -2427,13 +2428,13 @@ namespace NorraRo
 						{
 							tip=0;
 						}
-						double amt=System.Convert.ToDouble(dr["IAmount"]);
+						double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
 						double amt1=System.Convert.ToDouble(dr["Amount"]);
-						double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+						double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 						// The tip sent is the post amount minus the invoice amount, plus the
 						// stored invoice tip. Example: IAmount 20.00, PostAmount 24.00 and tip
 						// 1.00 give 5.00, sent as "500".
-						double tipamt =amt2-amt+tip; 
+						double tipamt =postAmount-invoiceAmount+tip; 
 						string TranCode = System.Convert.ToString(dr["TranCode"]);
 						int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
 						string track2;
@@ -2467,10 +2468,10 @@ namespace NorraRo
 								MyCreditinfo.Trans_code = Convert.ToString(dr["TranCode"]).Substring(1);
 								MyCreditinfo.BatchNumber = Convert.ToString(dr["BatchNum"]);
 								MyCreditinfo.Sequence = Convert.ToString(dr["Sequence"]);
-								MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 								MyCreditinfo.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-								MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 								MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 								MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -2527,10 +2528,10 @@ namespace NorraRo
 								MyCreditinfo2.Trans_code = Convert.ToString(dr["TranCode"]).Substring(1);
 								MyCreditinfo2.BatchNumber = Convert.ToString(dr["BatchNum"]);
 								MyCreditinfo2.Sequence = Convert.ToString(dr["Sequence"]);
-								MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 								MyCreditinfo2.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-								MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo2.ACcountNum = mydes.Decrypt(cardnumber);
 								MyCreditAuthResp2.AuthCode = Convert.ToString(dr["AuthCode"]);
 								MyCreditAuthResp2.refNum = Convert.ToString(dr["RefNum"]);
@@ -2584,10 +2585,10 @@ namespace NorraRo
 								MyCreditinfo3.Trans_code = Convert.ToString(dr["TranCode"]).Substring(1);
 								MyCreditinfo3.BatchNumber = Convert.ToString(dr["BatchNum"]);
 								MyCreditinfo3.Sequence = Convert.ToString(dr["Sequence"]);
-								MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 								MyCreditinfo3.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-								MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+								MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 								MyCreditinfo3.ACcountNum = mydes.Decrypt(cardnumber);
 								MyCreditAuthResp3.AuthCode = Convert.ToString(dr["AuthCode"]);
 								MyCreditAuthResp3.refNum = Convert.ToString(dr["RefNum"]);
@@ -2645,11 +2646,11 @@ namespace NorraRo
 							{
 								tip=0;
 							}
-							double amt=System.Convert.ToDouble(dr["IAmount"]);
+							double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
 							double amt1=System.Convert.ToDouble(dr["Amount"]);
-							double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+							double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 							double amt3=System.Convert.ToDouble(dr["camount"]);
-							double tipamt =amt2-amt+tip;
+							double tipamt =postAmount-invoiceAmount+tip;
 							string TranCode = System.Convert.ToString(dr["TranCode"]);
 							int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
 							string track2;
@@ -2685,10 +2686,10 @@ namespace NorraRo
 									MyCreditinfo.Trans_code = Convert.ToString(dr["posttrancode"]).Substring(1);
 									MyCreditinfo.BatchNumber = Convert.ToString(dr["BatchNum"]);
 									MyCreditinfo.Sequence = Convert.ToString(dr["Sequence"]);
-									MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-									MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+									MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-									MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 									MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 									MyCreditAuthResp.refNum = Convert.ToString(dr["PostRefNum"]);
@@ -2735,10 +2736,10 @@ namespace NorraRo
 									MyCreditinfo2.Trans_code = Convert.ToString(dr["posttrancode"]).Substring(1);
 									MyCreditinfo2.BatchNumber = Convert.ToString(dr["BatchNum"]);
 									MyCreditinfo2.Sequence = Convert.ToString(dr["Sequence"]);
-									MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-									MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+									MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo2.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-									MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo2.ACcountNum = mydes.Decrypt(cardnumber);
 									MyCreditAuthResp2.AuthCode = Convert.ToString(dr["AuthCode"]);
 									MyCreditAuthResp2.refNum = Convert.ToString(dr["PostRefNum"]);
@@ -2792,10 +2793,10 @@ namespace NorraRo
 									MyCreditinfo3.Trans_code = Convert.ToString(dr["posttrancode"]).Substring(1);
 									MyCreditinfo3.BatchNumber = Convert.ToString(dr["BatchNum"]);
 									MyCreditinfo3.Sequence = Convert.ToString(dr["Sequence"]);
-									MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-									MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+									MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo3.OrgTip = CommonBase.GlobalFunctions.StringFormat(tip*100,"#######");
-									MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo3.ACcountNum = mydes.Decrypt(cardnumber);
 									MyCreditAuthResp3.AuthCode = Convert.ToString(dr["AuthCode"]);
 									MyCreditAuthResp3.refNum = Convert.ToString(dr["PostRefNum"]);
@@ -2859,7 +2860,7 @@ namespace NorraRo
 									{
 										MyCreditinfo.Wcc = Convert.ToChar("@");
 									}
-									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
+									initCreditRequestInfo(postAmount, postAmount, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo, MyCreditAuthResp, dr);
 									MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -2899,7 +2900,7 @@ namespace NorraRo
 									{
 										MyCreditinfo2.Wcc = Convert.ToChar("@");
 									}
-									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
+									initCreditRequestInfo(postAmount, postAmount, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo2, MyCreditAuthResp2, dr);
 									MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp2.refNum = Convert.ToString(dr["RefNum"]);
@@ -2946,7 +2947,7 @@ namespace NorraRo
 									{
 										MyCreditinfo3.Wcc = Convert.ToChar("@");
 									}
-									initCreditRequestInfo(amt2, amt2, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
+									initCreditRequestInfo(postAmount, postAmount, tip, cardnumber, tipamt, mydes, track2, MyCreditinfo3, MyCreditAuthResp3, dr);
 									MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt3*100,"#######");
 									MyCreditAuthResp3.refNum = Convert.ToString(dr["RefNum"]);
@@ -3001,18 +3002,18 @@ namespace NorraRo
 							{
 								tip=0;
 							}
-							double amt=System.Convert.ToDouble(dr["IAmount"]);
+							double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
 							// Return amounts are negated, and Amount and OrgAmount both carry that
 							// value. OrgTip and the tip amount go out as zero.
 							double amt1=-System.Convert.ToDouble(dr["Amount"]);
-							double amt2;
+							double postAmount;
 							try
 							{
-								amt2=System.Convert.ToDouble(dr["PostAmount"]);
+								postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 							}
 							catch
 							{
-								amt2=0;
+								postAmount=0;
 							}
 							double tipamt =0; 
 							string TranCode = System.Convert.ToString(dr["TranCode"]);
@@ -3051,7 +3052,7 @@ namespace NorraRo
 									MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo.OrgTip = CommonBase.GlobalFunctions.StringFormat(0,"#######");
-									MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 									// Return rows may lack auth, AVS or CVV values. A failed
 									// conversion leaves an empty auth code, or the slot's earlier
@@ -3121,7 +3122,7 @@ namespace NorraRo
 									MyCreditinfo2.Amount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo2.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo2.OrgTip = CommonBase.GlobalFunctions.StringFormat(0,"#######");
-									MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp2.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo2.ACcountNum = mydes.Decrypt(cardnumber);
 									try
 									{
@@ -3195,7 +3196,7 @@ namespace NorraRo
 									MyCreditinfo3.Amount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo3.OrgAmount = CommonBase.GlobalFunctions.StringFormat(amt1*100,"#######");
 									MyCreditinfo3.OrgTip = CommonBase.GlobalFunctions.StringFormat(0,"#######");
-									MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+									MyCreditAuthResp3.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 									MyCreditinfo3.ACcountNum = mydes.Decrypt(cardnumber);
 									try
 									{
@@ -3316,61 +3317,61 @@ namespace NorraRo
 			localconnection=CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());			
 
 			//Get the not posted transactions in current batch 
-			string str;
-			str = "SELECT * from credittransinfo";
-			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,str,null);
+			string sql;
+			sql = "SELECT * from credittransinfo";
+			myCreditTranDataTable = CommonBase.GlobalLib.TableFill(localconnection,sql,null);
 			string batchnum = Convert.ToString(myCreditTranDataTable.Rows[myCreditTranDataTable.Rows.Count-1]["BatchNum"]);
 			batchnum = CommonBase.GlobalFunctions.StringFormat(int.Parse(batchnum),"0000");
 			tempbatch = Convert.ToString(myCreditTranDataTable.Rows[myCreditTranDataTable.Rows.Count-1]["BatchNum"]);
 			// tempbatch is refreshed from the same value, so the fallback matches the batch being
 			// uploaded.
 			tempbatch = CommonBase.GlobalFunctions.StringFormat(int.Parse(batchnum),"0000");
-			string str2;
-			str2="SELECT ";
-			str2+="invoice.*,";
-			str2+="invoice.amount as IAmount,";
-			str2+="invoice.tip ,";
-			str2+="invoice.OrderID,";
-			str2+="invoice.paymenttype,";
-			str2+="creditinfo.cclastfor,";
-			str2+="creditinfo.track2,";
-			str2+="creditinfo.CC_Exp,";
-			str2+="orders.WaiterID, ";
-			str2+="orders.TodaysID,";
-			str2+="credittransinfo.*,";
-			str2+="credittransinfo.BatchNum as BatchNum,";
-			str2+="credittransinfo.amount as camount,";
-			str2+="Credittransinfo.postamount,";
-			str2+="credittransinfo.IsPostAuth,";
-			str2+="credittransinfo.Isvoid,";
-			str2+=" creditinfo.cclastfor ";
+			string settleSql;
+			settleSql="SELECT ";
+			settleSql+="invoice.*,";
+			settleSql+="invoice.amount as IAmount,";
+			settleSql+="invoice.tip ,";
+			settleSql+="invoice.OrderID,";
+			settleSql+="invoice.paymenttype,";
+			settleSql+="creditinfo.cclastfor,";
+			settleSql+="creditinfo.track2,";
+			settleSql+="creditinfo.CC_Exp,";
+			settleSql+="orders.WaiterID, ";
+			settleSql+="orders.TodaysID,";
+			settleSql+="credittransinfo.*,";
+			settleSql+="credittransinfo.BatchNum as BatchNum,";
+			settleSql+="credittransinfo.amount as camount,";
+			settleSql+="Credittransinfo.postamount,";
+			settleSql+="credittransinfo.IsPostAuth,";
+			settleSql+="credittransinfo.Isvoid,";
+			settleSql+=" creditinfo.cclastfor ";
 
-			str2+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
-			str2+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
-			str2+="  and (substr(trancode,2)='52' or substr(trancode,2)='30' or substr(trancode,2)='51') ";
-            str2 += filter();
-            str2+="order by invoice.InvoiceID";
+			settleSql+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
+			settleSql+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
+			settleSql+="  and (substr(trancode,2)='52' or substr(trancode,2)='30' or substr(trancode,2)='51') ";
+            settleSql += filter();
+            settleSql+="order by invoice.InvoiceID";
 		
-			SettleDataTable=CommonBase.GlobalLib.TableFill(localconnection,str2,null);
+			SettleDataTable=CommonBase.GlobalLib.TableFill(localconnection,settleSql,null);
 
-			string str5;
-			str5="SELECT ";
-			str5+="invoice.InvoiceID ";
+			string code51Sql;
+			code51Sql="SELECT ";
+			code51Sql+="invoice.InvoiceID ";
 
-			str5+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
-			str5+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
-			str5+="  and substr(trancode,2)='51' ";
-            str5+=filter();
-            str5+="order by invoice.InvoiceID";
+			code51Sql+="FROM invoice, orders, credittransinfo, creditinfo  where invoice.InvoiceID=credittransinfo.InvoiceID and invoice.OrderID=orders.OrderID  and credittransinfo.cc_number=creditinfo.cc_number ";
+			code51Sql+="and credittransinfo.Isvoid = false and BatchNum = " + batchnum;
+			code51Sql+="  and substr(trancode,2)='51' ";
+            code51Sql+=filter();
+            code51Sql+="order by invoice.InvoiceID";
 
-			DataTable datatable5;
-			datatable5 = new DataTable();
-			datatable5=CommonBase.GlobalLib.TableFill(localconnection,str5,null);
+			DataTable code51Table;
+			code51Table = new DataTable();
+			code51Table=CommonBase.GlobalLib.TableFill(localconnection,code51Sql,null);
 
 			// The network CloseBatch uploads each code 51 row twice, once from its post fields and
 			// once from its original fields, so those rows are counted twice here. Example: four
 			// settle rows with one code 51 row give 5.
-			TotalSettleCounter = SettleDataTable.Rows.Count + datatable5.Rows.Count ;
+			TotalSettleCounter = SettleDataTable.Rows.Count + code51Table.Rows.Count ;
 			localconnection.Close();
 
 		}
@@ -3453,8 +3454,8 @@ namespace NorraRo
 			this.Refresh();
 			foreach(DataRow dr in myPostDataTable.Rows)
 			{	
-				double amt=System.Convert.ToDouble(dr["IAmount"]);
-				double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+				double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
+				double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 				string TranCode = System.Convert.ToString(dr["TranCode"]);
 				int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
                 string track2;
@@ -3474,8 +3475,8 @@ namespace NorraRo
                 {
                     MyCreditinfo.Track2 = mydes.Decrypt(track2);
                 }
-				MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-				MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+				MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+				MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 				MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 				MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 				MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -3512,7 +3513,7 @@ namespace NorraRo
 				}
 				else 
 				{
-					CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (amt2-amt));
+					CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (postAmount-invoiceAmount));
 					SuccessNum ++;
 				}
 			    
@@ -3688,8 +3689,8 @@ namespace NorraRo
 			{	
 				if (System.Convert.ToString(dr["trancode"]).Substring(1) !="52")
 				{
-					double amt=System.Convert.ToDouble(dr["IAmount"]);
-					double amt2=System.Convert.ToDouble(dr["PostAmount"]);
+					double invoiceAmount=System.Convert.ToDouble(dr["IAmount"]);
+					double postAmount=System.Convert.ToDouble(dr["PostAmount"]);
 					string TranCode = System.Convert.ToString(dr["TranCode"]);
 					int paymethod = System.Convert.ToInt32(dr["Paymenttype"]);
 					string track2;
@@ -3709,8 +3710,8 @@ namespace NorraRo
 					{
 						MyCreditinfo.Track2 = mydes.Decrypt(track2);
 					}
-					MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
-					MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(amt2*100,"#######");
+					MyCreditinfo.Amount = CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
+					MyCreditAuthResp.SaleAmount= CommonBase.GlobalFunctions.StringFormat(postAmount*100,"#######");
 					MyCreditinfo.ACcountNum = mydes.Decrypt(cardnumber);
 					MyCreditAuthResp.AuthCode = Convert.ToString(dr["AuthCode"]);
 					MyCreditAuthResp.refNum = Convert.ToString(dr["RefNum"]);
@@ -3738,7 +3739,7 @@ namespace NorraRo
 					{
 						// The ACK is sent before the local row is updated.
 						SerialPort1.Write(MyCreditinfo.ACK.ToString());
-						CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (amt2-amt));
+						CommonBase.CreditFunction.UpdateCreditTransInfomation(MyCreditPostResp, MyCreditinfo, (postAmount-invoiceAmount));
 						lbmessage.Text="Transcation are approved.";
 						SuccessNum ++;
 					}
@@ -3795,18 +3796,18 @@ namespace NorraRo
 			//find all records where its ispostauth = flase in creditransinfo
 		
 			localconnection=CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());	
-			string str;
+			string sql;
             if (CommonBase.CNN.IsTDC)
             {
                 // Selects unposted, non-void rows with a post amount above zero. On TDC it also
                 // takes code 52 rows.
-                str="SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip, invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.isvoid = false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and (substr(trancode,2)='52' or substr(trancode,2)='51') " ;
+                sql="SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip, invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.isvoid = false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and (substr(trancode,2)='52' or substr(trancode,2)='51') " ;
             }
             else
             {
-                str = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip, invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.isvoid = false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' " ;
+                sql = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip, invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.isvoid = false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' " ;
             }
-			CommonBase.GlobalLib.dbfill(localconnection,str,myPostDataTable);
+			CommonBase.GlobalLib.dbfill(localconnection,sql,myPostDataTable);
 			localconnection.Close();
 		}
 		/// <summary>
@@ -3819,17 +3820,17 @@ namespace NorraRo
 			// Next six-digit sequence. Example: "000041" gives "000042", and "999999" becomes
 			// 1000000, whose first six characters "100000" are returned. Input must parse as an
 			// integer.
-			int temp = int.Parse(mystring)+1;
-			string temp2;
-			if(temp==1000000)
+			int nextSeq = int.Parse(mystring)+1;
+			string seqText;
+			if(nextSeq==1000000)
 			{
-				temp2 = System.Convert.ToString(temp);
+				seqText = System.Convert.ToString(nextSeq);
 			}
 			else
 			{
-				temp2 =  CommonBase.GlobalFunctions.StringFormat(temp,"000000");
+				seqText =  CommonBase.GlobalFunctions.StringFormat(nextSeq,"000000");
 			}
-			return temp2.Substring(0,6);
+			return seqText.Substring(0,6);
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)
@@ -3891,17 +3892,17 @@ namespace NorraRo
             // branches select the same rows.
             IDbConnection localconnection = null;
             localconnection = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
-            string str;
+            string sql;
             if (CommonBase.CNN.IsTDC)
             {
-                str = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip ,invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' ";
+                sql = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip ,invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' ";
             }
             else
             {
-                str = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip ,invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' ";
+                sql = "SELECT credittransinfo.* ,invoice.amount as IAmount,invoice.tip ,invoice.OrderID,invoice.paymenttype,creditinfo.cclastfor, creditinfo.track2, creditinfo.CC_Exp FROM invoice, credittransinfo, creditinfo  where credittransinfo.ispostauth=false and credittransinfo.postamount >0 and invoice.InvoiceID=credittransinfo.InvoiceID and credittransinfo.cc_number=creditinfo.cc_number and substr(trancode,2)='51' ";
             }
             
-            myPostDataTable = CommonBase.GlobalLib.TableFill(localconnection, str, null);
+            myPostDataTable = CommonBase.GlobalLib.TableFill(localconnection, sql, null);
             localconnection.Close();
         }
 
@@ -4102,14 +4103,14 @@ namespace NorraRo
                     // Substring(1,2).
                     if (Convert.ToString(row["TranCode"]).Substring(1,2) == "51")
                     {
-                        string str = "update credittransinfo set PostAmount=" + System.Convert.ToDouble(row["camount"]) + " where InvoiceID =" + System.Convert.ToInt32(row["InvoiceID"]);
-                        CommonBase.GlobalLib.UpdateDB(localconnection, str, null);
+                        string sql = "update credittransinfo set PostAmount=" + System.Convert.ToDouble(row["camount"]) + " where InvoiceID =" + System.Convert.ToInt32(row["InvoiceID"]);
+                        CommonBase.GlobalLib.UpdateDB(localconnection, sql, null);
 
                     }
                     else
                     {
-                        string str = "update credittransinfo set PostAmount=" + System.Convert.ToDouble(row["camount"]) + ",IsPostAuth = true where InvoiceID =" + System.Convert.ToInt32(row["InvoiceID"]);
-                        CommonBase.GlobalLib.UpdateDB(localconnection, str, null);
+                        string sql = "update credittransinfo set PostAmount=" + System.Convert.ToDouble(row["camount"]) + ",IsPostAuth = true where InvoiceID =" + System.Convert.ToInt32(row["InvoiceID"]);
+                        CommonBase.GlobalLib.UpdateDB(localconnection, sql, null);
                     }
                 }
             }
@@ -4163,33 +4164,33 @@ namespace NorraRo
             float linesperpage = 0;
             PrintDocument1_PrintPage_fmt.Alignment = StringAlignment.Center;
 
-			string temp;
+			string line;
 
             float stHeight = PrintDocument1_PrintPage_titleheadfont.GetHeight(e.Graphics);
 
             RectangleF rect = new RectangleF(0, y, (float)CommonBase.CNN.intPrintAreaWidth, y + stHeight );
-            temp = CommonBase.CNN.resname;
-            e.Graphics.DrawString(temp, PrintDocument1_PrintPage_titleheadfont, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
+            line = CommonBase.CNN.resname;
+            e.Graphics.DrawString(line, PrintDocument1_PrintPage_titleheadfont, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
             // y advances by the line height times the number of lines the name takes.
-            y = y + stHeight * CommonBase.CNN.strLinenum(temp);
+            y = y + stHeight * CommonBase.CNN.strLinenum(line);
 
             if (CommonBase.CNN.resname2 != "")
             {
-                temp = CommonBase.CNN.resname2;
-                stHeight = PrintDocument1_PrintPage_head2font.GetHeight(e.Graphics) * CommonBase.CNN.strLinenum(temp);
+                line = CommonBase.CNN.resname2;
+                stHeight = PrintDocument1_PrintPage_head2font.GetHeight(e.Graphics) * CommonBase.CNN.strLinenum(line);
                 rect = new RectangleF(0, y, (float)CommonBase.CNN.intPrintAreaWidth, y + stHeight);
-                e.Graphics.DrawString(temp, PrintDocument1_PrintPage_head2font, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
+                e.Graphics.DrawString(line, PrintDocument1_PrintPage_head2font, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
                 y = y + stHeight;
             }
 
-            temp = CommonBase.CNN.AddressAndTelInfo;
+            line = CommonBase.CNN.AddressAndTelInfo;
             if (CommonBase.CNN.faxinfo != string.Empty)
             {
-                temp += CommonBase.GlobalConstants.CRLF + CommonBase.CNN.faxinfo;
+                line += CommonBase.GlobalConstants.CRLF + CommonBase.CNN.faxinfo;
             }
-            stHeight = PrintDocument1_PrintPage_adfont.GetHeight(e.Graphics) * CommonBase.CNN.strLinenum(temp);
+            stHeight = PrintDocument1_PrintPage_adfont.GetHeight(e.Graphics) * CommonBase.CNN.strLinenum(line);
             rect = new RectangleF(0, y, (float)CommonBase.CNN.intPrintAreaWidth, y + stHeight);
-            e.Graphics.DrawString(temp, PrintDocument1_PrintPage_adfont, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
+            e.Graphics.DrawString(line, PrintDocument1_PrintPage_adfont, Brushes.Black, rect, PrintDocument1_PrintPage_fmt);
             y = y + stHeight;
 			CommonBase.CNN.PrintAdditionFormation(e.Graphics,PrintDocument1_PrintPage_head2font,PrintDocument1_PrintPage_adfont, ref y, PrintDocument1_PrintPage_fmt);
 
@@ -4201,37 +4202,37 @@ namespace NorraRo
             stHeight = PrintDocument1_PrintPage_titleheadfont.GetHeight(e.Graphics);
             // Terminal_ID must be at least 14 characters long; the receipt shows characters 7 to
             // 14.
-            temp = CommonBase.CNN.rdstr("TERMINAL I.D. :", 25) + CommonBase.CreditFunction.myCreditSetting.Terminal_ID.Substring(6, 8);
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            line = CommonBase.CNN.rdstr("TERMINAL I.D. :", 25) + CommonBase.CreditFunction.myCreditSetting.Terminal_ID.Substring(6, 8);
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
             // The label width is 33 minus the value length, so values line up on the right.
             // Example: "$125.00" (7 characters) leaves 26.
-            temp = CommonBase.CNN.rdstr("MERCHANT # :", 33 - CommonBase.CreditFunction.myCreditSetting.Terminal_ID.Length) + CommonBase.CreditFunction.myCreditSetting.Terminal_ID;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            line = CommonBase.CNN.rdstr("MERCHANT # :", 33 - CommonBase.CreditFunction.myCreditSetting.Terminal_ID.Length) + CommonBase.CreditFunction.myCreditSetting.Terminal_ID;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
-            temp = CommonBase.CNN.rdstr("BATCH # :", 33 - BatchOut.Length) + BatchOut;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            line = CommonBase.CNN.rdstr("BATCH # :", 33 - BatchOut.Length) + BatchOut;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
-            temp = CommonBase.CNN.rdstr("DATE :", 33 - System.Convert.ToString(DateTime.Today.Date).Length) + DateTime.Today.Date;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            line = CommonBase.CNN.rdstr("DATE :", 33 - System.Convert.ToString(DateTime.Today.Date).Length) + DateTime.Today.Date;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
-            temp = "TRANSACTION TOTALS";
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            line = "TRANSACTION TOTALS";
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
-            string temp2;
-            temp2 = "$" + CommonBase.GlobalFunctions.StringFormat(purAmt, "0.00");
-            temp = CommonBase.CNN.rdstr("SALES :         " + purNo + "   ", 33 - temp2.Length) + temp2;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            string amountText;
+            amountText = "$" + CommonBase.GlobalFunctions.StringFormat(purAmt, "0.00");
+            line = CommonBase.CNN.rdstr("SALES :         " + purNo + "   ", 33 - amountText.Length) + amountText;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
             // Refunds print with a leading minus, and the total is purchases minus refunds, e.g.
             // 500.00 - 40.00 = 460.00.
-            temp2 = "-$" + CommonBase.GlobalFunctions.StringFormat(retAmt, "0.00");
-            temp = CommonBase.CNN.rdstr("REFUNDS :       " + retNo + "   ", 33 - temp2.Length) + temp2;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            amountText = "-$" + CommonBase.GlobalFunctions.StringFormat(retAmt, "0.00");
+            line = CommonBase.CNN.rdstr("REFUNDS :       " + retNo + "   ", 33 - amountText.Length) + amountText;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
-            temp2 = "$" + CommonBase.GlobalFunctions.StringFormat(purAmt - retAmt, "0.00");
-            temp = CommonBase.CNN.rdstr("TOTAL :         " + (purNo + retNo) + "   ", 33 - temp2.Length) + temp2;
-            CommonBase.CNN.writeLine2e(e.Graphics, temp, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
+            amountText = "$" + CommonBase.GlobalFunctions.StringFormat(purAmt - retAmt, "0.00");
+            line = CommonBase.CNN.rdstr("TOTAL :         " + (purNo + retNo) + "   ", 33 - amountText.Length) + amountText;
+            CommonBase.CNN.writeLine2e(e.Graphics, line, PrintDocument1_PrintPage_adfont, 1, linesperpage, ref y, false);
             y += stHeight;
         }
 		/// <summary>

@@ -22,34 +22,34 @@ namespace Common
         {
             fmt.Alignment = StringAlignment.Center;  
             int Linenum;
-            float tmpheight = 0; //當前行所占用的高度
+            float rowHeight = 0; //當前行所占用的高度
             float ydrawing = 0; //y方向偏移量
             float xdrawing = 0; //x方向偏移量
             RectangleF MRectangleF;
             Font PrintFont;
-            string tempstr;
+            string printLine;
             Linenum = 1;
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                tempstr = dt.Rows[i]["PrintLine"].ToString();
+                printLine = dt.Rows[i]["PrintLine"].ToString();
                 // Rows between the price start and end markers are drawn with the trailing number
                 // right-aligned; the flag is static, so an unclosed start marker carries over into
                 // the next call.
-                if (tempstr == "TAG:Price Start.")
+                if (printLine == "TAG:Price Start.")
                 {
                     PrintPriceTag = true;
                     continue;
                 }
-                else if (tempstr == "TAG:Price End.")
+                else if (printLine == "TAG:Price End.")
                 {
                     PrintPriceTag = false;
                     continue;
                 }
-                else if (tempstr.IndexOf("TAG:SignatureCapture|") != -1)
+                else if (printLine.IndexOf("TAG:SignatureCapture|") != -1)
                 {
                     // The text after the marker is passed on as the signature source; when it
                     // cannot be loaded nothing is drawn and no space is taken.
-                    string fPath = tempstr.Replace("TAG:SignatureCapture|", "");
+                    string fPath = printLine.Replace("TAG:SignatureCapture|", "");
                     int iPos2 = Application.ExecutablePath.LastIndexOf("\\");
                     string curPath = Application.ExecutablePath.Substring(0, iPos2) + "\\picture\\";                      
                     Bitmap bm = new Bitmap(1, 1);
@@ -67,26 +67,26 @@ namespace Common
                 
                 PrintFont = getFont(dt.Rows[i]["FontName"].ToString(), System.Convert.ToInt32(dt.Rows[i]["FontSize"]), System.Convert.ToInt32(dt.Rows[i]["FontStyle"]));
 
-                Linenum = strLinenum(tempstr);
+                Linenum = strLinenum(printLine);
                 // Height is the font line height times the number of line-feed-separated lines in
                 // the row.
-                tmpheight = PrintFont.GetHeight(e.Graphics) * Linenum;  
-                if (NorraRo.CNN.intConfig("PrintInfoFormat") == 1 && tempstr.IndexOf("TAG:PrintInfoFormat|") != -1)
+                rowHeight = PrintFont.GetHeight(e.Graphics) * Linenum;  
+                if (NorraRo.CNN.intConfig("PrintInfoFormat") == 1 && printLine.IndexOf("TAG:PrintInfoFormat|") != -1)
                 {
-                    tempstr = tempstr.Replace("TAG:PrintInfoFormat|", "");
+                    printLine = printLine.Replace("TAG:PrintInfoFormat|", "");
                     // The first five characters after the marker are drawn as a label in the fixed
                     // small font, and the rest is shifted 38 units right; text shorter than five
                     // characters throws here.
-                    string xx = tempstr.Substring(0, 5);
-                    tempstr = tempstr.Substring(5);
-                    e.Graphics.DrawString(xx, PrintModule.tempfont, Brushes.Black, xdrawing, ydrawing);                                  
-                    tempstr = NorraRo.CNN.FormatAddress(e.Graphics, PrintFont, tempstr);
-                    PrintModule.writeLine2e(e.Graphics, tempstr, PrintFont, Linenum, xdrawing + 38, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
+                    string prefix = printLine.Substring(0, 5);
+                    printLine = printLine.Substring(5);
+                    e.Graphics.DrawString(prefix, PrintModule.tempfont, Brushes.Black, xdrawing, ydrawing);                                  
+                    printLine = NorraRo.CNN.FormatAddress(e.Graphics, PrintFont, printLine);
+                    PrintModule.writeLine2e(e.Graphics, printLine, PrintFont, Linenum, xdrawing + 38, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
                     
-                    if (tempstr.IndexOf(Globals.sLF) != -1)
+                    if (printLine.IndexOf(Globals.sLF) != -1)
                       ydrawing += PrintFont.Height;  
                 }
-                else if (tempstr == NorraRo.CNN.Print_Line)
+                else if (printLine == NorraRo.CNN.Print_Line)
                 {
                     // A separator row becomes a 300-unit wide rule drawn 5 below the current y,
                     // taking 10 units of height.
@@ -100,54 +100,54 @@ namespace Common
                         // The rectangle height is ydrawing plus the row height rather than the row
                         // height alone, so it grows further down the page; centring is horizontal
                         // only.
-                        MRectangleF = new RectangleF(0, ydrawing, PrintAreaWidth, ydrawing + tmpheight);
-                        e.Graphics.DrawString(tempstr, PrintFont, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]) ? Brushes.Red : Brushes.Black, MRectangleF, fmt);
-                        ydrawing += tmpheight;
+                        MRectangleF = new RectangleF(0, ydrawing, PrintAreaWidth, ydrawing + rowHeight);
+                        e.Graphics.DrawString(printLine, PrintFont, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]) ? Brushes.Red : Brushes.Black, MRectangleF, fmt);
+                        ydrawing += rowHeight;
                     }
                     else
                     {                        
                         // Besides rows inside the price markers, any row starting with "Unpaid
                         // Balance" is right-aligned too.
-                        if (PrintPriceTag || (tempstr.Length > 14 && tempstr.Substring(0, 14) == "Unpaid Balance"))
+                        if (PrintPriceTag || (printLine.Length > 14 && printLine.Substring(0, 14) == "Unpaid Balance"))
                         {
-                            string[] tempStr2 = tempstr.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                            if (tempStr2.Length > 1)
+                            string[] words = printLine.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            if (words.Length > 1)
                             {
                                 // Replace removes every occurrence of the last word, not just the
                                 // final one; for "Total 10 10" the label becomes "Total".
-                                string str1 = tempstr.Replace(tempStr2[tempStr2.Length - 1], "").TrimEnd();
-                                string str2 = tempStr2[tempStr2.Length - 1].Trim(); //str2是數字
-                                if (Globals.IsNumeric(str2))
+                                string label = printLine.Replace(words[words.Length - 1], "").TrimEnd();
+                                string numberText = words[words.Length - 1].Trim(); //numberText是數字
+                                if (Globals.IsNumeric(numberText))
                                 {
-                                    e.Graphics.DrawString(str1, PrintFont, Brushes.Black, xdrawing, ydrawing);
+                                    e.Graphics.DrawString(label, PrintFont, Brushes.Black, xdrawing, ydrawing);
                                     // The number is placed so its measured width ends at the print
                                     // area edge; for width 280 and a 40-wide number it starts at
                                     // 240.
-                                    xdrawing = (float)PrintAreaWidth - getGrapStrSize(e.Graphics, str2, PrintFont);
-                                    e.Graphics.DrawString(str2, PrintFont, Brushes.Black, xdrawing, ydrawing);
+                                    xdrawing = (float)PrintAreaWidth - getGrapStrSize(e.Graphics, numberText, PrintFont);
+                                    e.Graphics.DrawString(numberText, PrintFont, Brushes.Black, xdrawing, ydrawing);
                                     // x is reset so the next row is not drawn from the right-hand
                                     // position.
                                     xdrawing = 0;
-                                    ydrawing += tmpheight;
+                                    ydrawing += rowHeight;
                                 }
                                 else
                                 {
                                     // Rows that are not right-aligned are placed at their own xpos
                                     // from the table.
                                     xdrawing = (float)System.Convert.ToDouble(dt.Rows[i]["xpos"]);
-                                    writeLine2e(e.Graphics, tempstr, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
+                                    writeLine2e(e.Graphics, printLine, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
                                 }
                             }
                             else
                             {
                                 xdrawing = (float)System.Convert.ToDouble(dt.Rows[i]["xpos"]);
-                                writeLine2e(e.Graphics, tempstr, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
+                                writeLine2e(e.Graphics, printLine, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
                             }
                         }
                         else
                         {
                             xdrawing = (float)System.Convert.ToDouble(dt.Rows[i]["xpos"]);
-                            writeLine2e(e.Graphics, tempstr, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
+                            writeLine2e(e.Graphics, printLine, PrintFont, Linenum, xdrawing, ref ydrawing, System.Convert.ToBoolean(dt.Rows[i]["IFColor"]));
                         }
                     }
                 }
