@@ -506,7 +506,7 @@ namespace NorraRo
         /// </summary>
         public int GetVipCardPercentage(string RateEnName)
         {
-            DataRow[] dtRows = VIPCardDiscTypeTable.Select("RateEnName like '" + RateEnName + "'");
+            DataRow[] dtRows = VIPCardDiscTypeTable.Select("RateEnName like '" + RateEnName.Replace("'", "''") + "'");
             if (dtRows.Length == 0 || dtRows[0] == null)
             {
                 return 0;
@@ -520,7 +520,7 @@ namespace NorraRo
 
         public int GetVipCardRate(string RateEnName)
         {
-            DataRow[] dtRows = VIPCardDiscTypeTable.Select("RateEnName like '" + RateEnName + "'");
+            DataRow[] dtRows = VIPCardDiscTypeTable.Select("RateEnName like '" + RateEnName.Replace("'", "''") + "'");
             if (dtRows.Length == 0 || dtRows[0] == null)
             {
                 return 0;
@@ -534,14 +534,14 @@ namespace NorraRo
 
         public string GetVipCardCnName(string RateEnName)
         {
-            DataRow tempRow = VIPCardDiscTypeTable.Rows.Find(RateEnName);
-            if (tempRow == null)
+            DataRow[] dtRows = VIPCardDiscTypeTable.Select("RateEnName like '" + RateEnName.Replace("'", "''") + "'");
+            if (dtRows.Length == 0)
             {
                 return "";
             }
             else
             {
-                string RateCNName = Convert.ToString(tempRow["RateCnName"]);
+                string RateCNName = Convert.ToString(dtRows[0]["RateCnName"]);
                 return RateCNName;
             }
         }

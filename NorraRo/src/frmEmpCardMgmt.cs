@@ -637,12 +637,19 @@ namespace NorraRo
 			    int iNewId = Convert.ToInt32(cbAllEditEmployeeList.SelectedValue);
 			    DataRow[] idRows;
 			    // Moving a card to another employee is allowed only when that employee has no card
-			    // row yet, which keeps at most one card per staff ID.
+			    // row yet, which keeps at most one card per staff ID, and no other employee owns the
+			    // card number.
 			    if(iNewId != iOldId)
 			    {
 				    idRows = Global.cardTable.Select("staffID = " + iNewId);
 				    if((idRows == null) || (idRows.Length == 0)) 
 				    {
+				        DataRow[] tempdrs = Global.cardTable.Select("CardID= '" + tbEditCardID.Text + "'");
+				        if (tempdrs.Length > 0 && Convert.ToInt32(tempdrs[0]["staffID"]) != iOldId)
+				        {
+				            lbMessage.Text = "card number has already been registered!";
+				            return;
+				        }
 				        drs[0]["cardID"]  = tbEditCardID.Text;
 				        drs[0]["staffID"]  = iNewId;
 				        drs[0]["wage"]  = Convert.ToDouble(tbWage.Text);

@@ -61,6 +61,7 @@ namespace NorraRo
 			outs+="Paytime (Paided)      #OrderID    Amount  PaymentType";
 			ListBox1.Items.Add(outs);
 			mytiptotal =0;
+			TotalTips =0;
 			IDbConnection dbconn;
 			dbconn = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
 			
@@ -246,18 +247,16 @@ namespace NorraRo
 
 			if(CommonBase.CNN.IfNeedHostFunction){
 				strSQL="select sum(numPerson) from orders where  ordertype=1 and timstamp>="+ st +" and  timstamp<"+et;
+				CommonBase.GlobalLib.readfill(dbconn,ref myPersonNums,strSQL);
 				if(CommonBase.CNN.AutoPostHistory || CommonBase.CNN.ReportIncludeHistory) {
 					if(isHistory) {
 						strSQL="select sum(numPerson) from   ordershistory    where    ordertype=1 and  timstamp>="+ st +" and   timstamp<"+et+" ";
-						// When history is on, the history head count is read and added to
-						// myPersonNums first. The same history SQL is then run again on the next
-						// readfill call.
+						// When history is on, the history head count is added to the live one.
 						int historyPersons=0;
 						CommonBase.GlobalLib.readfill(dbconn,ref historyPersons,strSQL);
 						myPersonNums+=historyPersons;
 					}
 				}
-				CommonBase.GlobalLib.readfill(dbconn,ref myPersonNums,strSQL);
 			}
 			dbconn.Close();
 

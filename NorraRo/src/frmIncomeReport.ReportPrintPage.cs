@@ -413,15 +413,11 @@ namespace NorraRo
                             ,26)+ CNN.rdm(CashMachineTotal), fnt, 1, topOfPage, ref yPos, false);
                     }
                     double ttcashfee = 0;
-                    // Only the cashier rows at even positions 0, 2, 4 and so on, below cashiernum,
-                    // are summed into ttcashfee.
+                    // Every cashier row below cashiernum is summed into ttcashfee.
                     for (int k = 0; k < cashiernum; k++)
                     {
-                        if (k % 2 == 0)
-                        {
-                            DataRow dr = catable.Rows[k];
-                            ttcashfee += Convert.ToDouble(dr["total"]);
-                        }
+                        DataRow dr = catable.Rows[k];
+                        ttcashfee += Convert.ToDouble(dr["total"]);
                     }
                     // Same floor as above. It repeats here because the Total Sales block only runs
                     // when PrtTotalSaleReport is on.

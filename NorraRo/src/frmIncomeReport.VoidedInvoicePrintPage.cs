@@ -486,7 +486,7 @@ namespace NorraRo
 			CNN.writeLine2e(e.Graphics, "Section:", ifont, 1, Xpannel, ref YAxis);
 			for (j = 0; j <= sectionTable.Rows.Count - 1; j++)
 			{
-				strline = CNN.rdstr(Convert.ToString(sectionTable.Rows[j]["enname"]) + " " + Convert.ToString(sectionTable.Rows[j]["CnName"]), 24) + CNN.rdm(Convert.ToDouble(sectionTable.Rows[j]["SectionTotal"]));
+				strline = CNN.rdstr(Convert.ToString(sectionTable.Rows[j]["enname"]) + " " + Convert.ToString(sectionTable.Rows[j]["CnName"]), 24) + CNN.rdm(Convert.ToDouble(sectionTable.Rows[j]["SectionSubTotal"]));
 				CNN.writeLine2e(e.Graphics, strline, ifont, 1, Xpannel, ref YAxis);
 			}
 			CNN.spe2e(e.Graphics, ref YAxis);

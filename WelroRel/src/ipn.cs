@@ -711,12 +711,12 @@ namespace WelroRel
 
 
         /// <summary>
-        /// Formats with the current culture, so "0.00" can produce a comma as the decimal separator
-        /// on some locales.
+        /// Formats with the invariant culture, so "0.00" always uses a point as the decimal
+        /// separator, whatever the locale.
         /// </summary>
         public string StringFormat(double dAmount, string strFormat)
         {
-            return string.Format("{0:" + strFormat + "}", dAmount);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:" + strFormat + "}", dAmount);
         }
         /// <summary>
         /// Repeats str num times. It returns "" when num is zero or negative.

@@ -173,6 +173,19 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void VipCardType_OfAnEnglishNameGivesItsChineseNameRateAndPercentage()
+        {
+            ReportTests.Exec("replace into vipcardsetup (Rate, RateEnName, RateCnName, Percentage) values (802, @0, @1, 12)", "G2 Owner's", "G2 东家");
+            try
+            {
+                VIPCardService service = new VIPCardService(false);
+                service.LoadVIPDiscType();
+                Assert.Equal(new object[] { "G2 东家", 802, 12 }, new object[] { service.GetVipCardCnName("G2 Owner's"), service.GetVipCardRate("G2 Owner's"), service.GetVipCardPercentage("G2 Owner's") });
+            }
+            finally { ReportTests.Exec("delete from vipcardsetup where Rate = 802"); }
+        }
+
+        [Fact]
         public void RedeemVipPoints_PaysADishOfTheOrderWithPoints()
         {
             string card = (DateTime.Now.Ticks % 1000000000).ToString();

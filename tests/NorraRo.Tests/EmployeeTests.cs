@@ -134,6 +134,32 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void MovingACardToAnotherEmployeeRefusesACardNumberSomeoneElseOwns()
+        {
+            int owner = NewEmployee("G8Own" + Stamp, 1), other = NewEmployee("G8Oth" + Stamp, 1), free = NewEmployee("G8Free" + Stamp, 1);
+            string card = "3" + Stamp.Substring(1), taken = "4" + Stamp.Substring(1);
+            Exec("insert into employeecard (cardID, staffID, lastactionid, wage) values (@c, @i, -1, 10), (@t, @o, -1, 11)", "@c", card, "@i", owner, "@t", taken, "@o", other);
+            InManage("btAdminSel", sel => // which loads the cards
+            {
+                frmEmpCardMgmt f = new frmEmpCardMgmt();
+                f.CardAction = enumAction.CardUpdate; // as no button opens it yet
+                try
+                {
+                    f.Show();
+                    TestProgram.Pump();
+                    Find<ComboBox>(f, "cbEmployees").SelectedValue = owner;
+                    Find<ComboBox>(f, "cbAllEditEmployeeList").SelectedValue = free;
+                    Find<TextBox>(f, "tbEditCardID").Text = taken;
+                    TestProgram.Click(f, "btnUpdate");
+                    Assert.Equal("card number has already been registered!", Find<Label>(f, "lbMessage").Text);
+                }
+                finally { f.Dispose(); }
+            });
+            Assert.Equal(owner, Scalar("select staffID from employeecard where cardID=@c", "@c", card));
+            Assert.Equal(other, Scalar("select staffID from employeecard where cardID=@t", "@t", taken));
+        }
+
+        [Fact]
         public void AWageThatIsNotANumberIsRefusedWithAMessage()
         {
             int id = NewEmployee("G1Wage" + Stamp, 1);

@@ -37,6 +37,20 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void AuthOnly_SendsTheAmountWithAPointUnderACommaLocale()
+        {
+            System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                PaymentGateway g = KeyedSale("4111111111111111", 12.5);
+                Assert.Contains("1250", g.ipnMessage);
+                Assert.DoesNotContain("12,50", g.ipnMessage);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = before; }
+        }
+
+        [Fact]
         public void PreAuth_RefusesKeyedVisaWithoutZipBeforeSending()
         {
             PaymentGateway g = new PaymentGateway();

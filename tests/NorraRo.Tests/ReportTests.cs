@@ -150,6 +150,62 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void IncomeReport_PrintedPagesTotalEveryCashiersCashAndListTheSections()
+        {
+            DateTime tipped = FreeDay();
+            Dish(tipped);
+            PaidOrder(tipped.AddHours(12), 900, 1, 20, 1.6, 1, 3);            // a day with a 3.00 tip, shown first
+            DateTime day = FreeDay();
+            Dish(day);
+            PaidOrder(day.AddHours(12), 901, 3, 10, 0.8, 5, 0);              // cash 10.80
+            int second = PaidOrder(day.AddHours(13), 902, 3, 20, 1.6, 5, 0); // cash 21.60, taken by another cashier
+            Exec("update invoice set cashierid = @1 where orderid = @0", second, Manager);
+            Font font = new Font("GulimChe", 10, CNN.font_Bold);
+            Bitmap page = new Bitmap(600, 5000);
+            Exception drawn = null;
+            Report("btIncomeReport", f =>
+            {
+                Period(f, tipped);
+                Period(f, day);
+                // Print Income Report (Button5) and Print (btPrint) hand these pages to the printer; btPrint's page last.
+                foreach (string handler in new[] { "PrintDocument3_PrintPage", "PrintDocument2_PrintPage" })
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
+                        drawn = drawn ?? Record.Exception(() => typeof(frmIncomeReport).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
+                    }
+            });
+            Assert.Null(drawn?.InnerException ?? drawn);
+            string cash = CNN.rdstr("###Cash After Payout Tips: ", 26) + CNN.rdm(32.40); // 10.80 + 21.60, no tips that day
+            Assert.True(PageHasLine(page, font, cash), "no \"" + cash + "\" on the page");
+        }
+
+        [Fact]
+        public void IncomeReport_WithHistoryCountsTheGuestsOfLiveAndHistoryOrders()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            int id = PaidOrder(day.AddHours(12), 961, 1, 20, 1.6, 1, 0);
+            Exec("update orders set numPerson = 3, TimStamp = TimStamp where OrderID = @0", id);
+            Exec("insert into ordershistory (OrderID, OrderType, numPerson, TimStamp, orderdate) values (@0, 1, 2, @1, @1)", -id, day.AddHours(13));
+            bool host = CommonBase.CNN.IfNeedHostFunction, history = CommonBase.CNN.ReportIncludeHistory;
+            CommonBase.CNN.IfNeedHostFunction = true;
+            CommonBase.CNN.ReportIncludeHistory = true;
+            Setting("ReportIncludeHistory", "1");
+            string[] lines;
+            try { lines = Report("btIncomeReport", f => Period(f, day)); }
+            finally
+            {
+                Setting("ReportIncludeHistory", "");
+                CommonBase.CNN.IfNeedHostFunction = host;
+                CommonBase.CNN.ReportIncludeHistory = history;
+            }
+            Assert.Contains("Total persons: 5", lines);
+        }
+
+        [Fact]
         public void CashierReport_TotalsTheShiftByPaymentType()
         {
             DateTime day = TwoPaidOrders();
