@@ -563,7 +563,7 @@ namespace NorraRo
 					}
 				}
 				else 
-				{ 	orow.Delete();    }
+				{ 	orow.Delete(); i--; RowsNum--;    }
 			}
 			addBlankButtons(CurrPage);
 

@@ -75,9 +75,9 @@ namespace NorraRo
                 {
                     _Tip = dGratuity / (PayableSum + dcharge) * 100;
                 }
-                // Only reached when _Tip is above zero: the tip amount replaces dGratuity, _Tip is
-                // recomputed as a percent of subtotal plus delivery, and both are written back to
-                // the order. Example: gratuity 5.00 on subtotal 45.00 plus delivery 5.00 gives
+                // Only reached when _Tip is above zero: dGratuity stays as it is, _Tip is
+                // recomputed from it as a percent of subtotal plus delivery, and both are written
+                // back to the order. Example: gratuity 5.00 on subtotal 45.00 plus delivery 5.00 gives
                 // _Tip 10.
                 saveGratuity(OrderID);
             }

@@ -630,10 +630,9 @@ namespace NorraRo
                   DataTable tblfor_orders = GlobalFunctions.GetOrderInfoAndLock(OrderID2, this, ref blnIsLockedOrder
                                                                                     , ref blnshowLockError);
                      
-                                // The merge goes ahead when OrderID2 was found, even if it is
-                                // locked by someone else, because only blnshowLockError is
-                                // checked.
-                                if (!blnshowLockError)
+                                // The merge goes ahead only when OrderID2 was found and is not
+                                // locked by another station.
+                                if (!blnshowLockError && !blnIsLockedOrder)
                                  {
                                         // Lines and special details must move with the same
                                         // offset, so that dishidindex still points at the right
@@ -688,9 +687,10 @@ namespace NorraRo
                                                 printTable = ttOrderTable.Select();
                                             }
                                             // This locks the merged order again only to read its
-                                            // header. That lock is not released in this method.
+                                            // header, and releases it at once.
                                             DataTable ttOrderPack = GlobalFunctions.GetOrderInfoAndLock(OrderID1, this, ref blnIsLockedOrder
                                                                                                                   , ref blnshowLockError );
+                                            GlobalFunctions.UnLockOrder(OrderID1, this);
                                             CNN.GetSpecialDetailInfo(CONN, OrderID1, ref ttSpecialtable);
                                             if (!blnshowLockError)
                                             {

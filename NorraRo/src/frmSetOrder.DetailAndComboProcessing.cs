@@ -1025,7 +1025,13 @@ namespace NorraRo
                 {
                     if (CNN.boolConfig("AutoSaveEdittingOrder"))
                     {
-                        SaveOrder(false, 0);
+                        if (!SaveOrder(false, 0))
+                        {
+                            var frmShowMess2 = new frmShowMess("Order NOT Save, No Change.", 5);
+                            frmShowMess2.ShowDialog();
+                            frmShowMess2.Dispose();
+                            return;
+                        }
                     }
                     else
                     {

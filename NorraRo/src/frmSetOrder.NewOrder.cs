@@ -490,7 +490,13 @@ namespace NorraRo
                 {
                     if (CNN.boolConfig("AutoSaveEdittingOrder"))
                     {
-                        SaveOrder(false, 0);
+                        if (!SaveOrder(false, 0))
+                        {
+                            frmShowMess frmFail = new frmShowMess("Order NOT Save, No Change.", 5);
+                            frmFail.ShowDialog();
+                            frmFail.Dispose();
+                            return;
+                        }
                     }
                     else
                     {

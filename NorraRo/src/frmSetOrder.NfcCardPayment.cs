@@ -192,7 +192,6 @@ namespace NorraRo
             CreditHolder = fp888.CreditHolder;
             partialapproval = fp888.partialapproval;//部分支付的amount
             fp888.Dispose();
-            myCredSaleInfoNFC = null;
             string sqlupdate = "";
             sqlupdate = "update invoice  set OpTag = 1, paymenttype = " + paymenttype + " where amount+tip <>0 and  OrderID = " + OrderID + " and InvoiceID = " + invoiceId + "";
             db100.UpdateDB(db100.Mysqlconn, sqlupdate, null);
@@ -238,7 +237,6 @@ namespace NorraRo
             if (CNN.getOrderFinish(OrderID) != 1 || EditDirectPay) DirectPay = true;
             bool blupdate = false;
             blupdate = updateOrderData(paymentamount + invoiceTip);
-            // myCredSaleInfoNFC was set to null above, so both branches receive null here.
             if (!CreditFunction.SaveCreditInfo(myCredSaleInfoNFC))
             {
                  CreditFunction.SaveCreditInfo(myCredSaleInfoNFC);
@@ -247,6 +245,7 @@ namespace NorraRo
             {
                 CreditFunction.UpdateCreditInfo(myCredSaleInfoNFC);
             }
+            myCredSaleInfoNFC = null;
             if (blupdate)
             {
                 // The unpaid amount shown is lowered by what was actually charged, which after a

@@ -250,9 +250,15 @@ namespace NorraRo
             {
                 if (CNN.boolConfig("AutoSaveEdittingOrder"))
                 {
-                    // With auto-save on, the order is saved without a prompt and the exit goes on
-                    // even if the save returns false.
-                    this.SaveOrder(false,0);
+                    // With auto-save on, the order is saved without a prompt; a failed save stops
+                    // the exit as below.
+                    if (!this.SaveOrder(false,0))
+                    {
+                        frmShowMess frmshowmess1 = new frmShowMess("Order NOT Save, No Change.", 5);
+                        frmshowmess1.ShowDialog();
+                        frmshowmess1.Dispose();
+                        return;
+                    }
                 }
                 else
                 {

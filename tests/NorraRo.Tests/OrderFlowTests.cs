@@ -378,6 +378,40 @@ namespace NorraRo.Tests
             }
         }
 
+        /// <summary>
+        /// With auto-save of the edited order on, a save that fails (an overpaid order whose
+        /// refund the manager login is cancelled for) stops New Order, Open Order and Exit, and
+        /// the edited order stays on the page.
+        /// </summary>
+        [Fact]
+        public void AutoSave_ThatFailsKeepsTheEditedOrderOnThePage()
+        {
+            int id = SavedOrder(Dishes[0]);
+            MyDBC my = new MyDBC();
+            Exec(my.Mysqlconn, "UPDATE orders SET paidamount=50 WHERE OrderID=@o", "@o", id);
+            Action restore = Config("AutoSaveEdittingOrder", "1");
+            frmSetOrder f = CNN.OrderForm;
+            try
+            {
+                OpenOrder(id, "rdEditOrder");
+                AddDishes(f, Dishes[1]);
+                foreach (string button in new[] { "btNewOrder", "btOpenOrder", "btExit" })
+                {
+                    TestProgram.Answer(d => TestProgram.Click(d, "bncancel"), d => d.Close());
+                    TestProgram.Click(f, button);
+                    Assert.Equal(id, f.OrderID);
+                    Assert.Equal(2, ((DataTable)typeof(frmSetOrder).GetField("OrderDetailDataTable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).Rows.Count);
+                }
+            }
+            finally
+            {
+                Exec(my.Mysqlconn, "UPDATE orders SET paidamount=0 WHERE OrderID=@o", "@o", id);
+                my.Mysqlconn.Close();
+                if (f.Visible) TestProgram.Click(f, "btExit");
+                restore();
+            }
+        }
+
         [Fact]
         public void OpenOrder_RecallsAHeldOrderForEditing()
         {
@@ -484,6 +518,60 @@ namespace NorraRo.Tests
             frmOpenOrder o = OpenOrder(id, "rdUnLock");
             Assert.Equal(0, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]));
             TestProgram.Click(o, "btExit");
+        }
+
+        /// <summary>
+        /// On the edit-order list (the older main menu's Get Order), Union Order checked, the kept order and then the other one
+        /// clicked, and Union Order unchecked, which merges them.
+        /// </summary>
+        static void Union(int kept, int merged)
+        {
+            frmEditOrder e = new frmEditOrder();
+            e.Show();
+            try
+            {
+                CheckBox union = TestProgram.Find<CheckBox>(e, "chkUnionOrder");
+                union.Checked = true;
+                Panel list = TestProgram.Find<Panel>(e, "PalOrder");
+                foreach (int id in new[] { kept, merged })
+                {
+                    for (int i = 0; i < 200 && TestProgram.All(list).All(c => c.Name != id.ToString()); i++)
+                    {
+                        TestProgram.Pump();
+                        if (TestProgram.Find<Button>(e, "bnNextPage").Visible) TestProgram.Click(e, "bnNextPage");
+                        else System.Threading.Thread.Sleep(20);
+                    }
+                    TestProgram.Click(list, id.ToString());
+                }
+                union.Checked = false;
+                TestProgram.Pump();
+            }
+            finally
+            {
+                e.Close();
+            }
+        }
+
+        [Fact]
+        public void UnionOrder_MergesNoOrderHeldByAnotherStation()
+        {
+            int kept = SavedOrder(Dishes[0]);
+            int held = SavedOrder(Dishes[1]);
+            MyDBC other = new MyDBC();
+            Exec(other.Mysqlconn, "UPDATE orders SET locked=1 WHERE OrderID=@o", "@o", held);
+            other.Mysqlconn.Close();
+            Union(kept, held);
+            Assert.Equal(new[] { Dishes[0] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", kept).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(new[] { Dishes[1] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o", "@o", held).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(1, Convert.ToInt32(Query("SELECT locked FROM orders WHERE OrderID=@o", "@o", held).Rows[0][0]));
+
+            // Released by that station, it is merged.
+            other = new MyDBC();
+            Exec(other.Mysqlconn, "UPDATE orders SET locked=0 WHERE OrderID=@o", "@o", held);
+            other.Mysqlconn.Close();
+            Union(kept, held);
+            Assert.Equal(new[] { Dishes[0], Dishes[1] }, Query("SELECT DishID FROM orderdetails WHERE OrderID=@o ORDER BY indexs", "@o", kept).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(0, Query("SELECT OrderID FROM orders WHERE OrderID=@o", "@o", held).Rows.Count);
         }
 
         [Fact]

@@ -84,6 +84,24 @@ namespace NorraRo.Tests
             Assert.Contains("19.99", File.ReadAllText(receipt));
         }
 
+        /// <summary>The card of an approved sale (the test terminal's, isFakeIPN) is kept with its expiry.</summary>
+        [Fact]
+        public void PayByCardOnTheTerminal_ApprovalKeepsTheCard()
+        {
+            Config("creditcardpayment", "1");
+            Config("isFakeIPN", "1");
+            ReloadOrderPage();
+            Printer();
+            Scalar("delete from creditinfo where CC_Number=@id", "8568");
+            NewOrder(4.75);
+            frmSetOrder order = CNN.OrderForm;
+            TestProgram.Click(order, "btnPay");
+            Choose(order, "rdvisa");
+            TestProgram.Answer(f => TestProgram.Click(f, "btOK"));
+            TestProgram.Click(order, "bnconfirm");
+            Assert.Equal("0419", Scalar("select CC_Exp from creditinfo where CC_Number=@id", "8568"));
+        }
+
         [Fact]
         public void PayByCardOnTheTerminal_DeclineLeavesTheOrderUnpaid()
         {

@@ -213,6 +213,44 @@ namespace NorraRo.Tests
         }
 
         /// <summary>
+        /// A dish taken off the menu while it is on a quick kiosk order is dropped from the list
+        /// when the list is drawn again, and the line after it is still shown.
+        /// </summary>
+        [Fact]
+        public void QuickKioskDropsADishTakenOffTheMenuAndShowsTheNextLine()
+        {
+            const string gone = "G3KGONE";
+            Sql("replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2) values (@p0, @p1, '0', 'G3 Gone', 'G3 Gone', 1, 1)", gone, catID);
+            Lite("insert or replace into submenu (SubmenuID, MenuCatagoryID, parentid, EnDishName, CnDishName, Price1, Price2) values (@p0, @p1, '0', 'G3 Gone', 'G3 Gone', 1, 1)", gone, catID);
+            CNN.LoadMenu();
+            CNN.DefaultLoadPage = 6;
+            CNN.OrderType = 2;
+            Form kiosk = new frmCustQuickOrder();
+            try
+            {
+                kiosk.MdiParent = TestProgram.Master;
+                kiosk.Show();
+                TestProgram.Pump();
+                KeyIn(kiosk, Dish1);
+                KeyIn(kiosk, gone);
+                KeyIn(kiosk, Dish2);
+                Sql("delete from submenu where SubmenuID = @p0", gone);
+                Lite("delete from submenu where SubmenuID = @p0", gone);
+                CNN.LoadMenu();
+                KeyIn(kiosk, Dish1);
+                string[] shown = TestProgram.All(TestProgram.Find<Panel>(kiosk, "Pnlist")).OfType<Button>().Select(b => b.Text).ToArray();
+                Assert.Contains(shown, t => t.Contains("G3 Tea"));
+                Assert.DoesNotContain(shown, t => t.Contains("G3 Gone"));
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                kiosk.Dispose();
+                CNN.DefaultLoadPage = 3;
+            }
+        }
+
+        /// <summary>
         /// A kiosk terminal starts on its customer order screen (DefaultLoadPage 5 or 6) as
         /// frmMaster_Load opens it; the guest orders two noodles and a tea and sends them: a wait
         /// order, sent, on the kitchen ticket.
