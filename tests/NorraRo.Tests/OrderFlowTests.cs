@@ -532,17 +532,8 @@ namespace NorraRo.Tests
             {
                 CheckBox union = TestProgram.Find<CheckBox>(e, "chkUnionOrder");
                 union.Checked = true;
-                Panel list = TestProgram.Find<Panel>(e, "PalOrder");
-                foreach (int id in new[] { kept, merged })
-                {
-                    for (int i = 0; i < 200 && TestProgram.All(list).All(c => c.Name != id.ToString()); i++)
-                    {
-                        TestProgram.Pump();
-                        if (TestProgram.Find<Button>(e, "bnNextPage").Visible) TestProgram.Click(e, "bnNextPage");
-                        else System.Threading.Thread.Sleep(20);
-                    }
-                    TestProgram.Click(list, id.ToString());
-                }
+                ReturnKioskTests.PickOrder(e, kept);
+                ReturnKioskTests.PickOrder(e, merged);
                 union.Checked = false;
                 TestProgram.Pump();
             }

@@ -538,7 +538,7 @@ namespace NorraRo.Tests
         }
 
         /// <summary>Waits for the order list, pages through it to the order's button and clicks it.</summary>
-        static void PickOrder(Form list, int order)
+        internal static void PickOrder(Form list, int order)
         {
             Control panel = TestProgram.Find<Control>(list, "PalOrder");
             for (int i = 0; i < 100 && panel.Controls.Count == 0; i++) { System.Threading.Thread.Sleep(50); TestProgram.Pump(); }
