@@ -16,6 +16,9 @@ namespace NorraRo.Tests
                 f.Controls.Add(box);
                 f.Controls.Add(pad);
                 f.Show();
+                // The window system's focus events for the new form must land before the first key,
+                // or a loaded machine drops that key.
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 foreach (string k in keys)
                 {
                     box.Focus();
