@@ -541,6 +541,10 @@ namespace NorraRo.Tests
         internal static void PickOrder(Form list, int order)
         {
             Control panel = TestProgram.Find<Control>(list, "PalOrder");
+            // Before 6:00 the list first draws its default order type for the business day's date,
+            // and shows every order once its background load completes.
+            var load = (System.ComponentModel.BackgroundWorker)typeof(frmGetorder).GetField("backgroundWorker1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+            for (int i = 0; i < 200 && load.IsBusy; i++) { System.Threading.Thread.Sleep(50); TestProgram.Pump(); }
             for (int i = 0; i < 100 && panel.Controls.Count == 0; i++) { System.Threading.Thread.Sleep(50); TestProgram.Pump(); }
             while (true)
             {
