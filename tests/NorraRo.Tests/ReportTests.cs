@@ -117,14 +117,7 @@ namespace NorraRo.Tests
                 Period(f, day);
                 // Print Voided (btnPrtVoided) and Voided Invoices (Button7) hand these pages to the printer;
                 // they are drawn here on a bitmap, the Voided Invoices page last.
-                foreach (string handler in new[] { "PrintSimpleVoidedReportDoc_PrintPage", "PrintSimpleVoidedinvoice_PrintPage" })
-                    using (Graphics g = Graphics.FromImage(page))
-                    {
-                        g.Clear(Color.White);
-                        Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
-                        drawn = drawn ?? Record.Exception(() => typeof(frmIncomeReport).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
-                    }
+                drawn = DrawPages(f, page, "PrintSimpleVoidedReportDoc_PrintPage", "PrintSimpleVoidedinvoice_PrintPage");
             });
             AssertLine(lines, "Total Delivery Charge:", "9.00");
             AssertLine(lines, "Cash:", "41.40", "No Deli Fee:", "32.40");
@@ -132,6 +125,21 @@ namespace NorraRo.Tests
             Assert.True(PageHasLine(page, font, "Voided Total:    8.00"), "no Voided Total 8.00 on the page");
             Assert.True(PageHasLine(page, font, "Waiter G5 VOIDED:    8.00"), "no waiter's VOIDED 8.00 on the page");
             Assert.True(PageHasLine(page, font, "TOTAL PAID VOIDED:   12.00"), "no TOTAL PAID VOIDED 12.00 on the page");
+        }
+
+        /// <summary>The income report's print-page handlers drawn in turn on the page; the first exception, or null.</summary>
+        static Exception DrawPages(Form f, Bitmap page, params string[] handlers)
+        {
+            Exception drawn = null;
+            foreach (string handler in handlers)
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
+                    drawn = drawn ?? Record.Exception(() => typeof(frmIncomeReport).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
+                }
+            return drawn;
         }
 
         [Fact]
@@ -168,14 +176,7 @@ namespace NorraRo.Tests
                 Period(f, tipped);
                 Period(f, day);
                 // Print Income Report (Button5) and Print (btPrint) hand these pages to the printer; btPrint's page last.
-                foreach (string handler in new[] { "PrintDocument3_PrintPage", "PrintDocument2_PrintPage" })
-                    using (Graphics g = Graphics.FromImage(page))
-                    {
-                        g.Clear(Color.White);
-                        Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
-                        drawn = drawn ?? Record.Exception(() => typeof(frmIncomeReport).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Invoke(f, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null) }));
-                    }
+                drawn = DrawPages(f, page, "PrintDocument3_PrintPage", "PrintDocument2_PrintPage");
             });
             Assert.Null(drawn?.InnerException ?? drawn);
             string cash = CNN.rdstr("###Cash After Payout Tips: ", 26) + CNN.rdm(32.40); // 10.80 + 21.60, no tips that day
