@@ -198,7 +198,7 @@ namespace NorraRo
 
         /// <summary>
         /// Returns the discount for countTotal, chosen by Coupon_Custom1: "off coupon" is a fixed
-        /// amount, "2" is a percentage.
+        /// amount, "percent coupon" or "2" is a percentage.
         /// </summary>
         public double getCouponFee(double countTotal)
         {
@@ -223,6 +223,7 @@ namespace NorraRo
                     }
 
                     break;
+                case "percent coupon":
                 case "2":
                     // Coupon_Custom2 here is a percentage: a total of 80 at 25 gives 80 * 25 / 100
                     // = 20. Nothing caps it, so values above 100 give a fee larger than the total.

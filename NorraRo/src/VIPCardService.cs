@@ -807,6 +807,7 @@ namespace NorraRo
                 DataRow tempRow = VIPCardPaymentTypeTable.NewRow();
                 tempRow["ptype"] = PType;
                 tempRow["PTypeEnabled"] = temp;
+                VIPCardPaymentTypeTable.Rows.Add(tempRow);
                 sql = "insert into vippaymenttypesetup (ptype,PTypeEnabled) values(" + PType + "," + temp + ")";
             }
             else

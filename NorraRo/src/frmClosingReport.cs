@@ -222,8 +222,9 @@ namespace NorraRo
 
             MyDBC myDBC = new MyDBC();
             int check = 0;
-            // The closereport row for today supplies saved cash values; a value of 0 or less
-            // leaves its text box empty.
+            // The closereport row for the business date (startdate, the date GetReport writes)
+            // supplies saved cash values; a value of 0 or less leaves its text box empty.
+            now = startdate;
             string sqlCheck = "select count(*) as hasrec from closereport  where ReportDate = " + CNN.GetDateStrNoTime(now);
             myDBC.readfill(myDBC.Mysqlconn, ref check, sqlCheck);
 

@@ -214,8 +214,7 @@ namespace NorraRo
 			int maxValue = frmCreateNewPayRange.MaxValue;
 			int point = frmCreateNewPayRange.Point;
 			frmCreateNewPayRange.Dispose();
-			// The band is added with whatever the dialog holds, including when it was closed
-			// without entering anything.
+			// A dialog closed without entering anything leaves Point 0, which adds no band.
 			vipCardSvc.AddVIPRangeThreshold(minValue, maxValue, point);
 			ShowPayRangeMenu();
 		}

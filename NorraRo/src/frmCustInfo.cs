@@ -505,15 +505,15 @@ namespace NorraRo
                     if (lbCustomerAddress.SelectedValue.ToString().IndexOf(lblCustomerAddressType.Text.Trim()) == -1)
                     {
                        
-                        // The type is recovered by stripping the phone text from the entry; this
-                        // only works when txtPhone holds the digits exactly as listed, so
-                        // SeparatePhone's dashes leave the number in Ctype.
-                        string Ctype = lbCustomerAddress.SelectedValue.ToString().Replace(txtPhone.Text, "").Trim();
+                        // The type is recovered by stripping the phone digits from the entry;
+                        // phone1 is stored without SeparatePhone's dashes, so they are dropped here
+                        // and in the query.
+                        string Ctype = lbCustomerAddress.SelectedValue.ToString().Replace(txtPhone.Text.Replace("-", ""), "").Trim();
                         if (Ctype.Length > 0)
                         {
                             DataTable dttmp1 = new DataTable();
                             string sqlcsql = "";
-                            sqlcsql = " SELECT  *  FROM customer  where phone1= '" + MySqlHelper.EscapeString(txtPhone.Text.Trim()) + "' and  type='" +
+                            sqlcsql = " SELECT  *  FROM customer  where phone1= '" + MySqlHelper.EscapeString(txtPhone.Text.Replace("-", "").Trim()) + "' and  type='" +
                                       MySqlHelper.EscapeString(Ctype) + "'";
                             MyDBC myConn1 = new MyDBC();
                             myConn1.TableFill(myConn1.Mysqlconn, sqlcsql, ref dttmp1);

@@ -667,13 +667,15 @@ namespace NorraRo
                     if (ismenu && isMenuComboSubitem)
                     {
                         // A finished or voided sub-item ends the run. Any sub-items already
-                        // collected are turned into a new combo row inserted below this line.
+                        // collected are turned into a new combo row inserted below this line,
+                        // when a combo of that many sub-items exists.
                         if ((ifClicked | isvoided))
                         {
                             if (((comboArray.Count > 0)))
                             {
                                 int rowsBefore = this.OrderDetailDataTable.Rows.Count;
-                                this.AddNewRow(sessionCuttentCatID);
+                                if (CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + sessionCuttentCatID + " and (categoryid<800 or menuid like '" + sessionCurrentComboDishID + "%')").Length > 0)
+                                    this.AddNewRow(sessionCuttentCatID);
                                 if (this.OrderDetailDataTable.Rows.Count > rowsBefore)
                                 {
                                     this.MoveData(i);

@@ -97,17 +97,16 @@ namespace NorraRo
             }
 
             DataRowView dr = dv[i];
-            // Column comes from index, but the row comes from i. showembun draws the staff with id
-            // and role both 0 first, so when that entry is not first in the sorted view the two
-            // counters differ and buttons can overlap.
+            // Column and row come from the draw counter index, not the view position i:
+            // showembun draws the staff with id and role both 0 first, wherever it sorts.
             int xx = 5 + index % 3 * (105);
-            // i/3 is integer division, so Math.Floor has no effect here; buttons run three per
+            // index/3 is integer division, so Math.Floor has no effect here; buttons run three per
             // row.
-            int yy = 20 + Convert.ToInt32(Math.Floor(((double)(i / 3))) * stride);
+            int yy = 20 + Convert.ToInt32(Math.Floor(((double)(index / 3))) * stride);
             if (dv.Count > 18)
             {
 
-                yy = Convert.ToInt32(Math.Floor(((double)(i / 3))) * stride);
+                yy = Convert.ToInt32(Math.Floor(((double)(index / 3))) * stride);
             }
             int id = Convert.ToInt32(dr["staffid"]);
             int role = Convert.ToInt32(dr["role"]);

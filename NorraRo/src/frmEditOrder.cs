@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using CommonBase;
 
@@ -649,13 +650,13 @@ namespace NorraRo
                                         // before OrderID2 is deleted. Deleting it first would lose
                                         // those values.
                                         DataRow aRow = tblfor_orders.Rows[0];
-                                        SQL_Update = "update orders set Subtotal=Subtotal+" + aRow["Subtotal"].ToString() + ", Tax=Tax+" + aRow["Tax"].ToString()
-                                                    + ", numPerson=numPerson+" + aRow["numPerson"].ToString()
-                                                    + ", Discount=Discount+" + aRow["Discount"].ToString()
-                                                    + ", dcharge=dcharge+" + aRow["dcharge"].ToString()
-                                                    + ",PaidAmount=PaidAmount+" + aRow["PaidAmount"].ToString()
-                                                    + ",gratuity=gratuity+" + aRow["gratuity"].ToString()
-                                                    + ",couponTotal=couponTotal+" + aRow["couponTotal"].ToString()
+                                        SQL_Update = "update orders set Subtotal=Subtotal+" + Convert.ToString(aRow["Subtotal"], CultureInfo.InvariantCulture) + ", Tax=Tax+" + Convert.ToString(aRow["Tax"], CultureInfo.InvariantCulture)
+                                                    + ", numPerson=numPerson+" + Convert.ToString(aRow["numPerson"], CultureInfo.InvariantCulture)
+                                                    + ", Discount=Discount+" + Convert.ToString(aRow["Discount"], CultureInfo.InvariantCulture)
+                                                    + ", dcharge=dcharge+" + Convert.ToString(aRow["dcharge"], CultureInfo.InvariantCulture)
+                                                    + ",PaidAmount=PaidAmount+" + Convert.ToString(aRow["PaidAmount"], CultureInfo.InvariantCulture)
+                                                    + ",gratuity=gratuity+" + Convert.ToString(aRow["gratuity"], CultureInfo.InvariantCulture)
+                                                    + ",couponTotal=couponTotal+" + Convert.ToString(aRow["couponTotal"], CultureInfo.InvariantCulture)
                                                     + " where OrderID= " + OrderID1;
 
 

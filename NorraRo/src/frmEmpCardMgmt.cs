@@ -418,8 +418,10 @@ namespace NorraRo
 		private void cbEmployees_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
 			lbMessage.Text = string.Empty;
-			// Assumes cbEmployees holds Employee objects; a null SelectedItem while the data
-			// source is being rebound would throw here.
+			// Nothing to edit when the rebound list is empty, nor in new-card mode, where the
+			// picker is hidden and the register group has to stay.
+			if (cbEmployees.SelectedItem == null || cardAction == enumAction.CardNew)
+				return;
 			tbEditCardID.Text = ((Employee)(cbEmployees.SelectedItem)).GetCardID();
 			cbAllEditEmployeeList.SelectedValue = ((Employee)(cbEmployees.SelectedItem)).staffID;
 			tbWage.Text = ((Employee)(cbEmployees.SelectedItem)).GetWage().ToString();

@@ -662,11 +662,11 @@ namespace NorraRo
                 double paidamount = 0;
                 double tips = 0;
 
-                // Removing this order's own ID from its union list leaves the other orders paid
-                // together with it. For order 12 with "|12|15|", the remainder "||15|" splits to
-                // ["15"], and order 15's paid amount and pre-tip are summed into paidamount and
-                // tips.
-                orderids = CommandText.Replace(iOrderID.ToString(), "").Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                // Removing this order's own ID, with its bars, from its union list leaves the other
+                // orders paid together with it. For order 12 with "|12|125|", the remainder "|125|"
+                // splits to ["125"], and order 125's paid amount and pre-tip are summed into
+                // paidamount and tips.
+                orderids = CommandText.Replace("|" + iOrderID.ToString() + "|", "|").Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 if (orderids.Length > 0)
                 {
                     for (int k = 0; k < orderids.Length; k++)

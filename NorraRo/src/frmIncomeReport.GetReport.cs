@@ -332,6 +332,7 @@ namespace NorraRo
 			int pt=0;
 			TotalTeminalPayAmount=0;// global 
 			TotalTeminalPayTips=0;// global 
+			double[] terminaltotals=new double[subtotals.Length];
 			int invoiceID=0;
 			string strayTerminal="";
 			// ordneroffset is the highest order type index the loop below visits. It grows with
@@ -395,6 +396,7 @@ namespace NorraRo
 							{
 								strayTerminal="(T)";
 								TotalTeminalPayAmount+=amount;
+								terminaltotals[pt]+=amount;
 								TotalTeminalPayTips+=tips;
 							}
 							else
@@ -526,9 +528,9 @@ namespace NorraRo
 			double pamount=0.0;//count amount
 			double gramount=0.0;//count gratuity 
 			double tipsum=0.0;//count tips
-			payamountTotal=TotalTeminalPayAmount;
-			// payamountTotal starts from the terminal card amount. Each payment type's line below
-			// then adds its own amount.
+			payamountTotal=0;
+			// Each payment type's line below adds its own amount. Its invoice totals already hold
+			// its terminal card amount; only a line of captured transactions adds it on top.
 			for (int i=0;i<cashiernum;i++) 
 			{
 				DataRow dtr1=catable.Rows[i];
@@ -601,7 +603,7 @@ namespace NorraRo
 							tiptotals[i]=gramount;
 							subtotals[i]=pamount-tiptotals[i];
 							tipsum+= tiptotals[i];//total tip
-							payamountTotal+=subtotals[i]+tiptotals[i];	
+							payamountTotal+=subtotals[i]+tiptotals[i]+terminaltotals[i];	
 						}
 						else
 						{

@@ -725,6 +725,7 @@ namespace NorraRo
         listTotal.Top = PalOrderList.Top + 100+myheight;
         listTotal.Left = (MyCols - 1) * (mywidth + x_space) + 6;
 
+        for (int n = palbk.Controls.Count - 1; n >= 0; n--) palbk.Controls[n].Dispose();
         palbk.Controls.Clear();
         for (int k = 0; k < i; k++)
         {
@@ -807,9 +808,10 @@ namespace NorraRo
 
         int k = 0;
 
-        // The panel is kept at width 1 while its controls are cleared and recreated, then widened
+        // The panel is kept at width 1 while its controls are disposed and recreated, then widened
         // again at the end.
         PalOrderList.Width = 1;
+        for (int n = PalOrderList.Controls.Count - 1; n >= 0; n--) PalOrderList.Controls[n].Dispose();
         PalOrderList.Controls.Clear();
         for (int indx = j; indx <= pagemaxindex; indx++)
         {

@@ -903,7 +903,7 @@ namespace NorraRo
 						// An order with waiter -1 counts as owned by login id 0.
 						if (Convert.ToInt32(OrderInfo["WaiterID"]) != results[0] && !(Convert.ToInt32(OrderInfo["WaiterID"]) == -1 && results[0] == 0))
 						{
-							if (CNN.boolConfig("ManagerCanEditWaiterOrder") && results[0] == 0){} else {return;}
+							if (CNN.boolConfig("ManagerCanEditWaiterOrder") && results[1] == 0){} else {return;}
 						}
 						if (CNN.boolConfig("EditOrderNoChangeWaiter")){}else {CNN.WaiterID = results[0];CNN.WaiterRole = results[1];}
 						if (CNN.boolConfig("MainMenuWaiterLogin"))

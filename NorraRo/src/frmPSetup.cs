@@ -461,8 +461,8 @@ namespace NorraRo
     private void bndelete_Click(object sender, EventArgs e)
     {
       // With nothing selected CurrentRow is used; if the grid has no rows at all CurrentRow is
-      // null and this throws.
-      int index = this.dgPrintSetup.SelectedRows.Count <= 0 ? this.dgPrintSetup.CurrentRow.Index : this.dgPrintSetup.SelectedRows[0].Index;
+      // null and nothing is deleted.
+      int index = this.dgPrintSetup.SelectedRows.Count <= 0 ? (this.dgPrintSetup.CurrentRow == null ? -1 : this.dgPrintSetup.CurrentRow.Index) : this.dgPrintSetup.SelectedRows[0].Index;
       if (index < 0)
         return;
       this.dgPrintSetup.Rows.RemoveAt(index);
@@ -483,7 +483,7 @@ namespace NorraRo
 
     private void Button1_Click(object sender, EventArgs e)
     {
-      int index = this.dgPrintSetup.SelectedRows.Count <= 0 ? this.dgPrintSetup.CurrentRow.Index : this.dgPrintSetup.SelectedRows[0].Index;
+      int index = this.dgPrintSetup.SelectedRows.Count <= 0 ? (this.dgPrintSetup.CurrentRow == null ? -1 : this.dgPrintSetup.CurrentRow.Index) : this.dgPrintSetup.SelectedRows[0].Index;
       if (index < 0)
         return;
       this.editrow(this.dv[index].Row);
@@ -604,6 +604,8 @@ namespace NorraRo
     /// </summary>
     private void txtTmp_TextChanged(object sender, EventArgs e)
     {
+      if (this.dgPrintSetup.CurrentCell == null)
+        return;
       string text = this.dgPrintSetup.CurrentCell.Value.ToString();
       if (!(text != this.txtTmp.Text))
         return;
@@ -626,6 +628,8 @@ namespace NorraRo
     private void dgPrintSetup_MouseUp(object sender, MouseEventArgs e)
     {
       this.keyboard21.InputControl = this.txtTmp;
+      if (this.dgPrintSetup.CurrentCell == null)
+        return;
       this.txtTmp.Text = this.dgPrintSetup.CurrentCell.Value.ToString();
       this.txtTmp.SelectionStart = this.txtTmp.Text.Length;
     }

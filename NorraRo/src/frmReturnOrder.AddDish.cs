@@ -433,13 +433,14 @@ namespace NorraRo
                     if (iscombo && hide)	// combo Dish
                     {
                         // A finished or deleted combo item closes any group collected so far into
-                        // a one-item combo row, placed just after it.
+                        // a combo row of its size, placed just after it, when such a combo exists.
                         if (isfinished || isDelete)
                         {
                             if(comboArray.Count > 0)
                             {
                                 int rowsBefore = OrderDetailDataTable.Rows.Count;
-                                AddNewRow(itemCatID);
+                                if (CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + itemCatID + " and (categoryid<800 or menuid like '" + sessionCurrentComboDishID + "%')").Length > 0)
+                                    AddNewRow(itemCatID);
                                 if (OrderDetailDataTable.Rows.Count > rowsBefore)
                                 {
                                     MoveData(i);

@@ -681,13 +681,14 @@ namespace NorraRo
                     if (isCombo && comboitem)
                     {
                         // A sent or deleted combo item closes any pending group so it is not
-                        // merged with older rows.
+                        // merged with older rows; the group becomes a row when a combo of its size exists.
                         if (clicked || deleted)
                         {
                             if (comboArray.Count > 0)
                             {
                                 int rowsBefore = OrderDetailDataTable.Rows.Count;
-                                AddNewRow(currentgroup);
+                                if (CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + currentgroup + " and (categoryid<800 or menuid like '" + sessionCurrentComboDishID + "%')").Length > 0)
+                                    AddNewRow(currentgroup);
                                 if (OrderDetailDataTable.Rows.Count > rowsBefore)
                                 {
                                     MoveData(i);

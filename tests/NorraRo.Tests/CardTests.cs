@@ -226,6 +226,20 @@ namespace NorraRo.Tests
             Assert.Equal(new object[] { 10.0, 10, 11, 51 }, new object[] { vip.getamount, vip.DelPoint, vip.AddPoint, vip.TotalValue });
         }
 
+        [Fact]
+        public void PaySetting_OfATypeWithNoStoredRowYetCanBeSwitchedOnThenOff()
+        {
+            int type = new Random().Next(1000, 1000000); // a payment type of the test's own, with no row yet
+            VIPCardService service = new VIPCardService(true);
+            try
+            {
+                service.SetPaySetting(type, true);
+                service.SetPaySetting(type, false);
+                Assert.Equal("0", ReportTests.Scalar("select group_concat(PTypeEnabled) from vippaymenttypesetup where PType = @0", type));
+            }
+            finally { ReportTests.Exec("delete from vippaymenttypesetup where PType = @0", type); }
+        }
+
         /// <summary>Clicks these buttons of the dialog one after another (each may open its own dialog), then closes it.</summary>
         static Action<Form> Then(params string[] buttons)
         {

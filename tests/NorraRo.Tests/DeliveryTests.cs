@@ -199,6 +199,33 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void CustInfo_WithSeparatePhone_LoadsTheEntryPickedFromAPartialNumberList()
+        {
+            Form master = TestProgram.Master;
+            string phone = NewPhone();
+            Rows("insert into customer (type, name, phone1) values ('Home', 'G7 Home', @p0)", phone);
+            Rows("insert into customer (type, name, phone1) values ('Office', 'G7 Office', @p0)", phone);
+            string separate = Setting("CustInfoSeparatePhone", "1");
+            string name = null;
+            TestProgram.Answer(f =>
+            {
+                // The last seven digits list "phone Office", "phone Home"; the Home entry is picked.
+                TestProgram.Find<TextBox>(f, "txtPhone").Text = phone.Substring(3);
+                ListBox list = TestProgram.Find<ListBox>(f, "lbCustomerAddress");
+                list.SelectedIndex = 1;
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 30, 0) });
+                name = TestProgram.Find<TextBox>(f, "txtName").Text;
+                TestProgram.Click(f, "btClose");
+            });
+            frmCustInfo fci = new frmCustInfo();
+            fci.ShowDialog();
+            Setting("CustInfoSeparatePhone", separate);
+            Assert.Equal("G7 Home", name);
+            Assert.Equal(Convert.ToInt32(Rows("select customerid from customer where phone1=@p0 and type='Home'", phone).Rows[0][0]), fci.CustomerID);
+            fci.Dispose();
+        }
+
+        [Fact]
         public void LastVisit_ShowsTheCustomersLatestOrder()
         {
             Form master = TestProgram.Master;
@@ -273,6 +300,11 @@ namespace NorraRo.Tests
             TestProgram.Click(order, "bnsendall");
             int orderId = Convert.ToInt32(Rows("select o.OrderID from orders o join customer c on c.customerid=o.customerid where c.phone1=@p0", phone).Rows[0][0]);
             int driver = NewEmployee(2, "d" + phone);
+            // The owner (staff 0, a manager, as the back-office test makes him) and three staff whose names sort before his.
+            Rows("insert ignore into employee (staffid, fname, role, password) values (0, 'G6 Owner', 0, 'g6own4418')");
+            for (int n = 1; n <= 3; n++)
+                Rows("replace into employee (staffid, fname, lname, role, password) values (@p0, 'A G7', @p1, 2, @p0)", 7009000 + n, "Staff" + n);
+            CNN.emdatatable.Clear();
             string edition = Setting("AppEdition", "1");
             CNN.HomeForm.Show();
             TestProgram.Click(CNN.HomeForm, "btManageOrder");
@@ -281,6 +313,10 @@ namespace NorraRo.Tests
             Form assign = Application.OpenForms.OfType<frmDeliveryAssign>().Last();
             try
             {
+                // The owner's button takes the first place, and no two staff buttons share one.
+                RadioButton[] staff = TestProgram.Find<GroupBox>(assign, "gbEmployee").Controls.OfType<RadioButton>().ToArray();
+                Assert.Equal(new System.Drawing.Point(5, staff.Min(b => b.Top)), TestProgram.Find<RadioButton>(assign, "0").Location);
+                Assert.Equal(staff.Length, staff.Select(b => b.Location).Distinct().Count());
                 Tap(TestProgram.Find<RadioButton>(assign, driver.ToString()));
                 Control list = TestProgram.Find<Control>(assign, "PalOrderList");
                 while (!TestProgram.All(list).Any(c => c.Name == orderId.ToString()) && TestProgram.Find<Button>(assign, "bnNextPage").CanSelect)
@@ -302,6 +338,23 @@ namespace NorraRo.Tests
             }
         }
     
+        [Fact]
+        public void KitchenMonitor_DisposesTheTilesItDrawsAnew()
+        {
+            frmMonitor monitor = new frmMonitor();
+            monitor.MdiParent = TestProgram.Master;
+            monitor.Show();
+            TestProgram.Pump();
+            Control[] tiles = TestProgram.Find<Panel>(monitor, "PalOrderList").Controls.Cast<Control>()
+                .Concat(TestProgram.Find<Panel>(monitor, "palbk").Controls.Cast<Control>()).ToArray();
+            // Coming back to the monitor draws its grid and tiles again.
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitor, new object[] { EventArgs.Empty });
+            bool[] disposed = tiles.Select(c => c.IsDisposed).ToArray();
+            monitor.Close();
+            Assert.NotEmpty(tiles);
+            Assert.All(disposed, Assert.True);
+        }
+
         [Fact]
         public void NetOrder_FromTheOnlineServerIsPrintedToTheKitchen()
         {

@@ -160,6 +160,27 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void RegisterTwoCardsOneAfterAnother()
+        {
+            int[] ids = { NewEmployee("G9New" + Stamp, 1), NewEmployee("G9Next" + Stamp, 1) };
+            string[] cards = { "1" + Stamp.Substring(1), "9" + Stamp.Substring(1) };
+            // Employee Cards (frmEmpCardMgmt as btEmpCardMgmt opens it, for new cards): two in a row
+            InManage("btAdminSel", sel => With(() => TestProgram.Click(sel, "btEmpCardMgmt"), f =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Find<ComboBox>(f, "cbAllEmployeeList").SelectedValue = ids[i];
+                    Find<TextBox>(f, "txbCardID").Text = cards[i];
+                    TestProgram.Click(f, "btnDoRegister");
+                    Assert.Equal("Card registered successfully!", Find<Label>(f, "lbMessage").Text);
+                    Assert.True(Find<GroupBox>(f, "gbRegisterNew").Visible, "register panel gone after card " + (i + 1));
+                }
+                TestProgram.Click(f, "btnClose");
+            }));
+            Assert.Equal(2, Scalar("select count(*) from employeecard where cardID in (@a, @b)", "@a", cards[0], "@b", cards[1]));
+        }
+
+        [Fact]
         public void AWageThatIsNotANumberIsRefusedWithAMessage()
         {
             int id = NewEmployee("G1Wage" + Stamp, 1);

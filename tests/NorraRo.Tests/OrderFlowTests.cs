@@ -565,6 +565,28 @@ namespace NorraRo.Tests
             Assert.Equal(0, Query("SELECT OrderID FROM orders WHERE OrderID=@o", "@o", held).Rows.Count);
         }
 
+        /// <summary>
+        /// Union Order on a machine whose decimal separator is a comma: the merged order's
+        /// totals are added to the kept one's.
+        /// </summary>
+        [Fact]
+        public void UnionOrder_WithACommaDecimalSeparatorAddsTheMergedTotals()
+        {
+            int kept = SavedOrder(Dishes[0]);
+            int merged = SavedOrder(Dishes[1]);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Union(kept, merged);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(12.0, Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", kept).Rows[0][0]), 6);
+        }
+
         [Fact]
         public void VoidOrder_ByAManagerZeroesTheOrderAndDeletesItsDishes()
         {
@@ -607,6 +629,37 @@ namespace NorraRo.Tests
             }
             finally
             {
+                restore();
+            }
+        }
+
+        /// <summary>
+        /// With owner checks on and managers let into waiters' orders, a manager splits an order
+        /// another waiter took: the split method is offered.
+        /// </summary>
+        [Fact]
+        public void SplitOrder_OfAnotherWaitersOrderIsOpenedForAManager()
+        {
+            Action restore = Config("WaiterManagerOnwerOrder", "1", "ManagerCanEditWaiterOrder", "1", "MainMenuWaiterLogin", "0");
+            int waiter = CNN.WaiterID, role = CNN.WaiterRole;
+            frmOpenOrder o = null;
+            try
+            {
+                int id = SavedOrder(Dishes[0]);
+                MyDBC my = new MyDBC();
+                Exec(my.Mysqlconn, "UPDATE orders SET WaiterID=@w WHERE OrderID=@o", "@w", WaiterID, "@o", id);
+                my.Mysqlconn.Close();
+                string offered = null;
+                ManagerLogin();
+                TestProgram.Answer(d => { offered = d.GetType().Name; d.Close(); });
+                o = OpenOrder(id, "rdSplitOrder");
+                Assert.Equal("frmSplitOrderMethod", offered);
+            }
+            finally
+            {
+                if (o != null && !o.IsDisposed) TestProgram.Click(o, "btExit");
+                CNN.WaiterID = waiter;
+                CNN.WaiterRole = role;
                 restore();
             }
         }

@@ -93,6 +93,29 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void PrinterSetup_EmptyPrinterListTakesDeleteEditTapAndTyping()
+        {
+            // System Setting, its print tab, then the printer setup.
+            MenuSetupTests.InManage("btRateSet", rate =>
+            {
+                TestProgram.Find<TabControl>(rate, "tabControl1").SelectedTab = TestProgram.Find<TabPage>(rate, "tabPage4");
+                MenuSetupTests.With(() => TestProgram.Click(rate, "button2"), ps =>
+                {
+                    DataGridView grid = TestProgram.Find<DataGridView>(ps, "dgPrintSetup");
+                    // Every printer is deleted from the list, then Delete and Edit are pressed once more, the list is
+                    // tapped and a key typed on the screen keyboard.
+                    for (int i = 0; i < 20 && grid.Rows.Count > 0; i++) TestProgram.Click(ps, "bndelete");
+                    Assert.Equal(0, grid.Rows.Count);
+                    TestProgram.Click(ps, "bndelete");
+                    TestProgram.Click(ps, "bnedit");
+                    typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    TestProgram.Find<TextBox>(ps, "txtTmp").Text = "1";
+                    ps.Close();
+                });
+            });
+        }
+
+        [Fact]
         public void OrderRePrint_PrintsTheSentOrderToTheKitchenAgain()
         {
             string[] ports = FilePrinters();

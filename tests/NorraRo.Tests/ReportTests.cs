@@ -46,6 +46,22 @@ namespace NorraRo.Tests
             DateTime today = Convert.ToDateTime(Scalar("select now()"));
             if (today.Hour < CNN.iStartHour) today = today.AddDays(-1);
             Assert.Equal("123.45 " + discrepancy, Scalar("select concat(cast(CashDrawAmount as decimal(12,2)), ' ', cast(Discrepancy as decimal(12,2))) from closereport where ReportDate = @0", today.Date));
+
+            // Before the start hour, opened again, it shows the cash count saved for the business day.
+            int startHour = CNN.iStartHour;
+            string shown = null;
+            CNN.iStartHour = Math.Min(Convert.ToDateTime(Scalar("select now()")).Hour + 1, 23);
+            try
+            {
+                Report("btClosingReport", f =>
+                {
+                    TestProgram.Find<TextBox>(f, "txtCashDrawAmount").Text = "67.89";
+                    TestProgram.Click(f, "btConfirm");
+                });
+                Report("btClosingReport", f => shown = TestProgram.Find<TextBox>(f, "txtCashDrawAmount").Text);
+            }
+            finally { CNN.iStartHour = startHour; }
+            Assert.Equal("67.89", shown);
         }
 
         [Fact]
@@ -84,7 +100,11 @@ namespace NorraRo.Tests
         public void IncomeReport_ListsTheInvoicesByOrderTypeAndPaymentType()
         {
             DateTime day = TwoPaidOrders();
-            string[] lines = Report("btIncomeReport", f => Period(f, day));
+            bool totalSales = CommonBase.CNN.PrtTotalSaleReport;
+            CommonBase.CNN.PrtTotalSaleReport = true;
+            string[] lines;
+            try { lines = Report("btIncomeReport", f => Period(f, day)); }
+            finally { CommonBase.CNN.PrtTotalSaleReport = totalSales; }
             AssertLine(lines, "#902", "21.60", "Visa");
             AssertLine(lines, "#901", "10.80", "Cash");
             AssertLine(lines, "Dine In", "21.60");
@@ -92,6 +112,7 @@ namespace NorraRo.Tests
             AssertLine(lines, "Visa:", "24.60", "Inc Tips:$3.00");
             AssertLine(lines, "Cash:", "10.80");
             AssertLine(lines, "Income(Include Tax):", "32.40");
+            AssertLine(lines, "Total Sales:", "35.40"); // the Visa payment paid at the terminal counted once
         }
 
         [Fact]
@@ -240,6 +261,25 @@ namespace NorraRo.Tests
             AssertLine(lines, "Total Cash Amount:", "$10.80");
             AssertLine(lines, "Pay By Check:", "$22.14");
             AssertLine(again, "Pay By Check:", "$22.14"); // the same period chosen again
+        }
+
+        [Fact]
+        public void EmployeeReport_AddsTheOrderPaidTogetherWithTheWaitersOrder()
+        {
+            // The waiter's order 9431 (21.60) pays in cash for itself and order 94310 (10.80) together; ids of their
+            // own, one within the other.
+            DateTime day = FreeDay();
+            Exec("delete from invoice where OrderID in (9431, 94310)");
+            foreach (int id in new[] { 9431, 94310 })
+                Exec("replace into orders (OrderID,WaiterID,OrderType,customerid,TodaysID,tables,custname,TimStamp,orderdate,subtotal,tax,discount,dcharge,gratuity,numperson,finished,taxable,host,paystatus,paidamount) values (@0,@1,3,0,@2,'','',@3,@3,@4,@5,0,0,0,1,1,1,@6,1,@4+@5)",
+                    id, Waiter, id == 9431 ? 971 : 972, day.AddHours(12), id == 9431 ? 20 : 10, id == 9431 ? 1.6 : 0.8, System.Net.Dns.GetHostName());
+            Exec("insert into invoice (orderid,amount,Tip,paytime,OpTag,paymenttype,cashierid,unionpay) values (9431,32.40,0,@0,1,5,@1,'|9431|94310|')", day.AddHours(12.5), CNN.config("CashierID"));
+            string[] lines = null;
+            Form manage = Manage();
+            TestProgram.Answer(f => TestProgram.Click(f, Waiter.ToString()), f => { Period(f, day); lines = Lines(f); TestProgram.Click(f, "btClose"); });
+            Open(manage, "btEmpReport");
+            manage.Close();
+            AssertLine(lines, "Total Amount:", "$32.40");
         }
 
         [Fact]

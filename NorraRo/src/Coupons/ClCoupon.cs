@@ -208,6 +208,7 @@ namespace NorraRo.Coupons
                         couponFee = countTotal;
                     }
                     break;
+                case "percent coupon":
                 case "2":
                     // Percentage rule: total 80 with a value of 15 gives 80 * 15 / 100 = 12.
                     couponFee = countTotal * double.Parse(Coupon_Custom2) / 100;

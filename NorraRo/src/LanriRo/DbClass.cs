@@ -215,10 +215,8 @@ namespace LanriRo
          * @param       conn -> 数据库连接 , strSql -> sql 语句 , trans -> 自己开启事务
          * @return      void
          */
-        public void TableFill(MySqlConnection conn, string strSql, DataTable mydatatable, IDbTransaction trans)
+        public void TableFill(MySqlConnection conn, string strSql, ref DataTable mydatatable, IDbTransaction trans)
         {
-            // The parameter is passed by value, so the new table never reaches the caller's
-            // variable; results are visible only through resultDT.
             mydatatable = new DataTable();
             MySqlDataAdapter myadapter = new MySqlDataAdapter();
             // The cast runs before the null check, which is fine for null but throws
@@ -246,7 +244,7 @@ namespace LanriRo
             }
         }
 
-        public void TableFill(SQLiteConnection conn, string strSql, DataTable mydatatable, IDbTransaction trans)
+        public void TableFill(SQLiteConnection conn, string strSql, ref DataTable mydatatable, IDbTransaction trans)
         {
             mydatatable = new DataTable();
             SQLiteCommand m_Command = new SQLiteCommand(strSql, conn);
