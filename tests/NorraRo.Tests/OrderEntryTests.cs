@@ -45,6 +45,16 @@ namespace NorraRo.Tests
                 Save("submenu", "SubmenuID", "G1C1X" + n, "MenuCatagoryID", Cat + 1, "EnDishName", "G1 Combo of " + n, "CnDishName", "G1 Combo of " + n, "Price1", 5.0 * n + 2, "Price2", 5.0 * n + 2, "taxable", 1, "isComboDish", 1, "hide", 1);
                 Save("comboinfo", "id", Cat + n, "menuid", "G1C1X" + n, "itemcount", n, "categoryid", Cat + 1);
             }
+            // A combo of one side or of three (none of two) from its own category.
+            Save("submenu", "SubmenuID", "G1C2", "MenuCatagoryID", Cat, "EnDishName", "G1 Sides", "CnDishName", "G1 Sides", "taxable", 1, "isComboDish", 1, "nextcat", Cat + 2, "NextCatCount", 3);
+            Save("menucatagory", "MenuCatagoryID", Cat + 2, "section", 0, "EnName", "G1 Side Items", "CNCatagoryName", "G1 Side Items");
+            foreach (string item in new[] { "G1U1", "G1U2", "G1U3" })
+                Save("submenu", "SubmenuID", item, "MenuCatagoryID", Cat + 2, "EnDishName", item, "CnDishName", item, "taxable", 1, "isComboDish", 1, "isSubItem", 1);
+            foreach (int n in new[] { 1, 3 })
+            {
+                Save("submenu", "SubmenuID", "G1C2X" + n, "MenuCatagoryID", Cat + 2, "EnDishName", "G1 Sides of " + n, "CnDishName", "G1 Sides of " + n, "Price1", 3.0 * n, "Price2", 3.0 * n, "taxable", 1, "isComboDish", 1, "hide", 1);
+                Save("comboinfo", "id", Cat + 10 + n, "menuid", "G1C2X" + n, "itemcount", n, "categoryid", Cat + 2);
+            }
             Save("submenu", "SubmenuID", "G1W1", "MenuCatagoryID", Cat, "EnDishName", "G1 Crab", "CnDishName", "G1 Crab", "Price1", 20.0, "Price2", 20.0, "taxable", 1, "ItemDesc", "per lb");
             Save("spcat", "spcatid", Cat, "cnname", "G1 Sauces", "enname", "G1 Sauces");
             Save("special", "S_ID", Cat, "Catagory", Cat, "Content", "G1 Extra Sauce", "enContent", "G1 Extra Sauce", "p1", 0.75);
@@ -288,6 +298,23 @@ namespace NorraRo.Tests
             Assert.Equal(new[] { "GQA005", "G1C1X2", "G1S1", "G1S2", "G1W1" }, lines.Rows.Cast<DataRow>().Select(r => (string)r["DishID"]).ToArray());
             Assert.Equal(new[] { 2.0, 12.0, 0, 0, 20.0 }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["dishprice"])).ToArray());
             Assert.Equal(1.5, Convert.ToDouble(lines.Rows[4]["quantity"]));
+        }
+
+        [Fact]
+        public void ComboLineTakenOffBelowASentCombo_LeavesNoCopyOfTheSentItem()
+        {
+            frmSetOrder o = AtTable("G1T5", "2");
+            AddDish(o, "G1C2");
+            AddDish(o, "G1U1");
+            TestProgram.Click(o, "bnsendall");
+            ClickTable("G1T5");
+            // A second combo with two sides (there is no combo of two), whose line is then taken off.
+            AddDish(o, "G1C2");
+            AddDish(o, "G1U2");
+            AddDish(o, "G1U3");
+            SelectLine(o, 2);
+            TestProgram.Click(o, "BnMinsOne");
+            Assert.Equal(new[] { "G1C2X1", "G1U1", "G1U2", "G1U3" }, Lines(o).Rows.Cast<DataRow>().Select(r => (string)r["DishID"]).ToArray());
         }
 
         [Fact]
