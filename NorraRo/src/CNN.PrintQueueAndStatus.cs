@@ -488,9 +488,10 @@ namespace NorraRo
                 GetOrderDetailInfo(id, ref details);
                 double sum = 0, tax = 0;
                 caculateorderfee(details.DefaultView, ref sum, ref tax);
+                double share = ordertype == GlobalConstants.ORDER_TYPE_DELIVERY ? dcharge / orderIDs.Length : 0;
                 ExecParam("update orders set Subtotal=@p0,Tax=@p1,taxable=@p2,Discount=@p3,dcharge=@p4,tipRateBeforePay=@p5,Gratuity=@p6,finished=@p7,CustName=@p8,numperson=1 where OrderID=@p9",
                     sum, tax, o["taxable"], Convert.ToDouble(o["Discount"]) * (subTotal == 0 ? 0 : sum / subTotal),
-                    ordertype == GlobalConstants.ORDER_TYPE_DELIVERY ? dcharge / orderIDs.Length : 0, tipRate, sum * tipRate / 100, o["finished"],
+                    share, tipRate, (sum + share) * tipRate / 100, o["finished"],
                     GetBoolean(o["CustName"]) ? "1" : "", id);
             }
         }

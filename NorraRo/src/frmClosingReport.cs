@@ -2333,12 +2333,8 @@ namespace NorraRo
 
             tm1 = System.Convert.ToDateTime(st.Replace("'", "").Replace("'", ""));
             tm2 = System.Convert.ToDateTime(et.Replace("'", "").Replace("'", ""));
-            mins = 1;
-            // Special-dish totals, dish ids starting with XXXSP, cover only the first one-day
-            // slice of the range.
-            tmp = tm1.AddDays(mins);
-            tmp = tmp.AddSeconds(-1);
-            if (tmp > tm2) tmp = tm2;
+            // Special-dish totals, dish ids starting with XXXSP, cover the whole range.
+            tmp = tm2;
 
             strsql = "select   sum((OrderDetails.dishprice+OrderDetails.fee) *  orderdetails.quantity) as subtotal1,sum(OrderDetails.quantity) as quantitiy1  "+
                 "from  orderdetails,orders  where  orderdetails.DishID like 'XXXSP%'and orders.OrderID=orderdetails.OrderID  and orders.timstamp>=" +

@@ -181,9 +181,8 @@ namespace NorraRo
                         ValidManager = true;
                     }
 
-                    // "deleted" is toggled, not set, so running this again on a voided dish
-                    // restores it.
-                    OrderDetailDataTable.Rows[i]["deleted"] = !CNN.GetBoolean(OrderDetailDataTable.Rows[i]["deleted"]);
+                    // "deleted" is set, not toggled, so a dish already voided stays void.
+                    OrderDetailDataTable.Rows[i]["deleted"] = 1;
                     isHasVoidDish = true;
                 }
             }

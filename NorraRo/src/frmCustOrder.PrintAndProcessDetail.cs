@@ -506,13 +506,14 @@ namespace NorraRo
                     {//判断是否是套餐标识菜品
                         // A title that is already finished or deleted cannot absorb new items. Any
                         // items collected after it are wrapped in a fresh title row built from the
-                        // previous combo's category.
+                        // previous combo's category, when a combo of that many items exists.
                         if (Isfinished || Isdeleted)
                         {
                             if (comboArray.Count > 0)
                             {
                                 int rowsBefore = OrderDetailDataTable.Rows.Count;
-                                AddNewRow(preComboCatId);  //增加新的行
+                                if (CNN.comboinfotable.Select("itemcount=" + comboArray.Count + " and categoryid=" + preComboCatId + " and (categoryid<800 or menuid like '" + sessionCurrentComboDishID + "%')").Length > 0)
+                                    AddNewRow(preComboCatId);  //增加新的行
                                 if (OrderDetailDataTable.Rows.Count > rowsBefore)
                                 {
                                     MoveData(i);  //重新排列

@@ -289,7 +289,7 @@ namespace NorraRo
 		/// <summary>
 		/// A dish not yet finished, on an order that is new or not yet printed as a check, is
 		/// cleared: quantity set to 0 and its option rows deleted. Any other dish is voided by
-		/// flipping its "deleted" flag, so running this twice brings a voided dish back.
+		/// setting its "deleted" flag, so a dish already voided stays void.
 		/// </summary>
 		private void btDellAllDish_Click(object sender, EventArgs e)
 		{
@@ -328,7 +328,7 @@ namespace NorraRo
 						}
 						managerApproved = true;
 					}
-					this.OrderDetailDataTable.Rows[i]["deleted"] = !CNN.GetBoolean(this.OrderDetailDataTable.Rows[i]["deleted"]);
+					this.OrderDetailDataTable.Rows[i]["deleted"] = 1;
 					this.isHasVoidDish = true;
 				}
 			}

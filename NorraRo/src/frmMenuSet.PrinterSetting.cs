@@ -675,10 +675,13 @@ namespace NorraRo
 			if(cStr!="")
 			{
 				// The existing suffix is replaced in both names. For example, "Soup:3" with a
-				// choice of ":5" becomes "Soup:5". The Chinese name is assumed to end with the
-				// same two-character suffix.
+				// choice of ":5" becomes "Soup:5". A Chinese name without a colour code (empty,
+				// one character, or no ':' before its last character) keeps its text and gets the code.
 				txtEnMenu.Text=txtEnMenu.Text.Substring(0,txtEnMenu.Text.Length-2) + frmC.selectColor; 
-				txtCnMenu.Text=txtCnMenu.Text.Substring(0,txtCnMenu.Text.Length-2) + frmC.selectColor; 
+				if(txtCnMenu.Text.Length>1 && txtCnMenu.Text.Substring(txtCnMenu.Text.Length-2,1)==":")
+					txtCnMenu.Text=txtCnMenu.Text.Substring(0,txtCnMenu.Text.Length-2) + frmC.selectColor;
+				else
+					txtCnMenu.Text=txtCnMenu.Text.Trim()+frmC.selectColor;
 			}
 			else
 			{

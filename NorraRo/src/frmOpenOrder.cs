@@ -1412,7 +1412,7 @@ namespace NorraRo
 						SplitID = Convert.ToInt32(SelOrderDetail[i]["SplitID"]);
 						if (CNN.boolConfig("PreTodaysID"))
 						{
-							CNN.PreTodaysID = CNN.getSubTodaysID(System.Net.Dns.GetHostName(), this.OrderType);
+							CNN.PreTodaysID = CNN.getSubTodaysID(System.Net.Dns.GetHostName(), SplittedOrderType);
 						}
 						// The new order copies type, tables, waiter and customer from the
 						// original. newTodayID is replaced by the original's TodaysID when either
@@ -1523,8 +1523,9 @@ namespace NorraRo
                         double new_Gratuity = 0;
                         if (tipRateBeforePay > 0)
                         {
-                            // Example: subtotal 20 at rate 15 gives a gratuity of 3.
-                            new_Gratuity = SplitSubtotal * tipRateBeforePay / 100;
+                            // Example: subtotal 18 and delivery share 2 at rate 15 give a
+                            // gratuity of 3.
+                            new_Gratuity = (SplitSubtotal + new_dcharge) * tipRateBeforePay / 100;
                         }
                         // Every order in the group is written back with numperson 1 and the
                         // original's finished flag and taxable setting.

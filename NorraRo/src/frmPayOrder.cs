@@ -835,7 +835,7 @@ namespace NorraRo
                         if (tipRate < 0.01 && gratuity > 0)
                             tipRate = gratuity / (subTotal + dcharge) * 100;
                         if (tipRate > 0)
-                            tmpGratuity = subTotal2 * tipRate / 100;
+                            tmpGratuity = (subTotal2 + tmpDcharge) * tipRate / 100;
                         strSql = "update  orders set  Subtotal=" + subTotal2.ToString() + ", Tax=" + tax2.ToString()
                             + ",taxable=" + taxable + ",Discount=" + tmpDisc.ToString() + ", dcharge=" + tmpDcharge.ToString() + ",tipRateBeforePay ="
                             + tipRate + ",Gratuity=" + tmpGratuity + ",finished=" + finished + ",CustName ='" + (CustName ? "1" : "") + "',numperson = 1 where OrderID= " + orderIDs[i];

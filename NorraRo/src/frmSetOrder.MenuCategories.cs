@@ -1003,6 +1003,7 @@ namespace NorraRo
             palQuickSp2.Top = subMenuRows * btHeight;
             palQuickSp2.Width = palMenu.Width;
             palQuickSp2.Height = palMenu.Height - palQuickSp2.Top;
+            for (int n = palQuickSp2.Controls.Count - 1; n >= 0; n--) palQuickSp2.Controls[n].Dispose();
             palQuickSp2.Controls.Clear();
             int wCols = MenuCols + 2;
             int width = palQuickSp2.Width / wCols;
@@ -1078,8 +1079,8 @@ namespace NorraRo
             width = palQuickSp2.Width / 7;
             for (int i = 0; i < 8; i++)
             {
-                left = (i % wCols) * width;
-                top = Convert.ToInt32(Math.Floor(Convert.ToDouble(i / wCols)) * height) + begintop;
+                left = (i % 7) * width;
+                top = Convert.ToInt32(Math.Floor(Convert.ToDouble(i / 7)) * height) + begintop;
                 Button bn = new System.Windows.Forms.Button();
                 QSpText = CNN.enLang ? CNN.specialMethod[i + 1] : CNN.specialMethodCN[i + 1];
                 Common.Globals.SetMyButton(bn, "mSp" + i.ToString(), QSpText, left, top, width - 2, height, 30 + i, FlatStyle.Standard, qSpFont);

@@ -257,10 +257,10 @@ namespace NorraRo
 							}
                      
 						double TablGratuity = 0;
-						// The tip for each order is a percentage of that order's subtotal alone,
-						// without its delivery share.
+						// The tip for each order is a percentage of that order's subtotal plus its
+						// delivery share, as the rate was taken over subtotal plus delivery.
 						if (tipRateBeforePay > 0)
-							TablGratuity = ind_sbtotal * tipRateBeforePay/100;
+							TablGratuity = (ind_sbtotal + TableDcharge) * tipRateBeforePay/100;
 
 						strSQL = "update  orders set  Subtotal=" + ind_sbtotal.ToString() +
 							", Tax=" + ind_Taxamt.ToString() + ",taxable=" + order_taxable +

@@ -473,7 +473,7 @@ namespace NorraRo
 
             strSQL = "insert into SpRequestInfo(id,SubMenuID,CategoryID,NoOfFree,price) values (" + id + ",'" 
                 + txtsubmenuid.Text.Replace("'", "''") + "','" + catid.Replace("'", "''") + "'," +
-                Convert.ToInt32(cboNumber.Text) + "," + price + ")";
+                Convert.ToInt32(cboNumber.Text) + "," + Convert.ToString(price, System.Globalization.CultureInfo.InvariantCulture) + ")";
             dbCommand.CommandText = strSQL;
             dbCommand.ExecuteNonQuery();
             //reload special request data

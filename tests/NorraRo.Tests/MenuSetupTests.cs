@@ -497,6 +497,15 @@ namespace NorraRo.Tests
                 }
                 finally { SetConfig("MenuCatagoryColor", colours); }
 
+                // A dish's colour replaced while its Chinese name is one character without a code.
+                TestProgram.All(f).OfType<Button>().Where(b => b.Name.StartsWith("bn") && b.Name.Length > 2 && char.IsDigit(b.Name[2]) && "".Equals(b.Tag))
+                    .OrderBy(b => b.TabIndex).First().PerformClick();
+                Find<TextBox>(f, "txtEnMenu").Text = "G6Soup" + CNN.DishColor[0];
+                Find<TextBox>(f, "txtCnMenu").Text = "G";
+                With(() => TestProgram.Click(f, "btColor"), c => TestProgram.Click(c, "btColor3"));
+                Assert.Equal("G6Soup" + CNN.DishColor[1], Find<TextBox>(f, "txtEnMenu").Text);
+                Assert.Equal("G" + CNN.DishColor[1], Find<TextBox>(f, "txtCnMenu").Text);
+
                 int rows = CNN.btRowNum;
                 TestProgram.Click(f, "btRowCol");
                 TestProgram.Click(f, "btRowAdd");
@@ -838,6 +847,19 @@ namespace NorraRo.Tests
                     Find<TextBox>(r, "txtPrice").Text = "";
                     tap(); // the list Save reloaded
                     Assert.Equal("1.50", Find<TextBox>(r, "txtPrice").Text);
+                    // Saved on a machine whose decimal separator is a comma.
+                    System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    try
+                    {
+                        Find<TextBox>(r, "txtPrice").Text = "1,25";
+                        TestProgram.Click(r, "btnSave");
+                    }
+                    finally
+                    {
+                        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                    Assert.Equal("1.25", Text("select price+0 from sprequestinfo where SubMenuID=@d", "@d", dish));
                     TestProgram.Click(r, "btnClose");
                 });
             }

@@ -436,6 +436,32 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void SubOrderTagOnADeliveryOrder_SplitsTheWholeTipWithTheDeliveryCharge()
+        {
+            frmSetOrder o = StartOrder(0);
+            AddDish(o, "G1D1");
+            AddDish(o, "G1D2");
+            TestProgram.Answer(f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "3";
+                TestProgram.Click(f, "btDeliFeeOk");
+            }, f =>
+            {
+                TestProgram.Find<TextBox>(f, "txtValue").Text = "10";
+                TestProgram.Click(f, "btDeliFeeOk");
+            });
+            Tap(TestProgram.Find<Label>(o, "lblDelievery"));
+            Tap(TestProgram.Find<Label>(o, "lblTipDel"));
+            DishEdit(o, 0);
+            TestProgram.Click(o, "btSubOrderTag");
+            TestProgram.Click(o, "bnsendall");
+            // 10% of 8.50 + 4.00 + 3.00 delivery; the two orders share the delivery charge.
+            int id = Convert.ToInt32(Query("select max(OrderID) from orderdetails where DishID=@p0", "G1D2").Rows[0][0]);
+            DataTable parts = Query("select Subtotal, dcharge, Gratuity from orders where OrderID=@p0 or OrderID in (select NewID from splitinfor where OrderID=@p0) order by OrderID", id);
+            Assert.Equal(new[] { "4 1.5 0.55", "8.5 1.5 1" }, parts.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0]) + " " + Convert.ToDouble(r[1]) + " " + Math.Round(Convert.ToDouble(r[2]), 4)).ToArray());
+        }
+
+        [Fact]
         public void AddOneToADishWhoseLinkedDishWasRemoved_RaisesOnlyThatDish()
         {
             frmSetOrder o = StartOrder(3);
@@ -482,6 +508,40 @@ namespace NorraRo.Tests
             {
                 Drop("menucatagory", "MenuCatagoryID", Section + 1, Section + 40);
                 Drop("sections", "roomid", Section, Section);
+                CNN.LoadMenu();
+                CNN.OrderForm.ReLoad = true;
+            }
+        }
+
+        [Fact]
+        public void QuickModifierPanel_ShowsSevenMethodsInItsLastRowAndDisposesTheOldButtons()
+        {
+            Config("QuickSpecialAlonePlnel", "1");
+            MakeMenu();
+            try
+            {
+                Save("quickspecial", "id", Cat, "menucatid", Cat, "methodid", 1, "specialid", Cat);
+                CNN.LoadMenu();
+                CNN.OrderForm.ReLoad = true;
+                frmSetOrder o = StartOrder(3);
+                Panel qsp = TestProgram.Find<Panel>(o, "palQuickSp2");
+                List<Button> old = null;
+                // The category is chosen twice, its section first so that it loads again.
+                for (int i = 0; i < 2; i++)
+                {
+                    if (i == 1) old = qsp.Controls.OfType<Button>().ToList();
+                    TestProgram.Find<RadioButton>(o, "Section0").PerformClick();
+                    TestProgram.All(TestProgram.Find<Panel>(o, "palCata")).OfType<RadioButton>().First(r => (r.Tag as string) == Cat.ToString()).PerformClick();
+                    TestProgram.Pump();
+                }
+                Assert.Contains(qsp.Controls.OfType<Button>(), b => b.Text.Contains("G1 Extra Sauce"));
+                Assert.All(old, b => Assert.True(b.IsDisposed, b.Name));
+                // The seven method buttons stay inside the panel.
+                Assert.All(Enumerable.Range(0, 7).Select(n => qsp.Controls["mSp" + n]), b => Assert.True(b.Bottom <= qsp.Height && b.Right <= qsp.Width, b.Name + " " + b.Bounds));
+            }
+            finally
+            {
+                Drop("quickspecial", "id", Cat, Cat);
                 CNN.LoadMenu();
                 CNN.OrderForm.ReLoad = true;
             }

@@ -679,6 +679,24 @@ namespace NorraRo.Tests
             Assert.All(parts, p => Assert.Equal(1.71, p));
             Assert.Equal(12.0, parts.Sum() + Convert.ToDouble(Query("SELECT Subtotal FROM orders WHERE OrderID=@o", "@o", id).Rows[0][0]), 6);
         }
+
+        /// <summary>
+        /// A delivery order with a dish tagged for a sub-order is split when Open Order edits it;
+        /// the tip, taken over subtotal and delivery, is shared out with the delivery charge.
+        /// </summary>
+        [Fact]
+        public void SplitOrder_ByTagOnEditSharesTheWholeTipWithTheDeliveryCharge()
+        {
+            int id = SavedOrder(Dishes[0], Dishes[1]);
+            MyDBC my = new MyDBC();
+            // 10% of 5.50 + 6.50 + 3.00 delivery.
+            Exec(my.Mysqlconn, "UPDATE orders SET OrderType=0, dcharge=3, tipRateBeforePay=10, Gratuity=1.5 WHERE OrderID=@o", "@o", id);
+            Exec(my.Mysqlconn, "UPDATE orderdetails SET SplitID=1 WHERE OrderID=@o AND DishID=@d", "@o", id, "@d", Dishes[1]);
+            my.Mysqlconn.Close();
+            OpenOrder(id, "rdEditOrder");
+            DataTable parts = Query("SELECT Subtotal, dcharge, Gratuity FROM orders WHERE OrderID=@o OR OrderID IN (SELECT NewID FROM splitinfor WHERE OrderID=@o) ORDER BY OrderID", "@o", id);
+            Assert.Equal(new[] { "5.5 1.5 0.7", "6.5 1.5 0.8" }, parts.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0]) + " " + Convert.ToDouble(r[1]) + " " + Math.Round(Convert.ToDouble(r[2]), 4)));
+        }
     
 
         [Fact]

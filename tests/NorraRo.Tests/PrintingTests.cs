@@ -393,5 +393,26 @@ namespace NorraRo.Tests
             Assert.Equal(1, inv.Rows.Count);
             Assert.Contains("Paid by Cash10.00", got[0]);
         }
+
+        [Fact]
+        public void PrintTemplate_PrintsTheTicketAfterADisplayTextWithNoAlignOrLength()
+        {
+            string template = Path.GetTempFileName(), port = Path.Combine(Path.GetTempPath(), "g7-template-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(template, "<print><display><text>G7 pole</text></display><ticket><line><text length=\"20\">G7 after the display</text></line></ticket></print>");
+            NorraRo.printer.BasicTemplateParser parser = new NorraRo.printer.BasicTemplateParser("0");
+            parser.template = parser.velocity.GetTemplate(template);
+            Exception e = Record.Exception(() => parser.printto("TEXT," + port, "G7", new System.Collections.Generic.List<PrintModule.TicketDataTable>()));
+            // The text printer keeps its port open, to itself under Mono: cat reads it.
+            string got = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("cat", port) { RedirectStandardOutput = true, UseShellExecute = false }).StandardOutput.ReadToEnd();
+            File.Delete(template);
+            File.Delete(port);
+            Assert.Null(e);
+            Assert.Equal("G7 after the display\n", got);
+            // The same template on the screen printer.
+            PrintModule.ScreenPrintImp screen = new PrintModule.ScreenPrintImp();
+            screen.template = parser.template;
+            Assert.Null(Record.Exception(() => screen.printto("SCREEN", "G7", new System.Collections.Generic.List<PrintModule.TicketDataTable>())));
+            Assert.Contains("G7 after the display", PrintModule.ScreenPrinter.Contents.Cast<string>());
+        }
     }
 }

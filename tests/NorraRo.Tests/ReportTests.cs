@@ -97,6 +97,28 @@ namespace NorraRo.Tests
         }
 
         [Fact]
+        public void ClosingReport_PeriodCountsTheSpecialDishesOfEveryDay()
+        {
+            DateTime day;
+            do day = FreeDay();
+            while (Scalar("select count(*) from orders where TimStamp >= @0 and TimStamp < @1", day, day.AddDays(3)) != "0");
+            Dish(day); // the section report shows only when a menu dish was sold
+            // A special dish of 7.50 on an order of each of two days.
+            for (int i = 0; i < 2; i++)
+                Exec("insert into orderdetails (indexs,DishID,OrderID,quantity,Fee,dishprice,finished,deleted,printtime,taxable,freedish,IsPaid) values (2,'XXXSPG5',@0,1,0,7.5,1,0,@1,1,0,1)",
+                    PaidOrder(day.AddDays(i).AddHours(12), 905 + i, 1, 10, 0.8, 5, 0), day.AddDays(i).AddHours(12));
+            string[] lines = Report("btClosingReport", f =>
+            {
+                TestProgram.Click(f, "btPeriod");
+                TestProgram.Find<MonthCalendar>(f, "obtime1").SetDate(day);
+                TestProgram.Find<MonthCalendar>(f, "obtime2").SetDate(day.AddDays(1));
+                TestProgram.Click(f, "button1");
+            });
+            AssertLine(lines, "2", "$15.00", "special  Dish");
+            AssertLine(lines, "Net Sale:", "$15.00");
+        }
+
+        [Fact]
         public void IncomeReport_ListsTheInvoicesByOrderTypeAndPaymentType()
         {
             DateTime day = TwoPaidOrders();

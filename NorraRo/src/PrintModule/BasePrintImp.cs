@@ -359,7 +359,11 @@ namespace PrintModule
                     else if ("text".Equals(qName))
                     {
                         m_sText = "";
-                        String sAlign = attributes["align"].ToString();
+                        String sAlign = "left";
+                        if (attributes["align"] != null)
+                        {
+                            sAlign = attributes["align"].ToString();
+                        }
                         if ("right".Equals(sAlign))
                         {
                             m_iTextAlign = 1;
@@ -372,7 +376,14 @@ namespace PrintModule
                         {
                             m_iTextAlign = 0;
                         }
-                        m_iTextLength = parseInt(attributes["length"].ToString());
+                        if (attributes["length"] != null)
+                        {
+                            m_iTextLength = parseInt(attributes["length"].ToString());
+                        }
+                        else
+                        {
+                            m_iTextLength = 0;
+                        }
                     }
                     break;
                 case 3:

@@ -21,6 +21,7 @@ namespace PrintModule
         }
         public override void printReport(String pReportName, ClientSession pclientSession)
         {
+            cnnSession = pclientSession;
             // Starts at -1 so the first copy printed below is numbered 0 on the session.
             cnnSession.PrintingCopy = -1;
             listDTTicket.Clear();
@@ -275,9 +276,12 @@ namespace PrintModule
                     {
                         m_sText = "";
                         htMessage.Clear();
-                        // Unlike ticket text, display text must have both align and length
-                        // attributes or this throws.
-                        String align = attributes["align"].ToString();
+                        // As in ticket text, a missing align is left; a missing length is 0.
+                        String align = "left";
+                        if (attributes["align"] != null)
+                        {
+                            align = attributes["align"].ToString();
+                        }
                         if ("right".Equals(align))
                         {
                             m_iTextAlign = ALIGN_RIGHT;
@@ -290,7 +294,14 @@ namespace PrintModule
                         {
                             m_iTextAlign = ALIGN_LEFT;
                         }
-                        m_iTextLength = parseInt(attributes["length"].ToString());
+                        if (attributes["length"] != null)
+                        {
+                            m_iTextLength = parseInt(attributes["length"].ToString());
+                        }
+                        else
+                        {
+                            m_iTextLength = 0;
+                        }
                     }
                     break;
                 case TICKET_FISCALPRINTER:
