@@ -35,6 +35,7 @@ namespace NorraRo
 			double allt=0;
 			dsectiontax=0;
 			totaldchageamount=0;
+			AllPSC=0;
 			totalInvoiceAmount=0;
 			double otherAmount=0;
 			string	invc="";
@@ -62,6 +63,7 @@ namespace NorraRo
 			ListBox1.Items.Add(outs);
 			mytiptotal =0;
 			TotalTips =0;
+			gradtot =0;
 			IDbConnection dbconn;
 			dbconn = CommonBase.GlobalLib.InitDB(CommonBase.CNN.GetConnectionString());
 			
@@ -108,7 +110,7 @@ namespace NorraRo
 					if(isHistory) {
 						strSQL ="("+
 							"select "+IvColumns+","+OdColumns.Replace("orders.OrderID,","")
-							+"  from invoice , orders on invoice.paytime= orders.Timstamp and invoice.paytime>="+st+" and  invoice.paytime< "+et+"   and voidflag<> 1  ) ";
+							+"  from invoice , orders where invoice.paytime= orders.Timstamp and invoice.paytime>="+st+" and  invoice.paytime< "+et+"   and voidflag<> 1  ) ";
 						invoicetable= CommonBase.GlobalLib.TableFill(dbconn,strSQL);
 						mydatatable.Merge(invoicetable);
 					}
@@ -488,23 +490,26 @@ namespace NorraRo
 						totalInvoiceAmount= totalInvoiceAmount + amount;
 						// openday limits the gratuity pass to the first invoice row of each order
 						// type. Each pass reads every paid order of that type and adds its
-						// gratuity under the payment type of that first row.
+						// gratuity under the payment type of that order's own invoice (of the
+						// first row when none of its invoices is listed).
 						if(openday ==0)
 						{
 							for(int j1=0;j1<=csv2.Count-1;j1++)
 							{
 								DataRowView dr1 =csv2[j1];
 								gratuity =Convert.ToDouble(dr1["gratuity"]); 
+								DataRow[] paidBy =mydatatable.Select("OrderID="+Convert.ToInt32(dr1["OrderID"]));
+								int orderpt =paidBy.Length>0 ? Convert.ToInt32(paidBy[0]["PaymentType"]) : pt;
 								// When card payment is processed outside the program, card
 								// gratuity is left out of gradtotals. Payment type 5 is also never
 								// given gratuity here.
-								if(pt>0 && pt<5&&  !CommonBase.CNN.creditcardpayment) 
+								if(orderpt>0 && orderpt<5&&  !CommonBase.CNN.creditcardpayment) 
 								{
-									gradtotals[pt]=gradtotals[pt] +0 ;
+									gradtotals[orderpt]=gradtotals[orderpt] +0 ;
 								} 
-								else if(pt!=5 ) 
+								else if(orderpt!=5 ) 
 								{
-									gradtotals[pt]=gradtotals[pt] +gratuity;
+									gradtotals[orderpt]=gradtotals[orderpt] +gratuity;
 								}
 								openday=1;
 							}
@@ -667,8 +672,8 @@ namespace NorraRo
 				CommonBase.GlobalLib.UpdateDB(dbconn,tempsql);
 				tempsql="CREATE TABLE  `tempsection` (`OrderID` int(10) NOT NULL default '0',`DishID` varchar(50) NOT NULL default '0',`dishprice` double NOT NULL default '0',`quantity` int(10) default NULL,`Fee` double(15,5) default NULL,`deleted` tinyint(1) NOT NULL  default '0',`taxable` tinyint(1) NOT NULL default '1', `freedish` tinyint(1) NOT NULL default '0' , `Subtotal` double(15,5) NOT NULL default '0.00000', `id` int(10) NOT NULL auto_increment,`discount` double(15,5) NOT NULL default '0.00000',`TimStamp` timestamp NOT NULL default CURRENT_TIMESTAMP,`PayStatus` tinyint(1) NOT NULL default '0',PRIMARY KEY  (`id`), KEY `OrderID` (`OrderID`),KEY `TimStamp` (`TimStamp`)) ENGINE=InnoDB DEFAULT CHARSET=utf8;";
 				CommonBase.GlobalLib.UpdateDB( dbconn,tempsql);
-				// Only history lines are copied in when history is included. Otherwise only live
-				// orders are copied. Of each pair of insert strings, only the second one is run.
+				// History lines are copied in when history is included, and live orders are copied
+				// in every case. Of each pair of insert strings, only the second one is run.
 				if((CommonBase.CNN.AutoPostHistory || CommonBase.CNN.ReportIncludeHistory) && isHistory) {
 					tempsql="insert into tempsection(OrderID,DishID,dishprice,quantity,Fee,deleted,taxable,freedish,TimStamp,PayStatus,subtotal,discount) ";
 					tempsql+="SELECT OrderDetailshistory.orderID,OrderDetailshistory.DishID, OrderDetailshistory.dishprice, OrderDetailshistory.quantity   \t\t\t, OrderDetailshistory.Fee, OrderDetailshistory.deleted   \t\t\t, OrderDetailshistory.taxable, OrderDetailshistory.freedish, Ordershistory.TimStamp   \t\t\t, Ordershistory.PayStatus, Ordershistory.subtotal, Ordershistory.discount     \t\t\t\tFROM Ordershistory      \t\t\t\tINNER JOIN OrderDetailshistory ON Ordershistory.OrderID = OrderDetailshistory.OrderID         \t\t\t\t\tWHERE Ordershistory.PayStatus=True and Ordershistory.timstamp>= "+st+"  \t\t\t\t\t\tand  Ordershistory.timstamp< "+et+ "\t\t\t\t\t\tand Orderdetailshistory.freedish=false                \t\t\t\t\t\tand Orderdetailshistory.deleted = false ";
@@ -676,7 +681,6 @@ namespace NorraRo
 					tempsql+="SELECT OrderDetailshistory.orderID,OrderDetailshistory.DishID, OrderDetailshistory.dishprice, OrderDetailshistory.quantity   \t\t\t, OrderDetailshistory.Fee, OrderDetailshistory.deleted   \t\t\t, OrderDetailshistory.taxable, OrderDetailshistory.freedish, Ordershistory.TimStamp   \t\t\t, Ordershistory.PayStatus, Ordershistory.subtotal, Ordershistory.discount     \t\t\t\tFROM Ordershistory,OrderDetailshistory      \t\t\t\twhere Ordershistory.OrderID = OrderDetailshistory.OrderID         \t\t\t\t\tand Ordershistory.PayStatus=True and Ordershistory.timstamp>= "+st+"  \t\t\t\t\t\tand  Ordershistory.timstamp< "+et+ "\t\t\t\t\t\tand Orderdetailshistory.freedish=false                \t\t\t\t\t\tand Orderdetailshistory.deleted = false ";
 					CommonBase.GlobalLib.UpdateDB(dbconn,tempsql);
 				}
-				else
 				{
 					tempsql="insert into tempsection(OrderID,DishID,dishprice,quantity,Fee,deleted,taxable,freedish,TimStamp,PayStatus,subtotal,discount) ";
 					tempsql+="SELECT OrderDetails.orderID,OrderDetails.DishID, OrderDetails.dishprice, OrderDetails.quantity   \t\t\t, OrderDetails.Fee, OrderDetails.deleted   \t\t\t, OrderDetails.taxable, OrderDetails.freedish, Orders.TimStamp   \t\t\t, Orders.PayStatus, Orders.subtotal, Orders.discount     \t\t\t\tFROM Orders      \t\t\t\tINNER JOIN OrderDetails ON Orders.OrderID = OrderDetails.OrderID         \t\t\t\t\tWHERE Orders.PayStatus=True and Orders.timstamp>= "+st+"  \t\t\t\t\t\tand  Orders.timstamp< "+et+ "\t\t\t\t\t\tand Orderdetails.freedish=false                \t\t\t\t\t\tand Orderdetails.deleted = false ";
@@ -1064,11 +1068,11 @@ namespace NorraRo
 					}
 				}
 				dbconn.Close();
-				if(total>0.001)
+				// Without integrated processing, total tips are gratuity plus the invoice tip
+				// sum. These lines are printed only when that total exceeds 0.001.
+				TotalTips=gradtot+total;
+				if(TotalTips>0.001)
 				{
-					// Without integrated processing, total tips are gratuity plus the invoice tip
-					// sum. This line is printed only when the invoice tips exceed 0.001.
-					TotalTips=gradtot+total;
 					ListBox1.Items.Add(CommonBase.CNN.rdstr("Total Tips:",29)+CommonBase.CNN.rdm(TotalTips));
 					ListBox1.Items.Add(CommonBase.CNN.rdstr("###Cash After payout Tip:",32)+CommonBase.GlobalFunctions.StringFormat(CashMachineTotal-myCashPayout-totaldchageamount-AllPSC-gradtot-total,"$0.00"));
 					ListBox1.Items.Add("  = Cash - Cash Payout - Tips - DeliFee");

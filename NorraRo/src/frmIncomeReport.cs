@@ -517,15 +517,17 @@ namespace NorraRo
             string comm = "select sum(Subtotal) as sumAmount, sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc,count(*) as items,ordertype from orders where    Timstamp>= "
                 + st + " and  Timstamp< " + et
                  + " group by ordertype  ";
-            // With history included, the query is replaced outright rather than combined, so this
-            // section shows either live orders or history orders, never both.
+            // With history included, live and history orders are summed together, as the
+            // payment section below adds both.
             if (CNN.AutoPostHistory || CNN.ReportIncludeHistory)
             {
                 if (isHistory)
                 {
-                    comm = "select sum(Subtotal) as sumAmount, sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc,count(*) as items,ordertype from ordershistory where    Timstamp>= "
+                    comm = "select sum(Subtotal) as sumAmount, sum(Tax) as sumTax, sum(dcharge) as sumdcharge,sum(discount) as sumDisc,count(*) as items,ordertype from (select Subtotal,Tax,dcharge,discount,ordertype from orders where    Timstamp>= "
                     + st + " and  Timstamp< " + et
-                     + " group by ordertype  ";
+                    + " union all select Subtotal,Tax,dcharge,discount,ordertype from ordershistory where    Timstamp>= "
+                    + st + " and  Timstamp< " + et
+                     + ") as a group by ordertype  ";
                 }
             }
 

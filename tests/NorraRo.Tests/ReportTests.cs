@@ -235,18 +235,50 @@ namespace NorraRo.Tests
             Exec("update orders set numPerson = 3, TimStamp = TimStamp where OrderID = @0", id);
             Exec("insert into ordershistory (OrderID, OrderType, numPerson, TimStamp, orderdate) values (@0, 1, 2, @1, @1)", -id, day.AddHours(13));
             bool host = CommonBase.CNN.IfNeedHostFunction, history = CommonBase.CNN.ReportIncludeHistory;
+            string style = CommonBase.CNN.ReceiptStyle;
             CommonBase.CNN.IfNeedHostFunction = true;
             CommonBase.CNN.ReportIncludeHistory = true;
             Setting("ReportIncludeHistory", "1");
-            string[] lines;
-            try { lines = Report("btIncomeReport", f => Period(f, day)); }
+            string[] lines, byType, byTime;
+            try
+            {
+                lines = Report("btIncomeReport", f => Period(f, day));
+                CommonBase.CNN.ReceiptStyle = "3"; // the sales by order type
+                byType = Report("btIncomeReport", f => Period(f, day));
+                CommonBase.CNN.ReceiptStyle = style;
+                // An invoice that names no order is matched to its order by the order's time stamp.
+                Exec("update invoice set orderid = 0, paytime = @1 where orderid = @0", id, day.AddHours(12));
+                byTime = Report("btIncomeReport", f => Period(f, day));
+            }
             finally
             {
                 Setting("ReportIncludeHistory", "");
                 CommonBase.CNN.IfNeedHostFunction = host;
                 CommonBase.CNN.ReportIncludeHistory = history;
+                CommonBase.CNN.ReceiptStyle = style;
             }
             Assert.Contains("Total persons: 5", lines);
+            AssertLine(lines, "Total Section Sale:", "21.60"); // the live order's dishes beside the history's
+            AssertLine(byType, "Net Sale:", "20.00");
+            AssertLine(byTime, "#961", "21.60", "Visa");
+        }
+
+        [Fact]
+        public void IncomeReport_BooksEachGratuityUnderItsOwnPaymentAndTakesItOffTheSales()
+        {
+            DateTime day = FreeDay();
+            Dish(day);
+            PaidOrder(day.AddHours(12), 981, 1, 10, 0.8, 5, 0);              // dine-in, cash 10.80
+            int check = PaidOrder(day.AddHours(13), 982, 1, 20, 1.6, 7, 0);  // dine-in, check 21.60, 2.00 gratuity, 1.00 service charge
+            Exec("update orders set gratuity = 2, servicecharge = 1, TimStamp = TimStamp where OrderID = @0", check);
+            bool totalSales = CommonBase.CNN.PrtTotalSaleReport;
+            CommonBase.CNN.PrtTotalSaleReport = true;
+            string[] lines;
+            try { lines = Report("btIncomeReport", f => { Period(f, day); Period(f, day); }); } // the second run alone counts
+            finally { CommonBase.CNN.PrtTotalSaleReport = totalSales; }
+            AssertLine(lines, CommonBase.CNN.hashpayment[7] + ":", "23.60", "Tips:$2.00");
+            AssertLine(lines, "Total Tips:", "2.00");
+            AssertLine(lines, "Total Sales (No fee & Tip):", "31.40"); // 10.80 + 23.60 - 1.00 - 2.00
         }
 
         [Fact]
